@@ -1,0 +1,2 @@
+namespace Eldevia.Basics.DataTypes {
+    }

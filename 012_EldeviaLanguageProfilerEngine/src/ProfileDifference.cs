@@ -1,0 +1,34 @@
+namespace Eldevia.LanguageProfiler.Engine
+{
+    /// <summary>
+    /// The default value has both differences at 0.
+    /// </summary>
+    public readonly struct ProfileDifference
+    {
+        // Constructors.
+        internal ProfileDifference (double dCharacterDifference, double dDigraphDifference)
+        {
+            CharacterDifference = dCharacterDifference;
+            DigraphDifference = dDigraphDifference;
+        }
+
+        // Public Methods.
+        public override string ToString()
+        {
+            return $"Diff = {WeightedDifference}";
+        }
+
+        // Public Properties.
+        public double CharacterDifference { get; }
+        public double DigraphDifference { get; }
+        /// <summary>
+        /// Digraphs weigh four times as much as characters. Example: a character difference of 0.01
+        /// and a digraph difference of 0.002 give 0.002 + 0.0016 = 0.0036.
+        /// </summary>
+        public double WeightedDifference { get { return (CharacterDifference * km_iCharacterWeight) + (DigraphDifference * km_iDigraphWeight); } }
+
+        // Private Constants.
+        private const double km_iCharacterWeight = 0.2;
+        private const double km_iDigraphWeight = 0.8;
+    }
+}

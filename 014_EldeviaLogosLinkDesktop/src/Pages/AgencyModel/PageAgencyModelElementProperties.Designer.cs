@@ -1,0 +1,22 @@
+namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel
+   {
+    partial class PageAgencyModelElementProperties
+       {
+        private System.ComponentModel.IContainer components;
+
+        protected override void Dispose( bool disposing )
+           {
+            if ( disposing && components != null )
+               {
+                components.Dispose();
+                }
+            base.Dispose( disposing );
+            }
+
+        private void InitializeComponent()
+           {
+            components = new System.ComponentModel.Container();
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            }
+        }
+    }

@@ -1,0 +1,45 @@
+using System.Drawing;
+using System.Windows.Forms;
+using System.ComponentModel;
+using Eldevia.LogosLink.Common;
+using Eldevia.Basics.WinForms;
+using Eldevia.LogosLink;
+using Eldevia.Basics.WinForms.Controls;
+
+namespace Eldevia.LogosLink.Desktop.Pages.Corpus
+{
+    partial class PageCorpusElementProperties
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.AutoScaleMode = AutoScaleMode.Font;
+        }
+
+        #endregion
+    }
+}

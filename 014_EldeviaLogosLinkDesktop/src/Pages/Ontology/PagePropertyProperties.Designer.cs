@@ -1,0 +1,43 @@
+using Eldevia.LogosLink.OntologyEngine;
+using System;
+using System.Windows.Forms;
+
+namespace Eldevia.LogosLink.Desktop.Pages.Ontology
+  {
+  partial class PagePropertyProperties
+    {
+    /// <summary>
+    /// Required designer variable.
+    /// </summary>
+    private System.ComponentModel.IContainer components = null;
+
+    /// <summary>
+    /// Clean up any resources being used.
+    /// </summary>
+    /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+    protected override void Dispose(
+      Boolean disposing)
+      {
+      if (disposing && (components != null))
+        {
+        components.Dispose();
+        }
+
+      base.Dispose(disposing);
+      }
+
+    #region Component Designer generated code
+
+    /// <summary>
+    /// Required method for Designer support - do not modify
+    /// the contents of this method with the code editor.
+    /// </summary>
+    void InitializeComponent()
+      {
+            this.components = new System.ComponentModel.Container();
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+      }
+
+    #endregion
+    }
+  }

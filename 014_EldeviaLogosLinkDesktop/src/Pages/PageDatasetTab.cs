@@ -1,0 +1,71 @@
+using System.Windows.Forms;
+
+using Eldevia.Basics.WinForms;
+using Eldevia.Basics.WinForms.Controls;
+using Eldevia.Basics.DataProcessing;
+using Eldevia.Basics.DataTypes;
+
+using Eldevia.LogosLink.Common;
+
+namespace Eldevia.LogosLink.Desktop.Pages;
+
+public partial class PageDatasetTab : BetterTabPageContent
+{
+    public PageDatasetTab()
+    {
+        InitializeComponent();
+    }
+
+    /// <summary>Handles DPI scaling changes.</summary>
+    internal virtual void ProcessDpiScaling(DpiScaler dpisc)
+    {
+        // The message is passed as a delegate, so the scaling values are formatted only when the
+        // logger builds the text.
+        ServiceFacade.Logger?.MayLogTaggedMessageInformation
+        (
+            "UI_ReportEnvironment",
+            GetType().Name,
+            nameof(ProcessDpiScaling),
+            string.Empty,
+            string.Empty,
+            () => $"PreviousScaling = {dpisc.PreviousScaling}, NewScaling = {dpisc.NewScaling}, " +
+                $"TransformScaling = {dpisc.TransformScaling}"
+        );
+    }
+
+    /// <summary>Refreshes the data on the page.</summary>
+    protected internal virtual void ShowData()
+    {
+        RefreshUI();
+    }
+
+    /// <summary>Refreshes the user interface appearance and settings on the page.</summary>
+    protected internal virtual void RefreshUI()
+    {
+    }
+
+    /// <summary>Refreshes the settings on the page.</summary>
+    protected internal virtual void RefreshSettings()
+    {
+    }
+
+    /// <summary>
+    /// Returns strBaseTitle if no page in the dataset window uses it, else the first free " (n)"
+    /// counting from 2; with "Info" and "Info (2)" taken, it gives "Info (3)".
+    /// </summary>
+    private protected string MakeNumberedTitle(LoadedDataset lds, string strBaseTitle)
+    {
+        HashSet<string> setTaken = [.. lds.DatasetWindow.Pages.Values.Select(pa => pa.Title)];
+
+        int ix = 1;
+        string sReturn = strBaseTitle;
+
+        while (setTaken.Contains(sReturn))
+        {
+            ix++;
+            sReturn = strBaseTitle + " (" + ix.ToString() + ")";
+        }
+
+        return sReturn;
+    }
+}

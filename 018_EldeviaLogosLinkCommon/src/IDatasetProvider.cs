@@ -1,0 +1,69 @@
+namespace Eldevia.LogosLink.Common;
+
+/// <summary>
+/// Represent a dataset record that provides a nested dataset via its containment hierarchy.
+/// </summary>
+public interface IDatasetProvider
+{
+  /// <summary>
+  /// Get a value indicating whether the dataset provider provides itself, that is, whether it is the one of a
+  /// dataset.
+  /// </summary>
+  internal bool IsSelfProviding => ProvidedDataset is IDatasetProvider dsProvider && dsProvider == this;
+
+  /// <summary>
+  /// Get a text description of the dataset provider that identifies the dataset and the dataset record that
+  /// provides it.
+  /// </summary>
+  public string ProviderDescription
+  {
+    // A self-providing record is described by the dataset name only; otherwise the dataset is
+    // described, prefixed by the providing record when there is one.
+    get
+    {
+      if (IsSelfProviding)
+        return "(" + ProvidedDataset.Name + ")";
+      // The result has the form Kind 'Name' (Guid).
+      string str = ProviderDatasetKind + " \'" + ProviderDatasetName + "\' (" + ProviderDatasetGuid + ")";
+      // A null element kind means no record provides the dataset, so only the dataset part is
+      // returned.
+      if (ProviderElementKind != null)
+        str = ProviderElementKind + " \'" + ProviderElementName + "\' (" + ProviderElementId + ") of " + str;
+      return str;
+    }
+  }
+  /// <summary>
+  /// Get the kind of the element that provides the dataset.
+  /// </summary>
+  DatasetKind ProviderDatasetKind { get; }
+
+  /// <summary>
+  /// Get the identifier of the element that provides the dataset.
+  /// </summary>
+  Guid ProviderDatasetGuid { get; }
+
+  /// <summary>
+  /// Get the name of the element that provides the dataset.
+  /// </summary>
+  string ProviderDatasetName { get; }
+
+  /// <summary>
+  /// Get the kind of the dataset record if it provides the dataset, or <c>null</c> if it does not.
+  /// </summary>
+  string? ProviderElementKind { get; }
+
+  /// <summary>
+  /// Get the identifier of the dataset record if it provides the dataset, or <c>null</c> if it does not.
+  /// </summary>
+  int? ProviderElementId { get; }
+
+  /// <summary>
+  /// Get the name of the dataset record if it provides the dataset, or <c>null</c> if it does not.
+  /// </summary>
+  string? ProviderElementName { get; }
+
+  /// <summary>
+  /// Get the dataset provided by the dataset record.
+  /// </summary>
+  Dataset ProvidedDataset { get; }
+}

@@ -1,0 +1,36 @@
+using System.Windows.Forms;
+
+namespace Eldevia.Selsaria.ModelDesigner
+{
+    /// <summary>
+    /// Base class for ModelDesigner MDI child forms.
+    /// </summary>
+    internal partial class WndChildBase : Form
+    {
+        #region fields
+
+        protected int m_iChildWindowId;
+        #endregion
+
+
+        #region construction and destruction
+
+        /// <summary>
+        /// Constructor for the designer. Callers must also call SetUp to assign the window number.
+        /// </summary>
+        public WndChildBase()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The window number is shown in the titles of derived windows to tell them apart.
+        /// </summary>
+        public void SetUp(int iChildWindowId)
+        {
+            m_iChildWindowId = iChildWindowId;
+        }
+
+        #endregion
+    }
+}

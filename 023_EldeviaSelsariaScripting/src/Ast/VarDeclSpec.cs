@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+
+namespace Eldevia.Selsaria.Scripting.Ast {
+	/// <summary>
+	/// Declaration of one variable with collection kinds, base type, subtype and optional initial
+	/// value.
+	/// </summary>
+	internal class VarDeclSpec : VarSpec {
+		internal VarDeclSpec (StreamRange ran, string strVarName, IEnumerable<CollectionKind> cks, ScriptingDataType datyBase,
+			EnumTypeName etnSubType, ClassName cnSubType, Expression exInitialValue)
+			: base(ran, strVarName) {
+			this.CollectionKinds = cks;
+			this.BaseDataType = datyBase;
+			this.EnumItemType = etnSubType;
+			this.ObjectType = cnSubType;
+			this.InitialValue = exInitialValue;
+		}
+		public override string ToString() {
+			// Without an initial value the type is shown; this reads SubTypeName, which throws
+			// when neither subtype is set.
+			if (this.InitialValue == null) {
+				return string.Format("{0}: {1} {2} {3}", base.ToString(), string.Join(" ", this.CollectionKinds), this.BaseDataType, this.SubTypeName);
+			}
+			return string.Format("{0} = {1}", base.ToString(), this.InitialValue);
+		}
+		internal IEnumerable<CollectionKind> CollectionKinds { get; }
+		internal ScriptingDataType BaseDataType { get; }
+		internal EnumTypeName EnumItemType { get; }
+		internal ClassName ObjectType { get; }
+		/// <summary>
+		/// The enum item type wins over the object type when both are set.
+		/// </summary>
+		internal string SubTypeName {
+			get {
+				if (this.EnumItemType != null) {
+					return this.EnumItemType.FullName;
+				}
+				else if (this.ObjectType != null) {
+					return this.ObjectType.FullName;
+				}
+				else {
+					// Reached when a declaration carries neither subtype, so callers must set one
+					// before asking.
+					throw new InvalidOperationException("Invalid state: neither enum item type or object type have been provided.");
+				}
+			}
+		}
+		internal Expression InitialValue { get; }
+	}
+}
