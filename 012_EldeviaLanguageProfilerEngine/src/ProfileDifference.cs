@@ -20,12 +20,15 @@ namespace Eldevia.LanguageProfiler.Engine
 
         // Public Properties.
         public double CharacterDifference { get; }
+        public double CharacterDifferenceLog { get { return -1.0 / Math.Log10(CharacterDifference); } }
         public double DigraphDifference { get; }
+        public double DigraphDifferenceLog { get { return -1.0 / Math.Log10(DigraphDifference); } }
         /// <summary>
         /// Digraphs weigh four times as much as characters. Example: a character difference of 0.01
         /// and a digraph difference of 0.002 give 0.002 + 0.0016 = 0.0036.
         /// </summary>
         public double WeightedDifference { get { return (CharacterDifference * km_iCharacterWeight) + (DigraphDifference * km_iDigraphWeight); } }
+        public double WeightedDifferenceLog { get { return -1.0 / Math.Log10(WeightedDifference); } }
 
         // Private Constants.
         private const double km_iCharacterWeight = 0.2;

@@ -115,7 +115,7 @@ namespace Eldevia.DecisionKeyWizard.Engine
 		/// <param name="iId">The ID of the option to delete.</param>
 		public void DeleteOption(int iId)
 		{
-			this.RemoveOption(iId);
+			this.RemoveOption(iId - 1);
 		}
 
 		/// <summary>
