@@ -116,9 +116,8 @@ namespace Eldevia.Selsaria.DataTypes
 
       for (int i = 0; i < iMinLength; i++)
       {
-        // Byte.CompareTo returns the difference of the two values, not just -1, 0 or 1. So for
-        // bytes 5 and 2 it returns 3, which matches no case and moves on to the next byte.
-        switch (m_aby[i].CompareTo(byl[i]))
+        // Byte.CompareTo returns the difference of the two values, so only its sign is used.
+        switch (Math.Sign(m_aby[i].CompareTo(byl[i])))
         {
           case -1:
             return -1;

@@ -972,19 +972,19 @@ namespace Eldevia.Selsaria.DataTypes
             break;
 
           case TemporalResolution.Month:
-            strRet = fdtValue.AsMonth.ToString("MM/yyyy");
+            strRet = fdtValue.AsMonth.ToString("MM/yyyy", CultureInfo.InvariantCulture);
             break;
 
           case TemporalResolution.Day:
-            strRet = fdtValue.AsDay.ToString("d/MM/yyyy");
+            strRet = fdtValue.AsDay.ToString("d/MM/yyyy", CultureInfo.InvariantCulture);
             break;
 
           case TemporalResolution.Minute:
-            strRet = fdtValue.AsMinute.ToString("d/MM/yyyy HH:mm");
+            strRet = fdtValue.AsMinute.ToString("d/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
             break;
 
           case TemporalResolution.Second:
-            strRet = fdtValue.AsSecond.ToString("d/MM/yyyy HH:mm:ss");
+            strRet = fdtValue.AsSecond.ToString("d/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
             break;
 
           default:

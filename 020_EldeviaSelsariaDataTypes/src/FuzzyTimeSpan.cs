@@ -325,8 +325,8 @@ namespace Eldevia.Selsaria.DataTypes
                 fts2 = new FuzzyTimeSpan(fts1.Resolution, 0);
             }
 
-            // The result takes the enum member with the smaller underlying byte value of the two
-            // resolutions. Both operands are converted into it before adding.
+            // The result takes the finer of the two resolutions, the enum member with the larger
+            // underlying byte value. Both operands are converted into it before adding.
             TemporalResolution tmpresLowest = GetLowestResolution(fts1.Resolution, fts2.Resolution);
             // Both operands go to the finer unit, so the conversion multiplies and the result is
             // whole before rounding. For example, 1 year + 2 months gives 12 + 2 = 14 months, and
@@ -601,7 +601,7 @@ namespace Eldevia.Selsaria.DataTypes
         {
             // The numeric values of the TemporalResolution members decide which resolution counts
             // as finer, so reordering the enum changes the unit every sum is computed in.
-            TemporalResolution tmpresLowest = (TemporalResolution)Math.Min((byte)tmpres1, (byte)tmpres2);
+            TemporalResolution tmpresLowest = (TemporalResolution)Math.Max((byte)tmpres1, (byte)tmpres2);
             return tmpresLowest;
         }
 
