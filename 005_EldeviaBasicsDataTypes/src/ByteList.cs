@@ -87,7 +87,7 @@ namespace Eldevia.Basics.DataTypes {
 			var hc = new HashCode();
 			// The hash covers every byte, so equal contents give equal hashes, in line with
 			// Equals.
-			hc.AddBytes(m_aby);
+			foreach (byte by in m_aby) hc.Add(by); // net48 HashCode has no AddBytes
 			return hc.ToHashCode();
 		}
 
@@ -162,9 +162,8 @@ namespace Eldevia.Basics.DataTypes {
 			if (byl == null) { return 1; }
 			var i = Math.Min(Length, byl.Length);
 			for (int j = 0; j < i; j++) {
-				// Byte.CompareTo may return any sign, not only -1 or 1; other non-zero results
-				// fall through and comparison continues with the next byte.
-				int k = m_aby[j].CompareTo(byl[j]);
+				// Byte.CompareTo returns the difference of the bytes, so only its sign is used.
+				int k = Math.Sign(m_aby[j].CompareTo(byl[j]));
 				switch (k) {
 					case -1:
 						return -1;

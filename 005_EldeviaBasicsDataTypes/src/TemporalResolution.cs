@@ -26,5 +26,12 @@ namespace Eldevia.Basics.DataTypes {
         
         // Second
         Second = 7,
+
+        // Named by the corpus statistics (011) and the evolution page (014). Appended so that the
+        // values above keep their numbers; no FuzzyDateTime or FuzzyTimeSpan factory yields them.
+        Week = 8,
+        Quarter = 9,
+        Semester = 10,
+        Timestamp = 11,
         }
     }

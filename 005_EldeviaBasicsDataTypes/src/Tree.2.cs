@@ -241,4 +241,45 @@ public class Tree<T>
         // unreachable from this tree.
         m_tnosRoot.Clear();
     }
+
+    /// <summary>
+    /// Searches for a specific content among all nodes of this tree.
+    /// </summary>
+    public TreeNode<T> FindNode(T content)
+        => FindNode(content, true);
+
+    /// <summary>
+    /// Adds copies of all the root nodes of another tree, with their descendants, as new root
+    /// nodes of this tree. The other tree is left unchanged.
+    /// </summary>
+    public void AddNodesFromTree(Tree<T> trSource)
+    {
+        if (trSource.RootNodes.Count == 0)
+            throw new InvalidOperationException("The source tree is empty.");
+
+        foreach (TreeNode<T> tno in trSource.RootNodes)
+            AddNodesRecurse(tno.Children, AddNode(tno.Content!));
+    }
+
+    /// <summary>
+    /// Adds copies of all the nodes of another tree under the specified node. If
+    /// <paramref name="noParent"/> is null, they are added as root nodes.
+    /// </summary>
+    public void AddNodesFromTree(Tree<T> tr, TreeNode<T>? noParent)
+    {
+        if (noParent is null)
+            AddNodesFromTree(tr);
+        else
+            noParent.AddNodesFromTree(tr);
+    }
+
+    /// <summary>
+    /// Copies each node under its new parent before its own children, keeping the source's shape
+    /// and child order.
+    /// </summary>
+    internal static void AddNodesRecurse(IReadOnlyList<TreeNode<T>> nosToAdd, TreeNode<T> noParent)
+    {
+        foreach (TreeNode<T> noToAdd in nosToAdd)
+            AddNodesRecurse(noToAdd.Children, noParent.AddNode(noToAdd.Content!));
+    }
 }

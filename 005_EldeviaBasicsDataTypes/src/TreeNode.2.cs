@@ -248,6 +248,19 @@ public class TreeNode<T>
     }
 
     /// <summary>
+    /// Adds copies of all the root nodes of a tree, with their descendants, as children of this
+    /// node. The other tree is left unchanged.
+    /// </summary>
+    public void AddNodesFromTree(Tree<T> trSource)
+    {
+        if (trSource.RootNodes.Count == 0)
+            throw new InvalidOperationException("The source tree is empty.");
+
+        foreach (TreeNode<T> tno in trSource.RootNodes)
+            Tree<T>.AddNodesRecurse(tno.Children, AddNode(tno.Content!));
+    }
+
+    /// <summary>
     /// Deletes the specified node from this node's child nodes.
     /// </summary>
     /// <param name="tno">
