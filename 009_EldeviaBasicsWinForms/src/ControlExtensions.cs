@@ -184,7 +184,7 @@ public static class ControlExtensions
 
 		// Lines are trimmed, so a blank line inside the text counts as a zero-length line and can
 		// fail the minimum length.
-		List<string> lstrLines = tx.Text.Trim().Split(Environment.NewLine, StringSplitOptions.TrimEntries).ToList();
+		List<string> lstrLines = tx.Text.Trim().Split(new[] { Environment.NewLine }, StringSplitOptions.None).Select(str => str.Trim()).ToList();
 
 		if(lstrLines.Any(str => str.Length < iMinLineLength)) {
 			CommonDialogs.ShowDlgExclamation("Validation", $"All the lines in the value for {strName} must be at least {iMinLineLength} characters long.");

@@ -874,6 +874,18 @@ namespace Eldevia.Basics.DataProcessing {
             return TimeSpan.FromSeconds(Math.Round(tsq.Value.TotalSeconds));
         }
 
+        /// <summary>Returns a value capped to the interval [<paramref name="iMin"/>, <paramref name="iMax"/>].</summary>
+        public static int CapToInterval(int iValue, int iMin, int iMax)
+            => Math.Max(Math.Min(iValue, iMax), iMin);
+
+        /// <summary>Returns a value capped to the interval [<paramref name="dMin"/>, <paramref name="dMax"/>].</summary>
+        public static double CapToInterval(double dValue, double dMin, double dMax)
+            => Math.Max(Math.Min(dValue, dMax), dMin);
+
+        /// <summary>Returns a value capped to the interval [<paramref name="decMin"/>, <paramref name="decMax"/>].</summary>
+        public static decimal CapToInterval(decimal decValue, decimal decMin, decimal decMax)
+            => Math.Max(Math.Min(decValue, decMax), decMin);
+
         /// <summary>Returns a text describing a list of strings.</summary>
         /// <param name="source">The list items.</param>
         /// <param name="strSeparator">The separator between list items.</param>
@@ -964,7 +976,7 @@ namespace Eldevia.Basics.DataProcessing {
         /// <typeparam name="T">The element types of the enumerables.</typeparam>
         /// <param name="lists">The input enumerables. As a result of this operation, one with range equal to those of <paramref name="lists"/>.</param>
         /// <returns>An enumerable collection of enumerable instances.</returns>
-        [Obsolete($"Consider using '{nameof(Extensions.CartesianProduct)}' in the '{nameof(Eldevia.Basics.Common)}' library instead.")]
+        [Obsolete($"Consider using '{nameof(Extensions.CartesianProduct)}' in the 'Eldevia.Basics.Common' library instead.")]
         public static IEnumerable<IEnumerable<T>> GetCartesianProduct<T>(params IEnumerable<T>[] lists)
             => lists.CartesianProduct();
     }

@@ -50,6 +50,18 @@ public static class Extensions
         // culture: "hELLO" becomes "Hello".
         return (str[0].ToString().ToUpper() + str.ToLower()[1..]);
     }
+    public static List<T> ToSingletonList<T>(this T item)
+    {
+        // A null item yields an empty list rather than a list holding null.
+        List<T> list = new();
+
+        if (item != null)
+        {
+            list.Add(item);
+        }
+
+        return list;
+    }
     public static void ForEach<T>(this IEnumerable<T> list, Action<T> action)
     {
         foreach (var element in list)

@@ -97,7 +97,7 @@ public static class MathOperations
     /// Non-finite values are skipped. Divides by the count, not count minus one, so this is the
     /// population deviation: 2 and 4 give mean 3 and deviation 1.
     /// </summary>
-    public static (int, double, double) AverageAndStandardDeviation(IEnumerable<double> values)
+    public static (int Count, double Average, double StandardDeviation) AverageAndStandardDeviation(this IEnumerable<double> values)
     {
         int iCount = 0;
         double dMean = 0;
@@ -129,7 +129,7 @@ public static class MathOperations
     /// No values are filtered here, and an empty input returns zeros rather than NaN. The square
     /// root goes through double, so the deviation has only double precision.
     /// </summary>
-    public static (int, decimal, decimal) AverageAndStandardDeviation(IEnumerable<decimal> values)
+    public static (int Count, decimal Average, decimal StandardDeviation) AverageAndStandardDeviation(this IEnumerable<decimal> values)
     {
         int iCount = 0;
         decimal decMean = 0;

@@ -240,7 +240,7 @@ namespace Eldevia.Basics.DataProcessing
       var strsParts = strValue.Split(Path.DirectorySeparatorChar, StringSplitOptions.RemoveEmptyEntries).ToList();
       // For C:\Data\a.txt the parts are "C:", "Data" and "a.txt". Dropping the last character of
       // the first gives "C", so the drive colon is not tested as a file name character.
-      if (Path.IsPathFullyQualified(strValue))
+      if (Microsoft.IO.Path.IsPathFullyQualified(strValue))
         strsParts[0] = strsParts[0][0..^1];
       // An error in any part is reported under the property name, not the part.
       foreach (string strPart in strsParts)

@@ -67,14 +67,14 @@ namespace Eldevia.Selsaria.ModellingEngine
             return CryptoUtils.GetHash(dtValue.Ticks);
         }
 
-        internal static long GetHash(string strValue)
+        internal static long GetHash(this string strValue)
         {
             // UTF-16 bytes are hashed, so the same text always yields the same value regardless of
             // the platform's default encoding.
             return CryptoUtils.GetHash(System.Text.Encoding.Unicode.GetBytes(strValue));
         }
 
-        internal static long GetHash(MultilingualString mlstrValue)
+        internal static long GetHash(this MultilingualString mlstrValue)
         {
             // Each language key is prefixed to its value, so equal text in different languages
             // hashes differently; the result depends on the enumeration order of the string's

@@ -1,5 +1,4 @@
 using System.Xml.Schema;
-using Eldevia.Selsaria.Basics.DataTypes;
 
 namespace Eldevia.Selsaria.ModellingEngine
 {

@@ -94,7 +94,7 @@ namespace Eldevia.Selsaria.ModellingEngine
             set
 			{
                 OwnerModel.AvoidIfSealed();
-                SemanticsChecker.ValidateMultiIdentifierProperty(OwnerModel, value, minOrEmptyLength: 1, maxLength: 256);
+                SemanticsChecker.ValidateMultiIdentifierProperty(OwnerModel, value, 1, 256);
                 // Validation and the sealed check run before the equality shortcut, so an invalid
                 // value throws even if it equals the current one.
                 if (value == m_mlstrDiscriminant) return;
@@ -111,7 +111,7 @@ namespace Eldevia.Selsaria.ModellingEngine
             set
             {
                 OwnerModel.AvoidIfSealed();
-                SemanticsChecker.ValidateIdentifierProperty(value, minOrEmptyLength: 1, maxLength: 256);
+                SemanticsChecker.ValidateIdentifierProperty(value, 1, 256);
                 if (value == DiscriminantML[m_tmoOwner.DefaultLanguage].Value) return;
                 DiscriminantML[m_tmoOwner.DefaultLanguage].Value = value;
             }

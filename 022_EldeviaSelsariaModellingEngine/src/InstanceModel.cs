@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Eldevia.Basics.DataTypes;
-using Eldevia.Basics.ApplicationFramework;
 
 namespace Eldevia.Selsaria.ModellingEngine
 {
@@ -666,7 +665,7 @@ namespace Eldevia.Selsaria.ModellingEngine
 		/// The false flag marks these strings as using this model's languages, not the type
 		/// model's. Value content is included only for multilingual attributes that have content.
 		/// </summary>
-		protected override IEnumerable<(MultilingualString mls, bool bUseTypeModelLanguages)> GetMultilingualStrings()
+		protected override IEnumerable<(MultilingualString multilingualString, bool isName)> GetMultilingualStrings()
 		{
 			foreach ((MultilingualString mls, bool bUseTypeModelLanguages) cl in base.GetMultilingualStrings())
 			{

@@ -113,7 +113,7 @@ namespace Eldevia.Selsaria.ModellingEngine
         /// <summary>
         /// Throws ArgumentException for null or any non-LocalizedString argument.
         /// </summary>
-        public int CompareTo(Object obj)
+        public int CompareTo(object obj)
         {
             if (! (obj is LocalizedString))
                 throw new ArgumentException("Cannot compare objects of different types.");

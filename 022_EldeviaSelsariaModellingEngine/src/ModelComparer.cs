@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Eldevia.Basics.Base;
 
 namespace Eldevia.Selsaria.ModellingEngine {
 
@@ -169,7 +168,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
 			foreach (Tag tag1 in mo1.Tags) {
 				Tag tag2 = mo2.FindTag(tag1.Name);
 				if (tag2 == null) {
-					cr.AddCompareMessage(tag1, (ModelElement?) tag2, "Tag {0} exists in model 1 but not in model 2.", tag1.Name);
+					cr.AddCompareMessage(tag1, (ModelPart?) tag2, "Tag {0} exists in model 1 but not in model 2.", tag1.Name);
 				} else {
 					CompareTagLexical(tag1, tag2, cr);
 				}

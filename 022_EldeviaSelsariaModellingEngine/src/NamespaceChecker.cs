@@ -12,7 +12,7 @@ namespace Eldevia.Selsaria.ModellingEngine
 	{
 		public static void ValidateLanguage(Model mo, Language langExisting, string strLanguageName)
 		{
-			var langs = mo.Languages;
+			IEnumerable<Language> langs = mo.Languages;
 			// When an element is being renamed, it is left out of the search so that keeping its
 			// own name never counts as a clash.
 			if (langExisting != null)
@@ -24,7 +24,7 @@ namespace Eldevia.Selsaria.ModellingEngine
 
 		public static void ValidateTag(Model mo, Tag taExisting, LocalizedString lstrTagName)
 		{
-			var tags = mo.Tags;
+			IEnumerable<Tag> tags = mo.Tags;
 			if (taExisting != null)
 				tags = tags.Where(ta => ta != taExisting);
 
@@ -41,7 +41,7 @@ namespace Eldevia.Selsaria.ModellingEngine
 			if (mlstrTagName == null)
 				return;
 
-			var tags = mo.Tags;
+			IEnumerable<Tag> tags = mo.Tags;
 			if (taExisting != null)
 				tags = tags.Where(ta => ta != taExisting);
 			// The filtered list is materialized once so that the per-language loop does not run
@@ -128,7 +128,7 @@ namespace Eldevia.Selsaria.ModellingEngine
 		{
 			// Item names only have to be unique among the items at the same level, meaning the
 			// root items or the sub-items of eitSuperItem.
-			var eits = (eitSuperItem == null ? ety.RootItems : eitSuperItem.RootSubItems);
+			IEnumerable<EnumeratedItem> eits = (eitSuperItem == null ? ety.RootItems : eitSuperItem.RootSubItems);
 			if (eitExisting != null)
 				eits = eits.Where(eit => eit != eitExisting);
 
@@ -141,7 +141,7 @@ namespace Eldevia.Selsaria.ModellingEngine
 			if (mlstrEnumeratedItemName == null)
 				return;
 
-			var eits = (eitSuperItem == null ? ety.RootItems : eitSuperItem.RootSubItems);
+			IEnumerable<EnumeratedItem> eits = (eitSuperItem == null ? ety.RootItems : eitSuperItem.RootSubItems);
 			if (eitExisting != null)
 				eits = eits.Where(eit => eit != eitExisting);
 			eits = eits.ToList();
@@ -256,7 +256,7 @@ namespace Eldevia.Selsaria.ModellingEngine
 
 		public static void ValidateObject(InstanceModel imoOwner, Object obExisting, string strIdentifier)
 		{
-            var obs = imoOwner.Objects;
+            IEnumerable<Object> obs = imoOwner.Objects;
             if (obExisting != null)
                 obs = obs.Where(ob => ob != obExisting);
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Eldevia.Basics.DataTypes.Rationals;
 
 namespace Eldevia.Selsaria.ModellingEngine
 {

@@ -87,7 +87,7 @@ namespace Eldevia.Selsaria.ModellingEngine
 			}
 		}
 
-		internal static void ValidateEnumProperty(Enum eValue, Type tyEnumType, bool bAllowNull)
+		internal static void ValidateEnumProperty(Enum eValue, System.Type tyEnumType, bool bAllowNull)
 		{
 			if ( eValue == null )
 			{

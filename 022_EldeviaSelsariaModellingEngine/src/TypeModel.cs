@@ -341,7 +341,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
 			}
 			// A simple name must be a valid identifier; checking here stops bad input before the
 			// lookup instead of just returning null.
-			SemanticsChecker.ValidateIdentifierProperty(strName);
+			SemanticsChecker.ValidateIdentifierProperty(strName, 1, 256);
 			// DataTypes holds both simple and enumerated types, so a simple name can match either
 			// kind.
 			return DataTypes.FirstOrDefault(daty => daty.Name.Equals(strName, StringComparison.InvariantCultureIgnoreCase));
@@ -395,7 +395,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
 		/// </param>
 		public void DeletePackage(Package pkg) {
 			AvoidIfSealed();
-			SemanticsChecker.ValidateModelPartProperty(this, pkg);
+			SemanticsChecker.ValidateModelPartProperty(this, pkg, false);
 			// Tags are removed before the cascade, while the package and its contents are still
 			// linked.
 			pkg.UnTagAllAndDependents();
@@ -435,7 +435,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
 			if (strName.Contains(".")) {
 				return Packages.FirstOrDefault(pkg => pkg.FullyQualifiedName.Equals(strName, StringComparison.InvariantCultureIgnoreCase));
 			}
-			SemanticsChecker.ValidateIdentifierProperty(strName);
+			SemanticsChecker.ValidateIdentifierProperty(strName, 1, 256);
 			// FullName is tried before Name, so a match on FullName wins over a package whose
 			// plain Name is the same.
 			Package pkg = Packages.FirstOrDefault(pkg => pkg.FullName.Equals(strName, StringComparison.InvariantCultureIgnoreCase));
@@ -552,7 +552,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
 		/// </param>
 		public void DeleteEnumeratedType(EnumeratedType ety) {
 			AvoidIfSealed();
-			SemanticsChecker.ValidateModelPartProperty(this, ety);
+			SemanticsChecker.ValidateModelPartProperty(this, ety, false);
 			// Deletion is refused rather than cascaded while any specialization or attribute still
 			// refers to this type, so the model is left unchanged when it throws.
 			if (ety.SpecializedEnumeratedTypes.Count > 0) {
@@ -587,7 +587,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
 			if (strName.Contains(".")) {
 				return EnumeratedTypes.FirstOrDefault(ety => ety.FullyQualifiedName.Equals(strName, StringComparison.InvariantCultureIgnoreCase));
 			}
-			SemanticsChecker.ValidateIdentifierProperty(strName);
+			SemanticsChecker.ValidateIdentifierProperty(strName, 1, 256);
 			return EnumeratedTypes.FirstOrDefault(ety => ety.Name.Equals(strName, StringComparison.InvariantCultureIgnoreCase));
 		}
 		/// <summary>
@@ -674,7 +674,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
 		/// </param>
 		public void DeleteClass(Class cl) {
 			AvoidIfSealed();
-			SemanticsChecker.ValidateModelPartProperty(this, cl);
+			SemanticsChecker.ValidateModelPartProperty(this, cl, false);
 			// Here Specialization being non-null is taken to mean other classes specialize this
 			// one. Such a class cannot be deleted until they are removed.
 			if (cl.Specialization != null) {
@@ -719,7 +719,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
 				// match wins.
 				return Classes.FirstOrDefault(cl => cl.FullyQualifiedName.Equals(strName, StringComparison.InvariantCultureIgnoreCase));
 			}
-			SemanticsChecker.ValidateIdentifierProperty(strName);
+			SemanticsChecker.ValidateIdentifierProperty(strName, 1, 256);
 			return Classes.FirstOrDefault(cl => cl.Name.Equals(strName, StringComparison.InvariantCultureIgnoreCase));
 		}
 		/// <summary>
@@ -858,7 +858,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
 		/// </param>
 		public void DeleteAssociation(Association aso) {
 			AvoidIfSealed();
-			SemanticsChecker.ValidateModelPartProperty(this, aso);
+			SemanticsChecker.ValidateModelPartProperty(this, aso, false);
 			// Deletion is refused while either end has redefinitions in descendant classes, so no
 			// redefinition is left pointing at a removed end.
 			if (aso.Primary.Redefinitions.Count > 0 || aso.Secondary.Redefinitions.Count > 0) {
@@ -894,7 +894,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
 			if (strName.Contains(".")) {
 				return Associations.FirstOrDefault(aso => aso.FullyQualifiedName.Equals(strName, StringComparison.InvariantCultureIgnoreCase));
 			}
-			SemanticsChecker.ValidateIdentifierProperty(strName);
+			SemanticsChecker.ValidateIdentifierProperty(strName, 1, 256);
 			// For a simple name, association names are tried first, then the names of the
 			// semi-associations, which give back the association they belong to.
 			Association aso = Associations.FirstOrDefault(aso => aso.Name.Equals(strName, StringComparison.InvariantCultureIgnoreCase));
@@ -1093,7 +1093,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
 			return aso;
 		}
 		/// <inheritdoc/>
-		protected override IEnumerable<(MultilingualString mlstrText, bool bIsId)> GetMultilingualStrings() {
+		protected override IEnumerable<(MultilingualString multilingualString, bool isName)> GetMultilingualStrings() {
 			// Each string is paired with a flag that is true for names and the discriminant and
 			// false for free text. Each element appears once, through its owner.
 			foreach ((MultilingualString mlstrText, bool bIsId) in base.GetMultilingualStrings()) {

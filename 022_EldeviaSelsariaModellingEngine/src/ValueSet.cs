@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Outp = System.Console;
 using Args = System.Collections.Specialized.ListDictionary;
 using Eldevia.Basics.DataTypes;
-using Eldevia.Selsaria.ModellingCommons;
 
 namespace Eldevia.Selsaria.ModellingEngine {
     /// <summary>
@@ -95,7 +94,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
             m_vas = new ValueCollection();
             // The attribute must belong to the type model of the owner's instance model; the check
             // throws before the type field is set.
-            SemanticsChecker.ValidateModelTypeProperty(obOwner.OwnerModel, attType);
+            SemanticsChecker.ValidateModelTypeProperty(obOwner.OwnerModel, attType, false);
             m_attType = attType;
         }
 
@@ -283,7 +282,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
             AvoidChangeIfConstant();
 
             // Check contents
-            SemanticsChecker.ValidateObjectProperty(osContents);
+            SemanticsChecker.ValidateObjectProperty(osContents, false);
 
             // Check whether count is compliant
             if (osContents.Count() < Type.Cardinality.Minimum || osContents.Count() > Type.Cardinality.Maximum)
@@ -323,7 +322,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
             OwnerModel.AvoidIfSealed();
 
             // Checkarguments
-            SemanticsChecker.ValidateModelPartProperty(OwnerModel, obPhaseQualifier);
+            SemanticsChecker.ValidateModelPartProperty(OwnerModel, obPhaseQualifier, false);
             // The checks use a one-element list holding only this attribute, so the qualifiers are
             // judged against this attribute alone. A null perspective is passed because the new
             // set has a phase only.
@@ -356,7 +355,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
             OwnerModel.AvoidIfSealed();
 
             // Checkarguments
-            SemanticsChecker.ValidateModelPartProperty(OwnerModel, obPerspectiveQualifier);
+            SemanticsChecker.ValidateModelPartProperty(OwnerModel, obPerspectiveQualifier, false);
             // A null phase is passed because the new set has a perspective only.
             Eldevia.Selsaria.ModellingEngine.Object.ValidatePhaseQualifier(new List<Attribute>() { m_attType }, null);
             Eldevia.Selsaria.ModellingEngine.Object.ValidatePerspectiveQualifier(new List<Attribute>() { m_attType }, obPerspectiveQualifier);
@@ -387,10 +386,10 @@ namespace Eldevia.Selsaria.ModellingEngine {
             OwnerModel.AvoidIfSealed();
 
             // Check arguments
-            SemanticsChecker.ValidateTemporalQualifier(Owner, obPhaseQualifier);
+            SemanticsChecker.ValidateTemporalQualifier(Owner, obPhaseQualifier, false);
             // Both qualifiers are checked against the owner object before being checked against
             // the attribute.
-            SemanticsChecker.ValidateSubjectivelQualifier(Owner, obPerspectiveQualifier);
+            SemanticsChecker.ValidateSubjectivelQualifier(Owner, obPerspectiveQualifier, false);
             Eldevia.Selsaria.ModellingEngine.Object.ValidatePhaseQualifier(new List<Attribute>() { m_attType }, obPhaseQualifier);
             Eldevia.Selsaria.ModellingEngine.Object.ValidatePerspectiveQualifier(new List<Attribute>() { m_attType }, obPerspectiveQualifier);
             // A clash needs all three to match, so sets sharing only the phase or only the
@@ -460,7 +459,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
             AvoidChangeIfConstant();
 
             // Check arguments
-            SemanticsChecker.ValidateModelPartProperty(OwnerModel, va);
+            SemanticsChecker.ValidateModelPartProperty(OwnerModel, va, false);
 
             // Check cardinalities (but only if no temporal nor subjective semantics)
             if (PhaseQualifier == null && PerspectiveQualifier == null)

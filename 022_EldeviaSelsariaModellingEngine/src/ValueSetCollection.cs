@@ -1,6 +1,5 @@
 using Outp = System.Console;
 using Args = System.Collections.Specialized.ListDictionary;
-using Eldevia.Selsaria.ModellingCommons;
 using System.Linq;
 
 namespace Eldevia.Selsaria.ModellingEngine

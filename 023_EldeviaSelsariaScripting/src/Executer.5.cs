@@ -178,7 +178,7 @@ namespace Eldevia.Selsaria.Scripting
 			// evaluates to Null.
 			EnumeratedType etyOf = ResolveEnumTypeName(elex.Value.EnumTypeName, elex.Value, true);
 			EnumeratedItem eiValue = ResolveEnumItemName(elex.Value, elex.Value, etyOf, false);
-			return eiValue ?? SpecialValue.Null;
+			return (object)eiValue ?? SpecialValue.Null;
 		}
 
 		private object EvaluateDictionaryExpression(Ast.DictionaryExpression dex)
@@ -195,7 +195,7 @@ namespace Eldevia.Selsaria.Scripting
 				object oValue = EvaluateExpression(kvpair.Value);
 				dic.Add(kvpair.Key, oValue);
 			}
-			return dic ?? SpecialValue.Null;
+			return (object)dic ?? SpecialValue.Null;
 		}
 
 		private object EvaluateSequenceExpression(Ast.SequenceExpression sqex)
@@ -210,7 +210,7 @@ namespace Eldevia.Selsaria.Scripting
 				object oValue = EvaluateExpression(ex);
 				seq.Add(oValue);
 			}
-			return seq ?? SpecialValue.Null;
+			return (object)seq ?? SpecialValue.Null;
 		}
 
 		private object EvaluateVarExpression(Ast.VarExpression vex)

@@ -77,7 +77,7 @@ namespace Eldevia.Selsaria.Scripting
 			return null;
 		}
 
-		ModellingEngine.Package ResolvePackageName(Ast.PackageName pkgn, Ast.Node no, bool bUseDefault)
+		ModellingEngine.Package ResolvePackageName(Ast.PackageName pkgn, Ast.Node no, bool bUseDefault = false)
 		{
 			if (pkgn != null)
 			{
@@ -101,7 +101,7 @@ namespace Eldevia.Selsaria.Scripting
 			return null;
 		}
 
-		ModellingEngine.EnumeratedType ResolveEnumTypeName(Ast.EnumTypeName etyn, Ast.Node no, bool bUseDefault)
+		ModellingEngine.EnumeratedType ResolveEnumTypeName(Ast.EnumTypeName etyn, Ast.Node no, bool bUseDefault = false)
 		{
 			if (etyn != null)
 			{
@@ -145,7 +145,7 @@ namespace Eldevia.Selsaria.Scripting
 			return null;
 		}
 
-		ModellingEngine.Class ResolveClassName(Ast.ClassName cln, Ast.Node no, bool bUseDefault)
+		ModellingEngine.Class ResolveClassName(Ast.ClassName cln, Ast.Node no, bool bUseDefault = false)
 		{
 			if (cln != null)
 			{

@@ -30,9 +30,7 @@ using ReferenceSet = Eldevia.Selsaria.ModellingEngine.ReferenceSet;
 using Reference = Eldevia.Selsaria.ModellingEngine.Reference;
 using Link = Eldevia.Selsaria.ModellingEngine.Link;
 
-using EngineException = Eldevia.Selsaria.ModellingEngine.EngineException;
 
-using ModelFormat = Eldevia.Selsaria.ModellingEngine.ModelFormat;
 
 
 namespace Eldevia.Selsaria.Scripting

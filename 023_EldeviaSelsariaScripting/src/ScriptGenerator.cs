@@ -1,4 +1,5 @@
 using Eldevia.Selsaria.ModellingEngine;
+using Attribute = Eldevia.Selsaria.ModellingEngine.Attribute;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -545,7 +546,7 @@ namespace Eldevia.Selsaria.Scripting
       // Attributes get an extra "L" marker. Its third element is false unless the attribute's type
       // is the model's simple String type, so a non-string attribute is always marked "L" or "!L".
       // String attributes show "L" only when multilingual.
-      String strList = (feat is Attribute att) ? ComposeMarkerList( ( "S", feat.IsSubjective, true ), ( "K", feat.IsConstant, true ), ( "T", feat.IsTemporal, true ), ( "L", att.IsMultilingual, att.Type != att.OwnerModel.SimpleDataTypes[BaseDataType.String] ) )
+      String strList = (feat is Attribute att) ? ComposeMarkerList( ( "S", feat.IsSubjective, true ), ( "K", feat.IsConstant, true ), ( "T", feat.IsTemporal, true ), ( "L", att.IsMultilingual, att.Type != att.OwnerModel.SimpleDataTypes[BaseDataType.Text] ) )
         : ComposeMarkerList( ( "S", feat.IsSubjective, true ), ( "K", feat.IsConstant, true ), ( "T", feat.IsTemporal, true ) );
       if ( strList == string.Empty )
         {

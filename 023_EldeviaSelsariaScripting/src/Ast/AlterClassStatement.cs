@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Eldevia.Selsaria.Repository;
 
 namespace Eldevia.Selsaria.Scripting.Ast
 {
@@ -30,7 +29,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
         internal AspectList AspectList { get; }
         internal PackageName Owner { get; }
 
-        internal override IEnumerable<(Expression expression, DataTypeInfo type, Statement statement)> GetRootExpressions()
+        internal override IEnumerable<(Expression, DataTypeInfo, Statement)> GetRootExpressions()
         {
             foreach (var tu in base.GetRootExpressions()) yield return tu;
             // The new name is optional; when given it must type-check as an identifier dictionary,

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Eldevia.Selsaria.Repository;
 
 namespace Eldevia.Selsaria.Scripting.Ast
 {
@@ -26,7 +25,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
         internal Expression Name { get; }
         internal PackageName Owner { get; }
 
-        internal override IEnumerable<(Expression expression, DataTypeInfo type, Statement statement)> GetRootExpressions()
+        internal override IEnumerable<(Expression, DataTypeInfo, Statement)> GetRootExpressions()
         {
             foreach (var tu in base.GetRootExpressions()) yield return tu;
             // A rename is checked as an identifier dictionary; null means the name stays unchanged

@@ -36,7 +36,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
         internal IEnumerable<TagName> WithoutTags { get; }
         internal IEnumerable<TagName> WithTags { get; }
 
-        internal override IEnumerable<(Expression expression, DataTypeInfo type, Statement statement)> GetRootExpressions()
+        internal override IEnumerable<(Expression, DataTypeInfo, Statement)> GetRootExpressions()
         {
             // Base expressions come first so the name is checked before definition and comments.
             foreach (var tu in base.GetRootExpressions()) yield return tu;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Eldevia.Selsaria.Repository;
 
 namespace Eldevia.Selsaria.Scripting.Ast
 {
@@ -28,7 +27,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
         internal IEnumerable<ClassName> Without { get; }
         internal IEnumerable<SpecializedClassSpec> With { get; }
 
-        internal override IEnumerable<(Expression expression, DataTypeInfo type, Statement statement)> GetRootExpressions()
+        internal override IEnumerable<(Expression, DataTypeInfo, Statement)> GetRootExpressions()
         {
             foreach (var tu in base.GetRootExpressions()) yield return tu;
             // The discriminant is optional and is checked as an identifier dictionary when

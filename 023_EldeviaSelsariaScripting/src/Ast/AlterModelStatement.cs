@@ -58,7 +58,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
 		/// Yields the root expressions of the statement.
 		/// </summary>
 		/// <returns>The root expressions of the statement.</returns>
-		internal override IEnumerable<(Expression exp, DataTypeInfo datyi, Statement ast)> GetRootExpressions()
+		internal override IEnumerable<(Expression, DataTypeInfo, Statement)> GetRootExpressions()
 		{
 			// Yield the version of the model name, if any.
 			if (this.ModelName != null && this.ModelName.Version != null)

@@ -31,7 +31,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
         internal bool? IsWhole { get; }
         internal bool? IsStrong { get; }
 
-        internal override IEnumerable<(Expression expression, DataTypeInfo type, Statement statement)> GetRootExpressions()
+        internal override IEnumerable<(Expression, DataTypeInfo, Statement)> GetRootExpressions()
         {
             foreach (var tu in base.GetRootExpressions()) yield return tu;
             // The role is optional and is checked as an identifier dictionary when present, after

@@ -20,7 +20,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
 
         internal NodeCollection<Statement> Statements { get; }
 
-        internal override IEnumerable<(Expression expression, DataTypeInfo type, Statement statement)> GetRootExpressions()
+        internal override IEnumerable<(Expression, DataTypeInfo, Statement)> GetRootExpressions()
         {
             return Statements.SelectMany(sta => sta.GetRootExpressions());
         }

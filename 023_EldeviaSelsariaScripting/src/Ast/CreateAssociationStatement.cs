@@ -69,7 +69,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
         internal bool? InverseIsStrong { get; }
         internal AspectList InverseAspectList { get; }
 
-        internal override IEnumerable<(Expression expression, DataTypeInfo type, Statement statement)> GetRootExpressions()
+        internal override IEnumerable<(Expression, DataTypeInfo, Statement)> GetRootExpressions()
         {
             foreach (var tu in base.GetRootExpressions()) yield return tu;
             // The inverse name and both roles are optional identifier dictionaries, yielded after

@@ -31,7 +31,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
         internal bool? IsSorted { get; }
         internal AspectList AspectList { get; }
 
-        internal override IEnumerable<(Expression expression, DataTypeInfo type, Statement statement)> GetRootExpressions()
+        internal override IEnumerable<(Expression, DataTypeInfo, Statement)> GetRootExpressions()
         {
             // A null name yields nothing, which lets alter statements leave the name unchanged.
             if(Name != null) yield return (Name, DataTypeInfo.IdentifierDictionary, this);

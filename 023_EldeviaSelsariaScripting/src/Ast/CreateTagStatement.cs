@@ -34,7 +34,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
 		/// Yields the root expressions of the statement.
 		/// </summary>
 		/// <returns>The root expressions of the statement.</returns>
-		internal override IEnumerable<(Expression exp, DataTypeInfo datyi, Statement ast)> GetRootExpressions()
+		internal override IEnumerable<(Expression, DataTypeInfo, Statement)> GetRootExpressions()
 		{
 			// Yield own expressions.
 			yield return (this.Name, DataTypeInfo.IdentifierDictionary, this);

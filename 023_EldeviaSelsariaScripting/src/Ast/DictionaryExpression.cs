@@ -1,4 +1,3 @@
-using Eldevia.Selsaria.Pays;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,4 +1,3 @@
-using Eldevia.Selsaria.Pays;
 
 namespace Eldevia.Selsaria.Scripting.Ast
 {

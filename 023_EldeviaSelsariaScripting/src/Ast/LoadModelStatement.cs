@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Eldevia.Selsaria.Repository;
-using Eldevia.Selsaria.Scripting.Runtime;
 
 namespace Eldevia.Selsaria.Scripting.Ast
 {
@@ -19,7 +17,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
 
         internal Expression Filename { get; }
 
-        internal override IEnumerable<(Expression expression, DataTypeInfo type, Statement statement)> GetRootExpressions()
+        internal override IEnumerable<(Expression, DataTypeInfo, Statement)> GetRootExpressions()
         {
             yield return (Filename, DataTypeInfo.Text, this);
         }

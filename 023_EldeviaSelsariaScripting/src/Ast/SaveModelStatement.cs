@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Eldevia.Selsaria.Repository;
 
 namespace Eldevia.Selsaria.Scripting.Ast
 {
@@ -19,7 +18,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
         internal ModelName ModelName { get; }
         internal Expression Filename { get; }
 
-        internal override IEnumerable<(Expression expression, DataTypeInfo type, Statement statement)> GetRootExpressions()
+        internal override IEnumerable<(Expression, DataTypeInfo, Statement)> GetRootExpressions()
         {
             yield return (Filename, DataTypeInfo.Text, this);
             // The version is checked as Version only when the model name states one.

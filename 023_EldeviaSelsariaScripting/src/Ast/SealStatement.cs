@@ -1,4 +1,3 @@
-using Eldevia.Selsaria.Repository;
 
 namespace Eldevia.Selsaria.Scripting.Ast
 {

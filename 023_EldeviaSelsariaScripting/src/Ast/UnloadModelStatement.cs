@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Eldevia.Selsaria.Repository;
 
 namespace Eldevia.Selsaria.Scripting.Ast
 {
@@ -17,7 +16,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
 
         internal ModelName ModelName { get; }
 
-        internal override IEnumerable<(Expression expression, DataTypeInfo type, Statement statement)> GetRootExpressions()
+        internal override IEnumerable<(Expression, DataTypeInfo, Statement)> GetRootExpressions()
         {
             // Yields nothing when no model name or version is given.
             if (ModelName != null && ModelName.Version != null) yield return (ModelName.Version, DataTypeInfo.Version, this);

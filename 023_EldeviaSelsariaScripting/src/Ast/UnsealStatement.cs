@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Eldevia.Selsaria.Repository;
 
 namespace Eldevia.Selsaria.Scripting.Ast
 {
@@ -18,7 +17,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
 
         internal Expression NewVersion { get; }
 
-        internal override IEnumerable<(Expression expression, DataTypeInfo type, Statement statement)> GetRootExpressions()
+        internal override IEnumerable<(Expression, DataTypeInfo, Statement)> GetRootExpressions()
         {
             foreach (var tu in base.GetRootExpressions()) yield return tu;
             // Comes after the base expressions, so the model version is checked before the new
