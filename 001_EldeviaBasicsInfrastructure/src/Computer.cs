@@ -35,7 +35,7 @@ namespace Eldevia.Basics.Infrastructure
             }
 
             Process proc = Process.GetCurrentProcess();
-            proc.ProcessorAffinity = iAffinity;
+            proc.ProcessorAffinity = (IntPtr)iAffinity;
         }
     }
 }

@@ -822,7 +822,7 @@ namespace Eldevia.CustomProperties.Engine
 
 			// The serialiser resolves references among cpmsReferredTo and returns value objects
 			// ready to be filed.
-			foreach (var cv in m_ser.DeserialiseValues<TOwner>(strData, this, new(ob), cpmsReferredTo))
+			foreach (var cv in m_ser.DeserialiseValues<TOwner>(strData, this, new TOwner[] { ob }, cpmsReferredTo))
 				m_dicValues[cv.OwnerObject.Key].Add(cv.AbstractTypeProperty.Name, cv);
 		}
 

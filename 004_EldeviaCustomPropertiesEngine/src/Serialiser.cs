@@ -792,11 +792,11 @@ namespace Eldevia.CustomProperties.Engine
 			// written by GetSerialisedTypeName.
 			if (! bool.TryParse(strNullableSpec, out bool bNullable))
 				throw new SerialisationException("Incorrect nullable spec '" + strNullableSpec + "'.");
-			// Type names written under .NET Framework carry this assembly name; the core types
-			// live under the other name here, so lookups for e.g. System.Int32 still succeed.
-			if (strAssemblyName == "mscorlib")
+			// Core types are written as 'mscorlib' (framework 4.x) or 'System.Private.CoreLib'; either
+			// name is read as the core library of the running framework, so e.g. System.Int32 is found.
+			if (strAssemblyName == "mscorlib" || strAssemblyName == "System.Private.CoreLib")
 				// 'mscorlib' is framework 4.x
-				strAssemblyName = "System.Private.CoreLib";
+				strAssemblyName = typeof(object).Assembly.GetName().Name;
 			// Only assemblies already loaded into the current domain are searched; a type whose
 			// assembly has not been loaded yet fails here even if it exists on disk.
 			Assembly asmType = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(asmFind => asmFind.GetName().Name == strAssemblyName) ?? throw new SerialisationException("Can't find assembly '" + strAssemblyName + "'.");

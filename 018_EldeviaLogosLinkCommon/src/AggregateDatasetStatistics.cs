@@ -1,3 +1,5 @@
+using Eldevia.Basics.DataProcessing;
+
 namespace Eldevia.LogosLink.Common;
 
 /// <summary>

@@ -1,4 +1,4 @@
-using BetterEnums;
+using static Eldevia.LogosLink.Common.BetterEnums;
 
 using Eldevia.Basics.DataProcessing;
 

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Reflection;
-using BetterEnums.DotNet;
 using Newtonsoft.Json;
 
 
@@ -201,12 +200,10 @@ public abstract class DatasetPersister : JsonPersister
 	/// </returns>
 	public string? LocateFromProviderInfo(IDatasetProvider dsp, string strBasePath)
 	{
-		// Only certain dataset provider types can be located.
-		if (dsp.ProviderDatasetKind is DatasetKind.Methodology
-			or DatasetKind.MethodologyRequisites or DatasetKind.Lexicon
-			or DatasetKind.LanguageProfileTemplate or DatasetKind.LanguageProfile)
+		// Only providers of a known dataset kind can be located.
+		if (dsp.ProviderDatasetKind is DatasetKind.Unknown)
 		{
-			// The embedded kinds cannot be located. Only the other kinds reach the type check and
+			// An unknown kind cannot be located. Only the other kinds reach the type check and
 			// FindProviderPath.
 			throw new InvalidOperationException("Dataset providers of type " +
 												BetterEnums.DatasetKindEnum.AllItems[dsp.ProviderDatasetKind].Text +
@@ -413,7 +410,7 @@ public abstract class DatasetPersister : JsonPersister
 		string strText = ReadPropertyValue<string>("Text");
 		Language? lan = ReadPropertyValue<Language?>("Language");
 		ReadEndObject();
-		return new TextContent(contx, strText, lan, bIsTextReadOnly, bAllowEmpty);
+		return new TextContent(contx, strText, lan ?? Language.Unknown, bIsTextReadOnly, bAllowEmpty);
 	}
 
 	/// <summary>

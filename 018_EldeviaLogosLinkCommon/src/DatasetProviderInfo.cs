@@ -1,4 +1,3 @@
-using BetterEnums.DotNet;
 
 
 namespace Eldevia.LogosLink.Common;

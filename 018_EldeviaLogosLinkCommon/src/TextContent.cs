@@ -57,6 +57,18 @@ namespace Eldevia.LogosLink.Common
     public TextContent(IContainsText contx) : this(contx, false)
     {
     }
+    /// <summary>
+    /// Text held outside any container; the methods that shift stored ranges need a container.
+    /// </summary>
+    public TextContent(string strText, Language lang, bool bIsTextReadOnly, bool bAllowEmpty) : this(null, strText, lang, bIsTextReadOnly, bAllowEmpty)
+    {
+    }
+    public TextContent(string strText, Language lang) : this(strText, lang, false, true)
+    {
+    }
+    public TextContent() : this(string.Empty, Language.Unknown, false, true)
+    {
+    }
     // Public events
     public event EventHandler TextChanged;
     public event EventHandler LanguageChanged;
@@ -106,7 +118,7 @@ namespace Eldevia.LogosLink.Common
       {
         EnsureCanChangeText();
         // Empty text passes validation only when AllowEmpty is set.
-        PropertyValidator.ValidatePropertyString(nameof(Text), value, AllowEmpty ? 0 : 1);
+        PropertyValidator.ValidatePropertyString(nameof(Text), value, AllowEmpty ? 0 : 1, Globals.ContentMaxLength);
         string strOriginalText = LanguageUtils.NormaliseText(value);
         m_strText = strOriginalText;
         TextChanged?.Invoke(this, EventArgs.Empty);
@@ -356,7 +368,7 @@ namespace Eldevia.LogosLink.Common
     private void SetTextInternal(string strText)
     {
       // Validation sees the text before normalisation.
-      PropertyValidator.ValidatePropertyString(nameof(Text), strText, AllowEmpty ? 0 : 1);
+      PropertyValidator.ValidatePropertyString(nameof(Text), strText, AllowEmpty ? 0 : 1, Globals.ContentMaxLength);
       strText = LanguageUtils.NormaliseText(strText);
       m_strText = strText;
       TextChanged?.Invoke(this, EventArgs.Empty);

@@ -227,19 +227,19 @@ namespace Eldevia.LogosLink.Common.TextProcessing
       WordClassStats = dicfWordClassFreqs;
       NonStopWordClassStats = dicfNonStopWordClassFreqs;
 
-      (double aver, double std) = lTextParsers.SelectMany(txp => txp.WordInfos.Select(wi => (double)wi.CharacterCount)).AverageAndStandardDeviation();
+      (_, double aver, double std) = lTextParsers.SelectMany(txp => txp.WordInfos.Select(wi => (double)wi.CharacterCount)).AverageAndStandardDeviation();
       // The average and spread are taken over every word of every text together, not as an average
       // of per-text averages.
       AverageCharactersPerWord = aver;
       StandardDeviationCharactersPerWord = std;
 
-      (aver, std) = lTextParsers.SelectMany(txp => txp.SentenceInfos.Select(si => (double)si.Words.Count())).AverageAndStandardDeviation();
+      (_, aver, std) = lTextParsers.SelectMany(txp => txp.SentenceInfos.Select(si => (double)si.Words.Count())).AverageAndStandardDeviation();
       // Every sentence is weighted equally wherever it comes from, e.g. sentences of 4, 6 and 8
       // words give an average of 6.
       AverageWordsPerSentence = aver;
       StandardDeviationWordsPerSentence = std;
 
-      (aver, std) = lTextParsers.SelectMany(txp => txp.SentenceInfos.Select(si => (double)si.NonStopWords.Count())).AverageAndStandardDeviation();
+      (_, aver, std) = lTextParsers.SelectMany(txp => txp.SentenceInfos.Select(si => (double)si.NonStopWords.Count())).AverageAndStandardDeviation();
       AverageNonStopWordsPerSentence = aver;
       StandardDeviationNonStopWordsPerSentence = std;
     }

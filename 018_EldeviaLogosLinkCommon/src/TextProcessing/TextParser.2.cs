@@ -25,6 +25,7 @@ public class TextParser {
 	// To look for case insensitive, all chars need to be lower case.
 	// The boolean tells whether the abbreviation may end a sentence.
 	private static readonly Dictionary<Language, IEnumerable<(string, bool)>> ks_dicAbbreviations = new () {
+		{ Language.Asturian, new (string, bool) [] { ("d", false), ("sr", false), ("sra", false), ("dr", false), ("dra", false), ("etc", true), ("vs", false) } },
 		{ Language.Catalan,  new (string, bool) [] { ("d", false), ("sr", false), ("sra", false), ("dr", false), ("dra", false), ("etc", true), ("vs", false) } },
 		{ Language.English,  new (string, bool) [] {                               ("mr", false), ("mrs", false), ("ms", false), ("dr", false), ("etc", true), ("vs", false) } },
 		{ Language.Galician, new (string, bool) [] { ("d", false), ("sr", false), ("sra", false), ("dr", false), ("dra", false), ("etc", true), ("vs", false) } },
@@ -43,7 +44,7 @@ public class TextParser {
 	public TextParser (string strText, TextParseOptions txpop) {
 		// Parsing needs a known language, because the abbreviation and stop-word tables are keyed
 		// by it.
-		if (txpop.Language == Language.LanguageUnknown) {
+		if (txpop.Language == Language.Unknown) {
 			throw new ArgumentException("Can't parse a text in an unknown language.");
 		}
 		Text = strText;
@@ -126,6 +127,12 @@ public class TextParser {
 	public static bool IsCodeWord (string strWord) {
 		// An empty string counts as a code word, because All is true on no elements.
 		return strWord.All(ch => char.IsUpper(ch) || char.IsDigit(ch) || char.IsPunctuation(ch));
+	}
+
+	public static bool IsUrlWord (string strWord) {
+		if (!strWord.Contains("://"))
+			strWord = "http://" + strWord;
+		return strWord.Contains('.') && Uri.IsWellFormedUriString(strWord, UriKind.Absolute);
 	}
 
 	public static int CountWordFormingCharacters (string strText) {
@@ -288,7 +295,7 @@ public class TextParser {
 	private static void LoadStopWords () {
 		Assembly asm = typeof(TextParser).Assembly;
 		ResourceManager resman = new ResourceManager(asm.GetName().Name + ".Properties.Resources", asm);
-		foreach (Language lang in Enum.GetValues<Language>().Where(lang => lang != Language.LanguageUnknown)) {
+		foreach (Language lang in Enum.GetValues<Language>().Where(lang => lang != Language.Unknown)) {
 			LoadStopWords(resman, lang);
 		}
 	}

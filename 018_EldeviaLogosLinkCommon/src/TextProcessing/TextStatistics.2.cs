@@ -68,7 +68,7 @@ namespace Eldevia.LogosLink.Common.TextProcessing
 
         public IEnumerable<WordInfo> Words { get; private set; }
 
-        public IReadOnlyDictionary<string, (int, double)> WordClassStats { get; private set; }
+        public IReadOnlyDictionary<string, (int iOccurrenceCount, double dFrequency)> WordClassStats { get; private set; }
 
         /// <summary>
         /// Distinct words over all words, e.g. 40 classes in 100 words gives 0.4; with zero words
@@ -78,7 +78,7 @@ namespace Eldevia.LogosLink.Common.TextProcessing
 
         public IEnumerable<WordInfo> NonStopWords { get; private set; }
 
-        public IReadOnlyDictionary<string, (int, double)> NonStopWordClassStats { get; private set; }
+        public IReadOnlyDictionary<string, (int iOccurrenceCount, double dFrequency)> NonStopWordClassStats { get; private set; }
 
         public double NonStopWordDiversity => (double)NonStopWordClassCount / NonStopWordCount;
 
@@ -119,22 +119,22 @@ namespace Eldevia.LogosLink.Common.TextProcessing
                 (kvp => kvp.Key, kvp => (kvp.Value.OccurrenceCount, (double)kvp.Value.OccurrenceCount / NonStopWordCount));
             Sentences = tp.SentenceInfos;
 
-            (double, double) avgSD;
+            (int, double, double) avgSD;
 
             avgSD = MathOperations.AverageAndStandardDeviation
                 (from wi in tp.WordInfos select (double)wi.CharacterCount);
-            AverageCharactersPerWord = avgSD.Item1;
-            StandardDeviationCharactersPerWord = avgSD.Item2;
+            AverageCharactersPerWord = avgSD.Item2;
+            StandardDeviationCharactersPerWord = avgSD.Item3;
 
             avgSD = MathOperations.AverageAndStandardDeviation
                 (from si in tp.SentenceInfos select (double)si.Words.Count);
-            AverageWordsPerSentence = avgSD.Item1;
-            StandardDeviationWordsPerSentence = avgSD.Item2;
+            AverageWordsPerSentence = avgSD.Item2;
+            StandardDeviationWordsPerSentence = avgSD.Item3;
 
             avgSD = MathOperations.AverageAndStandardDeviation
                 (from si in tp.SentenceInfos select (double)si.NonStopWords.Count);
-            AverageNonStopWordsPerSentence = avgSD.Item1;
-            StandardDeviationNonStopWordsPerSentence = avgSD.Item2;
+            AverageNonStopWordsPerSentence = avgSD.Item2;
+            StandardDeviationNonStopWordsPerSentence = avgSD.Item3;
         }
     }
 
@@ -164,10 +164,12 @@ namespace Eldevia.LogosLink.Common.TextProcessing
 
         public bool IsCode => TextParser.IsCodeWord(Text);
 
+        public bool IsUrl => TextParser.IsUrlWord(Text);
+
         /// <summary>
-        /// Pure means the word is not a stop word, a number or a code.
+        /// Pure means the word is not a stop word, a number, a code or a URL.
         /// </summary>
-        public bool IsPure => !IsStop && !IsNumber && !IsCode;
+        public bool IsPure => !IsStop && !IsNumber && !IsCode && !IsUrl;
 
         public int OccurrenceCount { get; }
     }
@@ -193,6 +195,8 @@ namespace Eldevia.LogosLink.Common.TextProcessing
         public bool IsNumber => Class.IsNumber;
 
         public bool IsCode => Class.IsCode;
+
+        public bool IsUrl => Class.IsUrl;
 
         public bool IsPure => Class.IsPure;
 

@@ -14,14 +14,20 @@ namespace Eldevia.LogosLink.Common.Analytics.Readability
     private GalicianReadabilityRecord m_rrGalician;
     private SpanishReadabilityRecord m_rrSpanish;
 
-    public ReadabilityAnalyser(TextContent txcon)
+    public ReadabilityAnalyser(TextContent txcon) : this(txcon, new IgnoreTextTokens())
+    {
+    }
+
+    public ReadabilityAnalyser(TextContent txcon, IgnoreTextTokens itt)
     {
       TextContent = txcon;
+      IgnoreTextTokens = itt;
 
       Prepare();
     }
 
     public TextContent TextContent { get; }
+    public IgnoreTextTokens IgnoreTextTokens { get; }
     public UniversalReadabilityRecord UniversalReadability => m_rrUniversal;
     public AsturianReadabilityRecord AsturianReadability => m_rrAsturian;
     public CatalanReadabilityRecord CatalanReadability => m_rrCatalan;
@@ -105,7 +111,7 @@ namespace Eldevia.LogosLink.Common.Analytics.Readability
 
       StartProgressReporting(3);
       int iProgress = 0;
-      var txsta = new TextStatistics(TextContent);
+      var txsta = new TextStatistics(TextContent, IgnoreTextTokens ?? new IgnoreTextTokens());
       txsta.Collect();
       TextStatistics = txsta;
       ReportProgress(++iProgress);

@@ -15,9 +15,14 @@ namespace Eldevia.LogosLink.Common.Analytics.WordFrequency
     private bool m_bIsCaseSentitive;
     private Dictionary<string, WordFrequencyRecord> m_dicFrequencies;
 
-    public WordFrequencyAnalyser(TextContent txcon)
+    public WordFrequencyAnalyser(TextContent txcon) : this(txcon, new IgnoreTextTokens())
+    {
+    }
+
+    public WordFrequencyAnalyser(TextContent txcon, IgnoreTextTokens itt)
     {
       TextContent = txcon;
+      IgnoreTextTokens = itt;
       IncludeNumbers = false;
       IncludeCodes = false;
       IncludeUrls = false;
@@ -27,6 +32,7 @@ namespace Eldevia.LogosLink.Common.Analytics.WordFrequency
     }
 
     public TextContent TextContent { get; }
+    public IgnoreTextTokens IgnoreTextTokens { get; }
     public bool IncludeNumbers
     {
       get => m_bIncludeNumbers;
@@ -70,16 +76,16 @@ namespace Eldevia.LogosLink.Common.Analytics.WordFrequency
     public string ComposeFrequenciesTable(int iDecimalDigits = 2)
     {
       var ttb = new TextTableBuilder("\t");
-      _ = ttb.AddColumns("Word Class");
-      _ = ttb.AddColumns("Count", "Frequency");
+      ttb.AddColumns("Word Class");
+      ttb.AddColumns("Count", "Frequency");
       // Rows are sorted by key using the default string comparer, whatever case mode built the
       // dictionary.
       foreach (var kvpFrequency in m_dicFrequencies.OrderBy(kvp => kvp.Key))
       {
-        _ = ttb.BeginRow();
-        _ = ttb.AddRowItems(kvpFrequency.Key);
-        _ = ttb.AddRowItems(DataConversion.Int32ToText(kvpFrequency.Value.Count), DataConversion.DoubleToText(kvpFrequency.Value.Frequency, iDecimalDigits));
-        _ = ttb.EndRow();
+        ttb.BeginRow();
+        ttb.AddRowItems(kvpFrequency.Key);
+        ttb.AddRowItems(DataConversion.Int32ToText(kvpFrequency.Value.Count), DataConversion.DoubleToText(kvpFrequency.Value.Frequency, iDecimalDigits));
+        ttb.EndRow();
       }
       return ttb.Text;
     }
@@ -104,7 +110,7 @@ namespace Eldevia.LogosLink.Common.Analytics.WordFrequency
       // Two steps: collecting statistics, then building the table.
       StartProgressReporting(2);
       int iProgress = 0;
-      var txsta = new TextStatistics(TextContent);
+      var txsta = new TextStatistics(TextContent, IgnoreTextTokens ?? new IgnoreTextTokens());
       txsta.Collect();
       ReportProgress(++iProgress);
       // Without case sensitivity, "The" and "the" share one key; the merge below sums their counts
