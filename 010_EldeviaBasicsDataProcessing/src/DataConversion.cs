@@ -943,7 +943,7 @@ namespace Eldevia.Basics.DataProcessing {
         /// <param name="bUseExceptionTypeNames">Whether to prefix each message with the type name of its corresponding exception.</param>
         /// <param name="strExceptionSeparator">The separator between the messages of each exception.</param>
         /// <returns>A text listing all messages from all exceptions.</returns>
-        public static string UnwrapExceptionInfo(Exception ex,
+        public static string UnwrapExceptionInfo(this Exception ex,
                                                  bool bUseExceptionTypeNames = true,
                                                  string strExceptionSeparator = " / ") {
 
