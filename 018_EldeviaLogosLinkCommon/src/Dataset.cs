@@ -593,6 +593,8 @@ public abstract class Dataset : ProgressReportingBase
             eTarget, strText, comSource);
         
         this.Comments.Add(com);
+        // Registered as a response, so that deleting the source also deletes this reply.
+        comSource?.RespondingComments.Add(com);
         this.RaiseItemCreated(com);
 
         return com;

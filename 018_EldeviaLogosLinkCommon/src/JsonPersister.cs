@@ -380,15 +380,17 @@ public abstract class JsonPersister
 			return default!;
 		if(Reader.ValueType == typeof(long))
 			oValue = (int)(long)oValue;
+		// A nullable enum such as Language? is stored by name like the enum itself.
+		Type tEnum = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
 		if(typeof(T) == typeof(TimeSpan?) || typeof(T) == typeof(TimeSpan))
 			oValue = UnPackTimeSpan((string)oValue);
-		else if(typeof(T) == typeof(Enum) || typeof(T).IsSubclassOf(typeof(Enum)))
+		else if(tEnum == typeof(Enum) || tEnum.IsSubclassOf(typeof(Enum)))
 		{
-			if(!Enum.IsDefined(typeof(T), (string)oValue))
+			if(!Enum.IsDefined(tEnum, (string)oValue))
 				throw NewPersistenceException_Expected(string.Concat("Property value of type ", typeof(T).Name));
 			// Enum.IsDefined with a string matches names only, so a numeric text or a combined
 			// flags text such as "A, B" is rejected.
-			oValue = Enum.Parse(typeof(T), (string)oValue);
+			oValue = Enum.Parse(tEnum, (string)oValue);
 		}
 		else if(typeof(T) == typeof(FuzzyDateTime))
 			oValue = FuzzyDateTime.FromStorable((string)oValue);
@@ -406,18 +408,20 @@ public abstract class JsonPersister
 			return default!;
 		if(Reader.ValueType == typeof(long))
 			oValue = (int)(long)oValue;
+		// A nullable enum such as Language? is stored by name like the enum itself.
+		Type tEnum = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
 		if(typeof(T) == typeof(TimeSpan?) || typeof(T) == typeof(TimeSpan))
 			oValue = UnPackTimeSpan((string)oValue);
-		else if(typeof(T) == typeof(Enum) || typeof(T).IsSubclassOf(typeof(Enum)))
+		else if(tEnum == typeof(Enum) || tEnum.IsSubclassOf(typeof(Enum)))
 		{
 			(string strName, string strValue) tuEnumRedef = tuEnumRedefs.FirstOrDefault(tu => tu.strName == (string)oValue);
 			// A missing match yields the default tuple, so the stored name is kept unchanged. With
 			// a pair ("Old", "New"), a stored "Old" loads as New.
 			if(tuEnumRedef != default)
 				oValue = tuEnumRedef.strValue;
-			if(!Enum.IsDefined(typeof(T), (string)oValue))
+			if(!Enum.IsDefined(tEnum, (string)oValue))
 				throw NewPersistenceException_Expected("Property value of type " + typeof(T).Name);
-			oValue = Enum.Parse(typeof(T), (string)oValue);
+			oValue = Enum.Parse(tEnum, (string)oValue);
 		}
 		else if(typeof(T) == typeof(FuzzyDateTime))
 			oValue = FuzzyDateTime.FromStorable((string)oValue);

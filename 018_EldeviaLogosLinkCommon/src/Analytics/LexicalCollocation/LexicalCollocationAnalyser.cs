@@ -24,11 +24,16 @@ public class LexicalCollocationAnalyser : Analyser
     private bool m_bCrossOverSentenceBoundaries;
     private bool m_bIncludeNumbers;
     private bool m_bIncludeCodes;
+    private bool m_bIncludeUrls;
     private bool m_bIsCaseSensitive;
 
     private int m_iFocusWordOccurrenceCount;
     private int m_iCollocationCount;
     private Dictionary<string, CollocationDistanceRecord> m_dicCollocationsByWord;
+
+    public LexicalCollocationAnalyser(TextContent txcon) : this(txcon, new IgnoreTextTokens())
+    {
+    }
 
     public LexicalCollocationAnalyser(TextContent txcon, IgnoreTextTokens itt) : base()
     {
@@ -43,6 +48,7 @@ public class LexicalCollocationAnalyser : Analyser
         CrossOverSentenceBoundaries = false;
         IncludeNumbers = false;
         IncludeCodes = false;
+        IncludeUrls = false;
         IsCaseSensitive = false;
 
         Prepare();
@@ -85,6 +91,12 @@ public class LexicalCollocationAnalyser : Analyser
     {
         get => m_bIncludeCodes;
         set { m_bIncludeCodes = value; CleanUpResults(); return; }
+    }
+
+    public bool IncludeUrls
+    {
+        get => m_bIncludeUrls;
+        set { m_bIncludeUrls = value; CleanUpResults(); return; }
     }
 
     public bool IsCaseSensitive
@@ -318,6 +330,9 @@ public class LexicalCollocationAnalyser : Analyser
 
             if (!IncludeCodes)
                 tusCollocations = tusCollocations.Where(tuFind => !tuFind.wiWordInfo.IsCode);
+
+            if (!IncludeUrls)
+                tusCollocations = tusCollocations.Where(tuFind => !tuFind.wiWordInfo.IsUrl);
 
             lock (objSyncRoot)
             {
