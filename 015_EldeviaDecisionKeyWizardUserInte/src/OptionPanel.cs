@@ -76,6 +76,24 @@ namespace Eldevia.DecisionKeyWizard.UserInterface
             buMain.Text = strComposedText;
         }
 
+        /// <summary>
+        /// The DPI of the display the panel is on. Mono's Windows Forms has no Control.DeviceDpi;
+        /// there the panel's graphics give it.
+        /// </summary>
+        private new int DeviceDpi
+        {
+            get
+            {
+                if (typeof(Control).GetProperty(nameof(DeviceDpi))?.GetValue(this) is int iDpi)
+                {
+                    return iDpi;
+                }
+
+                using Graphics g = CreateGraphics();
+                return Convert.ToInt32(g.DpiX);
+            }
+        }
+
         private void OptionPanel_Resize(object sender, EventArgs e)
         {
             if (m_bAdjusting)

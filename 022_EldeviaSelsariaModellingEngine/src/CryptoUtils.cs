@@ -13,7 +13,7 @@ namespace Eldevia.Selsaria.ModellingEngine
         #region (static) Fields
         /// <summary>
         /// One shared MD5 instance serves every call; HashAlgorithm instances are not thread-safe,
-        /// so concurrent digest computation would need external locking.
+        /// so each use of it is locked.
         /// </summary>
         private static readonly MD5 ms_provider;
         #endregion
@@ -31,7 +31,9 @@ namespace Eldevia.Selsaria.ModellingEngine
         /// </summary>
         internal static long GetHash(byte[] abyValue)
         {
-            var hashCode = ms_provider.ComputeHash(abyValue);
+            byte[] hashCode;
+            lock (ms_provider)
+                hashCode = ms_provider.ComputeHash(abyValue);
 
             long lAccumulate = 17;
             for (int i = 0; i < hashCode.Length; i++)

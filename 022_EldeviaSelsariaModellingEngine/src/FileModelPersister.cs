@@ -6,6 +6,8 @@ using System.Globalization;
 using System.IO;
 
 using Eldevia.Basics.DataTypes;
+using FuzzyDateTime = Eldevia.Selsaria.DataTypes.FuzzyDateTime;
+using ByteList = Eldevia.Selsaria.DataTypes.ByteList;
 
 namespace Eldevia.Selsaria.ModellingEngine;
 

@@ -732,12 +732,13 @@ namespace Eldevia.Selsaria.ModellingEngine
 			List<Value> vasAll = Objects.SelectMany((ob) => ob.Values).ToList();
 
 			// Only values whose attribute has a simple data type with a Text base take part in
-			// content search; other values are searched only through their comments.
+			// content search, matched on their text without delimiters; other values are searched
+			// only through their comments.
 			IEnumerable<Value> vasText = vasAll.Where((va) => (((va.Owner.Type.Type as SimpleDataType) != null) && ((va.Owner.Type.Type as SimpleDataType).Base == BaseDataType.Text)));
 
 			if (schtg.HasFlag(SearchTarget.Content))
 			{
-				ftsr.AddFullTextSearchResultsMatches(vasText.Where((va) => bFuncMatch(va.AsText, strText)), SearchTarget.Content);
+				ftsr.AddFullTextSearchResultsMatches(vasText.Where((va) => bFuncMatch(va.FormatContent(false), strText)), SearchTarget.Content);
 			}
 
 			if (schtg.HasFlag(SearchTarget.Comments))

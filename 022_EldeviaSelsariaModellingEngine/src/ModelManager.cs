@@ -190,8 +190,9 @@ namespace Eldevia.Selsaria.ModellingEngine
 				throw new SealingException(exc.Message, exc);
 			}
 
-			// The copy keeps the GUID, and no version is set on it here.
+			// The copy keeps the GUID and gets the new version.
 			InstanceModel imoNew = CloneModel(imo, true);
+			imoNew.Version = verNew;
 			return imoNew;
 		}
 

@@ -1,5 +1,7 @@
 using System;
 using Eldevia.Basics.DataTypes;
+using FuzzyDateTime = Eldevia.Selsaria.DataTypes.FuzzyDateTime;
+using ByteList = Eldevia.Selsaria.DataTypes.ByteList;
 
 using System.Text;
 using System.Linq;

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Eldevia.Basics.DataTypes;
+using FuzzyDateTime = Eldevia.Selsaria.DataTypes.FuzzyDateTime;
+using ByteList = Eldevia.Selsaria.DataTypes.ByteList;
 
 namespace Eldevia.Selsaria.ModellingEngine {
     /// <summary>
@@ -468,7 +470,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
         /// <summary>
         /// Formats a string representing the content.
         /// </summary>
-        private string FormatContent(bool bUseDelimiters) {
+        internal string FormatContent(bool bUseDelimiters) {
             // Unknown content is shown as the word rather than an empty string, which also stops
             // the casts below from failing on null.
             if(m_oContent == null) {

@@ -289,13 +289,7 @@ namespace Eldevia.Selsaria.Scripting
 				object value = null;
 				if (spec.InitialValue == null) {
 					// Build data type information
-					DataTypeInfo dti = new SimpleDataTypeInfo(spec.BaseDataType);
-					// Collection kinds are applied innermost first, so the first kind written ends
-					// up outermost. For example, kinds [List, Set] over Integer give List of (Set
-					// of Integer).
-					foreach (CollectionKind coknd in Enumerable.Reverse(spec.CollectionKinds)) {
-						dti = new CollectionDataTypeInfo(coknd, dti);
-					}
+					DataTypeInfo dti = spec.DeclaredDataType;
 
 					// Determine enumerated item type or class of referred objects
 					if (spec.EnumItemType != null) {

@@ -2115,6 +2115,9 @@ namespace Eldevia.Selsaria.Scripting
             {
                 AcceptToken(TokenType.Symbol, "version");
                 strlitVersion = ParseStructLiteral();
+                // The literal is not among the statements' root expressions, so no analysis types
+                // it; after "version" it can only be a version.
+                strlitVersion.DataType = DataTypeInfo.Version;
             }
 
             return new ModelName(tokIdentifier.Range, tokIdentifier.Text, strlitVersion);

@@ -543,9 +543,9 @@ namespace Eldevia.Selsaria.Scripting
 
     private String AddMarkerList( Feature feat )
       {
-      // Attributes get an extra "L" marker. Its third element is false unless the attribute's type
-      // is the model's simple String type, so a non-string attribute is always marked "L" or "!L".
-      // String attributes show "L" only when multilingual.
+      // Attributes get an extra "L" marker. Its third element is true unless the attribute's type
+      // is the model's simple Text type, so a Text attribute is always marked "L" or "!L".
+      // Other attributes show "L" only when multilingual.
       String strList = (feat is Attribute att) ? ComposeMarkerList( ( "S", feat.IsSubjective, true ), ( "K", feat.IsConstant, true ), ( "T", feat.IsTemporal, true ), ( "L", att.IsMultilingual, att.Type != att.OwnerModel.SimpleDataTypes[BaseDataType.Text] ) )
         : ComposeMarkerList( ( "S", feat.IsSubjective, true ), ( "K", feat.IsConstant, true ), ( "T", feat.IsTemporal, true ) );
       if ( strList == string.Empty )

@@ -303,7 +303,15 @@ namespace Eldevia.Selsaria.Scripting
 
             if (varFound == null)
             {
-                return DataTypeInfo.Unknown;
+                // A variable that this program declares is not in the session before it runs, so
+                // its type is taken from the declaration, as the executer will build it.
+                Ast.VarDeclSpec vadlsp = Program.Statements.OfType<Ast.VarDeclStatement>()
+                    .SelectMany(sta => sta.Specs).FirstOrDefault(spec => spec.VarName == vex.VarName);
+                if (vadlsp == null)
+                {
+                    return DataTypeInfo.Unknown;
+                }
+                return vadlsp.InitialValue?.DataType ?? vadlsp.DeclaredDataType;
             }
 
             return varFound.DataType;

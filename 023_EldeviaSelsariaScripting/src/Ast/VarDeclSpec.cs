@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Eldevia.Selsaria.Scripting.Ast {
 	/// <summary>
@@ -47,5 +48,20 @@ namespace Eldevia.Selsaria.Scripting.Ast {
 			}
 		}
 		internal Expression InitialValue { get; }
+		/// <summary>
+		/// The type that the collection kinds and base type declare.
+		/// </summary>
+		internal DataTypeInfo DeclaredDataType {
+			get {
+				DataTypeInfo dti = new SimpleDataTypeInfo(this.BaseDataType);
+				// Collection kinds are applied innermost first, so the first kind written ends
+				// up outermost. For example, kinds [List, Set] over Integer give List of (Set
+				// of Integer).
+				foreach (CollectionKind coknd in Enumerable.Reverse(this.CollectionKinds)) {
+					dti = new CollectionDataTypeInfo(coknd, dti);
+				}
+				return dti;
+			}
+		}
 	}
 }
