@@ -282,9 +282,9 @@ namespace Eldevia.Selsaria.DataExchange
         }
         private List<string> ReadHeaders(System.IO.StreamReader sr)
         {
-            // The line is trimmed first, so surrounding whitespace never becomes part of the first
-            // or last header.
-            string strLine = sr.ReadLine().Trim();
+            // The line is trimmed of spaces first, so they never become part of the first or last
+            // header. Tabs stay, since a tab may be the column separator of an empty first or last cell.
+            string strLine = sr.ReadLine().Trim(' ');
             List<string> strsHeaders = ParseFileLine(strLine);
             if (UseRowObjectIdentifiers)
             {
@@ -297,7 +297,7 @@ namespace Eldevia.Selsaria.DataExchange
         private void ReadObject(System.IO.StreamReader sr)
         {
             // read a line
-            string strLine = sr.ReadLine().Trim();
+            string strLine = sr.ReadLine().Trim(' ');
             List<string> strsColumns = ParseFileLine(strLine);
 
             string strId = string.Empty;
@@ -401,7 +401,7 @@ namespace Eldevia.Selsaria.DataExchange
                     case SimpleDataType sdtBase:
                         switch (sdtBase.Base)
                         {
-                            case BaseDataType.BOOLEAN:
+                            case BaseDataType.Boolean:
                                 switch (strText)
                                 {
                                     // Only the exact lowercase words are accepted; any other text
@@ -411,17 +411,17 @@ namespace Eldevia.Selsaria.DataExchange
                                     default: throw new ArgumentOutOfRangeException("strText");
                                 }
 
-                            case BaseDataType.NUMBER:
+                            case BaseDataType.Number:
                                 // decimal.Parse uses the current culture, so the decimal separator
                                 // expected in the file follows the thread's culture.
                                 decimal dbl = decimal.Parse(strText);
                                 return dbl;
 
-                            case BaseDataType.FUZZYTIME:
+                            case BaseDataType.Time:
                                 FuzzyDateTime fzt = FuzzyDateTime.FromStorable(strText);
                                 return fzt;
 
-                            case BaseDataType.STRING:
+                            case BaseDataType.Text:
                                 if (att.IsMultilingual)
                                 {
                                     MultilingualString mls = InstanceModel.NewMultilingualString();
@@ -451,7 +451,7 @@ namespace Eldevia.Selsaria.DataExchange
                                     return strText;
                                 }
 
-                            case BaseDataType.BINARY:
+                            case BaseDataType.Data:
                                 ByteList bl = ByteList.FromBase64(strText);
                                 return bl;
 
