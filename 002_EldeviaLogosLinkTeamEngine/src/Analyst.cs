@@ -22,7 +22,9 @@ namespace Eldevia.LogosLink.TeamEngine;
         {
             // Each value goes through its setter, so a bad name or a duplicate e-mail throws here,
             // before the team adds the analyst. The given name is set before the family name, and
-            // the family-name setter then rechecks the full name.
+            // the family-name setter then rechecks the full name. The family name is held first so
+            // that the given-name check sees the full name being built.
+            m_strFamilyName = strFamilyName;
             GivenName = strGivenName;
             FamilyName = strFamilyName;
             Email = strEmail;
@@ -189,7 +191,7 @@ namespace Eldevia.LogosLink.TeamEngine;
 
         private static string ComposeGivenAndFamilyNames(string strGivenName, string strFamilyName)
         {
-            return strGivenName + " " + strFamilyName;
+            return string.IsNullOrEmpty(strFamilyName) ? strGivenName : strGivenName + " " + strFamilyName;
         }
 
         // --------------- //

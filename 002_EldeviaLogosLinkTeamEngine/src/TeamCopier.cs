@@ -33,7 +33,7 @@ namespace Eldevia.LogosLink.TeamEngine;
             return tmSaved;
         }
 
-        public static IReadOnlyList<CopyMessage> Merge(Team tmSource, Team tmTarget, bool bDelete)
+        public static IReadOnlyList<CopyMessage> Merge(Team tmSource, Team tmTarget, bool bDelete = false)
         {
             List<CopyMessage> cmiMessages = new();
 

@@ -20,5 +20,5 @@ namespace Eldevia.LogosLink.TeamEngine;
         // Properties  //
         // ----------- //
 
-        public override Team Owner => (Team)base.Owner;
+        public new Team Owner => (Team)base.Owner;
     }
