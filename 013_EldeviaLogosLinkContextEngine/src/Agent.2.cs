@@ -49,6 +49,16 @@ public class Agent : ContextElement
 
     public bool IsRoot => ParentAgent == null;
 
+    public AgentKind AgentKind { get; set; }
+
+    public Agent? SuperOrganization => ParentAgent;
+
+    /// <summary>
+    /// Lists the chain of superiors, nearest first, ending at the root. The list is empty for a
+    /// root agent and is rebuilt on every read.
+    /// </summary>
+    public IReadOnlyList<Agent> WorkedFor => GetAncestors().ToList();
+
     /// <summary>
     /// Recurses up the parent chain; a root is 0 and its direct children are 1.
     /// </summary>
@@ -72,7 +82,7 @@ public class Agent : ContextElement
     /// <summary>
     /// Parent keys come before child keys, so sorting by this puts every agent after its ancestors.
     /// </summary>
-    public string DependencySortKey => ParentAgent == null ? Key : ParentAgent.DependencySortKey + "/" + Key;
+    public override string DependencySortKey => ParentAgent == null ? Key : ParentAgent.DependencySortKey + "/" + Key;
 
     public Theme OwnerTheme
     {
@@ -196,9 +206,9 @@ public class Agent : ContextElement
         // Children are re-parented to this agent's parent (or become roots) so they keep a valid
         // place when it goes.
         if (ParentAgent != null)
-            SubAgents.ForEach(agSub => agSub.ParentAgent = ParentAgent);
+            SubAgents.ToList().ForEach(agSub => agSub.ParentAgent = ParentAgent);
         else
-            SubAgents.ForEach(agSub => agSub.ParentAgent = null);
+            SubAgents.ToList().ForEach(agSub => agSub.ParentAgent = null);
 
         DeleteAllAdherences();
 

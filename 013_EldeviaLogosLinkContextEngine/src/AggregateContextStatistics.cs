@@ -61,11 +61,11 @@ public class AggregateContextStatistics : AggregateDatasetStatistics<Context>
 
     public double RatePositionsPerHour => PositionCount / TotalWorkedTime.TotalHours;
 
-    public int DominantPositionCount { get; private set; }
+    public int DomineeringPositionCount { get; private set; }
 
     public int ResistingPositionCount { get; private set; }
 
-    public int AcquiescingPositionCount { get; private set; }
+    public int SignificantlyAcquiescingPositionCount { get; private set; }
 
     /// <summary>
     /// AdherenceCount is not deduplicated while PositionCount is, so shared positions raise this
@@ -127,9 +127,9 @@ public class AggregateContextStatistics : AggregateDatasetStatistics<Context>
         LeafThemeCount = ths.Where(th => th.SubThemes.Count == 0).DistinctBy(th => th.Identifier).Count();
 
         PositionCount = pos.DistinctBy(po => po.Identifier).Count();
-        DominantPositionCount = pos.Where(po => po.IsDominant.IsTrue).DistinctBy(po => po.Identifier).Count();
+        DomineeringPositionCount = pos.Where(po => po.IsDomineering.IsTrue).DistinctBy(po => po.Identifier).Count();
         ResistingPositionCount = pos.Where(po => po.IsResisting.IsTrue).DistinctBy(po => po.Identifier).Count();
-        AcquiescingPositionCount = pos.Where(po => po.IsAcquiescing.IsTrue).DistinctBy(po => po.Identifier).Count();
+        SignificantlyAcquiescingPositionCount = pos.Where(po => po.IsSignificantlyAcquiescing.IsTrue).DistinctBy(po => po.Identifier).Count();
 
         AgentCount = ags.DistinctBy(ag => ag.Identifier).Count();
         RootAgentCount = ags.Where(ag => ag.IsRoot).DistinctBy(ag => ag.Identifier).Count();

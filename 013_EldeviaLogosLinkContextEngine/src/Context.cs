@@ -79,7 +79,7 @@ namespace Eldevia.LogosLink.ContextEngine
         ///
         /// <inheritdoc/>
         ///
-        public override DatasetKind Kind => DatasetKind.ContextDataset;
+        public override DatasetKind Kind => DatasetKind.Context;
 
         ///
         /// <summary>
@@ -437,7 +437,7 @@ namespace Eldevia.LogosLink.ContextEngine
         ///
         /// <inheritdoc/>
         ///
-        DatasetKind IDatasetProvider.ProviderDatasetKind => DatasetKind.ContextDataset;
+        DatasetKind IDatasetProvider.ProviderDatasetKind => DatasetKind.Context;
 
         ///
         /// <inheritdoc/>

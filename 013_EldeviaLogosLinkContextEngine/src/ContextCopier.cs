@@ -71,7 +71,7 @@ public static class ContextCopier
   /// <remarks>
   /// This method raises an exception if an internal identifier from <paramref name="cxSource"/> is not free in <paramref name="cxTarget"/>.
   /// </remarks>
-  public static IReadOnlyList<CopyMessage> Merge(Context cxSource, Context cxTarget, bool bDelete)
+  public static IReadOnlyList<CopyMessage> Merge(Context cxSource, Context cxTarget, bool bDelete = false)
   {
     List<CopyMessage> lmsgCopyMessages = new List<CopyMessage>();
 

@@ -30,7 +30,7 @@ public abstract class ContextElement : IdentifiedElement
   public virtual string DependencySortKey => null!;
 
   /// <inheritdoc cref="IdentifiedElement.Owner"/>
-  public override Context Owner => (Context)base.Owner;
+  public new Context Owner => (Context)base.Owner;
 
   #endregion
 }

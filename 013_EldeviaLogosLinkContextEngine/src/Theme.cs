@@ -564,9 +564,9 @@ namespace Eldevia.LogosLink.ContextEngine
             // Sub-themes move up one level to this theme's parent, or become roots, so they
             // outlive the deletion. Each of their depths drops by one.
             if (!(ParentTheme is null))
-                SubThemes.ForEach(thSub => thSub.ParentTheme = ParentTheme);
+                SubThemes.ToList().ForEach(thSub => thSub.ParentTheme = ParentTheme);
             else
-                SubThemes.ForEach(thSub => thSub.ParentTheme = null);
+                SubThemes.ToList().ForEach(thSub => thSub.ParentTheme = null);
             // The theme is detached from its parent and then from the context last, after the
             // sub-themes have been reparented.
             ParentTheme?.SubThemes.Remove(this);
