@@ -14,7 +14,7 @@ namespace Eldevia.Basics.WinForms.Controls
     {
         public BetterSplitContainer()
         {
-            Color color = SystemColors.Control.AdjustColorBrightness(-0.05f);
+            Color color = ColorManager.AdjustColorBrightness(SystemColors.Control, -0.05f);
             // The container's back colour shows only in the splitter bar. Both panels are set back
             // to Control, so only the bar looks shaded.
             BackColor = color;

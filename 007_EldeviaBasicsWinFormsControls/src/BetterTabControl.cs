@@ -178,7 +178,11 @@ namespace Eldevia.Basics.WinForms.Controls
 			tapc.Page = tap;
 			tapc.Dock = DockStyle.Fill;
 
+			// Guarded like the other tab page changes: Mono raises SelectedIndexChanged when the
+			// first page is added, before the page is registered below.
+			m_bProcessingPage = true;
 			GetTabControl(epa).TabPages.Add(tap);
+			m_bProcessingPage = false;
 			tap.ImageKey = tapc.ImageKey;
 
 			// Keys must be unique; Dictionary.Add throws on a duplicate.
@@ -223,7 +227,7 @@ namespace Eldevia.Basics.WinForms.Controls
 			TabPage tap = GetTabPage(tapc);
 
 			m_bProcessingPage = true;
-			GetTabControl(epaSource).TabPages.Remove(tap);
+			RemoveTabPage(GetTabControl(epaSource), tap);
 			GetTabControl(epaDest).TabPages.Add(tap);
 			m_bProcessingPage = false;
 
@@ -293,7 +297,7 @@ namespace Eldevia.Basics.WinForms.Controls
 			m_dicPages.Remove(tapc.Key);
 
 			m_bProcessingPage = true; 
-			GetTabControl(tapc.Panel).TabPages.Remove(GetTabPage(tapc));
+			RemoveTabPage(GetTabControl(tapc.Panel), GetTabPage(tapc));
 			m_bProcessingPage = false;
 
 			if (m_staPages.Count > 0)
@@ -339,6 +343,19 @@ namespace Eldevia.Basics.WinForms.Controls
 				Panel.Second	=>	tab2,
 				_ => throw new ArgumentOutOfRangeException(nameof(epa))
 			};
+
+		// Focus moves from the page to its tab control first: under Mono, removing the page that
+		// holds the focus moves it into the tab control while the selected index is stale, and
+		// SelectedTab then throws.
+		void RemoveTabPage(TabControl tab, TabPage tap)
+		{
+			if (tap.ContainsFocus)
+			{
+				tab.Focus();
+			}
+
+			tab.TabPages.Remove(tap);
+		}
 
 		static TabPage? GetTabPage(BetterTabPageContent? tapc)
 		{

@@ -201,10 +201,7 @@ public class BetterTreeView : TreeView
 	public IEnumerable<TreeNode> AddEntities<T>(Tree<T> tre, TreeNode tnoParent = null)
 		where T : class
 		{
-		return
-			(tre.RootNode == null) ?
-				[] :
-				AddEntities<T>([tre.RootNode], tnoParent);
+		return AddEntities<T>(tre.RootNodes, tnoParent);
 		}
 
 	/// <summary>

@@ -146,7 +146,7 @@ public class ByteListEditor: UserControl
         set
         {
             // A null byte list is rejected instead of being stored as an empty value.
-            ArgumentNullException.ThrowIfNull (value);
+            if (value == null) throw new ArgumentNullException (nameof (value));
             m_strBase64 = BytesToBase64Raw (value);
             ShowData ();
         }

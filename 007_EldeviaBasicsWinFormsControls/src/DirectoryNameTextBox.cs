@@ -45,8 +45,6 @@ namespace Eldevia.Basics.WinForms.Controls
             TextReadOnly = km_bDefaultTextReadOnly;
             ShowPath = km_bDefaultShowPath;
             DialogDescription = km_strDefaultDialogDescription;
-            // The dialog title shows DialogDescription.
-            Dialog.UseDescriptionForTitle = true;
         }
 
 

@@ -96,9 +96,12 @@ namespace Eldevia.Basics.WinForms.Controls
         [DefaultValue(km_strDefaultPlaceholderText)]
         public string PlaceholderText
         {
-            get => txMain.PlaceholderText;
-            set => txMain.PlaceholderText = value;
+            get => m_strPlaceholderText;
+            set => m_strPlaceholderText = value;
         }
+
+        // net48's TextBox has no PlaceholderText, so the text is only kept here.
+        private string m_strPlaceholderText;
 
         /// <summary>
         ///Gets or sets the text displayed on the control.
