@@ -5,7 +5,7 @@ namespace Eldevia.Basics.DataProcessing
 {
     public static class ColorManager
     {
-        public static Color AdjustColorBrightness(Color coBase, float fCorrection)
+        public static Color AdjustColorBrightness(this Color coBase, float fCorrection)
         {
             // Correction is limited to -1..1: negative darkens toward black, positive lightens
             // toward white.
