@@ -652,7 +652,7 @@ public class AggregateOntologyStatistics : AggregateDatasetStatistics<Ontology>
         // subset's words or sentences. For example, 300 terms from three ontologies over 1,500
         // words taken from two of them gives 0.2 terms per word.
         var ats = new AggregateTextStatistics(Datasets
-            .Where(on => !on.TextContent.IsEmpty && on.TextContent.Language is not TextLanguage.Unknown)
+            .Where(on => !on.TextContent.IsEmpty && on.TextContent.Language is not Language.Unknown)
             .Select(on => on.TextContent), IgnoreTextTokens);
         // Collect has to run before the instance is published, so the per-word and per-sentence
         // ratios never see half-built text statistics.

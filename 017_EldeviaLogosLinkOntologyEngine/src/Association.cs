@@ -40,6 +40,11 @@ public class Association : Concept
 
 	public override string SimpleText => PrimaryConnection.SimpleText;
 
+	/// <summary>
+	/// Sorts after both of its connections.
+	/// </summary>
+	public override string DependencySortKey => Connections.Max((Connection cn) => cn.DependencySortKey) + "/" + Key;
+
 	public Connection PrimaryConnection
 	{
 		get

@@ -14,6 +14,11 @@ public class Atom : Entity
 
 	public override string TypePrefix => "AT";
 
+	/// <summary>
+	/// Sorts after its type.
+	/// </summary>
+	public override string DependencySortKey => Type is null ? Key : Type.DependencySortKey + "/" + Key;
+
 	public override OntologyElementCollection<Value> AllValues => OwnedValues;
 
 	public override OntologyElementCollection<Reference> AllReferences => OwnedReferences;

@@ -69,7 +69,7 @@ public class Category : Entity
 	/// The key chains the largest key found among the type and super-types, so a category sorts
 	/// after everything it depends on. If A is the type of B, B's key is "A/B".
 	/// </summary>
-	public string DependencySortKey
+	public override string DependencySortKey
 	{
 		get
 		{
@@ -161,7 +161,7 @@ public class Category : Entity
 		EnsureIsNotDeleted();
 		// The candidate must be another category of the same ontology. The ancestor and descendant
 		// checks below keep the hierarchy free of both duplicate edges and cycles.
-		Validation.ValidatePropertyItem("catSuperType", catSuperType, bNullAllowed: false, Owner.Categories.Where((Category cat) => cat != this));
+		Validation.ValidatePropertyItem("catSuperType", catSuperType, bAllowNull: false, Owner.Categories.Where((Category cat) => cat != this));
 		if (catSuperType.IsAncestorOf(this))
 		{
 			throw new SemanticsException($"The category {catSuperType.Key} cannot be a super-type of {base.Key} because it is already its ancestor.");
@@ -217,7 +217,7 @@ public class Category : Entity
 	public void AddSubType(Category catSubType)
 	{
 		EnsureIsNotDeleted();
-		Validation.ValidatePropertyItem("catSubType", catSubType, bNullAllowed: false, Owner.Categories.Where((Category cat) => cat != this));
+		Validation.ValidatePropertyItem("catSubType", catSubType, bAllowNull: false, Owner.Categories.Where((Category cat) => cat != this));
 		if (catSubType.IsAncestorOf(this))
 		{
 			throw new SemanticsException($"The category {catSubType.Key} cannot be a sub-type of {base.Key} because it is already its ancestor.");

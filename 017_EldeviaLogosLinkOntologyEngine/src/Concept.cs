@@ -7,7 +7,7 @@ public abstract class Concept : OntologyElement
 	private Term m_teAnchor;
 
 	/// <summary>
-	/// A term can anchor only one concept. Null clears the anchor.
+	/// A term can anchor only one concept; setting the same anchor again is allowed. Null clears the anchor.
 	/// </summary>
 	public Term Anchor
 	{
@@ -17,8 +17,8 @@ public abstract class Concept : OntologyElement
 		}
 		set
 		{
-			Validation.ValidatePropertyItem("Anchor", value, bNullAllowed: true, Owner.Terms);
-			if (value != null && value.Concept != null)
+			Validation.ValidatePropertyItem("Anchor", value, bAllowNull: true, Owner.Terms);
+			if (value != null && value.Concept != null && value.Concept != this)
 			{
 				throw new SemanticsException($"The term '{value.Name}' is already an anchor for '{value.Concept.Key}'.");
 			}

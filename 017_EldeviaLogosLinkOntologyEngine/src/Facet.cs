@@ -28,6 +28,11 @@ namespace Eldevia.LogosLink.OntologyEngine
         /// For example, entity "Rome" with feature "Population" gives "Rome.Population".
         /// </summary>
         public string FullName => OwnerEntity.Name + "." + Name;
+
+        /// <summary>
+        /// Sorts after its owner entity.
+        /// </summary>
+        public override string DependencySortKey => OwnerEntity.DependencySortKey + "/" + Key;
         public string PredicationTemporalQualifier
         {
             get => m_strPredicationTemporalQualifier;
@@ -55,7 +60,7 @@ namespace Eldevia.LogosLink.OntologyEngine
             private set
             {
                 // The owner must be an entity of the same ontology.
-                Validation.ValidatePropertyItem("Type", value, false, Owner.Entities);
+                Validation.ValidatePropertyItem("OwnerEntity", value, false, Owner.Entities);
                 m_enOwner = value;
             }
         }

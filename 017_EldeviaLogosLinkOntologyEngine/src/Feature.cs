@@ -50,6 +50,11 @@ namespace Eldevia.LogosLink.OntologyEngine
 
         public override string SimpleText => FullName;
 
+        /// <summary>
+        /// Sorts after its owner category.
+        /// </summary>
+        public override string DependencySortKey => OwnerCategory.DependencySortKey + "/" + Key;
+
         public Category OwnerCategory
         {
             get => m_catOwner;

@@ -21,6 +21,7 @@ namespace Eldevia.LogosLink.OntologyEngine
         private string m_strBaseUrl;
         private TextContent m_tcNotes;
         private Context m_ctxEmbedded;
+        private IgnoreTextTokens m_itt = new();
 
         #endregion
 
@@ -106,6 +107,19 @@ namespace Eldevia.LogosLink.OntologyEngine
         #region Properties
 
         /// <summary>
+        /// Tokens marking text of this ontology that is not to be parsed.
+        /// </summary>
+        public IgnoreTextTokens IgnoreTextTokens
+        {
+            get => m_itt;
+            set
+            {
+                PropertyValidator.ValidatePropertyObject(nameof(IgnoreTextTokens), value, false);
+                m_itt = value;
+            }
+        }
+
+        /// <summary>
         /// Gets or sets the base URL containing information about this dataset.
         /// </summary>
         public string BaseUrl
@@ -113,7 +127,7 @@ namespace Eldevia.LogosLink.OntologyEngine
             get => m_strBaseUrl;
             set
             {
-                PropertyValidator.ValidatePropertyUrl(nameof(BaseUrl), value);
+                PropertyValidator.ValidatePropertyUrl(nameof(BaseUrl), value, true);
                 m_strBaseUrl = value;
             }
         }
@@ -1515,7 +1529,7 @@ namespace Eldevia.LogosLink.OntologyEngine
         /// Creates the text lexical statistics for this document.
         /// </summary>
         /// <returns>The text statistics.</returns>
-        public TextStatistics CreateTextStatistics() => new TextStatistics(TextContent);
+        public TextStatistics CreateTextStatistics() => new TextStatistics(TextContent, IgnoreTextTokens);
 
 
         /// <summary>
@@ -1589,7 +1603,7 @@ namespace Eldevia.LogosLink.OntologyEngine
                 // Read-only mode is reached by replacing the text content with a copy built with
                 // the read-only flag, not by changing the existing object. The event fires only on
                 // an actual change.
-                TextContent = new TextContent(TextContent, true);
+                TextContent = new TextContent(TextContent, true, true);
                 TextReadOnlyChanged?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -1603,7 +1617,7 @@ namespace Eldevia.LogosLink.OntologyEngine
             {
                 // Read-write mode is reached the same way, by replacing the object, and the event
                 // fires only on an actual change.
-                TextContent = new TextContent(TextContent, false);
+                TextContent = new TextContent(TextContent, false, true);
                 TextReadOnlyChanged?.Invoke(this, EventArgs.Empty);
             }
         }

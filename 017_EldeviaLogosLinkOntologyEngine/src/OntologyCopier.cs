@@ -458,7 +458,7 @@ namespace Eldevia.LogosLink.OntologyEngine
 						if (dnTarget == null)
 						// --------
 						{
-							dnTarget = onTarget.AddNewDenotation (dnSource.Range, coTarget);
+							dnTarget = onTarget.AddNewDenotation (dnSource.Identifier, dnSource.Range, coTarget);
 						}	// --------
 					}	// --------
 					catch (Exception exc)

@@ -16,6 +16,11 @@ namespace Eldevia.LogosLink.OntologyEngine
       /// <summary>
       /// This cast assumes the owner passed to the constructor is an Ontology.
       /// </summary>
-      public override Ontology Owner => (Ontology)base.Owner;
+      public new Ontology Owner => (Ontology)base.Owner;
+
+      /// <summary>
+      /// Sorts an element after the elements it depends on; one without dependencies sorts by its key.
+      /// </summary>
+      public virtual string DependencySortKey => Key;
    }
 }

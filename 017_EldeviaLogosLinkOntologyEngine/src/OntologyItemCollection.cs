@@ -15,7 +15,7 @@ namespace Eldevia.LogosLink.OntologyEngine
         /// <summary>
         /// Cast holds because the constructor only accepts an Ontology owner.
         /// </summary>
-        public override Ontology Owner => (Ontology)base.Owner;
+        public new Ontology Owner => (Ontology)base.Owner;
 
     }
 

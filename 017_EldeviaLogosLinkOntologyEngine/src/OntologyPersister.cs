@@ -156,7 +156,7 @@ namespace Eldevia.LogosLink.OntologyEngine
 		{
 			// A null dataset from LoadStandAlone becomes an exception here. The returned wrapper
 			// therefore always carries an ontology.
-			var	tplWithInfo = LoadStandAlone(strFilename, true, edsoi);
+			(Dataset ds, DatasetProviderInfo dsp, bool blnConverted) tplWithInfo = LoadStandAlone(strFilename, true, edsoi);
 
 			if (tplWithInfo.ds == null)
 				throw new PersistenceException("Could not load the ontology from '" + strFilename + "'.");

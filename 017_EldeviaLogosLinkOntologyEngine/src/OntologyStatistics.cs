@@ -270,7 +270,7 @@ public class OntologyStatistics : SingleDatasetStatistics<Ontology>
   {
     // TextStatistics is set only when the text has a defined language. Otherwise it stays null,
     // and every per-word and per-sentence figure returns NaN.
-    if (Dataset!.TextContent.Language != Language.Undefined)
+    if (Dataset!.TextContent.Language != Language.Unknown)
     {
       var textStatistics = Dataset!.CreateTextStatistics();
       textStatistics.Collect();

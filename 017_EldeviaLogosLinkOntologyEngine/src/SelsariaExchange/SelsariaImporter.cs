@@ -1,4 +1,4 @@
-using Eldevia.Basics.DataTypes;
+using Eldevia.Selsaria.DataTypes;
 using Eldevia.Selsaria.ModellingEngine;
 using SelsariaAssociation = Eldevia.Selsaria.ModellingEngine.Association;
 using SelsariaAttribute = Eldevia.Selsaria.ModellingEngine.Attribute;

@@ -260,7 +260,7 @@ namespace Eldevia.LogosLink.Common.TextProcessing
 
       // Only values are replaced under keys that already exist, so the key set does not change
       // while it is enumerated. Example: counts 1 and 3 give frequencies 0.25 and 0.75.
-      foreach (string strKey in dic.Keys)
+      foreach (string strKey in dic.Keys.ToList())
         dic[strKey] = (dic[strKey].Item1, (double)dic[strKey].Item1 / iTotal);
     }
 

@@ -304,3 +304,27 @@ public class ContextCoverageAnalyser : DatasetAnalyser<Ontology>
    }
 
 }
+
+/// <summary>
+/// Holds a cover count and a total count; Coverage is their ratio.
+/// </summary>
+public record CoverageRecord
+{
+   private readonly int m_iTotalCount;
+   private readonly int m_iCoverCount;
+
+   internal CoverageRecord(int iTotalCount, int iCoverCount)
+   {
+      m_iTotalCount = iTotalCount;
+      m_iCoverCount = iCoverCount;
+   }
+
+   public int TotalCount => m_iTotalCount;
+
+   public int CoverCount => m_iCoverCount;
+
+   /// <summary>
+   /// A total of 0 gives NaN and does not throw.
+   /// </summary>
+   public double Coverage => Convert.ToDouble(CoverCount) / TotalCount;
+}

@@ -9,6 +9,8 @@ using System.Threading.Tasks;
 
 namespace Eldevia.LogosLink.OntologyEngine.Analytics.LexicalSemanticCollocation
 {
+   using Denotation = Eldevia.LogosLink.OntologyEngine.Denotation;
+
    public class LexicalSemanticCollocationAnalyser : DatasetAnalyser< Ontology >
    {
       public LexicalSemanticCollocationAnalyser( Ontology on ) : base( on )
@@ -109,7 +111,7 @@ namespace Eldevia.LogosLink.OntologyEngine.Analytics.LexicalSemanticCollocation
             FailMessage = "The ontology text content is empty, so the analytics cannot be carried out.";
             return false;
          }
-         if ( Dataset.TextContent.Language == Language.None )
+         if ( Dataset.TextContent.Language == Language.Unknown )
          {
             FailMessage = "The ontology text content is in an unknown language, so the analytics cannot be carried out.";
             return false;

@@ -9,6 +9,7 @@ using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.DataTypes;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.Common.TextProcessing;
+using Denotation = Eldevia.LogosLink.OntologyEngine.Denotation;
 
 /// <summary>
 /// Counts concepts whose denotations lie within MaxDistance words of each other and records per
@@ -71,10 +72,10 @@ public class SemanticCollocationAnalyser:DatasetAnalyser<Ontology>
 			tbldr.BeginRow();
 			tbldr.AddRowItems([kvp.Key.Item1.Key, kvp.Key.Item1.Identifier, kvp.Key.Item1.SimpleText]);
 			tbldr.AddRowItems([kvp.Key.Item2.Key, kvp.Key.Item2.Identifier, kvp.Key.Item2.SimpleText]);
-			tbldr.AddRowItems([kvp.Value.CollocationCount.Int32ToTextCount(),
-				kvp.Value.MinimumDistance.Int32ToText(),
-				kvp.Value.MaximumDistance.Int32ToText(),
-				kvp.Value.AverageDistance.DoubleToText(iDecimalDigits)]);
+			tbldr.AddRowItems([DataConversion.Int32ToTextCount(kvp.Value.CollocationCount),
+				DataConversion.Int32ToText(kvp.Value.MinimumDistance),
+				DataConversion.Int32ToText(kvp.Value.MaximumDistance),
+				DataConversion.DoubleToText(kvp.Value.AverageDistance, iDecimalDigits)]);
 			tbldr.EndRow();
 		}
 
@@ -233,7 +234,7 @@ public class SemanticCollocationAnalyser:DatasetAnalyser<Ontology>
 				{
 					List<int> olstiDistance_lock = null;
 
-					if(!upsetRawResults.TryGetValue(cpt1.Target, cpt2.Target, ref olstiDistance_lock))
+					if(!upsetRawResults.TryGetValue(cpt1.Target, cpt2.Target, out olstiDistance_lock))
 					{
 						olstiDistance_lock = new List<int>();
 						upsetRawResults.Add(cpt1.Target, cpt2.Target, olstiDistance_lock);

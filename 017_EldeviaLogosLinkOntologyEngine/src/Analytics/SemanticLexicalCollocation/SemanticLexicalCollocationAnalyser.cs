@@ -4,6 +4,8 @@ using Eldevia.LogosLink.Common.TextProcessing;
 
 namespace Eldevia.LogosLink.OntologyEngine.Analytics.SemanticLexicalCollocation;
 
+using Denotation = Eldevia.LogosLink.OntologyEngine.Denotation;
+
 /// <summary>
 /// An analytical stats reporter concerned with the level of occurrence(s) of each word or word
 /// sequence in an ontology dataset that collocates with the occurrences of a particular identified
@@ -223,7 +225,7 @@ public class SemanticLexicalCollocationAnalyser : DatasetAnalyser<Ontology>
             return false;
         }
 
-        if (Dataset.TextContent.Language == Language.LANGUNKNOWN)
+        if (Dataset.TextContent.Language == Language.Unknown)
         {
             FailMessage = "The ontology text content is in an unknown language, so the analytics cannot be carried out.";
             return false;
