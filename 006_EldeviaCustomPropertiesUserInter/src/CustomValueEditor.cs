@@ -31,7 +31,7 @@ namespace Eldevia.CustomProperties.UserInterface
         {
             InitializeComponent();
 
-            m_bimgls = new BetterImageList(imglsMain, fnGetUniqueKeysForEntity:null);
+            m_bimgls = new BetterImageList(imglsMain, funcGetOverlays:null);
 
             this.AutoWidth = true;
             this.NullText = m_strNullText = km_strDefaultNullText;
@@ -46,10 +46,10 @@ namespace Eldevia.CustomProperties.UserInterface
         {
             // The scaler must exist before SetUpLayout, which dereferences it for sizes and
             // positions.
-            this.m_dpisc = new(iFrom:0 , this.DeviceDpi);
+            this.m_dpisc = new(iscPrevious:0 , this.DeviceDpi);
             // The "Pick" image is added before the list is scaled so that it is scaled with the
             // rest of the list.
-            m_bimgls.AddImage(strBaseKey:"Pick" , Properties.Resources.Pick);
+            m_bimgls.AddImage(strName:"Pick" , Properties.Resources.Pick);
             this.m_dpisc.ScaleImageList(m_bimgls);
 
             // The placeholder label is docked to fill the editor; hiding it leaves the space to
@@ -94,6 +94,22 @@ namespace Eldevia.CustomProperties.UserInterface
             ;
 
             return;
+        }
+
+        /// <summary>
+        /// The DPI of the display the control is on. Mono's Windows Forms has no Control.DeviceDpi;
+        /// there the control's graphics give it.
+        /// </summary>
+        private new int DeviceDpi
+        {
+            get
+            {
+                if (typeof(Control).GetProperty(nameof(DeviceDpi))?.GetValue(this) is int iDpi)
+                    return iDpi;
+
+                using Graphics g = CreateGraphics();
+                return Convert.ToInt32(g.DpiX);
+            }
         }
 
         /// <summary>Indicates that the content represented by the control has just changed.</summary>
@@ -637,7 +653,7 @@ namespace Eldevia.CustomProperties.UserInterface
                 ctlEdit.Dock = DockStyle.Fill;
                 ecbEdit.NoneText = this.NullText;
                 ecbEdit.UseNone = scp.IsNullableType;
-                ecbEdit.SetUp(tEnum , fnEnumToString:e=>e.ToString() , fnCanBeEnabled:null);
+                ecbEdit.SetUp(tEnum , funcDisplay:e=>e.ToString() , funcFilter:null);
                 ecbEdit.SelectedIndexChanged += new EventHandler(ecbEdit_SelectedIndexChanged);
             }
             Controls.Add(value:ecbEdit);
@@ -755,7 +771,7 @@ namespace Eldevia.CustomProperties.UserInterface
                 // at set-up time.
                 ecbEdit.UseNone = this.AllowNullReferences;
                 ecbEdit.NoneText = this.NullText;
-                ecbEdit.SetUp(cpms , fnEntityToString:en=>en.DisplayText);
+                ecbEdit.SetUp(cpms , funcDisplay:en=>en.DisplayText);
                 ecbEdit.SelectedIndexChanged += new EventHandler(encbEditSimple_SelectedIndexChanged);
             }
             Controls.Add(value:ecbEdit);
@@ -783,7 +799,7 @@ namespace Eldevia.CustomProperties.UserInterface
                 // Option lists always offer the none entry, whatever the property's nullability.
                 ecbEdit.UseNone = true;
                 ecbEdit.NoneText = this.NullText;
-                ecbEdit.SetUp(olcp.Options, fnEntityToString:str=>str);
+                ecbEdit.SetUp(olcp.Options, funcDisplay:str=>str);
                 ecbEdit.SelectedIndexChanged+= new EventHandler(encbEditOptionList_SelectedIndexChanged);
             }
             Controls.Add(value:ecbEdit);

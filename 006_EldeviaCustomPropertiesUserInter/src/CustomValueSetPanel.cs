@@ -92,7 +92,7 @@ public partial class CustomValueSetPanel: UserControl
     // Also removes the design-mode placeholder label from Controls.
     ResetPanels();
 
-    m_cps = cps.ValueList;
+    m_cps = cps.ToList();
 
     // One panel per property, in collection order. An empty collection leaves the control with no
     // panels.
@@ -128,7 +128,7 @@ public partial class CustomValueSetPanel: UserControl
 
     ResetPanels();
 
-    m_cps = cps.ValueList;
+    m_cps = cps.ToList();
 
     // Values follow the order of their properties in cps. A value whose property isn't in cps gets
     // index -1 and sorts first. OrderBy keeps the original order when indexes are equal.
@@ -227,6 +227,22 @@ public partial class CustomValueSetPanel: UserControl
   public IEnumerable<CustomValuePanel> CustomValuePanels => m_cvpas;
 
   #endregion
+
+  /// <summary>
+  /// The DPI of the display the control is on. Mono's Windows Forms has no Control.DeviceDpi;
+  /// there the control's graphics give it.
+  /// </summary>
+  private new int DeviceDpi
+    {
+    get
+      {
+      if (typeof(Control).GetProperty(nameof(DeviceDpi))?.GetValue(this) is int iDpi)
+        return iDpi;
+
+      using Graphics g = CreateGraphics();
+      return Convert.ToInt32(g.DpiX);
+      }
+    }
 
   #region Methods (private)
 
