@@ -53,7 +53,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
             Parallel.ForEach(models, armsta => armsta.Collect());
 
             // texts
-            AggregateTextStatistics = new AggregateTextStatistics(Datasets.Where(arm => !arm.TextContent.IsEmpty && arm.TextContent.Language != Languages.None).Select(arm => arm.TextContent), IgnoreTextTokens);
+            AggregateTextStatistics = new AggregateTextStatistics(Datasets.Where(arm => !arm.TextContent.IsEmpty && arm.TextContent.Language != Language.Unknown).Select(arm => arm.TextContent), IgnoreTextTokens);
             // Only models with non-empty text in a known language feed the text statistics. A
             // model without text still adds to LocutionCount and the other numerators, so the
             // per-word and per-sentence averages divide counts from all models by words and

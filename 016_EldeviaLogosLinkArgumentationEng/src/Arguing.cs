@@ -1,5 +1,5 @@
 using System;
-using BetterEnums;
+using static Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.DataTypes;
 using Eldevia.LogosLink.Common;
@@ -41,7 +41,7 @@ public class Arguing : TransitionAnchoredIllocutionaryForce
         }
     }
 
-    public override ArgumentationRelation AbstractContent => Content;
+    public override ArgumentationElement AbstractContent => Content;
 
     /// <summary>
     /// Base properties are matched first; the type's display text is searched, ignoring case, only

@@ -52,7 +52,7 @@ public abstract class ArgumentationModelElement : Element
     /// <summary>
     /// Gets the owner argumentation model of this model element.
     /// </summary>
-    public override ArgumentationModel Owner => (ArgumentationModel)base.Owner;
+    public new ArgumentationModel Owner => (ArgumentationModel)base.Owner;
 
     #region Construction
 

@@ -29,7 +29,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
       public const string ArgumentationModelFileExtension = "lla";
 
       public override DatasetKind DatasetKind
-         => DatasetKind.Argumentation;
+         => DatasetKind.ArgumentationModel;
 
 
       /// <summary>
@@ -56,8 +56,8 @@ namespace Eldevia.LogosLink.ArgumentationEngine
                                                                 string strFilename,
                                                                 EmbeddedDatasetOwnerInfo edsoi = null)
       {
-         // Loading may ask the user for a password.
-         var t3 = LoadStandAlone(strFilename, blnPasswordCanBeAsked:true, edsoi);
+         // The provider info stored with the file is loaded as well.
+         var t3 = LoadStandAlone(strFilename, true, edsoi);
 
          // A null model in the result means loading produced no dataset. This is turned into an
          // exception, so callers never get a DatasetWithInfo that holds null.
@@ -83,7 +83,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
                                          IDatasetProvider dsp,
                                          string strFilename)
       {
-         SaveStandAlone(arm, dsp, strFilename, blnPasswordCanBeAsked:true);
+         SaveStandAlone(arm, dsp, strFilename, true);
 
          // This is raised only after the save call returns. If saving throws, the model is not
          // told that it was saved.
@@ -208,7 +208,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
                int    iId  = ReadPropertyValue<int>("Id");
                // The speaker is resolved by Id among the speakers read above.
                Speaker spk = ReadPropertyValueItem("Speaker", arm.Speakers);
-               TextRange trg = ReadPropertyValueTextRange("ContentRange");
+               TextRange trg = ReadPropertyValueTextRange("ContentRange")!.Value;
 
                var tsStart = ReadPropertyValue<System.TimeSpan?>("StartTime");
                var tsEnd   = ReadPropertyValue<System.TimeSpan?>("EndTime");
@@ -227,7 +227,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
                      // iId and trg are reused for the denotation. The locution has already been
                      // created from them, so overwriting them here does not affect it.
                      iId = ReadPropertyValue<int>("Id");
-                     trg = ReadPropertyValueTextRange("Range");
+                     trg = ReadPropertyValueTextRange("Range")!.Value;
                      // The concept is looked up in the embedded ontology, which is loaded before
                      // this section.
                      Concept cpt = ReadPropertyValueItem("Target", arm.EmbeddedOntology.Concepts);

@@ -280,7 +280,7 @@ public class ArgumentationModelStatistics
     {
         // Text statistics are only gathered for a defined language. Otherwise TextStatistics stays
         // null and every per-word or per-sentence average reads NaN.
-        if (Dataset.TextContent.Language != Language.Undefined)
+        if (Dataset.TextContent.Language != Language.Unknown)
         {
             var ts = Dataset.CreateTextStatistics();
             // Collect runs before the instance is published, so readers never see statistics that

@@ -93,10 +93,10 @@ public abstract class ArgumentationRelation : ArgumentationElement
     // the search stops one step away.
     if (bIncludeRelatedItems)
     {
-      if (AbstractSources.Any(prop => prop.MatchesText(strText, bIncludeAllProperties)))
+      if (AbstractSources.Any(prop => prop.MatchesText(strText, bIncludeAllProperties, false)))
         return true;
 
-      if (AbstractTarget.MatchesText(strText, bIncludeAllProperties))
+      if (AbstractTarget.MatchesText(strText, bIncludeAllProperties, false))
         return true;
     }
 

@@ -24,7 +24,7 @@ public class Asserting : LocutionAnchoredIllocutionaryForce
     get => _atType;
     set
     {
-      PropertyValidator.ValidatePropertyEnum(nameof(Type), value);
+      PropertyValidator.ValidatePropertyEnum(nameof(Type), value, true);
       _atType = value;
     }
   }

@@ -75,4 +75,20 @@ public static class BetterEnums
 	} = new ();
 
 	#endregion
+	#region Public static methods
+
+	//**********************************************************
+	/// <summary>
+	/// Gets the texts of the roles set in a combination of argumentation roles, joined by commas,
+	/// or the text of None when no role is set.
+	/// </summary>
+	/// <param name="bPlural">Whether the plural texts are used.</param>
+	public static string GetFlagText (this BetterEnumType<ArgumentationRole> bet, ArgumentationRole ar, bool bPlural)
+	{
+		var beis = ar == ArgumentationRole.None ? [ bet.AllItems[ar] ]
+			: bet.AllItems.Where (bei => bei.Value != ArgumentationRole.None && ar.HasFlag (bei.Value)).ToList ();
+		return string.Join (", ", beis.Select (bei => bPlural ? bei.TextPlural : bei.Text));
+	}
+
+	#endregion
 }

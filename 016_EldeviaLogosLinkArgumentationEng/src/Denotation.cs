@@ -76,9 +76,9 @@ public class Denotation : ArgumentationModelElement
     get => OwnerLocution.Content.GetSubstringFromRange(RangeInLocution);
     set
     {
-      PropertyValidator.ValidatePropertyString(nameof(Content), value);
+      PropertyValidator.ValidatePropertyString(nameof(Content), value, 1, int.MaxValue);
       
-      TextRange tr = OwnerLocution.Content.FindFirstOccurrence(value);
+      TextRange tr = OwnerLocution.Content.FindFirstOccurrence(value, false);
 
       // An empty range means the text does not occur in the locution, so the range is left
       // unchanged.

@@ -25,7 +25,7 @@ public class Disagreeing : TransitionAnchoredIllocutionaryForce
     {
       // The type starts at the enum's default value until it is assigned here, because the
       // constructor does not set it.
-      PropertyValidator.ValidatePropertyEnum(nameof(Type), value);
+      PropertyValidator.ValidatePropertyEnum(nameof(Type), value, true);
       _dtType = value;
     }
   }
@@ -50,7 +50,7 @@ public class Disagreeing : TransitionAnchoredIllocutionaryForce
   }
   
   /// <inheritdoc />
-  public override ArgumentationRelation AbstractContent => Content;
+  public override ArgumentationElement AbstractContent => Content;
 
   /// <inheritdoc />
   public override bool MatchesText(string strText, bool bIncludeAllProperties = false, bool bIncludeRelatedItems = false)

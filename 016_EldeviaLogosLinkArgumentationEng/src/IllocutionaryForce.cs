@@ -45,12 +45,12 @@ public abstract class IllocutionaryForce : ArgumentationModelElement
     // The anchor and the content are searched only when related items are requested.
     if (bIncludeRelatedItems)
     {
-      // The anchor and content search only their own text, because bIncludeRelatedItems is left at
-      // its default of false, so the search goes no further.
-      if (AbstractAnchor.MatchesText(strText, bIncludeAllProperties))
+      // The anchor and content search only their own text, because bIncludeRelatedItems is passed
+      // as false, so the search goes no further.
+      if (AbstractAnchor.MatchesText(strText, bIncludeAllProperties, false))
         return true;
 
-      if (AbstractContent.MatchesText(strText, bIncludeAllProperties))
+      if (AbstractContent.MatchesText(strText, bIncludeAllProperties, false))
         return true;
     }
 

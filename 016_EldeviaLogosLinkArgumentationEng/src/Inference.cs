@@ -6,7 +6,7 @@ using Eldevia.Basics.DataProcessing;
 
 using Eldevia.LogosLink.Common;
 
-using BetterEnums;
+using static Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
 
 namespace Eldevia.LogosLink.ArgumentationEngine;
 

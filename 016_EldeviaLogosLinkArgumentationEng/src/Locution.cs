@@ -229,7 +229,7 @@ public class Locution : DiscourseElement
 					// This recursive approach ensures
 					// that any sub-sub-locutions of this one are also discounted.
 					trEmbedded		= TextRange.FromUnion(
-										loc.ToSingletonList()
+										DP.Extensions.ToSingletonList(loc)
 										.Concat(loc.GetSubordinateRangeTree())
 										.Select(loc => loc.Range));
 
@@ -613,7 +613,7 @@ public class Locution : DiscourseElement
 		// gives 0.25. With a start of 10 s and a duration of 8 s, the end becomes 12 s, and the
 		// new locution runs from 12 s to the old end of 18 s. A null start or duration makes the
 		// end null.
-		EndTime = StartTime + Duration * dbPrecedingProportion;			// Timestamps also change
+		EndTime = StartTime + (Duration.HasValue ? TimeSpan.FromTicks((long)(Duration.Value.Ticks * dbPrecedingProportion)) : null);			// Timestamps also change
 
 		var lc2	= Owner.AddNewLocution(
 			this.Speaker,
@@ -672,7 +672,7 @@ public class Locution : DiscourseElement
 		// The rate comes from the full content before Range shrinks. Example: 10 s over 200
 		// characters gives 50,000 µs per character, so a 40-character sentence lasts 2 s. With no
 		// Duration, the rate and every timestamp derived from it are null.
-		double?	dbMicrosecondsPerChar = (this.Duration?.TotalMicroseconds) / Content.Length;
+		double?	dbMicrosecondsPerChar = (this.Duration?.TotalMilliseconds * 1000) / Content.Length;
 
 		// From here this locution covers only the first sentence. The Range setter throws if its
 		// embedded or reported locutions fall outside that range, unless bulk updates are allowed.
@@ -787,7 +787,7 @@ public class Locution : DiscourseElement
 		// This is inevitably going to have a subjective component, even more so across languages.
 		// We need to know how many microseconds per character the source text lasts in regular discourse.
 		// It helps to know how long the whole text is supposed to last in an utterance.
-		double? dbMicrosecondsPerChar = (this.Duration?.TotalMicroseconds) / Content.Length;
+		double? dbMicrosecondsPerChar = (this.Duration?.TotalMilliseconds * 1000) / Content.Length;
 
 
 		// Convert the range, relative to the locution content,
@@ -892,7 +892,7 @@ public class Locution : DiscourseElement
 		// This is inevitably going to have a subjective component, even more so across languages.
 		// We need to know how many microseconds per character the source text lasts in regular discourse.
 		// It helps to know how long the whole text is supposed to last in an utterance.
-		double? dbMicrosecondsPerChar = (this.Duration?.TotalMicroseconds) / Content.Length;
+		double? dbMicrosecondsPerChar = (this.Duration?.TotalMilliseconds * 1000) / Content.Length;
 
 		// Convert the range, relative to the locution content,
 		// into an absolute range within the whole text.
@@ -1161,7 +1161,7 @@ public class Locution : DiscourseElement
 	/// </summary>
 	private static TimeSpan?	FromMicroseconds(double? dbMicroseconds)
 		=> dbMicroseconds.HasValue
-			? TimeSpan.FromMicroseconds(dbMicroseconds.Value)
+			? TimeSpan.FromTicks((long)(dbMicroseconds.Value * 10))
 			: null;
 
 

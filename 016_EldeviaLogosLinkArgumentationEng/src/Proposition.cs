@@ -422,7 +422,7 @@ public class Proposition : ArgumentationElement
 		set {
 			// The embedded context is checked before its Themes collection is read. Without a
 			// context, even setting the theme to null fails.
-			PropertyValidator.ValidatePropertyObject (nameof (EmbeddedContext),
+			PropertyValidator.ValidatePropertyObject (nameof (Owner.EmbeddedContext),
 				Owner!.EmbeddedContext, false);
 			Validation.ValidatePropertyItem ("LinkedTheme", value, true, Owner!.EmbeddedContext.Themes);
 			fLinkedTheme = value;
@@ -630,7 +630,7 @@ public class Proposition : ArgumentationElement
 	/// <param name="add">Adherence degree.</param>
 	public void AddLinkedPositionAdherence (Position po, AdherenceDegree add)
 	{
-		PropertyValidator.ValidatePropertyObject (nameof (EmbeddedContext),
+		PropertyValidator.ValidatePropertyObject (nameof (Owner.EmbeddedContext),
 			Owner!.EmbeddedContext, false);
 		Validation.ValidatePropertyItem (nameof (po), po, false, Owner!.EmbeddedContext.Positions);
 		// A second adherence for the same position is silently ignored, and the degree already

@@ -37,6 +37,6 @@ namespace Eldevia.LogosLink.ArgumentationEngine
          }
       }
 
-      public override ArgumentationRelation AbstractContent => Content;
+      public override ArgumentationElement AbstractContent => Content;
    }
 }

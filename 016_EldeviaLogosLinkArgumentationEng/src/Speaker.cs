@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink.Common;
-using BetterEnums;
+using static Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
 using Eldevia.LogosLink.ContextEngine;
 
 namespace Eldevia.LogosLink.ArgumentationEngine

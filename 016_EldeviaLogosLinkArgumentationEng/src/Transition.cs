@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Eldevia.LogosLink.Common;
-using BetterEnums;
+using static Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
 using Eldevia.Basics.DataProcessing;
 
 namespace Eldevia.LogosLink.ArgumentationEngine

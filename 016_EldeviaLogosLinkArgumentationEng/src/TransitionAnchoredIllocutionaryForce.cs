@@ -83,7 +83,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
       /// Subclasses decide how the argumentation relation is obtained; deletion requires it to be
       /// non-null.
       /// </summary>
-      public abstract override ArgumentationRelation AbstractContent { get; }
+      public abstract override ArgumentationElement AbstractContent { get; }
 
       public override DiscourseElement AbstractAnchor => this.Anchor;
 
@@ -99,7 +99,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
          // All links are removed in order: from the anchor, from the relation's back-link and from
          // the owner, so nothing refers to a deleted force.
          this.Anchor.OutgoingIllocutionaryForces.Remove(this);
-         this.AbstractContent.IncomingIllocutionaryForce = null;
+         ((ArgumentationRelation)this.AbstractContent).IncomingIllocutionaryForce = null;
          this.Owner.TransitionAnchoredIllocutionaryForces.Remove(this);
          }
 

@@ -100,7 +100,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine.DiscourseParsing
 
             // Ignored text is removed before splitting; positions recorded afterwards are relative
             // to the text with ignores removed, offset by the range start.
-            string strTextNoIgnores = TextParser.RemoveTextToIgnore(strText, m_arm.IgnoreTextTokens).textToProcess;
+            string strTextNoIgnores = TextParser.RemoveTextToIgnore(strText, m_arm.IgnoreTextTokens).Item1;
 
             List<(string strLine, int iPos)> lsLines = SplitInLines(strTextNoIgnores, tr.Start);
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Eldevia.LogosLink.Common;
+using Eldevia.LogosLink.Common.Analytics;
 using Eldevia.LogosLink.ContextEngine;
 using Eldevia.Basics.DataProcessing;
 
@@ -450,8 +451,8 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.ArgumentationStructure
 					// Int32.MinValue goes in as the foundation and marks it as not yet computed.
 					// The second pass depends on this marker, so a real foundation must never take
 					// that value.
-					PropositionArgumentationStructureRecord ass = new PropositionArgumentationStructureRecord( Dataset.Propositions.Count, this.ContentiousnessExponent,
-					                                                                                              dblCogency, dblAttack, Int32.MinValue );
+					PropositionArgumentationStructureRecord ass = new PropositionArgumentationStructureRecord( Dataset.Propositions.Count,
+					                                                                                              dblCogency, dblAttack, Int32.MinValue, new ArgumentationStructureCalculator( this.ContentiousnessExponent ) );
 
 					m_dicPropositionArgumentationStructureResults.Add( prop, ass );
 

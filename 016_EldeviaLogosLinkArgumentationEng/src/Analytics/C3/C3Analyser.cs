@@ -313,7 +313,7 @@ public class C3Analyser : DatasetAnalyser<ArgumentationModel>
 		// propositions. The loop below takes its keys from this analyser.
 		var caa = new CentralityAnalyser(Dataset) { Speaker = Speaker, Agent = Agent };
 		caa.Run();
-		if (caa.Status != AnalyserStatus.Success)
+		if (caa.Status != AnalyserStatus.FinishedSuccess)
 		{
 			FailMessage = caa.FailMessage;
 			return false;
@@ -328,7 +328,7 @@ public class C3Analyser : DatasetAnalyser<ArgumentationModel>
 		// parameter.
 		var aaa = new ArgumentationStructureAnalyser(Dataset) { ContentiousnessExponent = ContentiousnessExponent };
 		aaa.Run();
-		if (aaa.Status != AnalyserStatus.Success)
+		if (aaa.Status != AnalyserStatus.FinishedSuccess)
 		{
 			FailMessage = aaa.FailMessage; 
 			return false;

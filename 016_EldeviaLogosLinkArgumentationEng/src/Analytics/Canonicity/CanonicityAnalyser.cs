@@ -86,13 +86,11 @@ public class CanonicityAnalyser : DatasetAnalyser<ArgumentationModel>
     /// Built afresh on each access by filtering the locution scores; callers get a copy, not a live
     /// view.
     /// </summary>
-    public IReadOnlyDictionary<Locution, ArgumentationModelCanonicityRecord> TopClassLocutionCanonicities => new Dictionary<Locution, ArgumentationModelCanonicityRecord>(
-        m_dicLocutionCanonicities.Where(kvp => kvp.Value.IsTopClass)
-        );
+    public IReadOnlyDictionary<Locution, ArgumentationModelCanonicityRecord> TopClassLocutionCanonicities => m_dicLocutionCanonicities.Where(kvp => kvp.Value.IsTopClass)
+        .ToDictionary(kvp => kvp.Key, kvp => kvp.Value);
 
-    public IReadOnlyDictionary<Locution, ArgumentationModelCanonicityRecord> BottomClassLocutionCanonicities => new Dictionary<Locution, ArgumentationModelCanonicityRecord>(
-        m_dicLocutionCanonicities.Where(kvp => kvp.Value.IsBottomClass)
-        );
+    public IReadOnlyDictionary<Locution, ArgumentationModelCanonicityRecord> BottomClassLocutionCanonicities => m_dicLocutionCanonicities.Where(kvp => kvp.Value.IsBottomClass)
+        .ToDictionary(kvp => kvp.Key, kvp => kvp.Value);
 
     /// <summary>
     /// Null until an analysis has run, and again after any parameter change.
@@ -198,7 +196,7 @@ public class CanonicityAnalyser : DatasetAnalyser<ArgumentationModel>
     /// </summary>
     protected override bool Analyse()
     {
-        var enLocutions = Dataset.Locutions;
+        IEnumerable<Locution> enLocutions = Dataset.Locutions;
         if (Speaker != null)
         {
             enLocutions = enLocutions.Where(loc => loc.Speaker == Speaker);

@@ -44,5 +44,10 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.Denotation {
         /// Number of locutions referencing a denotation.
         /// </summary>
         public int LocutionCount { get; internal set; }
+
+        /// <summary>
+        /// Only the denotation count is tested, since no locution can be counted without a denotation.
+        /// </summary>
+        public bool IsZero => DenotationCount == 0;
     }
 }

@@ -271,13 +271,13 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.LexicalSemanticColloca
                 return;
 
             //  Extract multidenotation markers within this Locution.
-            IOrderedEnumerable<Denotation> denOrder = loc.Denotations.OrderBy(den => den.RangeInLocution.Start);
+            IOrderedEnumerable<ArgumentationEngine.Denotation> denOrder = loc.Denotations.OrderBy(den => den.RangeInLocution.Start);
             // Markers are matched in order of their start, and each search begins after the
             // previous match so that repeated phrases map to successive occurrences. Denotations
             // that are not found are skipped silently.
             List<(Concept target, int start, int end)> tusMarkers = new();
             int iMinStart = 0;
-            foreach (Denotation den in denOrder)
+            foreach (ArgumentationEngine.Denotation den in denOrder)
             {
                 TextParser mParser = new(new TextContent(den.Content, this.Dataset.TextContent.Language),
                         this.Dataset.IgnoreTextTokens);

@@ -528,9 +528,9 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.LikeAboutness
 
         private static (double average, double dispersion) CalculateAverageAndDispersion(IEnumerable<double> dsValues)
         {
-            // The helper's first result is taken as the mean of the values, and the second as
-            // their standard deviation.
-            var (dsRawSum, dsStdDev) = MathOperations.AverageAndStandardDeviation(dsValues);
+            // The helper's count is dropped; its average is the mean of the values, and its
+            // standard deviation theirs.
+            var (_, dsRawSum, dsStdDev) = MathOperations.AverageAndStandardDeviation(dsValues);
 
             double dsAverage = dsRawSum;
             // ReSharper disable once PossibleMultipleEnumeration

@@ -2,7 +2,7 @@ using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.DataTypes;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ContextEngine;
-using Eldevia.LogosLink.ContextEngine.BetterEnums;
+using static Eldevia.LogosLink.ContextEngine.BetterEnums;
 
 namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.LikeMindedness;
 
@@ -407,10 +407,10 @@ public class LikeMindednessAnalyser: DatasetAnalyser<ArgumentationModel> {
         double dValue;
         if (ad1.Degree == ad2.Degree) {
           dValue = 1d;
-        } else if ((ad1.Degree == AdherenceDegree.PartialDisagree && ad2.Degree == AdherenceDegree.FullDisagree) ||
-          (ad1.Degree == AdherenceDegree.FullDisagree && ad2.Degree == AdherenceDegree.PartialDisagree) ||
-          (ad1.Degree == AdherenceDegree.PartialAgree && ad2.Degree == AdherenceDegree.FullAgree) ||
-          (ad1.Degree == AdherenceDegree.FullAgree && ad2.Degree == AdherenceDegree.PartialAgree)) {
+        } else if ((ad1.Degree == AdherenceDegree.ModerateOpposition && ad2.Degree == AdherenceDegree.StrongOpposition) ||
+          (ad1.Degree == AdherenceDegree.StrongOpposition && ad2.Degree == AdherenceDegree.ModerateOpposition) ||
+          (ad1.Degree == AdherenceDegree.ModerateSupport && ad2.Degree == AdherenceDegree.StrongSupport) ||
+          (ad1.Degree == AdherenceDegree.StrongSupport && ad2.Degree == AdherenceDegree.ModerateSupport)) {
           dValue = 0.5d;
         } else {
           dValue = 0d;
@@ -436,7 +436,7 @@ public class LikeMindednessAnalyser: DatasetAnalyser<ArgumentationModel> {
   /// n = 5 give 0.2 / 2 = 0.1.
   /// </summary>
   private static (double Avg, double StdDev) CalculateAverageAndDispersion(IEnumerable<double> dsValues) {
-    var (dAvg, dStdDev) = MathOperations.AverageAndStandardDeviation(dsValues);
+    var (_, dAvg, dStdDev) = MathOperations.AverageAndStandardDeviation(dsValues);
     double dRelStdDev = dStdDev / dAvg;
     // dsValues is enumerated again here, so a deferred sequence is evaluated a second time.
     double dPrecision = Math.Sqrt(dsValues.Count() - 1);

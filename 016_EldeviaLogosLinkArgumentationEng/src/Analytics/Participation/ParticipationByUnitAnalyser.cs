@@ -95,19 +95,19 @@ public class ParticipationByUnitAnalyser
 
 				ttb.AddRowItems (kvpSprSrbu.Key.Key, kvpSprSrbu.Key.Name);
 
-				ttb.AddRowItems (ubkvp.Key.Number.ToText(),
-						ubkvp.Key.Start.ToText(), 
-						ubkvp.Key.End.ToText(), 
-						ubkvp.Key.Length.ToText()
+				ttb.AddRowItems (DataConversion.Int32ToText(ubkvp.Key.Number),
+						DataConversion.Int32ToText(ubkvp.Key.Start), 
+						DataConversion.Int32ToText(ubkvp.Key.End), 
+						DataConversion.Int32ToText(ubkvp.Key.Length)
 						);
 
-				ttb.AddRowItems(kvpSprSrbu.Value.SpeakingLength.ToText(),
-						kvpSprSrbu.Value.SpeakingLengthRelative.ToText(iDecimalDigits));
+				ttb.AddRowItems(DataConversion.Int32ToText(kvpSprSrbu.Value.SpeakingLength),
+						DataConversion.DoubleToText(kvpSprSrbu.Value.SpeakingLengthRelative, iDecimalDigits));
 
-				ttb.AddRowItems(kvpSprSrbu.Value.AverageUtteranceSpeed.ToText(iDecimalDigits));
+				ttb.AddRowItems(DataConversion.DoubleToText(kvpSprSrbu.Value.AverageUtteranceSpeed, iDecimalDigits));
 
-				ttb.AddRowItems(kvpSprSrbu.Value.LocutionCount.ToTextCount(),
-						kvpSprSrbu.Value.LocutionCountRelative.ToText(iDecimalDigits));
+				ttb.AddRowItems(DataConversion.Int32ToTextCount(kvpSprSrbu.Value.LocutionCount),
+						DataConversion.DoubleToText(kvpSprSrbu.Value.LocutionCountRelative, iDecimalDigits));
 
 				ttb.EndRow();
 				}
@@ -143,7 +143,7 @@ public class ParticipationByUnitAnalyser
 
 	protected override bool Analyse()
 		{
-		if (Dataset.TextContent.Language == Language.Undefined)
+		if (Dataset.TextContent.Language == Language.Unknown)
 			{
 			FailMessage = "The text content is in an unknown language, so analysis cannot be carried out.";
 			return false;
@@ -193,7 +193,7 @@ public class ParticipationByUnitAnalyser
 			// Speed is word-forming characters divided by the locution's length in the chosen
 			// unit. With the WordFormingCharacters unit type it is always 1, and a locution of
 			// zero length divides by zero.
-			double dAverageUtteranceSpeed = locs.AverageValues (loc => (double) loc.Content.CountWordFormingCharacters() /
+			double dAverageUtteranceSpeed = locs.AverageValues (loc => (double) TextParser.CountWordFormingCharacters(loc.Content) /
 					m_dicLocutionDetails[loc].Length);
 			int iLocutionCount = locs.Count;
 			double dLocutionCountRelative = (double) iLocutionCount / Dataset.Locutions.Count;
@@ -214,7 +214,7 @@ public class ParticipationByUnitAnalyser
 				// Speed uses the whole locution's length rather than the clipped part, so a
 				// locution keeps the same speed in every block it touches.
 				double dAverageUtteranceSpeed2 = tuSpeakerBlock.AverageValues (tu =>
-						(double) tu.Locution.Content.CountWordFormingCharacters() / m_dicLocutionDetails[tu.Locution].Length);
+						(double) TextParser.CountWordFormingCharacters(tu.Locution.Content) / m_dicLocutionDetails[tu.Locution].Length);
 				int iLocutionCount2 = tuSpeakerBlock.Count();
 				// Relative to the speaker's own locutions, not to all locutions. A locution
 				// spanning two blocks is counted in both, so these shares can sum to more than 1.
@@ -282,9 +282,9 @@ public class ParticipationByUnitAnalyser
 			{
 			ParticipationUnitType.Locutions => Dataset.Locutions.Count,
 			ParticipationUnitType.WordFormingCharacters =>
-					Dataset.Locutions.Sum (loc => loc.Content.CountWordFormingCharacters()),
+					Dataset.Locutions.Sum (loc => TextParser.CountWordFormingCharacters(loc.Content)),
 			ParticipationUnitType.Words => Dataset.Locutions.
-					Sum (loc => loc.Content.CountWords (Dataset.TextContent.Language)),
+					Sum (loc => TextParser.CountWords (loc.Content, Dataset.TextContent.Language)),
 			_ => throw new InvalidOperationException ($"Unknown unit type '{UnitType}'.")
 			};
 
@@ -296,8 +296,8 @@ public class ParticipationByUnitAnalyser
 		int iLength = UnitType switch
 			{
 			ParticipationUnitType.Locutions => 1,
-			ParticipationUnitType.WordFormingCharacters => loc.Content.CountWordFormingCharacters(),
-			ParticipationUnitType.Words => loc.Content.CountWords (Dataset.TextContent.Language),
+			ParticipationUnitType.WordFormingCharacters => TextParser.CountWordFormingCharacters(loc.Content),
+			ParticipationUnitType.Words => TextParser.CountWords (loc.Content, Dataset.TextContent.Language),
 			_ => throw new InvalidOperationException ($"Unknown unit type '{UnitType}'.")
 			};
 

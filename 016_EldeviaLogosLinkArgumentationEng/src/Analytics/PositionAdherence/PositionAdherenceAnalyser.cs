@@ -231,7 +231,7 @@ public class PositionAdherenceAnalyser : DatasetAnalyser<ArgumentationModel>
             foreach ( KeyValuePair<AdherenceDegree, double> kvpDegree in kvpPosition.Value.AdherenceIntensity )
             {
                 ttbOutput.BeginRow();
-                ttbOutput.AddRowItems( [ kvpPosition.Key.Key, kvpPosition.Key.Identifier, kvpPosition.Key.Statement, BetterEnums.AdherenceDegreeEnum.AllItems[kvpDegree.Key].Text ] );
+                ttbOutput.AddRowItems( [ kvpPosition.Key.Key, kvpPosition.Key.Identifier, kvpPosition.Key.Statement, ContextEngine.BetterEnums.AdherenceDegreeEnum.AllItems[kvpDegree.Key].Text ] );
                 ttbOutput.AddRowItems( [ DataConversion.DoubleToText( kvpDegree.Value, iDecimalDigits ), DataConversion.DoubleToText( kvpPosition.Value.AdherenceIntensityRelative[kvpDegree.Key], iDecimalDigits ) ] );
                 // The degree keys of SpeakerCount come from the same speaker sets as the
                 // intensities, so every degree listed here has a count.
@@ -307,7 +307,7 @@ public class PositionAdherenceAnalyser : DatasetAnalyser<ArgumentationModel>
                 {
                     ttbOutput.BeginRow();
                     ttbOutput.AddRowItems( [ kvpAgent.Key.Key, kvpAgent.Key.Identifier, kvpAgent.Key.FullName ] );
-                    ttbOutput.AddRowItems( [ kvpPosition.Key.Key, kvpPosition.Key.Identifier, kvpPosition.Key.Statement, BetterEnums.AdherenceDegreeEnum.AllItems[kvpDegree.Key].Text ] );
+                    ttbOutput.AddRowItems( [ kvpPosition.Key.Key, kvpPosition.Key.Identifier, kvpPosition.Key.Statement, ContextEngine.BetterEnums.AdherenceDegreeEnum.AllItems[kvpDegree.Key].Text ] );
                     ttbOutput.AddRowItems( [ DataConversion.DoubleToText( kvpDegree.Value, iDecimalDigits ), DataConversion.DoubleToText( kvpPosition.Value.AdherenceIntensityRelative[kvpDegree.Key], iDecimalDigits ) ] );
                     ttbOutput.AddRowItems( [ DataConversion.Int32ToText( PositionAdherenceResultsByAgent[kvpAgent.Key, kvpPosition.Key].SpeakerCount[kvpDegree.Key] ) ] );
                     ttbOutput.EndRow();
@@ -478,7 +478,7 @@ public class PositionAdherenceAnalyser : DatasetAnalyser<ArgumentationModel>
             // agent, position and degree, turning a total into a per-speaker mean. Example: three
             // propositions with factor 1 from two speakers sum to 3 and become 1.5. The lookup
             // always finds a set, because both dictionaries are filled together in the loop above.
-            dicAdvancedResults.ForEach( kvpAgentAndPosition => kvpAgentAndPosition.Value.ForEach( kvpDegree => kvpAgentAndPosition.Value[kvpDegree.Key] = kvpAgentAndPosition.Value[kvpDegree.Key] / dicSpeakersOfAgentsAndPositionAdherences[(kvpAgentAndPosition.Key.Item1, kvpAgentAndPosition.Key.Item2, kvpDegree.Key)].Count ) );
+            dicAdvancedResults.ForEach( kvpAgentAndPosition => kvpAgentAndPosition.Value.ToList().ForEach( kvpDegree => kvpAgentAndPosition.Value[kvpDegree.Key] = kvpAgentAndPosition.Value[kvpDegree.Key] / dicSpeakersOfAgentsAndPositionAdherences[(kvpAgentAndPosition.Key.Item1, kvpAgentAndPosition.Key.Item2, kvpDegree.Key)].Count ) );
         }
         //
         // COMPUTE AGGREGATE RESULTS

@@ -163,7 +163,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.PositionReasoning
                     Tree<PositionReasoningRecord> trenoNew = BuildRecordsTree(liProps, dicCogencies, ad, prop);
                     // Each adhering proposition becomes a separate root within the position's
                     // tree.
-                    treno.AddTree(trenoNew);
+                    treno.AddNodesFromTree(trenoNew);
                 }
 
                 ReportProgress(++iProgressCounter);

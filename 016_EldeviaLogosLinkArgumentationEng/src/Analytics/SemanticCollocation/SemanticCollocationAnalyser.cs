@@ -224,9 +224,9 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.SemanticCollocation
 		{
 			// iterate over all combinations of denotations
 
-			foreach (Denotation den in loc.Denotations)
+			foreach (ArgumentationEngine.Denotation den in loc.Denotations)
 			{
-				foreach (Denotation denInside in loc.Denotations)
+				foreach (ArgumentationEngine.Denotation denInside in loc.Denotations)
 				{
 					// skip the case when denInside and den are the same
 					if (denInside==den)
@@ -235,7 +235,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.SemanticCollocation
 					}
 
 					// get denotations in order till the word (so 'distance' of 0 means adjacent)
-					Denotation denB, denA;
+					ArgumentationEngine.Denotation denB, denA;
 					// Both orders of each pair are visited, so the pair is handled twice and every
 					// distance is recorded once from each side.
 					if (den.RangeInLocution.End<denInside.RangeInLocution.Start)
@@ -266,7 +266,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.SemanticCollocation
 						}
 						else
 						{
-							string strInsideWords=Dataset.TextContent.Text.Substring(iStart,iLength).Trim();
+							string strInsideWords=loc.Content.Substring(iStart,iLength).Trim();
 							TextParser tpInside=new(strInsideWords,new TextParseOptions(Dataset.TextContent.Language,Dataset.IgnoreTextTokens));
 							tpInside.ParseText();
 							// The word count between the denotations plus one, so one intervening
@@ -301,7 +301,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.SemanticCollocation
 					lock (upsetRawResults)
 					{
 						List<int> listResults=null;
-						if (!upsetRawResults.TryGetValue( den.Target,denInside.Target,ref listResults ))
+						if (!upsetRawResults.TryGetValue( den.Target,denInside.Target,out listResults ))
 						{
 							listResults=new List<int>();
 							upsetRawResults.Add( den.Target,denInside.Target, listResults );

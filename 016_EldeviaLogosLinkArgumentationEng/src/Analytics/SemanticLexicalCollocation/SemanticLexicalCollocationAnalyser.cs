@@ -31,6 +31,7 @@ public class SemanticLexicalCollocationAnalyser : DatasetAnalyser<ArgumentationE
     MaxDistance = 5;
     IncludeNumbers = false;
     IncludeCodes = false;
+    IncludeUrls = false;
     IsCaseSensitive = false;
 
     Prepare();
@@ -78,6 +79,13 @@ public class SemanticLexicalCollocationAnalyser : DatasetAnalyser<ArgumentationE
     set { m_bIncludeCodes = value; CleanUpResults(); }
   }
   private bool m_bIncludeCodes;
+
+  public bool IncludeUrls
+  {
+    get { return m_bIncludeUrls; }
+    set { m_bIncludeUrls = value; CleanUpResults(); }
+  }
+  private bool m_bIncludeUrls;
 
   public bool IsCaseSensitive
   {
@@ -132,10 +140,10 @@ public class SemanticLexicalCollocationAnalyser : DatasetAnalyser<ArgumentationE
         ttb.AddRowItems(kvp.Key);
 
         ttb.AddRowItems(
-          kvp.Value.CollocationCount.Int32ToTextCount(),
-          kvp.Value.MinimumDistance.Int32ToText(),
-          kvp.Value.MaximumDistance.Int32ToText(),
-          kvp.Value.AverageDistance.DoubleToText(iDecimalDigits));
+          DataConversion.Int32ToTextCount(kvp.Value.CollocationCount),
+          DataConversion.Int32ToText(kvp.Value.MinimumDistance),
+          DataConversion.Int32ToText(kvp.Value.MaximumDistance),
+          DataConversion.DoubleToText(kvp.Value.AverageDistance, iDecimalDigits));
       }
       ttb.EndRow();
     }
@@ -341,6 +349,9 @@ public class SemanticLexicalCollocationAnalyser : DatasetAnalyser<ArgumentationE
 
       if (IncludeCodes == false)
         enu = enu.Where(tuFind => tuFind.WordInfo.IsCode == false);
+
+      if (IncludeUrls == false)
+        enu = enu.Where(tuFind => tuFind.WordInfo.IsUrl == false);
 
       lock (oLockThis)
       {
