@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Eldevia.Basics.DataProcessing;
-using Eldevia.Basics.Global;
 using Eldevia.Basics.Infrastructure;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.Common;
@@ -64,6 +63,7 @@ namespace Eldevia.LogosLink.AgencyEngine
     public AgencyModel(string strName, string strUserName, EmbeddedDatasetOwnerInfo? edsoi = null) : base(strName, edsoi)
     {
       // Common properties will be validated by the base constructor.
+      TextContent = new(this);
       CreateDefaultSession(strUserName);
       RecordCreationDetails();
       InitialiseEmbeddedTeam();
@@ -83,6 +83,7 @@ namespace Eldevia.LogosLink.AgencyEngine
     /// </remarks>
     internal AgencyModel(DatasetDetails dsd, string strUserName, EmbeddedDatasetOwnerInfo edsoi) : base(dsd, edsoi)
     {
+      TextContent = new(this);
       CreateDefaultSession(strUserName);
     }
     /// <summary>
@@ -164,7 +165,7 @@ namespace Eldevia.LogosLink.AgencyEngine
       get => m_itt;
       set
       {
-        PropertyValidator.ValidatePropertyObject("IgnoreTextTokens", value);
+        PropertyValidator.ValidatePropertyObject("IgnoreTextTokens", value, false);
         m_itt = value;
       }
     }
@@ -253,26 +254,26 @@ namespace Eldevia.LogosLink.AgencyEngine
     /// Propagates the team from the agency model to all embedded datasets.
     /// </summary>
     /// <param name="bRecurseDatasets">Indicates whether to recurse datasets at lower levels.</param>
-    public IReadOnlyList<Message> PropagateEmbeddedTeam(bool bRecurseDatasets)
+    public IReadOnlyList<CopyMessage> PropagateEmbeddedTeam(bool bRecurseDatasets)
     {
       // Note: tagged logging start in outer scope.
       int? nLogActivity = Globals.Logger?.MayLogTaggedMessageRequest("Dataset_Propagate",
-        nameof(AgencyModel), nameof(PropagateEmbeddedTeam), Session.Identifier,
-        $"{nameof(bRecurseDatasets)} = {bRecurseDatasets}");
+        nameof(AgencyModel), nameof(PropagateEmbeddedTeam), string.Empty, Session.Identifier,
+        () => $"{nameof(bRecurseDatasets)} = {bRecurseDatasets}");
       Globals.Logger?.IncreaseNestingLevel();
-      List<Message> lmsg = [];
+      List<CopyMessage> lmsg = [];
       if(EmbeddedContext != null)
       {
         Globals.Logger?.MayLogTaggedMessageInformation("Dataset_Propagate",
-          nameof(AgencyModel), nameof(PropagateEmbeddedTeam), Session.Identifier,
-          "Propagating team to context", nLogActivity);
+          nameof(AgencyModel), nameof(PropagateEmbeddedTeam), string.Empty, Session.Identifier,
+          () => "Propagating team to context", nLogActivity);
         lmsg.AddRange(TeamCopier.Merge(EmbeddedTeam, EmbeddedContext.EmbeddedTeam));
       }
       if(EmbeddedOntology != null)
       {
         Globals.Logger?.MayLogTaggedMessageInformation("Dataset_Propagate",
-          nameof(AgencyModel), nameof(PropagateEmbeddedTeam), Session.Identifier,
-          "Propagating team to ontology", nLogActivity);
+          nameof(AgencyModel), nameof(PropagateEmbeddedTeam), string.Empty, Session.Identifier,
+          () => "Propagating team to ontology", nLogActivity);
         lmsg.AddRange(TeamCopier.Merge(EmbeddedTeam, EmbeddedOntology.EmbeddedTeam));
         if(bRecurseDatasets)
         {
@@ -282,8 +283,8 @@ namespace Eldevia.LogosLink.AgencyEngine
       if(EmbeddedArgumentationModel != null)
       {
         Globals.Logger?.MayLogTaggedMessageInformation("Dataset_Propagate",
-          nameof(AgencyModel), nameof(PropagateEmbeddedTeam), Session.Identifier,
-          "Propagating team to argumentation model", nLogActivity);
+          nameof(AgencyModel), nameof(PropagateEmbeddedTeam), string.Empty, Session.Identifier,
+          () => "Propagating team to argumentation model", nLogActivity);
         lmsg.AddRange(TeamCopier.Merge(EmbeddedTeam, EmbeddedArgumentationModel.EmbeddedTeam));
         if(bRecurseDatasets)
         {
@@ -291,8 +292,8 @@ namespace Eldevia.LogosLink.AgencyEngine
         }
       }
       Globals.Logger?.MayLogTaggedMessageInformation("Dataset_Propagate",
-        nameof(AgencyModel), nameof(PropagateEmbeddedTeam), Session.Identifier,
-        "Propagating team to question set", nLogActivity);
+        nameof(AgencyModel), nameof(PropagateEmbeddedTeam), string.Empty, Session.Identifier,
+        () => "Propagating team to question set", nLogActivity);
       lmsg.AddRange(TeamCopier.Merge(EmbeddedTeam, EmbeddedQuestionSet.EmbeddedTeam));
       if(bRecurseDatasets)
       {
@@ -301,8 +302,8 @@ namespace Eldevia.LogosLink.AgencyEngine
       Globals.Logger?.DecreaseNestingLevel();
       // Note: tagged logging end in outer scope.
       Globals.Logger?.MayLogTaggedMessageSuccess("Dataset_Propagate",
-        nameof(AgencyModel), nameof(PropagateEmbeddedTeam), Session.Identifier,
-        string.Empty, nLogActivity);
+        nameof(AgencyModel), nameof(PropagateEmbeddedTeam), string.Empty, Session.Identifier,
+        null, nLogActivity);
       return lmsg;
     }
     /// <summary>
@@ -333,46 +334,58 @@ namespace Eldevia.LogosLink.AgencyEngine
       return cxNew;
     }
     /// <summary>
+    /// Loads a context file and merges it into a new embedded context.
+    /// </summary>
+    /// <param name="strFilename">The context file.</param>
+    public Context InsertEmbeddedContext(string strFilename)
+    {
+      Context cxLoaded = new ContextPersister(Session.UserName).LoadContext(strFilename).Dataset;
+      Context cxResult = CreateEmbeddedContext(CreateDatasetOfAgencyModelMode.Blank);
+      ContextCopier.Merge(cxLoaded, cxResult, false);
+      return cxResult;
+    }
+    /// <summary>
     /// Propagates the context of the agency model to all embedded datasets.
     /// </summary>
     /// <param name="bRecurseDatasets">Indicates whether to recurse datasets at lower levels.</param>
-    public IReadOnlyList<Message> PropagateEmbeddedContext(bool bRecurseDatasets)
+    /// <param name="bDeleteElements">Indicates whether elements missing in this context are deleted in the targets.</param>
+    public IReadOnlyList<CopyMessage> PropagateEmbeddedContext(bool bRecurseDatasets, bool bDeleteElements)
     {
       // Note: tagged logging start in outer scope.
       int? nLogActivity = Globals.Logger?.MayLogTaggedMessageRequest("Dataset_Propagate",
-        nameof(AgencyModel), nameof(PropagateEmbeddedContext), Session.Identifier,
-        $"{nameof(bRecurseDatasets)} = {bRecurseDatasets}");
+        nameof(AgencyModel), nameof(PropagateEmbeddedContext), string.Empty, Session.Identifier,
+        () => $"{nameof(bRecurseDatasets)} = {bRecurseDatasets}");
       Globals.Logger?.IncreaseNestingLevel();
-      List<Message> lmsg = [];
+      List<CopyMessage> lmsg = [];
       if(EmbeddedContext == null)
       {
         Globals.Logger?.MayLogTaggedMessageSuccess("Dataset_Propagate",
-          nameof(AgencyModel), nameof(PropagateEmbeddedContext), Session.Identifier,
-          "No embedded context", nLogActivity);
+          nameof(AgencyModel), nameof(PropagateEmbeddedContext), string.Empty, Session.Identifier,
+          () => "No embedded context", nLogActivity);
         Globals.Logger?.DecreaseNestingLevel();
         return lmsg;
       }
       if(EmbeddedOntology != null)
       {
         Globals.Logger?.MayLogTaggedMessageInformation("Dataset_Propagate",
-          nameof(AgencyModel), nameof(PropagateEmbeddedContext), Session.Identifier,
-          "Propagating context to ontology", nLogActivity);
+          nameof(AgencyModel), nameof(PropagateEmbeddedContext), string.Empty, Session.Identifier,
+          () => "Propagating context to ontology", nLogActivity);
         if(EmbeddedOntology.EmbeddedContext == null)
         {
           EmbeddedOntology.CreateEmbeddedContext();
         }
-        lmsg.AddRange(ContextCopier.Merge(EmbeddedContext, EmbeddedOntology.EmbeddedContext!));
+        lmsg.AddRange(ContextCopier.Merge(EmbeddedContext, EmbeddedOntology.EmbeddedContext!, bDeleteElements));
       }
       if(EmbeddedArgumentationModel != null)
       {
         Globals.Logger?.MayLogTaggedMessageInformation("Dataset_Propagate",
-          nameof(AgencyModel), nameof(PropagateEmbeddedContext), Session.Identifier,
-          "Propagating context to argumentation model", nLogActivity);
+          nameof(AgencyModel), nameof(PropagateEmbeddedContext), string.Empty, Session.Identifier,
+          () => "Propagating context to argumentation model", nLogActivity);
         if(EmbeddedArgumentationModel.EmbeddedContext == null)
         {
           EmbeddedArgumentationModel.CreateEmbeddedContext();
         }
-        lmsg.AddRange(ContextCopier.Merge(EmbeddedContext, EmbeddedArgumentationModel.EmbeddedContext!));
+        lmsg.AddRange(ContextCopier.Merge(EmbeddedContext, EmbeddedArgumentationModel.EmbeddedContext!, bDeleteElements));
         if(bRecurseDatasets)
         {
           lmsg.AddRange(EmbeddedArgumentationModel.PropagateEmbeddedContext());
@@ -381,16 +394,16 @@ namespace Eldevia.LogosLink.AgencyEngine
       if(EmbeddedQuestionSet.EmbeddedContext == null)
       {
         Globals.Logger?.MayLogTaggedMessageInformation("Dataset_Propagate",
-          nameof(AgencyModel), nameof(PropagateEmbeddedContext), Session.Identifier,
-          "Propagating context to question set", nLogActivity);
+          nameof(AgencyModel), nameof(PropagateEmbeddedContext), string.Empty, Session.Identifier,
+          () => "Propagating context to question set", nLogActivity);
         EmbeddedQuestionSet.CreateEmbeddedContext();
       }
-      lmsg.AddRange(ContextCopier.Merge(EmbeddedContext, EmbeddedQuestionSet.EmbeddedContext!));
+      lmsg.AddRange(ContextCopier.Merge(EmbeddedContext, EmbeddedQuestionSet.EmbeddedContext!, bDeleteElements));
       Globals.Logger?.DecreaseNestingLevel();
       // Note: tagged logging end in outer scope.
       Globals.Logger?.MayLogTaggedMessageSuccess("Dataset_Propagate",
-        nameof(AgencyModel), nameof(PropagateEmbeddedContext), Session.Identifier,
-        string.Empty, nLogActivity);
+        nameof(AgencyModel), nameof(PropagateEmbeddedContext), string.Empty, Session.Identifier,
+        null, nLogActivity);
       return lmsg;
     }
     /// <summary>
@@ -427,39 +440,51 @@ namespace Eldevia.LogosLink.AgencyEngine
       return olNew;
     }
     /// <summary>
+    /// Loads an ontology file and merges it into a new embedded ontology.
+    /// </summary>
+    /// <param name="strFilename">The ontology file.</param>
+    public Ontology InsertEmbeddedOntology(string strFilename)
+    {
+      Ontology onLoaded = new OntologyPersister(Session.UserName).LoadOntology(strFilename).Dataset;
+      Ontology onResult = CreateEmbeddedOntology();
+      OntologyCopier.Merge(onLoaded, onResult, false, false);
+      return onResult;
+    }
+    /// <summary>
     /// Propagates the ontology of the agency model to all embedded datasets.
     /// </summary>
-    public IReadOnlyList<Message> PropagateEmbeddedOntology()
+    /// <param name="bDeleteElements">Indicates whether elements missing in this ontology are deleted in the targets.</param>
+    public IReadOnlyList<CopyMessage> PropagateEmbeddedOntology(bool bDeleteElements)
     {
       // Note: tagged logging start in outer scope.
       int? nLogActivity = Globals.Logger?.MayLogTaggedMessageRequest("Dataset_Propagate",
-        nameof(AgencyModel), nameof(PropagateEmbeddedOntology), Session.Identifier, "");
+        nameof(AgencyModel), nameof(PropagateEmbeddedOntology), string.Empty, Session.Identifier);
       Globals.Logger?.IncreaseNestingLevel();
-      List<Message> lmsg = [];
+      List<CopyMessage> lmsg = [];
       if(EmbeddedOntology == null)
       {
         Globals.Logger?.MayLogTaggedMessageSuccess("Dataset_Propagate",
-          nameof(AgencyModel), nameof(PropagateEmbeddedOntology), Session.Identifier,
-          "No embedded ontology", nLogActivity);
+          nameof(AgencyModel), nameof(PropagateEmbeddedOntology), string.Empty, Session.Identifier,
+          () => "No embedded ontology", nLogActivity);
         Globals.Logger?.DecreaseNestingLevel();
         return lmsg;
       }      
       if(EmbeddedArgumentationModel != null)
       {
         Globals.Logger?.MayLogTaggedMessageInformation("Dataset_Propagate",
-          nameof(AgencyModel), nameof(PropagateEmbeddedOntology), Session.Identifier,
-          "Propagating ontology to argumentation model", nLogActivity);
+          nameof(AgencyModel), nameof(PropagateEmbeddedOntology), string.Empty, Session.Identifier,
+          () => "Propagating ontology to argumentation model", nLogActivity);
         if(EmbeddedArgumentationModel.EmbeddedOntology == null)
         {
           EmbeddedArgumentationModel.CreateEmbeddedOntology();
         }
-        lmsg.AddRange(OntologyCopier.Merge(EmbeddedOntology, EmbeddedArgumentationModel.EmbeddedOntology!, false));
+        lmsg.AddRange(OntologyCopier.Merge(EmbeddedOntology, EmbeddedArgumentationModel.EmbeddedOntology!, false, bDeleteElements));
       }
       Globals.Logger?.DecreaseNestingLevel();
       // Note: tagged logging end in outer scope.
       Globals.Logger?.MayLogTaggedMessageSuccess("Dataset_Propagate",
-        nameof(AgencyModel), nameof(PropagateEmbeddedOntology), Session.Identifier,
-        string.Empty, nLogActivity);
+        nameof(AgencyModel), nameof(PropagateEmbeddedOntology), string.Empty, Session.Identifier,
+        null, nLogActivity);
       return lmsg;
     }
     /// <summary>
@@ -479,6 +504,17 @@ namespace Eldevia.LogosLink.AgencyEngine
       amNew.TextContent.CopyFrom(TextContent);
       EmbeddedArgumentationModel = amNew;
       return amNew;
+    }
+    /// <summary>
+    /// Loads an argumentation model file and copies it into a new embedded argumentation model.
+    /// </summary>
+    /// <param name="strFilename">The argumentation model file.</param>
+    public ArgumentationModel InsertEmbeddedArgumentationModel(string strFilename)
+    {
+      ArgumentationModel amLoaded = new ArgumentationModelPersister(Session.UserName).LoadArgumentationModel(strFilename).Dataset;
+      ArgumentationModel amResult = CreateEmbeddedArgumentationModel();
+      ArgumentationModelCopier.Copy(amLoaded, amResult, false);
+      return amResult;
     }
     /// <summary>
     /// Deletes the embedded argumentation model.
@@ -513,6 +549,20 @@ namespace Eldevia.LogosLink.AgencyEngine
       return null;
     }
     /// <summary>
+    /// Cleans up the text, in its own language unless options are given.
+    /// </summary>
+    /// <param name="txcop">The optional text cleaning options.</param>
+    /// <exception cref="InvalidOperationException">If the text is read-only.</exception>
+    public void CleanUpText(TextCleaningOptions? txcop = null)
+    {
+      if(TextContent.IsTextReadOnly)
+      {
+        throw new InvalidOperationException("Text clean up cannot be carried out because the text is read-only.");
+      }
+      txcop ??= new TextCleaningOptions(TextContent.Language);
+      TextContent.Text = new TextCleaner(TextContent.Text, txcop).CleanUp();
+    }
+    /// <summary>
     /// Appends discourse text.
     /// </summary>
     /// <param name="strText">The text to append.</param>
@@ -540,7 +590,7 @@ namespace Eldevia.LogosLink.AgencyEngine
         GroupBy(tu => tu.Agent, tu => tu.Speaker).ToDictionary(grp => grp.Key, grp =>
         {
           List<Speaker> lsp = [.. grp];
-          return (IReadOnlyList<Speaker>)new MetadataList<Speaker>(lsp);
+          return (IReadOnlyList<Speaker>)lsp;
         });
     }
     /// <summary>
@@ -667,12 +717,12 @@ namespace Eldevia.LogosLink.AgencyEngine
       var ameEntities = Entities;
       EnsureIdExists(iId, ameEntities);
       EntityList elOwner = ameEntities[iId].OwnerEntityList;
-      m_dicEntities[elOwner].Remove(iId);
+      // Delete checks whether the entity may go and then takes it out of its list itself.
+      ameEntities[iId].Delete();
       if(m_dicEntities[elOwner].Count == 0)
       {
         m_dicEntities.Remove(elOwner);
       }
-      ameEntities[iId].Delete();
     }
     /// <summary>
     /// Deletes all entities in the specified entity list.
@@ -749,7 +799,7 @@ namespace Eldevia.LogosLink.AgencyEngine
         GroupBy(tu => tu.Position, tu => tu.ResponsePart).ToDictionary(grp => grp.Key, grp =>
         {
           List<ResponsePart> lsp = [.. grp];
-          return (IReadOnlyList<ResponsePart>)new MetadataList<ResponsePart>(lsp);
+          return (IReadOnlyList<ResponsePart>)lsp;
         });
     }
     /// <summary>
@@ -884,6 +934,28 @@ namespace Eldevia.LogosLink.AgencyEngine
     #region Interface implementation
     // IContainsText
     TextContent IContainsText.TextContent => TextContent;
+    IReadOnlyList<StoredTextRangeInfoAbstract> IContainsText.GetOwnerStoredTextRangeInfos()
+    {
+      List<ResponsePartStoredTextRangeInfo> lstri = [.. Responses.SelectMany(re => re.ResponseParts).
+        SelectMany(rep => rep.SupportingTextRanges.Select(tr => new ResponsePartStoredTextRangeInfo(rep, tr)))];
+      // All response-part ranges go into one entry; its callback moves each range by iAdd.
+      return [new StoredTextRangeInfo<ResponsePartStoredTextRangeInfo>(lstri, stri => stri.Range,
+        (stri, iAdd) => stri.Shift(iAdd))];
+    }
+    /// <summary>
+    /// A supporting text range of a response part. Shift removes the old range from the part
+    /// before adding the moved one, so the part never holds both.
+    /// </summary>
+    private record ResponsePartStoredTextRangeInfo(ResponsePart ResponsePart, TextRange Range)
+    {
+      public TextRange Range { get; private set; } = Range;
+      public void Shift(int iAdd)
+      {
+        ResponsePart.RemoveSupportingTextRange(Range);
+        Range = Range.Shift(iAdd);
+        ResponsePart.AddSupportingTextRange(Range);
+      }
+    }
     // IDatasetProvider
     DatasetKind IDatasetProvider.ProviderDatasetKind => DatasetKind.AgencyModel;
     Guid IDatasetProvider.ProviderDatasetGuid => Guid;

@@ -204,11 +204,15 @@ public static class AgencyModelCopier
               break;
 
             case OptionListResponsePart pasTargetOptionList:
-              ((OptionListResponsePart)repSource).ResponseItems.ForEach(pasTargetOptionList.AddResponseItem);
+              // Items and agents are looked up by name and identifier in the target, as the
+              // linked agents and positions are.
+              ((OptionListResponsePart)repSource).ResponseItems.Select(opi => pasTargetOptionList.OwnerQuestion.OptionList.FindItem(opi.Name))
+                .ForEach(pasTargetOptionList.AddResponseItem);
               break;
             
             case AgentResponsePart pasTargetAgent:
-              ((AgentResponsePart)repSource).ResponseAgents.ForEach(pasTargetAgent.AddResponseAgent);
+              ((AgentResponsePart)repSource).ResponseAgents.Select(ag => aymTarget.EmbeddedContext?.FindAgent(ag.Identifier))
+                .ForEach(pasTargetAgent.AddResponseAgent);
               break;
 
             default:

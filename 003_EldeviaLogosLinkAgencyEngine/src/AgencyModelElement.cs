@@ -22,5 +22,5 @@ public abstract class AgencyModelElement: Element
   /// <summary>
   /// Gets the agency model that owns this element.
   /// </summary>
-  public override AgencyModel Owner => (AgencyModel)base.Owner;
+  public new AgencyModel Owner => (AgencyModel)base.Owner;
 }

@@ -58,7 +58,7 @@ public class AgencyModelPersister: DatasetPersister
         , EmbeddedDatasetOwnerInfo? edsoi = null)
     {
         (Dataset? ds, DatasetProviderInfo dspi, bool bIsBinary)
-            = this.LoadStandAlone(strFilename, bIncludeHeader: true, edsoi);
+            = this.LoadStandAlone(strFilename, bLoadProviderInfo: true, edsoi);
 
         // A load that yields no dataset is reported as a PersistenceException naming the file.
         if (ds == null) {
@@ -84,7 +84,7 @@ public class AgencyModelPersister: DatasetPersister
     {
         // The Saved event is raised only after the save returns; if the save throws, the event is
         // not raised.
-        base.SaveStandAlone(aym, dsp, strFilename, bIncludeHeader: true);
+        base.SaveStandAlone(aym, dsp, strFilename, bSaveProviderInfo: true);
 
         aym.RaiseSaved();
     }
@@ -141,7 +141,7 @@ public class AgencyModelPersister: DatasetPersister
 
         AgencyModel aym = new AgencyModel(dsdt, this.UserName, edsoi);
 
-        TextContent tc = this.ReadPropertyValueTextContent(ctt: aym
+        TextContent tc = this.ReadPropertyValueTextContent(contx: aym
             , "TextContent");
 
         aym.TextContent.CopyFrom(tc);

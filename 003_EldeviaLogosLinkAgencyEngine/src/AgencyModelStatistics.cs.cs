@@ -205,7 +205,7 @@ public class AgencyModelStatistics: SingleDatasetStatistics<AgencyModel>
         var reps = this.Dataset.Responses.SelectMany(re => re.ResponseParts).ToList();
 
         // Collect
-        if (this.Dataset.TextContent.Language != Language.Unspecified)
+        if (this.Dataset.TextContent.Language != Language.Unknown)
         {
             // Text statistics are only gathered when the text has a language; otherwise
             // TextStatistics stays null and every per-word and per-sentence average evaluates to
@@ -253,7 +253,7 @@ public class AgencyModelStatistics: SingleDatasetStatistics<AgencyModel>
         this.ObjectAgentScopedResponseCount = this.Dataset.Responses.Count(re => re.TargetQuestion.HasObjectAgentScope);
         this.ObjectEntityScopedResponseCount = this.Dataset.Responses.Count(re => re.TargetQuestion.ObjectEntityListScopes.Count > 0);
         // As with speakers, only an exact empty string is treated as blank context information.
-        this.ResponsesWithBlankContextInformation = this.Dataset.Responses.Count(re => re.ContextInformation == string.Empty);
+        this.ResponsesWithBlankContextInformation = this.Dataset.Responses.Count(re => re.EnvironmentInformation == string.Empty);
         // Questions
         this.QuestionsWithNoResponses = qes.Count(qu => qu.Response == null);
         // Response Parts

@@ -45,7 +45,7 @@ public class AgentResponsePart: ResponsePart
     }
 
     /// <summary>Gets the kind of question that this response part responds to.</summary>
-    public override AgentQuestion OwnerQuestion
+    public new AgentQuestion OwnerQuestion
     {
         get
         {

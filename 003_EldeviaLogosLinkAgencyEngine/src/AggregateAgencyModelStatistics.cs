@@ -99,7 +99,7 @@ public class AggregateAgencyModelStatistics : AggregateDatasetStatistics<AgencyM
         Parallel.ForEach(aymstas, aymsta => aymsta.Collect());
         // Only models with non-empty text in a defined language feed the text statistics, so word
         // and sentence counts can cover fewer models than ModelCount.
-        var atsta = new AggregateTextStatistics(Datasets.Where(aym => !aym.TextContent.IsEmpty && aym.TextContent.Language != Language.undefined).Select(aym => aym.TextContent), IgnoreTextTokens);
+        var atsta = new AggregateTextStatistics(Datasets.Where(aym => !aym.TextContent.IsEmpty && aym.TextContent.Language != Language.Unknown).Select(aym => aym.TextContent), IgnoreTextTokens);
         atsta.Collect();
         AggregateTextStatistics = atsta;
         ModelCount = aymstas.Count;
@@ -133,6 +133,13 @@ public class AggregateAgencyModelStatistics : AggregateDatasetStatistics<AgencyM
         ObjectAgentScopedResponseCount = aymstas.Sum(aymsta => aymsta.ObjectAgentScopedResponseCount);
         ObjectEntityScopedResponseCount = aymstas.Sum(aymsta => aymsta.ObjectEntityScopedResponseCount);
         ResponsesWithBlankContextInformation = aymstas.Sum(aymsta => aymsta.ResponsesWithBlankContextInformation);
+        ResponsePartCount = aymstas.Sum(aymsta => aymsta.ResponsePartCount);
+        TextResponsePartCount = aymstas.Sum(aymsta => aymsta.TextResponsePartCount);
+        ItemisedResponsePartCount = aymstas.Sum(aymsta => aymsta.ItemisedResponsePartCount);
+        OptionListResponsePartCount = aymstas.Sum(aymsta => aymsta.OptionListResponsePartCount);
+        AgentResponsePartCount = aymstas.Sum(aymsta => aymsta.AgentResponsePartCount);
+        BlankResponsePartCount = aymstas.Sum(aymsta => aymsta.BlankResponsePartCount);
+        ResponsePartsWithNoSupportingTextRanges = aymstas.Sum(aymsta => aymsta.ResponsePartsWithNoSupportingTextRanges);
         // A question counts as unanswered only when its Response is null; this reads the questions
         // directly rather than the per-model statistics.
         QuestionsWithNoResponses = qus.Count(qu => qu.Response == null);

@@ -4,29 +4,6 @@ using Eldevia.Basics.DataTypes;
 
 namespace Eldevia.LogosLink.AgencyEngine
 {
-    public enum QuestionSetElementKind
-    {
-        EntityList,
-        ItemisedQuestion,
-        OptionListQuestion,
-    }
-
-
-    public enum AgencyModelElementKind
-    {
-        Agent,
-        Entity,
-    }
-
-
-    public enum CreateDatasetOfAgencyModelMode
-    {
-        OneRowUntilCompletion,
-        MultipleRowsUntilCompletion,
-        OneRowForAllAgents,
-    }
-
-
     public static class BetterEnums
     {
         /// <summary>

@@ -37,6 +37,6 @@ namespace Eldevia.LogosLink.AgencyEngine
         /// <summary>
         /// The cast assumes the response targets an ItemisedQuestion and throws otherwise.
         /// </summary>
-        public override ItemisedQuestion OwnerQuestion => (ItemisedQuestion)OwnerResponse.TargetQuestion;
+        public new ItemisedQuestion OwnerQuestion => (ItemisedQuestion)OwnerResponse.TargetQuestion;
     }
 }

@@ -29,7 +29,7 @@ namespace Eldevia.LogosLink.AgencyEngine
 
         public override string FullResponseText => DataConversion.MakeList(ResponseItems.Select(opi => opi.Name), " / ");
         public override bool IsBlank => ResponseItems.Count == 0;
-        public override OptionListQuestion OwnerQuestion => (OptionListQuestion)OwnerResponse.TargetQuestion;
+        public new OptionListQuestion OwnerQuestion => (OptionListQuestion)OwnerResponse.TargetQuestion;
 
 
         public void AddResponseItem(OptionItem opiResponse)

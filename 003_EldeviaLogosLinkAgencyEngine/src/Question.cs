@@ -32,8 +32,10 @@ namespace Eldevia.LogosLink.AgencyEngine
             string strWording)
             : base(qgOwner.Owner, iId, strIdentifier)
         {
-            OwnerQuestionGroup = qgOwner;
+            // The wording is checked before the question joins its group, so a refused wording
+            // leaves no question behind.
             Wording = strWording;
+            OwnerQuestionGroup = qgOwner;
             // HasObjectSpeakerScope is not set here, so it starts at the bool default of false.
             HasSubjectSpeakerScope = false;
             HasObjectAgentScope = false;
@@ -139,6 +141,15 @@ namespace Eldevia.LogosLink.AgencyEngine
         }
 
         public OrderedQuestionSetElementCollection<EntityList> ObjectEntityListScopes { get; } = new OrderedQuestionSetElementCollection<EntityList>();
+
+        /// <summary>
+        /// Whether the question addresses the beliefs, desires or intentions of the speakers.
+        /// </summary>
+        public bool AddressesBeliefs { get; set; }
+
+        public bool AddressesDesires { get; set; }
+
+        public bool AddressesIntentions { get; set; }
 
         public string BeliefsGuidance
         {

@@ -173,7 +173,7 @@ namespace Eldevia.LogosLink.AgencyEngine
         #region Embedded Team Methods
         public IReadOnlyList<CopyMessage> PropagateEmbeddedTeam()
         {
-            int? idxId = Globals.Logger?.MayLogTaggedMessageRequest(nameof(DatasetMessageTag.Dataset_Propagate),
+            int? idxId = Globals.Logger?.MayLogTaggedMessageRequest("Dataset_Propagate",
                 nameof(QuestionSet), nameof(PropagateEmbeddedTeam), string.Empty,
                 Session.Identifier);
             // The nesting increase is paired with the decrease below, so merge messages nest under
@@ -184,7 +184,7 @@ namespace Eldevia.LogosLink.AgencyEngine
             // Without an embedded context nothing is merged and an empty list is returned.
             if (EmbeddedContext != null)
             {
-                Globals.Logger?.MayLogTaggedMessageInformation(nameof(DatasetMessageTag.Dataset_Propagate),
+                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_Propagate",
                     nameof(QuestionSet),
                     nameof(PropagateEmbeddedTeam), string.Empty,
                     Session!.Identifier, () => "Propagating team to context", idxId);
@@ -193,10 +193,10 @@ namespace Eldevia.LogosLink.AgencyEngine
             }
 
             Globals.Logger?.DecreaseNestingLevel();
-            Globals.Logger?.MayLogTaggedMessageSuccess(nameof(DatasetMessageTag.Dataset_Propagate),
+            Globals.Logger?.MayLogTaggedMessageSuccess("Dataset_Propagate",
                 nameof(QuestionSet),
                 nameof(PropagateEmbeddedTeam), string.Empty,
-                Session!.Identifier, idxId: idxId);
+                Session!.Identifier, iRefersTo: idxId);
 
             return slcMessages;
         }

@@ -33,7 +33,13 @@ namespace Eldevia.LogosLink.AgencyEngine
 			}
 		}
 
-		public override QuestionSet Owner
+		/// <summary>
+		/// Null unless a subclass overrides it. Copier and persister sort by it ascending to handle
+		/// parents before children, and descending to delete children first.
+		/// </summary>
+		public virtual string DependencySortKey { get; }
+
+		public new QuestionSet Owner
 		{
 			get
 			{

@@ -378,4 +378,26 @@ namespace Eldevia.LogosLink.AgencyEngine
 			throw new NotImplementedException("Question set files are not locatable.");
 		}
 	}
+
+    /// <summary>Encapsulates an options set of a pruning operation on question sets.</summary>
+    public record QuestionSetPruneOptions
+    {
+        // Constructors
+        public QuestionSetPruneOptions ()
+        {
+            // By default a prune removes unused option lists, unused entity lists and question
+            // groups. Callers turn off whichever parts they want kept.
+            PruneOptionLists = true;
+            PruneEntityLists = true;
+            PruneQuestionGroups = true;
+        }
+
+        // Properties
+        /// <summary>Whether the optional option lists that are unused by questions are to be pruned, too.</summary>
+        public bool PruneOptionLists { get; set; }
+        /// <summary>Whether the optional entity lists that are unused by questions are to be pruned, too.</summary>
+        public bool PruneEntityLists { get; set; }
+        /// <summary>Whether the question groups are to be pruned, too.</summary>
+        public bool PruneQuestionGroups { get; set; }
+    }
 }

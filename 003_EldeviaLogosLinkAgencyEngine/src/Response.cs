@@ -153,11 +153,11 @@ public class Response : AgencyModelElement
     return (spSubjectSpeakerScope?.Key ?? string.Empty) + "/" +
            (spObjectSpeakerScope?.Key ?? string.Empty) + "/" +
            (agObjectAgentScope?.Key ?? string.Empty) + "/" +
-           (eysObjectEntityScopes == null ? string.Empty : eysObjectEntityScopes.Select(ey => ey.Key).MakeList("|"));
+           (eysObjectEntityScopes == null ? string.Empty : DataConversion.MakeList(eysObjectEntityScopes.Select(ey => ey.Key), "|"));
   }
 
   public override string SimpleText => IsScoped
-    ? ResponseParts.Select(rp => rp.ScopeSetText + ": " + rp.FullResponseText).MakeList(" // ")
+    ? DataConversion.MakeList(ResponseParts.Select(rp => rp.ScopeSetText + ": " + rp.FullResponseText), " // ")
     : UnscopedResponsePart.FullResponseText;
 
   public override bool MatchesText(string strText, bool bIncludeAllProperties, bool bIncludeRelatedItems)

@@ -38,7 +38,7 @@ public abstract class ResponsePart
       [
         ObjectSpeakerScope?.SimpleText,
         ObjectAgentScope?.SimpleText,
-        ObjectEntityScopes.Count == 0 ? null : ObjectEntityScopes.Select(ey => ey.SimpleText).MakeList(", ")
+        ObjectEntityScopes.Count == 0 ? null : DataConversion.MakeList(ObjectEntityScopes.Select(ey => ey.SimpleText), ", ")
       ];
       var sb = new StringBuilder();
       if (strSubject != null)
@@ -46,7 +46,7 @@ public abstract class ResponsePart
         sb.Append("subject ");
         sb.Append(strSubject);
       }
-      var strObjects = astrObjects.Where(str => str != null).Cast<string>().MakeList(", ");
+      var strObjects = DataConversion.MakeList(astrObjects.Where(str => str != null).Cast<string>(), ", ");
       if (strObjects.Length > 0)
       {
         if (sb.Length > 0)
@@ -69,10 +69,10 @@ public abstract class ResponsePart
 
   public abstract string FullResponseText { get; }
 
-  public abstract Question OwnerQuestion { get; }
+  public virtual Question OwnerQuestion => OwnerResponse.TargetQuestion;
 
   internal ResponsePart(Response reOwner, Speaker? spSubjectSpeakerScope, Speaker? spObjectSpeakerScope,
-    Eldevia.LogosLink.ContextEngine.Agent? agObjectAgentScope, IReadOnlyList<Entity>? eysObjectEntityScopes)
+    Eldevia.LogosLink.ContextEngine.Agent? agObjectAgentScope, IEnumerable<Entity>? eysObjectEntityScopes)
   {
     OwnerResponse = reOwner;
     SubjectSpeakerScope = spSubjectSpeakerScope;

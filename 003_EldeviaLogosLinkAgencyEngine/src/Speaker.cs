@@ -160,7 +160,7 @@ namespace Eldevia.LogosLink.AgencyEngine
     {
       // Fails when the owning model has no embedded context, since the Agent is checked against
       // that context's Agents.
-      PropertyValidator.ValidatePropertyObject(nameof(EmbeddedContext), Owner.EmbeddedContext);
+      PropertyValidator.ValidatePropertyObject(nameof(AgencyModel.EmbeddedContext), Owner.EmbeddedContext, false);
       Validation.ValidatePropertyItem(nameof(ag), ag, false, Owner.EmbeddedContext.Agents);
       if (m_agsLinked.Contains(ag))
       {

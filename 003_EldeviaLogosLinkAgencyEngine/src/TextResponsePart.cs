@@ -65,7 +65,7 @@ namespace Eldevia.LogosLink.AgencyEngine
     /// The cast assumes that a text part always belongs to a Response targeting a TextQuestion; any
     /// other question type throws InvalidCastException.
     /// </summary>
-    public override TextQuestion OwnerQuestion { get { return (TextQuestion)OwnerResponse.TargetQuestion; } }
+    public new TextQuestion OwnerQuestion { get { return (TextQuestion)OwnerResponse.TargetQuestion; } }
     
   }
 

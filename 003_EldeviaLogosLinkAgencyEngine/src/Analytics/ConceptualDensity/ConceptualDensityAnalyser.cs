@@ -132,7 +132,7 @@ namespace Eldevia.LogosLink.AgencyEngine.Analytics.ConceptualDensity
 				}
 			// A known language is required, as the non-stop word count presumably depends on it,
 			// so the analysis stops here instead.
-			if(Dataset.TextContent.Language == Language.LangUnknown)
+			if(Dataset.TextContent.Language == Language.Unknown)
 				{
 				FailMessage = "The agency model text content is in an unknown language, so the analytics cannot be carried out.";
 				return false;

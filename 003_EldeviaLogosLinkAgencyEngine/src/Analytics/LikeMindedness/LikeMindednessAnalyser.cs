@@ -1,7 +1,7 @@
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.DataTypes;
 using Eldevia.LogosLink.ContextEngine;
-using Eldevia.LogosLink.ContextEngine.BetterEnums;
+using static Eldevia.LogosLink.ContextEngine.BetterEnums;
 using Eldevia.LogosLink.Common;
 using System;
 using System.Collections.Generic;
@@ -649,7 +649,7 @@ namespace Eldevia.LogosLink.AgencyEngine.Analytics.LikeMindedness
 		private static double CalculateCommonAdherences(IEnumerable<Adherence> ads1, IEnumerable<Adherence> ads2)
 		{
 			// The score grows by 1 for the same degree on a position and by 0.5 when one side is
-			// Strongly and the other is DoesNotMatterForInformedDecisions in the same direction.
+			// strong and the other is moderate in the same direction (opposition or support).
 			// Everything else adds 0. Positions present only in ads2 add nothing, so the scan runs
 			// over ads1 alone.
 			double dNCommonAdherences = 0;
@@ -675,10 +675,10 @@ namespace Eldevia.LogosLink.AgencyEngine.Analytics.LikeMindedness
 					{
 						dAdded = 1;
 					}
-					else if ((ad1.Degree == AdherenceDegree.StronglyAgainst && adSame.Degree == AdherenceDegree.AgainstDoesNotMatterForInformedDecisions)
-							|| (ad1.Degree == AdherenceDegree.AgainstDoesNotMatterForInformedDecisions && adSame.Degree == AdherenceDegree.StronglyAgainst)
-							|| (ad1.Degree == AdherenceDegree.StronglyFor && adSame.Degree == AdherenceDegree.ForDoesNotMatterForInformedDecisions)
-							|| (ad1.Degree == AdherenceDegree.ForDoesNotMatterForInformedDecisions && adSame.Degree == AdherenceDegree.StronglyFor))
+					else if ((ad1.Degree == AdherenceDegree.StrongOpposition && adSame.Degree == AdherenceDegree.ModerateOpposition)
+							|| (ad1.Degree == AdherenceDegree.ModerateOpposition && adSame.Degree == AdherenceDegree.StrongOpposition)
+							|| (ad1.Degree == AdherenceDegree.StrongSupport && adSame.Degree == AdherenceDegree.ModerateSupport)
+							|| (ad1.Degree == AdherenceDegree.ModerateSupport && adSame.Degree == AdherenceDegree.StrongSupport))
 					{
 						dAdded = 0.5;
 					}
@@ -716,7 +716,7 @@ namespace Eldevia.LogosLink.AgencyEngine.Analytics.LikeMindedness
 		/// <returns>Average and estimate of dispersion.</returns>
 		private static (double average, double dispersion) CalculateAverageAndDispersion(IEnumerable<double> dsValues)
 		{
-			(double dAverage, double dStdDev) = MathOperations.AverageAndStandardDeviation(dsValues);
+			(_, double dAverage, double dStdDev) = dsValues.AverageAndStandardDeviation();
 			// The dispersion is the coefficient of variation, the standard deviation over the
 			// mean, scaled by 1/sqrt(n-1). For example, a mean of 0.5, a deviation of 0.1 and n =
 			// 5 give 0.2 / 2 = 0.1.

@@ -3,7 +3,7 @@ using Eldevia.Basics.DataTypes;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.Common.Analytics;
 using Eldevia.LogosLink.ContextEngine;
-using Eldevia.LogosLink.ContextEngine.BetterEnums;
+using static Eldevia.LogosLink.ContextEngine.BetterEnums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -275,7 +275,7 @@ namespace Eldevia.LogosLink.AgencyEngine.Analytics.PositionAdherence
       {
         dicSpeakerAdherencesByAgentAndPosition.ForEach(kvpAgentAndPosition =>
         {
-          kvpAgentAndPosition.Value.ForEach(kvpDegree =>
+          kvpAgentAndPosition.Value.ToList().ForEach(kvpDegree =>
           {
             // When weighting, each per-degree count becomes a count per distinct speaker. For
             // example, 6 parts from 2 speakers of an agent give 6 / 2 = 3.0, and unweighted the

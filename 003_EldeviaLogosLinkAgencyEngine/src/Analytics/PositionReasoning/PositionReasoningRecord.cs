@@ -1,6 +1,6 @@
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ContextEngine;
-using Eldevia.LogosLink.ContextEngine.BetterEnums;
+using static Eldevia.LogosLink.ContextEngine.BetterEnums;
 
 namespace Eldevia.LogosLink.AgencyEngine.Analytics.PositionReasoning
 {
