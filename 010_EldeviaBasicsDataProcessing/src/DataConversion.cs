@@ -892,7 +892,7 @@ namespace Eldevia.Basics.DataProcessing {
         /// <param name="bSort">Whether to sort the list items.</param>
         /// <param name="strQuote">The quotation element to use.</param>
         /// <returns>A <see cref="String"/> representing the result.</returns>
-        public static string MakeList(IEnumerable<string> source,
+        public static string MakeList(this IEnumerable<string> source,
                                       string strSeparator = ", ",
                                       bool bSort = false,
                                       string? strQuote = null) {
