@@ -32,5 +32,8 @@ namespace Eldevia.LogosLink.AgencyEngine
         /// </summary>
         public static BetterEnumType<CreateDatasetOfAgencyModelMode> CreateDatasetOfAgencyModelModeEnum { get; } =
             new BetterEnumType<CreateDatasetOfAgencyModelMode>((IEnumerable<int>)null);
+
+        public static BetterEnumType<MentalStateType> MentalStateTypeEnum { get; } =
+            new BetterEnumType<MentalStateType>((IEnumerable<int>)null);
     }
 }
