@@ -29,6 +29,10 @@ namespace Eldevia.LogosLink.CorpusEngine
 
         /// <summary>Retrieves all their documents residing in the owning corpus.</summary>
         public CorpusElementCollection<Document> AllDocuments { get; } = [];
+        /// <summary>
+        /// The documents of the element that are active in the corpus, in a new collection on every call.
+        /// </summary>
+        public CorpusElementCollection<Document> ActiveDocuments => new(AllDocuments.Where(Owner.ActiveDocuments.Contains));
 
 
         #region Lifecycle
@@ -354,6 +358,8 @@ namespace Eldevia.LogosLink.CorpusEngine
         public override string TypePrefix => "AU";
 
         public override string SimpleText => FullName;
+
+        public override bool IsActive => Owner.ActiveAuthors.Contains(this);
 
         #endregion
 

@@ -209,7 +209,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 	/// <summary>
 	/// The session for the corpus.
 	/// </summary>
-	public override CorpusSession? Session => Persister.Session;
+	public override Session Session => Persister.Session;
 
 	/// <summary>
 	/// The embedded team of the corpus.
@@ -498,7 +498,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 				if (doc.AgencyModelFile is not null) {
 					AgencyModel agm = doc.GetAgencyModel().Dataset;
 					if (pddop.CreateDatasets && agm.EmbeddedContext is null) {
-						agm.CreateEmbeddedContext(CreateDatasetOfAgencyModelMode.CopyFromDocument);
+						agm.CreateEmbeddedContext(CreateDatasetOfAgencyModelMode.Blank);
 					}
 					if (agm.EmbeddedContext is not null) {
 						IReadOnlyList<CopyMessage> msgsAgm = ContextCopier.Merge(EmbeddedContext, agm.EmbeddedContext, pddop.DeleteElements);
@@ -1143,7 +1143,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 	public void PersistFolderStructure(PersistFolderStructureOptions? pfsop = null)
 	{
 		pfsop ??= new PersistFolderStructureOptions();
-		Session.EnsureWriteAccess("Persisting the folder structure");
+		Persister.Session.EnsureWriteAccess("Persisting the folder structure");
 		if (pfsop.CreateNewDirectories) {
 			foreach (Folder fo in AllFolders) {
 				try {
@@ -1442,7 +1442,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 			.ToDictionary(grp => grp.Key, IReadOnlyList<Topic> (grp) => {
 				List<Topic> list = [];
 				list.AddRange(grp);
-				return new ItemListProxy<Topic>(list);
+				return list.AsReadOnly();
 			});
 	}
 
@@ -1524,7 +1524,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 			.ToDictionary(grp => grp.Key, IReadOnlyList<Author> (grp) => {
 				List<Author> list = [];
 				list.AddRange(grp);
-				return new ItemListProxy<Author>(list);
+				return list.AsReadOnly();
 			});
 	}
 
@@ -1697,7 +1697,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 	/// <returns>A list of messages of any errors that occurred when applying any of the new-documents options.</returns>
 	public IReadOnlyList<string> SyncDocuments(CorpusSyncOptions? csop = null)
 	{
-		Session.EnsureWriteAccess("Syncing documents");
+		Persister.Session.EnsureWriteAccess("Syncing documents");
 		List<string> msgs = [];
 		csop ??= new CorpusSyncOptions();
 		try {
@@ -1791,7 +1791,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 	/// <exception cref="SessionException">The session does not allow this operation.</exception>
 	public IReadOnlyList<string> ApplyOptionsToNewDocument(Document doc, NewDocumentsOptions ndop)
 	{
-		Session.EnsureWriteAccess("Syncing documents");
+		Persister.Session.EnsureWriteAccess("Syncing documents");
 		List<string> msgs = [];
 		// Each step has its own try block, so one failure is reported as a message and the
 		// following steps still run.
@@ -2024,7 +2024,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 			CorpusPersister.EnumerateFiles(BaseDirectoryInfo, true)
 				.Select(fi => new FileDescription(this, GetRelativeSubFolderPath(fi.DirectoryName!), fi.Name, GetDocumentFileKind(fi.Name)))
 		);
-		return new ItemListProxy<FileDescription>(fils);
+		return fils.AsReadOnly();
 	}
 
 	/// <summary>
@@ -2054,7 +2054,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 				.Where(fi => !IsFileAssigned(fi.FullName))
 				.Select(fi => new FileDescription(this, GetRelativeSubFolderPath(fi.DirectoryName!), fi.Name, GetDocumentFileKind(fi.Name)))
 		);
-		return new ItemListProxy<FileDescription>(fils);
+		return fils.AsReadOnly();
 	}
 
 	/// <summary>
@@ -2086,7 +2086,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 		}
 		List<DocumentFile> fils = [];
 		fils.AddRange(docfis);
-		return new ItemListProxy<DocumentFile>(fils);
+		return fils.AsReadOnly();
 	}
 
 	/// <summary>
@@ -2096,7 +2096,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 	/// <returns>The document file kind according to the filename extension.</returns>
 	public static DocumentFileKind GetDocumentFileKind(string strFilename)
 	{
-		string strExtension = FileSystemUtils.GetFileNameExtension(strFilename);
+		string strExtension = Common.FileSystemUtils.GetFileNameExtension(strFilename);
 		// Text extensions are tested before source extensions, so an extension listed in both
 		// counts as text.
 		if (CorpusGlobals.SupportedTextFileExtensions.Any(str => str.Equals(strExtension))) {
@@ -2227,7 +2227,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 	/// <exception cref="InvalidOperationException">An internal operation is not valid in the current state.</exception>
 	public void UpdateFileVersions()
 	{
-		Session.EnsureWriteAccess("Updating file versions");
+		Persister.Session.EnsureWriteAccess("Updating file versions");
 		StartProgressReporting(AllDocuments.Count);
 		int i = 0;
 		foreach (Document doc in AllDocuments) {
@@ -2438,7 +2438,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 				cols[i] = rndCol;
 				i++;
 			}
-			return new EnumerationProxy<Collection>(cols);
+			return Array.AsReadOnly(cols);
 		}
 	}
 
@@ -2613,26 +2613,8 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 	/// <exception cref="ArgumentException">An argument was invalid.</exception>
 	public Collection CloneCollection(Collection colSource, string strNewName)
 	{
-		Collection col = colSource.Clone(strNewName);
-		// The clone is registered in the list matching its runtime type. An unknown type throws
-		// after Clone has run.
-		switch (col) {
-			case ManualCollection manCol:
-				ManualCollections.Add(manCol);
-				break;
-			case SmartCollection smaCol:
-				SmartCollections.Add(smaCol);
-				break;
-			case RandomCollection rndCol:
-				RandomCollections.Add(rndCol);
-				break;
-			case VolatileCollection volCol:
-				VolatileCollections.Add(volCol);
-				break;
-			default:
-				throw new InvalidOperationException($"Unknown collection type '{col.GetType().Name}'.");
-		}
-		return col;
+		// Each kind of collection adds its clone to the corpus list matching its type.
+		return colSource.Clone(strNewName);
 	}
 
 	/// <summary>
@@ -2863,7 +2845,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 		// The code treats TextRange.End as the index of the last replaced character, which is why
 		// the tail starts at End + 1. For "abcde" with a range from 1 to 3, the result is "a" +
 		// replacement + "e".
-		return string.Concat(strText.AsSpan(0, tr.Start), strReplace.AsSpan(), strText.AsSpan(tr.End + 1));
+		return string.Concat(strText.Substring(0, tr.Start), strReplace, strText.Substring(tr.End + 1));
 	}
 
 	#endregion

@@ -23,7 +23,7 @@ public abstract bool IsActive { get; }
 /// <summary>
 /// Gets the owner of the element.
 /// </summary>
-public override Corpus Owner => (Corpus)base.Owner;
+public new Corpus Owner => (Corpus)base.Owner;
 
 /// <summary>
 /// Being private protected, this constructor can only be used by derived classes in this assembly.

@@ -10,7 +10,7 @@ public abstract class CorpusItem: Item
 /// <summary>
 /// Gets the owner of the item.
 /// </summary>
-public override Corpus Owner => (Corpus)base.Owner;
+public new Corpus Owner => (Corpus)base.Owner;
 
 /// <summary>
 /// Being private protected, this constructor can only be used by derived classes in this assembly.

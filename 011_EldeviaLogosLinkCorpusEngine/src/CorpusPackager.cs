@@ -186,24 +186,24 @@ namespace Eldevia.LogosLink.CorpusEngine
         /// <exception cref="PersistenceException">Thrown in the case of a disk I/O error.</exception>
         public IReadOnlyList<Message> ImportPackage(string strPackageFilename, Corpus corDestination, ImportPackageOptions ipkop = null)
         {
-            corDestination.Session.EnsureWriteAccess("Importing a package");
+            corDestination.Persister.Session.EnsureWriteAccess("Importing a package");
 
             ipkop ??= new ImportPackageOptions();
 
-            int? iOID = Globals.Logger?.MayLogTaggedMessageRequest("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+            int? iOID = Globals.Logger?.MayLogTaggedMessageRequest("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                    () => $"strPackageFilename = '{strPackageFilename}', corDestination = {corDestination.Guid}, ipkop.DestinationRootFolder = {ipkop.DestinationRootFolder?.Key}, ipkop.LabelWith = {ipkop.LabelWith?.Key}");
 
             List<Message> lstMessages = new();
 
             string strTempPath = Directory.CreateTempSubdirectory(km_strTempDirectoryPrefix).FullName;
-            Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+            Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                            () => "strTempPath = '" + strTempPath + "'", iOID);
 
             try
             {
                 string strImportID = new RandomStringGenerator(12).GetNewString();
 
-                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                () => "Unpacking archive into temp directory", iOID);
                 using (FileStream fsPackageFile = new(strPackageFilename, FileMode.Open, FileAccess.Read))
                 {
@@ -213,12 +213,12 @@ namespace Eldevia.LogosLink.CorpusEngine
                     }
                 }
 
-                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                () => "Opening source corpus", iOID);
                 File.Move(Path.Combine(strTempPath, km_strZipEntryDatabase), Path.Combine(strTempPath, "CorpusDatabase.llc"));
-                Corpus corSource = CorpusPersister.LoadCorpus(strTempPath, corDestination.Session.LockInfo.UserName, AccessMode.ReadWrite).Dataset;
+                Corpus corSource = CorpusPersister.LoadCorpus(strTempPath, corDestination.Persister.Session.LockInfo.UserName, AccessMode.ReadWrite).Dataset;
 
-                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                 () => "Getting metadata", iOID);
 
                 string strMetadata = File.ReadAllText(Path.Combine(strTempPath, km_strZipEntryMetadata));
@@ -226,12 +226,12 @@ namespace Eldevia.LogosLink.CorpusEngine
                 int iPackageFormatRevision = vaMetadata.iPackageFormatRevision;
                 IEnumerable<int> isPackagedDocuments = vaMetadata.isPackagedDocuments;
 
-                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                () => $"strMetadata = {strMetadata.Replace(Environment.NewLine, "<NL>")}, iPackageFormatRevision = {iPackageFormatRevision}, isPackagedDocuments = {(isPackagedDocuments is null ? "NULL" : DataConversion.MakeList(isPackagedDocuments.Select(i => i.ToString()), ", "))}", iOID);
 
                 if (iPackageFormatRevision != ks_iPackageFormatRevision_1 && !ks_isPackageFormatRevisionOld.Contains(iPackageFormatRevision))
                 {
-                    Globals.Logger?.MayLogTaggedMessageFailure("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), "Unsupported format revision", string.Empty, corDestination.Session.Identifier,
+                    Globals.Logger?.MayLogTaggedMessageFailure("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), "Unsupported format revision", string.Empty, corDestination.Persister.Session.Identifier,
                                                                () => $"ks_iPackageFormatRevision_Current = {ks_iPackageFormatRevision_Current}, ks_isPackageFormatRevisionOld = {DataConversion.MakeList(ks_isPackageFormatRevisionOld.Select(i => i.ToString()), ", ")}", iOID);
                     throw new PersistenceException($"The packaged metadata uses format revision {iPackageFormatRevision}, which is not supported.");
                 }
@@ -240,21 +240,21 @@ namespace Eldevia.LogosLink.CorpusEngine
 
                 if (isPackagedDocuments is not null)
                 {
-                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                    () => "Filtering documents for import", iOID);
                     volaMailSlot = corSource.AddNewVolatileCollection("<Importing " + strImportID + ">");
                     volaMailSlot.AddDocuments(corSource.AllDocuments.Where(doc => isPackagedDocuments.Contains(doc.Id)));
                     volaMailSlot.SetActive();
                 }
 
-                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                () => "Importing option items", iOID);
                 ImportAddNewOptionItems(corSource.GendersOptionList, corDestination.GendersOptionList);
                 ImportAddNewOptionItems(corSource.CountriesOptionList, corDestination.CountriesOptionList);
                 ImportAddNewOptionItems(corSource.DocumentKindsOptionList, corDestination.DocumentKindsOptionList);
                 ImportAddNewOptionItems(corSource.DocumentReferenceKindsOptionList, corDestination.DocumentReferenceKindsOptionList);
 
-                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                () => "Importing custom properties", iOID);
 
                 corDestination.CustomPropertyManager.DeserialiseProperties(corSource.CustomPropertyManager.SerialiseProperties<Topic>(false));
@@ -263,7 +263,7 @@ namespace Eldevia.LogosLink.CorpusEngine
 
                 if (corSource.EmbeddedContext is not null)
                 {
-                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                    () => "Importing corpus context", iOID);
                     if (corDestination.EmbeddedContext is null)
                     {
@@ -272,7 +272,7 @@ namespace Eldevia.LogosLink.CorpusEngine
                     lstMessages.AddRange(ContextCopier.Merge(corSource.EmbeddedContext, corDestination.EmbeddedContext));
                 }
 
-                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                () => "Importing labels", iOID);
                 CorpusElementCollection<Label>    colActiveLabels    = corSource.ActiveLabels;
                 CorpusElementCollection<Topic>    colActiveTopics    = corSource.ActiveTopics;
@@ -297,7 +297,7 @@ namespace Eldevia.LogosLink.CorpusEngine
 
                     Dictionary<Topic, Topic> dicCorrespondingTopics = new();
 
-                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                    () => "Importing topics", iOID);
                     Globals.Logger?.IncreaseNestingLevel();
 
@@ -305,7 +305,7 @@ namespace Eldevia.LogosLink.CorpusEngine
                     {
                         if (corDestination.FindTopic(toSource.FullName) is null)
                         {
-                            Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), toSource.ToString(), corDestination.Session.Identifier,
+                            Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), toSource.ToString(), corDestination.Persister.Session.Identifier,
                                                                            () => "Importing source topic " + toSource.Key, iOID);
                             Globals.Logger?.IncreaseNestingLevel();
 
@@ -323,7 +323,7 @@ namespace Eldevia.LogosLink.CorpusEngine
 
                             if (toSource.EmbeddedContext is not null)
                             {
-                                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                                () => "Copying topic context", iOID);
                                 Context ctxtTopic = toSource.EmbeddedContext;
                                 Context ctxtTopicDestination = toDestination.CreateEmbeddedContext(CreateDatasetOfTopicMode.Blank);
@@ -335,14 +335,14 @@ namespace Eldevia.LogosLink.CorpusEngine
 
                             if (toSource.EmbeddedOntology is not null)
                             {
-                                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                                Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                                () => "Copying topic ontology", iOID);
                                 Ontology ontTopic = toSource.EmbeddedOntology;
                                 Ontology ontTopicDestination = toDestination.CreateEmbeddedOntology(CreateDatasetOfTopicMode.Blank, false, PropagateDatasetOnCreationForTopicMode.DoNotPropagate);
                                 ontTopicDestination.Name = ontTopic.Name;
                                 ontTopicDestination.Description = ontTopic.Description;
 
-                                lstMessages.AddRange(OntologyCopier.Merge(toSource.EmbeddedOntology, toDestination.EmbeddedOntology, true));
+                                lstMessages.AddRange(OntologyCopier.Merge(toSource.EmbeddedOntology, toDestination.EmbeddedOntology, true, false));
                             }
 
                             dicCorrespondingTopics.Add(toSource, toDestination);
@@ -356,7 +356,7 @@ namespace Eldevia.LogosLink.CorpusEngine
 
                     Dictionary<Author, Author> dicCorrespondingAuthors = new();
 
-                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                    () => "Importing authors", iOID);
                     foreach (Author authSource in colActiveAuthors)
                     {
@@ -390,13 +390,13 @@ namespace Eldevia.LogosLink.CorpusEngine
                     // Import documents and document files.
                     {
                         int iTotal = colActiveDocuments.Count;
-                        Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                        Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                        () => $"Importing {iTotal} documents", iOID);
                         Globals.Logger?.IncreaseNestingLevel();
 
                         foreach (Document docSource in colActiveDocuments)
                         {
-                            Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), docSource.ToString(), corDestination.Session.Identifier,
+                            Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), docSource.ToString(), corDestination.Persister.Session.Identifier,
                                                                            () => "Importing source document " + docSource.Key, iOID);
                             Globals.Logger?.IncreaseNestingLevel();
 
@@ -445,7 +445,7 @@ namespace Eldevia.LogosLink.CorpusEngine
 
                             AddElementReferences(corSource, corDestination, docSource, docDestination);
 
-                            Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), docDestination.ToString(), corDestination.Session.Identifier,
+                            Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), docDestination.ToString(), corDestination.Persister.Session.Identifier,
                                                                            () => "Created destination document " + docDestination.Key, iOID);
 
                             dicCorrespondingDocuments.Add(docSource, docDestination);
@@ -467,7 +467,7 @@ namespace Eldevia.LogosLink.CorpusEngine
                                 docDestination.AddLabel(ipkop.LabelWith);
                             }
 
-                            Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), foDestination.ToString(), corDestination.Session.Identifier,
+                            Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), foDestination.ToString(), corDestination.Persister.Session.Identifier,
                                                                            () => "Moving document files to destination directory '" + foDestination.FullPath + "'", iOID);
                             Directory.CreateDirectory(foDestination.FullPath);
                             foreach (DocumentFile docfi in docSource.Files)
@@ -485,7 +485,7 @@ namespace Eldevia.LogosLink.CorpusEngine
                         Globals.Logger?.DecreaseNestingLevel();
                     }
 
-                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                    () => "Registering objects for custom values", iOID);
                     foreach (Topic toSource in corSource.ActiveTopics)
                     {
@@ -517,7 +517,7 @@ namespace Eldevia.LogosLink.CorpusEngine
                         volaMailSlot.Delete();
                     }
 
-                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                    () => "Importing document references", iOID);
                     foreach (DocumentReference drefSource in corSource.ActiveDocumentReferences)
                     {
@@ -541,7 +541,7 @@ namespace Eldevia.LogosLink.CorpusEngine
                         ReportProgress(++iCount);
                     }
 
-                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                    () => "Importing manual collections", iOID);
                     foreach (ManualCollection colSource in corSource.ManualCollections)
                     {
@@ -562,7 +562,7 @@ namespace Eldevia.LogosLink.CorpusEngine
                         ReportProgress(++iCount);
                     }
 
-                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                    () => "Importing smart collections", iOID);
                     foreach (SmartCollection colSource in corSource.SmartCollections)
                     {
@@ -620,7 +620,7 @@ namespace Eldevia.LogosLink.CorpusEngine
                         ReportProgress(++iCount);
                     }
 
-                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier,
+                    Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                    () => "Importing random collections", iOID);
                     foreach (RandomCollection colSource in corSource.RandomCollections)
                     {
@@ -640,7 +640,7 @@ namespace Eldevia.LogosLink.CorpusEngine
             }
             catch (Exception exc)
             {
-                Globals.Logger?.MayLogTaggedMessageException("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), exc, string.Empty, corDestination.Session.Identifier, null, iOID);
+                Globals.Logger?.MayLogTaggedMessageException("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), exc, string.Empty, corDestination.Persister.Session.Identifier, null, iOID);
                 throw new PersistenceException("Contents could not be imported from the package file.", exc);
             }
             finally
@@ -648,7 +648,7 @@ namespace Eldevia.LogosLink.CorpusEngine
                 Directory.Delete(strTempPath, true);
             }
 
-            Globals.Logger?.MayLogTaggedMessageSuccess("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Session.Identifier, null, iOID);
+            Globals.Logger?.MayLogTaggedMessageSuccess("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier, null, iOID);
 
             return lstMessages;
         }

@@ -335,7 +335,7 @@ public class CorpusPersister
 
       // Option lists come before authors and documents, because gender, country and kind are
       // looked up in them.
-      this.ReadOptionListSet("OptionLists", cor);
+      this.ReadOptionListSet("OptionLists", cor, null);
 
       // The custom property definitions are read before any topic, author or document, because the
       // values those elements carry are read against them.
@@ -440,10 +440,10 @@ public class CorpusPersister
          string                              strGivenName    = this.ReadPropertyValue<string>("GivenName");
          string                              strFamilyName   = this.ReadPropertyValue<string>("FamilyName");
          string                              strNickname     = this.ReadPropertyValue<string>("Nickname");
-         OptionItem                          gender          = this.ReadPropertyValueOptionItem("Gender", cor.GendersOptionList);
+         OptionItem                          gender          = this.ReadPropertyValueOptionItem<OptionItem>("Gender", cor.GendersOptionList);
          FuzzyDateTime                       dobirth         = this.ReadPropertyValue<FuzzyDateTime>("DateOfBirth");
          string                              orga            = this.ReadPropertyValue<string>("Organisation");
-         OptionItem                          country         = this.ReadPropertyValueOptionItem("Country", cor.CountriesOptionList);
+         OptionItem                          country         = this.ReadPropertyValueOptionItem<OptionItem>("Country", cor.CountriesOptionList);
          string                              strURL          = this.ReadPropertyValue<string>("URL");
          string                              strDescription  = this.ReadPropertyValue<string>("Description");
          List<Eldevia.LogosLink.ContextEngine.Agent>? lagLinkedAgents = this.ReadPropertyValueItemCollection<Agent>("LinkedAgents", cor.EmbeddedContext?.Agents??new ItemCollection<Agent>()); // ?? new ItemCollection<Agent>() enables loading corpora with authors that are linked to context elements while the corpus has no context.
@@ -483,7 +483,7 @@ public class CorpusPersister
          string                     strTitle                = this.ReadPropertyValue<string>("Title");
          DateTime                   dtCreation              = this.ReadPropertyValue<DateTime>("InclusionDate");
          FuzzyDateTime              fdtPublicationDate      = this.ReadPropertyValue<FuzzyDateTime>("PublicationDate");
-         OptionItem                 oitKind                 = this.ReadPropertyValueOptionItem("Kind", cor.DocumentKindsOptionList);
+         OptionItem                 oitKind                 = this.ReadPropertyValueOptionItem<OptionItem>("Kind", cor.DocumentKindsOptionList);
          string                     strDescription          = this.ReadPropertyValue<string>("Description");
          string                     strMetadataId           = this.ReadPropertyValue<string>("SourceId");
          string                     strMetadataDetails      = this.ReadPropertyValue<string>("SourceDetails");
@@ -743,7 +743,7 @@ public class CorpusPersister
                CriterionCollectivePropertyApplicationMode   ccsAppMode      = this.ReadPropertyValue<CriterionCollectivePropertyApplicationMode>("CollectivePropertyApplicationMode");
                DateTimeCriterionProperty              dtcp                  = this.ReadPropertyValue<DateTimeCriterionProperty>("Property");
                DateTimeCriterionOp                    dtop                  = this.ReadPropertyValue<DateTimeCriterionOp>("Operator");
-               FuzzyDateTime?                         fdtValue              = this.ReadPropertyValue<FuzzyDateTime?>("TestValue");
+               FuzzyDateTime                          fdtValue              = this.ReadPropertyValue<FuzzyDateTime>("TestValue");
                this.ReadEndObject();
 
                fc = new DateTimeFilterCriterion(cfc, dtcp, dtop, fdtValue)

@@ -261,7 +261,7 @@ namespace Eldevia.LogosLink.CorpusEngine
             
             // Only documents with a text file and a set language feed the text statistics.
             // TextContent is read lazily, when Collect enumerates the sequence.
-            var tcs = docs.Where(doc => (doc.TextFile != null) && (doc.Language != Language.NotSet))
+            var tcs = docs.Where(doc => (doc.TextFile != null) && (doc.Language != Language.Unknown))
                           .Select(doc => doc.TextContent);
             var ed = new AggregateTextStatistics(tcs, IgnoreTextTokens);
             ed.Collect();

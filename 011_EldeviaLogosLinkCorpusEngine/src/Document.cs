@@ -202,7 +202,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 		{
 			PropertyValidator.ValidatePropertyString("Content", value, 0, int.MaxValue);
 
-			Owner.Session.EnsureWriteAccess("Writing content");
+			Owner.Persister.Session.EnsureWriteAccess("Writing content");
 
 			// Content can only be written through an assigned text file; without one this throws.
 			EnsureTextFileExists();
@@ -248,7 +248,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 
 			// The read-only flag reflects the session's write access at the moment of reading. It
 			// does not follow later changes of access.
-			bool bTextReadOnly = !Owner.Session.IsWriteAccess();
+			bool bTextReadOnly = !Owner.Persister.Session.IsWriteAccess();
 			var txcon = new TextContent(this, strText, Language, bTextReadOnly, true);
 
 			// Each read builds a new TextContent from the file, so this handler ties only that
@@ -727,7 +727,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 			return;
 
 		if (bMoveFiles)
-			Owner.Session.EnsureWriteAccess("Moving files");
+			Owner.Persister.Session.EnsureWriteAccess("Moving files");
 
 		if (bMoveFiles)
 		{
@@ -767,7 +767,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 	public void Delete(bool bDeleteFiles)
 	{
 		if (bDeleteFiles)
-			Owner.Session.EnsureWriteAccess("Deleting files");
+			Owner.Persister.Session.EnsureWriteAccess("Deleting files");
 
 		if (bDeleteFiles)
 		{
@@ -1056,7 +1056,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 	#endregion
 
 	/// <summary>
-	/// Sets the language of this document from the content of the text file, or if not possible, if sets Undetermined.
+	/// Sets the language of this document from the content of the text file, or if not possible, it sets Unknown.
 	/// </summary>
 	public void SetAutoLanguage() => Language = GetAutoLanguageFromTextFile();
 
@@ -1067,10 +1067,10 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 	{
 		EnsureTextFileExists();
 
-		// An empty text skips detection and yields Undetermined. Content reads and normalises the
+		// An empty text skips detection and yields Unknown. Content reads and normalises the
 		// whole file for this check.
 		if (Content == string.Empty)
-			return Language.Undetermined;
+			return Language.Unknown;
 
 		return GetAutoLanguageFromFile(TextFile.FullPath);
 	}
@@ -1425,7 +1425,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 		}
 
 		Globals.Logger?.DecreaseNestingLevel();
-		Globals.Logger?.MayLogTaggedMessageSuccess("Dataset_ReportCaching", nameof(Document), nameof(PropagateTeam), Key, Owner.Session.Identifier, taskId: iTaskId);
+		Globals.Logger?.MayLogTaggedMessageSuccess("Dataset_ReportCaching", nameof(Document), nameof(PropagateTeam), Key, Owner.Session.Identifier, iRefersTo: iTaskId);
 
 		return cms;
 	}
@@ -1437,7 +1437,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 	public (Context, DocumentFile) CreateContext(CreateDatasetOfDocumentMode cddm)
 	{
 		// Fails before anything is built when the session lacks write access.
-		Owner.Session.EnsureWriteAccess("Creating a context");
+		Owner.Persister.Session.EnsureWriteAccess("Creating a context");
 
 		// One context file per document; DeleteContext or UnAssignContextFile frees the slot.
 		if (ContextFile is not null)
@@ -1465,7 +1465,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 
 		// The new context is cached before it is written, so GetContext returns this very instance
 		// once the file is assigned, without reloading it.
-		CacheDataset(new(cx, new(this), true));
+		CacheDataset(new DatasetWithInfo<Context>(cx, new(this), true));
 
 		string strFilename = Path.Combine(Folder.FullPath, GetDependentBaseFilename());
 		strFilename = Path.ChangeExtension(strFilename, "llx");
@@ -1527,7 +1527,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 		var cop = new ContextPersister(Owner.Session.UserName);
 		cop.SaveContext(cx, this, ContextFile.FullPath);
 		// Cached after saving, so the cache holds cx and not the blank dataset from CreateContext.
-		CacheDataset(new(cx, new(this), true));
+		CacheDataset(new DatasetWithInfo<Context>(cx, new(this), true));
 	}
 
 	/// <summary>
@@ -1595,10 +1595,10 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 			Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCaching", nameof(Document), nameof(PropagateContext), Key, Owner.Session.Identifier, () => "Propagating context to associated agency model file", iTaskId);
 			AgencyModel aym = GetAgencyModel().Dataset;
 
-			// The agency model's embedded context is created with CopyFromTeam, as in
-			// CreateAgencyModel.
+			// The agency model's embedded context is created blank, as in CreateAgencyModel, and
+			// the source context is merged into it below.
 			if (aym.EmbeddedContext == null)
-				aym.CreateEmbeddedContext(CreateDatasetOfAgencyModelMode.CopyFromTeam);
+				aym.CreateEmbeddedContext(CreateDatasetOfAgencyModelMode.Blank);
 
 			cms.AddRange(ContextCopier.Merge(cxSource, aym.EmbeddedContext, bDeleteElements));
 
@@ -1609,7 +1609,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 		}
 
 		Globals.Logger?.DecreaseNestingLevel();
-		Globals.Logger?.MayLogTaggedMessageSuccess("Dataset_ReportCaching", nameof(Document), nameof(PropagateContext), Key, Owner.Session.Identifier, taskId: iTaskId);
+		Globals.Logger?.MayLogTaggedMessageSuccess("Dataset_ReportCaching", nameof(Document), nameof(PropagateContext), Key, Owner.Session.Identifier, iRefersTo: iTaskId);
 
 		return cms;
 	}
@@ -1639,7 +1639,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 	/// </summary>
 	public (Ontology, DocumentFile) CreateOntology(CreateDatasetOfDocumentMode cddm, PropagateDatasetOnCreationForDocumentMode pdcdmContext)
 	{
-		Owner.Session.EnsureWriteAccess("Creating an ontology");
+		Owner.Persister.Session.EnsureWriteAccess("Creating an ontology");
 
 		if (OntologyFile is not null)
 			throw new InvalidOperationException("This document already has an ontology file.");
@@ -1701,7 +1701,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 				throw new InvalidOperationException($"Unknown propagate dataset on creation for document mode for context '{pdcdmContext}'.");
 		}
 
-		CacheDataset(new(on, new(this), true));
+		CacheDataset(new DatasetWithInfo<Ontology>(on, new(this), true));
 
 		string strFilename = Path.Combine(Folder.FullPath, GetDependentBaseFilename());
 		strFilename = Path.ChangeExtension(strFilename, "llo");
@@ -1757,7 +1757,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 
 		var op = new OntologyPersister(Owner.Session.UserName);
 		op.SaveOntology(on, this, OntologyFile.FullPath);
-		CacheDataset(new(on, new(this), true));
+		CacheDataset(new DatasetWithInfo<Ontology>(on, new(this), true));
 	}
 
 	/// <summary>
@@ -1821,7 +1821,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 		}
 
 		Globals.Logger?.DecreaseNestingLevel();
-		Globals.Logger?.MayLogTaggedMessageSuccess("Dataset_ReportCaching", nameof(Document), nameof(PropagateOntology), Key, Owner.Session.Identifier, taskId: iTaskId);
+		Globals.Logger?.MayLogTaggedMessageSuccess("Dataset_ReportCaching", nameof(Document), nameof(PropagateOntology), Key, Owner.Session.Identifier, iRefersTo: iTaskId);
 
 		return cms;
 	}
@@ -1848,7 +1848,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 	/// </summary>
 	public (ArgumentationModel, DocumentFile) CreateArgumentationModel(PropagateDatasetOnCreationForDocumentMode pdcdmContext, PropagateDatasetOnCreationForDocumentMode pdcdmOntology)
 	{
-		Owner.Session.EnsureWriteAccess("Creating an argumentation model");
+		Owner.Persister.Session.EnsureWriteAccess("Creating an argumentation model");
 
 		if (ArgumentationModelFile is not null)
 			throw new InvalidOperationException("This document already has an argumentation model file.");
@@ -1924,7 +1924,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 				throw new InvalidOperationException($"Unknown propagate dataset on creation for document mode for ontology '{pdcdmOntology}'.");
 		}
 
-		CacheDataset(new(arm, new(this), true));
+		CacheDataset(new DatasetWithInfo<ArgumentationModel>(arm, new(this), true));
 
 		string strFilename = Path.Combine(Folder.FullPath, GetDependentBaseFilename());
 		strFilename = Path.ChangeExtension(strFilename, "lla");
@@ -1978,7 +1978,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 
 		var op = new ArgumentationModelPersister(Owner.Session.UserName);
 		op.SaveArgumentationModel(arm, this, ArgumentationModelFile.FullPath);
-		CacheDataset(new(arm, new(this), true));
+		CacheDataset(new DatasetWithInfo<ArgumentationModel>(arm, new(this), true));
 	}
 
 	/// <summary>
@@ -2003,7 +2003,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 	/// </summary>
 	public (AgencyModel, DocumentFile) CreateAgencyModel(PropagateDatasetOnCreationForDocumentMode pdcdmContext, PropagateDatasetOnCreationForDocumentMode pdcdmOntology, PropagateDatasetOnCreationForDocumentMode pdcdmArgumentationModel, PropagateDatasetOnCreationForDocumentMode pdcdmQuestionSet)
 	{
-		Owner.Session.EnsureWriteAccess("Creating an agency model");
+		Owner.Persister.Session.EnsureWriteAccess("Creating an agency model");
 
 		if (AgencyModelFile is not null)
 			throw new InvalidOperationException("This document already has an agency model file.");
@@ -2020,7 +2020,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 				if (ContextFile is not null)
 				{
 					Context cx = GetContext().Dataset;
-					aym.CreateEmbeddedContext(CreateDatasetOfAgencyModelMode.CopyFromTeam);
+					aym.CreateEmbeddedContext(CreateDatasetOfAgencyModelMode.Blank);
 					ContextCopier.Merge(cx, aym.EmbeddedContext, false);
 				}
 				break;
@@ -2028,7 +2028,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 				var celoT = ActiveTopics;
 				if (celoT.Count > 0)
 				{
-					aym.CreateEmbeddedContext(CreateDatasetOfAgencyModelMode.CopyFromTeam);
+					aym.CreateEmbeddedContext(CreateDatasetOfAgencyModelMode.Blank);
 					foreach (Topic to in celoT.Where(to => to.EmbeddedContext is not null))
 						ContextCopier.Merge(to.EmbeddedContext, aym.EmbeddedContext, false);
 				}
@@ -2036,7 +2036,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 			case PropagateDatasetOnCreationForDocumentMode.PropagateFromCorpus:
 				if (Owner.EmbeddedContext is not null)
 				{
-					aym.CreateEmbeddedContext(CreateDatasetOfAgencyModelMode.CopyFromTeam);
+					aym.CreateEmbeddedContext(CreateDatasetOfAgencyModelMode.Blank);
 					ContextCopier.Merge(Owner.EmbeddedContext, aym.EmbeddedContext, false);
 				}
 				break;
@@ -2121,7 +2121,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 				throw new InvalidOperationException($"Unknown propagate dataset on creation for document mode for question set '{pdcdmQuestionSet}'.");
 		}
 
-		CacheDataset(new(aym, new(this), true));
+		CacheDataset(new DatasetWithInfo<AgencyModel>(aym, new(this), true));
 
 		string strFilename = Path.Combine(Folder.FullPath, GetDependentBaseFilename());
 		strFilename = Path.ChangeExtension(strFilename, "lly");
@@ -2175,7 +2175,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 
 		var op = new AgencyModelPersister(Owner.Session.UserName);
 		op.SaveAgencyModel(aym, this, AgencyModelFile.FullPath);
-		CacheDataset(new(aym, new(this), true));
+		CacheDataset(new DatasetWithInfo<AgencyModel>(aym, new(this), true));
 	}
 
 	/// <summary>
@@ -2242,7 +2242,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 	{
 		PropertyValidator.ValidatePropertyString("strText", strText, 0, int.MaxValue);
 
-		Owner.Session.EnsureWriteAccess("Creating a file");
+		Owner.Persister.Session.EnsureWriteAccess("Creating a file");
 
 		// Only one text file is allowed; the current one must be unassigned first.
 		if (TextFile is not null)
@@ -2271,7 +2271,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 	/// </summary>
 	public bool CanExtractText()
 	{
-		if (!Owner.Session.IsWriteAccess())
+		if (!Owner.Persister.Session.IsWriteAccess())
 			return false;
 
 		if (SourceFile is null)
@@ -2297,7 +2297,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 	/// </summary>
 	public bool ExtractText()
 	{
-		Owner.Session.EnsureWriteAccess("Extracting text");
+		Owner.Persister.Session.EnsureWriteAccess("Extracting text");
 
 		EnsureSourceFileExists();
 
@@ -2332,7 +2332,7 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 	/// </summary>
 	public void CleanUpText(TextCleaningOptions txcop = null)
 	{
-		Owner.Session.EnsureWriteAccess("Text cleanup");
+		Owner.Persister.Session.EnsureWriteAccess("Text cleanup");
 
 		EnsureTextFileExists();
 

@@ -29,6 +29,10 @@ public partial class Folder : CorpusElement
     /// All documents assigned to this folder.
     /// </summary>
     public CorpusElementCollection<Document> AllDocuments { get; } = new();
+    /// <summary>
+    /// The documents of the element that are active in the corpus, in a new collection on every call.
+    /// </summary>
+    public CorpusElementCollection<Document> ActiveDocuments => new(AllDocuments.Where(Owner.ActiveDocuments.Contains));
         
     internal Folder(Corpus corOwner, int iId, string strName, Folder foParent) : base(corOwner, iId)
     {
@@ -233,7 +237,7 @@ public partial class Folder : CorpusElement
         // RootAncestor recurse without end.
         if (foNewParent == this || foNewParent.IsDescendantOf(this)) throw new SemanticsException("The specified parent folder " + foNewParent.Key + " is a descendant of this folder, so it cannot be used as new parent.");
         // Write access is checked before anything on disk is touched.
-        if (bMoveDirectory) Owner.Session.EnsureWriteAccess("Moving a directory");
+        if (bMoveDirectory) Owner.Persister.Session.EnsureWriteAccess("Moving a directory");
         if (bMoveDirectory)
         {
             var strDirectory = Path.Combine(foNewParent.FullPath, Name);
@@ -272,7 +276,7 @@ public partial class Folder : CorpusElement
     /// disk, if this is requested.</remarks>
     public void Delete(bool bDeleteDirectory)
     {
-        if (bDeleteDirectory) Owner.Session.EnsureWriteAccess("Deleting a directory");
+        if (bDeleteDirectory) Owner.Persister.Session.EnsureWriteAccess("Deleting a directory");
         if (bDeleteDirectory)
         {
             try

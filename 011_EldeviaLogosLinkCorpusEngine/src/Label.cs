@@ -39,6 +39,10 @@ public class Label : CorpusElement
     /// Gets all documents that have this label.
     /// </summary>
     public CorpusElementCollection<Document> AllDocuments { get; } = [];
+    /// <summary>
+    /// The documents of the element that are active in the corpus, in a new collection on every call.
+    /// </summary>
+    public CorpusElementCollection<Document> ActiveDocuments => new(AllDocuments.Where(Owner.ActiveDocuments.Contains));
 
     /// <summary>
     /// Gets or sets the name of the label. This must be unique within the corpus.

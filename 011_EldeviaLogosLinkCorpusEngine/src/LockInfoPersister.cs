@@ -40,7 +40,7 @@ internal class LockInfoPersister(string strBaseDirectory) : JsonPersister
                 stm.Close(); return null;
             }
 
-            ReadPropertyName(nameof(Corpus.Session.LockInfo));
+            ReadPropertyName(nameof(CorpusSession.LockInfo));
             ReadStartObject();
             // Properties are read in the fixed order SaveLockInfo writes them, so changing the
             // order on either side breaks loading.
@@ -48,8 +48,9 @@ internal class LockInfoPersister(string strBaseDirectory) : JsonPersister
             var strUserName = ReadPropertyValue<string>(nameof(LockInfo.UserName));
             var strComputerName = ReadPropertyValue<string>(nameof(LockInfo.ComputerName));
             var dtCheckedOut = ReadPropertyValue<DateTime>(nameof(LockInfo.StartTime));
-            // The file holds no access mode, so a loaded lock always reports AccessMode.Read.
-            var liReturn = new LockInfo(strIdentifier, strUserName, strComputerName, dtCheckedOut, AccessMode.Read);
+            // The file holds no access mode. Only a write lock is written to it, so a loaded lock
+            // always reports AccessMode.ReadWrite.
+            var liReturn = new LockInfo(strIdentifier, strUserName, strComputerName, dtCheckedOut, AccessMode.ReadWrite);
             ReadEndObject();
             ReadEndObject();
             stm.Close();
@@ -70,7 +71,7 @@ internal class LockInfoPersister(string strBaseDirectory) : JsonPersister
         // Write information to the lock file.
 
         var strLockInfoFile = GetCorpusLockInfoFilename(m_strBaseDirectory);
-        var li = cor.Session.LockInfo;
+        var li = cor.Persister.Session.LockInfo;
         try
         {
             // StreamWriter replaces any existing lock file rather than appending to it.
@@ -78,7 +79,7 @@ internal class LockInfoPersister(string strBaseDirectory) : JsonPersister
             Writer = new JsonTextWriter(stm) { Formatting = Formatting.Indented };
 
             Writer.WriteStartObject();
-            Writer.WritePropertyName(nameof(Corpus.Session.LockInfo));
+            Writer.WritePropertyName(nameof(CorpusSession.LockInfo));
             Writer.WriteStartObject();
             WritePropertyValue(nameof(LockInfo.Identifier), li.Identifier);
             WritePropertyValue(nameof(LockInfo.UserName), li.UserName);

@@ -74,7 +74,7 @@ public class ManualCollection : Collection
     }
 
     /// <inheritdoc/>
-    public override ManualCollection Clone(string strName)
+    public override Collection Clone(string strName)
     {
         var col = Owner.AddNewManualCollection(strName);
         col.Description = Description;

@@ -101,7 +101,7 @@ public class RandomCollection : Collection
 					: this.BaseCollection.Documents;
 				// Randomize the base collection's members, taking only as many as we need.
 				IEnumerable<Document> enm = docsBase.Random(
-					int.Min(docsBase.Count, this.MaxDocumentCount));
+					Math.Min(docsBase.Count, this.MaxDocumentCount));
 				// Store these in our private collection.
 				CorpusElementCollection<Document> docs = new();
 				foreach (Document doc in enm)
@@ -162,7 +162,7 @@ public class RandomCollection : Collection
 	/// <remarks>
 	/// This function does not alter the collection it is applied to.
 	/// </remarks>
-	public override RandomCollection Clone(string strName)
+	public override Collection Clone(string strName)
 	{
 		// The clone shares base, count and refresh mode but draws its own sample.
 		RandomCollection col = Owner.AddNewRandomCollection(strName, this.BaseCollection,

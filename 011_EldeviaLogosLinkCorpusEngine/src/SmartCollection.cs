@@ -142,7 +142,7 @@ namespace Eldevia.LogosLink.CorpusEngine
             Owner.RaiseItemDeleted(this);
         }
 
-        public override SmartCollection Clone(string strName)
+        public override Collection Clone(string strName)
         {
             SmartCollection colClone = Owner.AddNewSmartCollection(strName);
 

@@ -36,4 +36,14 @@ public enum SourceFileKind : byte {
     /// </summary>
     [BetterEnumItemInfo(Text = "Video")]
     Video,
+    /// <summary>
+    /// XML file.
+    /// </summary>
+    [BetterEnumItemInfo(Text = "XML")]
+    XML,
+    /// <summary>
+    /// JSON file.
+    /// </summary>
+    [BetterEnumItemInfo(Text = "JSON")]
+    JSON,
 }

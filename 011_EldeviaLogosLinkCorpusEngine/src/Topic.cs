@@ -21,7 +21,24 @@ namespace Eldevia.LogosLink.CorpusEngine
         /// hierarchy through ParentTopic keeps both sides consistent.
         /// </summary>
         public CorpusElementCollection<Topic> AllSubTopics { get; } = [ ];
+
+        /// <summary>
+        /// Returns a new collection on every call, filtered by the corpus's active topics.
+        /// Changes to the result do not affect AllSubTopics.
+        /// </summary>
+        public CorpusElementCollection<Topic> ActiveSubTopics
+        {
+            get
+            {
+                CorpusElementCollection<Topic> tosActive = Owner.ActiveTopics;
+                return new CorpusElementCollection<Topic>(AllSubTopics.Where(to => tosActive.Contains(to)));
+            }
+        }
         public CorpusElementCollection<Document> AllDocuments { get; } = [ ];
+        /// <summary>
+        /// The documents of the element that are active in the corpus, in a new collection on every call.
+        /// </summary>
+        public CorpusElementCollection<Document> ActiveDocuments => new(AllDocuments.Where(Owner.ActiveDocuments.Contains));
         #region Construction and destruction
 
         // ------------------------------------------------------------------------
@@ -627,7 +644,7 @@ namespace Eldevia.LogosLink.CorpusEngine
 
                         if(pddop.CreateDatasets && agm.EmbeddedContext == null)
                           { // if
-                            agm.CreateEmbeddedContext(CreateDatasetOfAgencyModelMode.CopyFromCorpus);
+                            agm.CreateEmbeddedContext(CreateDatasetOfAgencyModelMode.Blank);
                           } // if
 
                         if(agm.EmbeddedContext != null)

@@ -55,7 +55,7 @@ namespace Eldevia.LogosLink.CorpusEngine {
       }//mth
 
 
-      public override VolatileCollection Clone(string strName) {
+      public override Collection Clone(string strName) {
          VolatileCollection col = Owner.AddNewVolatileCollection(strName);
          col.Description = this.Description;
          // Documents are added through AddDocument, so each one is validated against the corpus

@@ -36,6 +36,11 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics
 		#endregion
 		#region Methods
 		/// <summary>
+		/// The reference context and ontology of the corpus, as the corpus determines them.
+		/// </summary>
+		private protected Context? GetReferenceContext() => Dataset.GetReferenceContext();
+		private protected Ontology? GetReferenceOntology() => Dataset.GetReferenceOntology();
+		/// <summary>
 		/// Collects all unique ontologies in the underlying corpus of the given analyser that satisfy the given predicate, 
 		/// including those of the documents in the corpus and those embedded within topics if any.
 		/// </summary>
@@ -209,22 +214,23 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics
 			// written back after the loop. It starts from the caller's value, so progress
 			// continues from earlier phases.
 			int iDoneCountInternal = iDoneCount;
+			string strFailMessageFirst = string.Empty;
 			Parallel.ForEach(tusDocuments, (tuDocument, state) =>
 				{	// Check the fail message, which indicates that we must stop forthwith the calculations in other threads:
 				// An empty fail message is the "no failure" state. Once any iteration sets it, new
 				// iterations stop, but iterations already running still finish their analyser.
-				if (m_strFailMessage != string.Empty) { state.Stop(); return; }
+				if (strFailMessageFirst != string.Empty) { state.Stop(); return; }
 				// Create and run the analyser for the given document:
 				TAnalyser ana = funcCreateAnalyser(tuDocument);
 				// Each analyser runs synchronously inside its own parallel iteration.
 				ana.Run();
 				// Check the progress status:
-				if (ana.Status != AnalyserStatus.Finished)
+				if (ana.Status != AnalyserStatus.FinishedSuccess)
 					{
 					// Compose the fail message identifying the document:
 					string strFailMessage = tuDocument.Key.Key + ": " + ana.FailMessage;
 					// Set the fail message if not set yet:
-					if (Interlocked.CompareExchange(ref m_strFailMessage, strFailMessage, string.Empty) == string.Empty)
+					if (Interlocked.CompareExchange(ref strFailMessageFirst, strFailMessage, string.Empty) == string.Empty)
 						// Exit this loop if this is the first exception:
 						state.Stop();
 					// Finish this iteration:
@@ -240,6 +246,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics
 				});
 				// Update externally:
 				iDoneCount = iDoneCountInternal;
+				if (strFailMessageFirst != string.Empty) FailMessage = strFailMessageFirst;
 			#endregion
 			#region Finish the analyser in the case of fail
 			// Check the fail message:
@@ -273,22 +280,23 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics
 			// Local copy because a ref parameter cannot be captured. It is written back to the
 			// caller after the loop.
 			int iDoneCountInternal = iDoneCount;
+			string strFailMessageFirst = string.Empty;
 			Parallel.ForEach(dss, (ds, state) =>
 				{	// Check the fail message, which indicates that we must stop forthwith the calculations in other threads:
 				// Any failure already recorded by another iteration stops new iterations from
 				// starting.
-				if (m_strFailMessage != string.Empty) { state.Stop(); return; }
+				if (strFailMessageFirst != string.Empty) { state.Stop(); return; }
 				// Create and run the analyser for the given dataset:
 				TAnalyser ana = funcCreateAnalyser(ds);
 				// Each analyser runs synchronously inside its own parallel iteration.
 				ana.Run();
 				// Check the progress status:
-				if (ana.Status != AnalyserStatus.Finished)
+				if (ana.Status != AnalyserStatus.FinishedSuccess)
 					{
 					// Compose the fail message identifying the dataset:
 					string strFailMessage = $"{ds}: {ana.FailMessage}";
 					// Set the fail message if not set yet:
-					if (Interlocked.CompareExchange(ref m_strFailMessage, strFailMessage, string.Empty) == string.Empty)
+					if (Interlocked.CompareExchange(ref strFailMessageFirst, strFailMessage, string.Empty) == string.Empty)
 						// Exit this loop if this is the first exception:
 						state.Stop();
 					// Finish this iteration:
@@ -304,6 +312,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics
 				});
 				// Update externally:
 				iDoneCount = iDoneCountInternal;
+				if (strFailMessageFirst != string.Empty) FailMessage = strFailMessageFirst;
 			#endregion
 			#region Finish the analyser in the case of fail
 			// Check the fail message:

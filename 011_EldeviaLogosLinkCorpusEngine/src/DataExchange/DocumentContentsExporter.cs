@@ -95,8 +95,8 @@ public class DocumentContentsExporter : ProgressReportingBase
         return dxfts switch
         {
             DocumentExportFileTitleSource.Key => doc.Key,
-            DocumentExportFileTitleSource.SourceId => doc.SourceId.RemovePathChars(),
-            DocumentExportFileTitleSource.Title => doc.Title.RemovePathChars(),
+            DocumentExportFileTitleSource.SourceId => DataConversion.RemovePathChars(doc.SourceId),
+            DocumentExportFileTitleSource.Title => DataConversion.RemovePathChars(doc.Title),
             _ => throw new System.ArgumentOutOfRangeException(nameof(dxfts))
         };
     }

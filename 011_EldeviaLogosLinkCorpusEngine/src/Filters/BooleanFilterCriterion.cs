@@ -91,7 +91,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
       /// <summary>
       /// Without a new owner the clone stays in the same compound criterion.
       /// </summary>
-      public override BooleanFilterCriterion Clone(CompoundFilterCriterion cfcOwner = null) {
+      public override FilterCriterion Clone(CompoundFilterCriterion cfcOwner = null) {
          return new BooleanFilterCriterion(cfcOwner ?? OwnerCompoundFilterCriterion, Property, Operator, TestValue) {
             IsNegated                     = IsNegated,
             CollectivePropertyApplicationMode = CollectivePropertyApplicationMode

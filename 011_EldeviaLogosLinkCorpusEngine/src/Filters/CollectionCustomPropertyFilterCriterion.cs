@@ -81,7 +81,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
       /// <summary>
       /// Without a new owner the clone stays in the same compound criterion.
       /// </summary>
-      public override CollectionCustomPropertyFilterCriterion Clone(CompoundFilterCriterion cfcOwner = null) {
+      public override FilterCriterion Clone(CompoundFilterCriterion cfcOwner = null) {
          return new CollectionCustomPropertyFilterCriterion(cfcOwner ?? OwnerCompoundFilterCriterion, CustomProperty, Operator, TestValue) {
             IsNegated                         = IsNegated,
             CollectivePropertyApplicationMode = CollectivePropertyApplicationMode

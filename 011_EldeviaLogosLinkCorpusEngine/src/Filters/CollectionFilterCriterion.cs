@@ -73,7 +73,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
       }//prop
 
 
-      public override CollectionFilterCriterion Clone(CompoundFilterCriterion cfcOwner=null) {
+      public override FilterCriterion Clone(CompoundFilterCriterion cfcOwner=null) {
          return new CollectionFilterCriterion(cfcOwner ?? OwnerCompoundFilterCriterion, Operator, TestValue) {
             IsNegated                         = IsNegated,
             CollectivePropertyApplicationMode = CollectivePropertyApplicationMode

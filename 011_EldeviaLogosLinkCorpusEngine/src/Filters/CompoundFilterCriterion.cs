@@ -6,7 +6,6 @@ using System.Linq;
 
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.DataTypes;
-using Eldevia.Basics.Infrastructure.Serialization;
 using Eldevia.CustomProperties.Engine;
 using Eldevia.LogosLink.Common;
 
@@ -28,6 +27,12 @@ public class CompoundFilterCriterion : FilterCriterion
     {
         PartBoolOperator = ccbop;
     }
+
+    /// <summary>
+    /// A compound criterion has no test value and refers to no property of its own.
+    /// </summary>
+    public override bool IsUsingTestValue => false;
+    public override bool IsCollectiveProperty => false;
     public override string ToString()
     {
         // Builds a parenthesised, lower-cased expression, for example "(Title Contains x and (A or
@@ -372,7 +377,7 @@ public class CompoundFilterCriterion : FilterCriterion
     /// with this tree. Without a new owner, the copy keeps this node's owner, but it is not added
     /// to that owner's Parts.
     /// </summary>
-    public override CompoundFilterCriterion Clone(CompoundFilterCriterion? cfcOwner = null)
+    public override FilterCriterion Clone(CompoundFilterCriterion? cfcOwner = null)
     {
         CompoundFilterCriterion cfc = new CompoundFilterCriterion(OwnerFilter, cfcOwner ?? OwnerCompoundFilterCriterion, PartBoolOperator) {IsNegated = IsNegated};
         foreach(FilterCriterion fcPart in Parts)

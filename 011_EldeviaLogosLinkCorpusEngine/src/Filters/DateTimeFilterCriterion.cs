@@ -4,7 +4,6 @@ using System.Linq;
 
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.DataTypes;
-using Eldevia.Basics.Infrastructure.Serialization;
 
 
 namespace Eldevia.LogosLink.CorpusEngine.Filters;
@@ -67,7 +66,7 @@ public class DateTimeFilterCriterion : SimpleFilterCriterion
     /// values.
     /// </summary>
     public override bool IsCollectiveProperty => Property == DateTimeCriterionProperty.AuthorDateOfBirth;
-    public override DateTimeFilterCriterion Clone(CompoundFilterCriterion? cfcOwner = null)
+    public override FilterCriterion Clone(CompoundFilterCriterion? cfcOwner = null)
     {
         // Copies negation and the collective mode as well, so the clone matches documents exactly
         // as this criterion does.

@@ -35,7 +35,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
         public DocumentReferenceCriterionOp Operator {
             get { return m_drefcop; }
             set {
-                PropertyValidator.ValidatePropertyEnum ("Operator", value, bBlankAllowed: false);
+                PropertyValidator.ValidatePropertyEnum ("Operator", value, bAllowZero: false);
                 m_drefcop = value;
             }
         } DocumentReferenceCriterionOp m_drefcop;
@@ -50,7 +50,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
             set {
                 // The document must belong to the owning corpus's AllDocuments, which ties a
                 // criterion to one corpus.
-                Validation.ValidatePropertyItem ("TestValue", value, bBlankAllowed: true, OwnerFilter.OwnerCorpus.AllDocuments);
+                Validation.ValidatePropertyItem ("TestValue", value, bAllowNull: true, OwnerFilter.OwnerCorpus.AllDocuments);
                 m_docTestValue = value;
             }
         } Document m_docTestValue;
@@ -74,7 +74,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
         /// <summary>
         /// Returns a copy of this FilterCriterion object, optionally with a different CompoundFilterCriterion object serving as its owner.
         /// </summary>
-        public override DocumentReferenceFilterCriterion Clone (CompoundFilterCriterion cfcOwner = null) {
+        public override FilterCriterion Clone(CompoundFilterCriterion cfcOwner = null) {
             // The TestValue document is passed along by reference, so a clone in the same corpus
             // still tests against the same document.
             return new DocumentReferenceFilterCriterion(cfcOwner ?? OwnerCompoundFilterCriterion, Operator, TestValue) { IsNegated = this.IsNegated, CollectivePropertyApplicationMode = this.CollectivePropertyApplicationMode };

@@ -34,7 +34,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
         public EnumCriterionProperty Property {
             get { return m_efcprop; }
             set {
-                PropertyValidator.ValidatePropertyEnum ("Property", value, bBlankAllowed: false);
+                PropertyValidator.ValidatePropertyEnum ("Property", value, bAllowZero: false);
                 m_efcprop = value;
             }
         } EnumCriterionProperty m_efcprop;
@@ -46,7 +46,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
         public EnumCriterionOp Operator {
             get { return m_efcop; }
             set {
-                PropertyValidator.ValidatePropertyEnum ("Operator", value, bBlankAllowed: false);
+                PropertyValidator.ValidatePropertyEnum ("Operator", value, bAllowZero: false);
                 m_efcop = value;
             }
         } EnumCriterionOp m_efcop;
@@ -62,7 +62,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
                 // A null value is checked as Language.Undefined, so blank passes validation here
                 // while the stored value stays null.
                 switch (Property) {
-                    case EnumCriterionProperty.Language: PropertyValidator.ValidatePropertyEnum ("TestValue", (Language)(value ?? Language.Undefined), bBlankAllowed: true); break;
+                    case EnumCriterionProperty.Language: PropertyValidator.ValidatePropertyEnum ("TestValue", (Language)(value ?? Language.Unknown), bAllowZero: true); break;
                     // Each new enum property needs a case both here and in CheckDocument, or
                     // setting TestValue throws.
                     default: throw new System.InvalidOperationException($"Unknown enum property '{Property}'.");
@@ -96,7 +96,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
         /// <summary>
         /// Returns a copy of this FilterCriterion object, optionally with a different CompoundFilterCriterion object serving as its owner.
         /// </summary>
-        public override EnumFilterCriterion Clone (CompoundFilterCriterion cfcOwner = null) {
+        public override FilterCriterion Clone(CompoundFilterCriterion cfcOwner = null) {
             // Property is passed before TestValue through the constructor, so the clone's
             // TestValue is checked against the same property.
             return new EnumFilterCriterion(cfcOwner ?? OwnerCompoundFilterCriterion, Property, Operator, TestValue) { IsNegated = this.IsNegated, CollectivePropertyApplicationMode = this.CollectivePropertyApplicationMode };

@@ -31,7 +31,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
         public FileCriterionProperty Property {
             get { return m_ffcprop; }
             set {
-                PropertyValidator.ValidatePropertyEnum ("Property", value, bBlankAllowed: false);
+                PropertyValidator.ValidatePropertyEnum ("Property", value, bAllowZero: false);
                 m_ffcprop = value;
             }
         } FileCriterionProperty m_ffcprop;
@@ -43,7 +43,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
         public FileCriterionOp Operator {
             get { return m_ffcop; }
             set {
-                PropertyValidator.ValidatePropertyEnum ("Operator", value, bBlankAllowed: false);
+                PropertyValidator.ValidatePropertyEnum ("Operator", value, bAllowZero: false);
                 m_ffcop = value;
             }
         } FileCriterionOp m_ffcop;
@@ -65,7 +65,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
         /// <summary>
         /// Returns a copy of this FilterCriterion object, optionally with a different CompoundFilterCriterion object serving as its owner.
         /// </summary>
-        public override FileFilterCriterion Clone (CompoundFilterCriterion cfcOwner = null) {
+        public override FilterCriterion Clone(CompoundFilterCriterion cfcOwner = null) {
             return new FileFilterCriterion(cfcOwner ?? OwnerCompoundFilterCriterion, Property, Operator) { IsNegated = this.IsNegated, CollectivePropertyApplicationMode = this.CollectivePropertyApplicationMode };
         }
         

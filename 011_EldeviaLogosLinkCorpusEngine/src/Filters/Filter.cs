@@ -51,13 +51,39 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
         }
 
         /// <summary>
+        /// Returns the items that the criteria of this filter compare documents with: corpus elements,
+        /// documents, collections and option items, in the order of the criteria.
+        /// </summary>
+        public IEnumerable<Item> GetReferencedItems () {
+            return GetReferencedItems (RootCriterion);
+        }
+
+        /// <summary>
+        /// Determines whether a criterion of this filter compares documents with the specified item.
+        /// </summary>
+        public bool ReferencesItem (Item itm) {
+            return GetReferencedItems ().Contains (itm);
+        }
+
+        private static IEnumerable<Item> GetReferencedItems (FilterCriterion fc) {
+            return fc switch {
+                CompoundFilterCriterion cfc => cfc.Parts.SelectMany (GetReferencedItems),
+                ReferenceFilterCriterion rfc when rfc.TestValueAbstract is not null => [rfc.TestValueAbstract],
+                DocumentReferenceFilterCriterion drfc when drfc.TestValue is not null => [drfc.TestValue],
+                CollectionFilterCriterion colfc when colfc.TestValue is not null => [colfc.TestValue],
+                OptionFilterCriterion ofc when ofc.TestValue is not null => [ofc.TestValue],
+                _ => [],
+            };
+        }
+
+        /// <summary>
         /// Returns a copy of this Filter object, optionally with a different SmartCollection object serving as its owner.
         /// </summary>
         public Filter Clone (SmartCollection scolOwner = null) {
             // OwnerCorpus is kept and the owner is replaced; with no argument the clone belongs to
             // no smart collection.
             return new Filter(this.OwnerCorpus, scolOwner) {
-                RootCriterion = this.RootCriterion.Clone (null),
+                RootCriterion = (CompoundFilterCriterion)this.RootCriterion.Clone (null),
             };
         }
 

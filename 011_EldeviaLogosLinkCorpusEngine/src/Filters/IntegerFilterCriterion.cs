@@ -32,7 +32,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
         public IntegerCriterionProperty Property {
             get { return m_ifcprop; }
             set {
-                PropertyValidator.ValidatePropertyEnum ("Property", value, bBlankAllowed: false);
+                PropertyValidator.ValidatePropertyEnum ("Property", value, bAllowZero: false);
                 m_ifcprop = value;
             }
         } IntegerCriterionProperty m_ifcprop;
@@ -44,7 +44,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
         public IntegerCriterionOp Operator {
             get { return m_ifcop; }
             set {
-                PropertyValidator.ValidatePropertyEnum ("Operator", value, bBlankAllowed: false);
+                PropertyValidator.ValidatePropertyEnum ("Operator", value, bAllowZero: false);
                 m_ifcop = value;
             }
         } IntegerCriterionOp m_ifcop;
@@ -81,7 +81,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
         /// <summary>
         /// Returns a copy of this FilterCriterion object, optionally with a different CompoundFilterCriterion object serving as its owner.
         /// </summary>
-        public override IntegerFilterCriterion Clone (CompoundFilterCriterion cfcOwner = null) {
+        public override FilterCriterion Clone(CompoundFilterCriterion cfcOwner = null) {
             return new IntegerFilterCriterion(cfcOwner ?? OwnerCompoundFilterCriterion, Property, Operator, TestValue) { IsNegated = this.IsNegated, CollectivePropertyApplicationMode = this.CollectivePropertyApplicationMode };
         }
 

@@ -35,7 +35,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
         public OptionCriterionProperty Property {
             get { return m_ofcprop; }
             set {
-                PropertyValidator.ValidatePropertyEnum ("Property", value, bBlankAllowed: false);
+                PropertyValidator.ValidatePropertyEnum ("Property", value, bAllowZero: false);
                 m_ofcprop = value;
             }
         } OptionCriterionProperty m_ofcprop;
@@ -47,7 +47,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
         public OptionCriterionOp Operator {
             get { return m_ofcop; }
             set {
-                PropertyValidator.ValidatePropertyEnum ("Operator", value, bBlankAllowed: false);
+                PropertyValidator.ValidatePropertyEnum ("Operator", value, bAllowZero: false);
                 m_ofcop = value;
             }
         } OptionCriterionOp m_ofcop;
@@ -63,9 +63,9 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
                 switch (Property) {
                     // Each property validates against its own corpus option list, for example a
                     // kind must come from DocumentKindsOptionList.
-                    case OptionCriterionProperty.Kind: Validation.ValidatePropertyOptionItem ("TestValue", value, bBlankAllowed: true, OwnerFilter.OwnerCorpus.DocumentKindsOptionList); break;
-                    case OptionCriterionProperty.AuthorGender: Validation.ValidatePropertyOptionItem ("TestValue", value, bBlankAllowed: true, OwnerFilter.OwnerCorpus.GendersOptionList); break;
-                    case OptionCriterionProperty.AuthorCountry: Validation.ValidatePropertyOptionItem ("TestValue", value, bBlankAllowed: true, OwnerFilter.OwnerCorpus.CountriesOptionList); break;
+                    case OptionCriterionProperty.Kind: Validation.ValidatePropertyOptionItem ("TestValue", value, bAllowNull: true, OwnerFilter.OwnerCorpus.DocumentKindsOptionList); break;
+                    case OptionCriterionProperty.AuthorGender: Validation.ValidatePropertyOptionItem ("TestValue", value, bAllowNull: true, OwnerFilter.OwnerCorpus.GendersOptionList); break;
+                    case OptionCriterionProperty.AuthorCountry: Validation.ValidatePropertyOptionItem ("TestValue", value, bAllowNull: true, OwnerFilter.OwnerCorpus.CountriesOptionList); break;
                     default: throw new System.InvalidOperationException($"Unknown option property '{Property}'.");
                 }
 
@@ -110,7 +110,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
         /// <summary>
         /// Returns a copy of this FilterCriterion object, optionally with a different CompoundFilterCriterion object serving as its owner.
         /// </summary>
-        public override OptionFilterCriterion Clone (CompoundFilterCriterion cfcOwner = null) {
+        public override FilterCriterion Clone(CompoundFilterCriterion cfcOwner = null) {
             // Property and Operator are passed before TestValue so the clone validates against the
             // same option list; the mode setter on the clone updates its collective test.
             return new OptionFilterCriterion(cfcOwner ?? OwnerCompoundFilterCriterion, Property, Operator, TestValue) { IsNegated = this.IsNegated, CollectivePropertyApplicationMode = this.CollectivePropertyApplicationMode };

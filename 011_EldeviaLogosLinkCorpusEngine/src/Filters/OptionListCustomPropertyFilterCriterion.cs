@@ -53,7 +53,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
 			get => m_olcp;
 			set
 			{
-				PropertyValidator.ValidatePropertyObject("CustomProperty", value);
+				PropertyValidator.ValidatePropertyObject("CustomProperty", value, false);
 				m_olcp = value;
 			}
 		}
@@ -63,7 +63,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
 			get => m_ccpfcop;
 			set
 			{
-				PropertyValidator.ValidatePropertyEnum("Operator", value);
+				PropertyValidator.ValidatePropertyEnum("Operator", value, false);
 				m_ccpfcop = value;
 			}
 		}
@@ -75,7 +75,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
 			{
 				// A null test value is stored without validation, since the blank operators do not
 				// use it.
-				if (value != null) PropertyValidator.ValidatePropertyString("TestValue", value);
+				if (value != null) PropertyValidator.ValidatePropertyString("TestValue", value, 0, int.MaxValue);
 				m_strTestValue = value;
 			}
 		}
@@ -100,7 +100,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
 
 		//#region Inherited methods
 
-		public override OptionListCustomPropertyFilterCriterion Clone(CompoundFilterCriterion cfcOwner = null)
+		public override FilterCriterion Clone(CompoundFilterCriterion cfcOwner = null)
 		{
 			// The copy keeps the negation and the collective mode; with no new owner it stays
 			// under the same compound criterion.

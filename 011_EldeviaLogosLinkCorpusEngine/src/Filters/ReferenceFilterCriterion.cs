@@ -35,7 +35,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
             get => m_efcprop;
             set
             {
-                PropertyValidator.ValidatePropertyEnum("Property", value);
+                PropertyValidator.ValidatePropertyEnum("Property", value, false);
                 m_efcprop = value;
             }
         }
@@ -45,7 +45,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
             get => m_efcop;
             set
             {
-                PropertyValidator.ValidatePropertyEnum("Operator", value);
+                PropertyValidator.ValidatePropertyEnum("Operator", value, false);
                 m_efcop = value;
             }
         }
@@ -115,7 +115,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
                 // Null is accepted as the test value; a non-null value is checked against the
                 // elements of the owner corpus, so this setter reads OwnerFilter during
                 // construction.
-                Validation.ValidatePropertyItem("TestValue", value, allowNull: true, 
+                Validation.ValidatePropertyItem("TestValue", value, bAllowNull: true, 
                     OwnerFilter.OwnerCorpus.CorpusElements);
 
                 m_ceTestValue = value;
@@ -135,7 +135,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
 
         #region Inherited methods
 
-        public override ReferenceFilterCriterion<T> Clone(CompoundFilterCriterion cfcOwner = null)
+        public override FilterCriterion Clone(CompoundFilterCriterion cfcOwner = null)
         {
             return new ReferenceFilterCriterion<T>(cfcOwner ?? OwnerCompoundFilterCriterion, 
                 Property, Operator, TestValue)

@@ -46,7 +46,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
                 => m_scp;
             set
             {
-                PropertyValidator.ValidatePropertyObject("CustomProperty",value);
+                PropertyValidator.ValidatePropertyObject("CustomProperty", value, false);
                 m_scp=value;
             }
         }
@@ -57,7 +57,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
                 => m_scpfcop;
             set
             {
-                PropertyValidator.ValidatePropertyEnum<SimpleCustomPropertyCriterionOp>("Operator",value);
+                PropertyValidator.ValidatePropertyEnum<SimpleCustomPropertyCriterionOp>("Operator",value,false);
                 m_scpfcop=value;
             }
         }
@@ -104,7 +104,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
         /// The clone gets the same property, operator and test value objects, and the same
         /// negation, mode and case setting. Its owner defaults to this criterion's owner.
         /// </summary>
-        public override SimpleCustomPropertyFilterCriterion Clone(CompoundFilterCriterion cfcOwner=null)
+        public override FilterCriterion Clone(CompoundFilterCriterion cfcOwner=null)
         {
             SimpleCustomPropertyFilterCriterion scpfcClone=new SimpleCustomPropertyFilterCriterion(cfcOwner??this.OwnerCompoundFilterCriterion,
                 this.CustomProperty,this.Operator,this.TestValue);

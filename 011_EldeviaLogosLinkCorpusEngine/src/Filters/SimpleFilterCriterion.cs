@@ -22,8 +22,8 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
             this.CollectivePropertyApplicationMode=CriterionCollectivePropertyApplicationMode.Any;
         }
 
-        public abstract bool IsUsingTestValue { get; }
-        public abstract bool IsCollectiveProperty { get; }
+        public abstract override bool IsUsingTestValue { get; }
+        public abstract override bool IsCollectiveProperty { get; }
 
         /// <summary>
         /// Defines how a criterion for a collective property should assess a Value collective: either any
@@ -35,7 +35,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
                 => this.m_ccpamo;
             set
             {
-                PropertyValidator.ValidatePropertyEnum<CriterionCollectivePropertyApplicationMode>("CollectivePropertyApplicationMode",value);
+                PropertyValidator.ValidatePropertyEnum<CriterionCollectivePropertyApplicationMode>("CollectivePropertyApplicationMode",value,false);
                 this.m_ccpamo=value;
                 // Keeps a subclass's cached combiner matching the new mode.
                 UpdateFuncCollectiveTest();

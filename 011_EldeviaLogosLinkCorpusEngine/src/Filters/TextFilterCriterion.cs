@@ -109,9 +109,9 @@ public class TextFilterCriterion : SimpleFilterCriterion
         get => (byte)Property >= 9;
     }
 
-    public override TextFilterCriterion Clone(CompoundFilterCriterion? cfcOwner = null)
+    public override FilterCriterion Clone(CompoundFilterCriterion? cfcOwner = null)
     {
-        return new(
+        return new TextFilterCriterion(
             cfcOwner == null ? OwnerCompoundFilterCriterion : cfcOwner,
             Property,
             Operator,

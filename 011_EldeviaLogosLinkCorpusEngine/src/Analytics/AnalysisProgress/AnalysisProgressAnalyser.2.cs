@@ -271,7 +271,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.AnalysisProgress
          {
          // Documents without a text file or with an unknown language get no statistics and so
          // appear in no table or total.
-         List<Document> lstActiveDocuments = Dataset.ActiveDocuments.Where (doc => doc.TextFile != null && doc.Language != Basics.DataTypes.Language.Unknown).ToList();
+         List<Document> lstActiveDocuments = Dataset.ActiveDocuments.Where (doc => doc.TextFile != null && doc.Language != Language.Unknown).ToList();
          // One statistics object per document, reused for all three model kinds so that the same
          // word count feeds rates and expectations.
          Dictionary<Document, TextStatistics> dicTextStats = lstActiveDocuments.Select (doc => (doc, doc.CreateTextStatistics())).
@@ -285,15 +285,15 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.AnalysisProgress
          // A document counts as done for a kind only when its model file exists; its effort is the
          // total worked time recorded by the model's embedded team.
          Dictionary<Document, EffortRecord> dicOntologyEfforts = lstActiveDocuments.Where (doc => doc.OntologyFile != null).
-                                                                                    Select (doc => (doc, dicTextStats[doc].WordCount, doc.GetOntology())).
+                                                                                    Select (doc => (doc, dicTextStats[doc].WordCount, doc.GetOntology().Dataset)).
                                                                                     ToDictionary (tu => tu.doc,
                                                                                                   tu => new EffortRecord (tu.WordCount, tu.Item3.EmbeddedTeam.TotalWorkedTime));
          Dictionary<Document, EffortRecord> dicArgumentationEfforts = lstActiveDocuments.Where (doc => doc.ArgumentationModelFile != null).
-                                                                                         Select (doc => (doc, dicTextStats[doc].WordCount, doc.GetArgumentationModel())).
+                                                                                         Select (doc => (doc, dicTextStats[doc].WordCount, doc.GetArgumentationModel().Dataset)).
                                                                                          ToDictionary (tu => tu.doc,
                                                                                                        tu => new EffortRecord (tu.WordCount, tu.Item3.EmbeddedTeam.TotalWorkedTime));
          Dictionary<Document, EffortRecord> dicAgencyEfforts = lstActiveDocuments.Where (doc => doc.AgencyModelFile != null).
-                                                                                  Select (doc => (doc, dicTextStats[doc].WordCount, doc.GetAgencyModel())).
+                                                                                  Select (doc => (doc, dicTextStats[doc].WordCount, doc.GetAgencyModel().Dataset)).
                                                                                   ToDictionary (tu => tu.doc,
                                                                                                 tu => new EffortRecord (tu.WordCount, tu.Item3.EmbeddedTeam.TotalWorkedTime));
 

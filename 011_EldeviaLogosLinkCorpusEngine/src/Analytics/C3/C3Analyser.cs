@@ -345,17 +345,17 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.C3
             {
                 // The query is deferred, so each of the two AverageValues calls below re-runs the
                 // lookups across all models.
-                var enuThemeCentralityCogencyResults = from ana in dicResults.Values select ana.LinkedThemeCentralityCogencyResults.GetByIdentifierOrDefault(th) into c3r where c3r != null select c3r;
+                var enuThemeCentralityCogencyResults = from ana in dicResults.Values select ana.LinkedThemeCentralityCogencyResults.FirstOrDefault(kvp => kvp.Key.Identifier == th.Identifier).Value into c3r where c3r != null select c3r;
                 // This is an unweighted mean over the models that contain the theme. For example,
                 // centralities 0.4 and 0.8 from two models, with a third lacking the theme, give
                 // 0.6. A theme found in no model still receives an entry averaged from an empty
                 // sequence.
                 m_dicThemeCentralityCogencyResults.Add(th, new C3Record(enuThemeCentralityCogencyResults.AverageValues(c3r => c3r.Value1), enuThemeCentralityCogencyResults.AverageValues(c3r => c3r.Value2)));
 
-                var enuThemeCentralityContentiousnessResults = from ana in dicResults.Values select ana.LinkedThemeCentralityContentiousnessResults.GetByIdentifierOrDefault(th) into c3r where c3r != null select c3r;
+                var enuThemeCentralityContentiousnessResults = from ana in dicResults.Values select ana.LinkedThemeCentralityContentiousnessResults.FirstOrDefault(kvp => kvp.Key.Identifier == th.Identifier).Value into c3r where c3r != null select c3r;
                 m_dicThemeCentralityContentiousnessResults.Add(th, new C3Record(enuThemeCentralityContentiousnessResults.AverageValues(c3r => c3r.Value1), enuThemeCentralityContentiousnessResults.AverageValues(c3r => c3r.Value2)));
 
-                var enuThemeCogencyContentiousnessResults = from ana in dicResults.Values select ana.LinkedThemeCogencyContentiousnessResults.GetByIdentifierOrDefault(th) into c3r where c3r != null select c3r;
+                var enuThemeCogencyContentiousnessResults = from ana in dicResults.Values select ana.LinkedThemeCogencyContentiousnessResults.FirstOrDefault(kvp => kvp.Key.Identifier == th.Identifier).Value into c3r where c3r != null select c3r;
                 m_dicThemeCogencyContentiousnessResults.Add(th, new C3Record(enuThemeCogencyContentiousnessResults.AverageValues(c3r => c3r.Value1), enuThemeCogencyContentiousnessResults.AverageValues(c3r => c3r.Value2)));
             }
 
@@ -372,15 +372,15 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.C3
             // and models lacking the position are skipped in its averages.
             foreach (Position po in ReferenceContext.Positions)
             {
-                var enuPositionCentralityCogencyResults = from ana in dicResults.Values select ana.LinkedPositionCentralityCogencyResults.GetByIdentifierOrDefault(po) into c3r where c3r != null select c3r;
+                var enuPositionCentralityCogencyResults = from ana in dicResults.Values select ana.LinkedPositionCentralityCogencyResults.FirstOrDefault(kvp => kvp.Key.Identifier == po.Identifier).Value into c3r where c3r != null select c3r;
                 // Dictionary.Add throws on a duplicate key. It depends on the same freshness and
                 // uniqueness conditions as the theme results.
                 m_dicPositionCentralityCogencyResults.Add(po, new C3Record(enuPositionCentralityCogencyResults.AverageValues(c3r => c3r.Value1), enuPositionCentralityCogencyResults.AverageValues(c3r => c3r.Value2)));
 
-                var enuPositionCentralityContentiousnessResults = from ana in dicResults.Values select ana.LinkedPositionCentralityContentiousnessResults.GetByIdentifierOrDefault(po) into c3r where c3r != null select c3r;
+                var enuPositionCentralityContentiousnessResults = from ana in dicResults.Values select ana.LinkedPositionCentralityContentiousnessResults.FirstOrDefault(kvp => kvp.Key.Identifier == po.Identifier).Value into c3r where c3r != null select c3r;
                 m_dicPositionCentralityContentiousnessResults.Add(po, new C3Record(enuPositionCentralityContentiousnessResults.AverageValues(c3r => c3r.Value1), enuPositionCentralityContentiousnessResults.AverageValues(c3r => c3r.Value2)));
 
-                var enuPositionCogencyContentiousnessResults = from ana in dicResults.Values select ana.LinkedPositionCogencyContentiousnessResults.GetByIdentifierOrDefault(po) into c3r where c3r != null select c3r;
+                var enuPositionCogencyContentiousnessResults = from ana in dicResults.Values select ana.LinkedPositionCogencyContentiousnessResults.FirstOrDefault(kvp => kvp.Key.Identifier == po.Identifier).Value into c3r where c3r != null select c3r;
                 m_dicPositionCogencyContentiousnessResults.Add(po, new C3Record(enuPositionCogencyContentiousnessResults.AverageValues(c3r => c3r.Value1), enuPositionCogencyContentiousnessResults.AverageValues(c3r => c3r.Value2)));
             }
 

@@ -134,7 +134,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Canonicity {
             // documents.
             List<ArgumentationModel> arms= Dataset.ActiveDocuments
                 .Where (doc => doc.ArgumentationModelFile != null)
-                .Select (doc => doc.GetArgumentationModel ())
+                .Select(doc => doc.GetArgumentationModel().Dataset)
                 .Where (arm => arm.Locutions.Count > 0).ToList();
 
             if (arms.Count == 0) {

@@ -306,7 +306,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Centrality
             if (ReferenceOntology != null && ReferenceOntology.Entities.Count > 0)
             {
                 lstOntologiesToAnalyse.AddRange(Dataset.ActiveDocuments.Where(doc => doc.OntologyFile != null)
-                    .Select(doc => doc.GetOntology()).Where(on => on.Entities.Count > 0));
+                    .Select(doc => doc.GetOntology().Dataset).Where(on => on.Entities.Count > 0));
                 lstOntologiesToAnalyse.AddRange(Dataset.ActiveTopics.Where(to => to.EmbeddedOntology != null)
                     .Select(to => to.EmbeddedOntology).Where(on => on.Entities.Count > 0));
                 // The reference ontology is analysed alongside the document and topic ontologies.
@@ -318,7 +318,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Centrality
             // Models without propositions are left out, so they neither add to
             // ArgumentationModelCount nor dilute the weighting.
             List<ArgumentationEngine.ArgumentationModel> lstArgumentationModelsToAnalyse = Dataset.ActiveDocuments.Where(doc => doc.ArgumentationModelFile != null)
-                .Select(doc => doc.GetArgumentationModel()).Where(arm => arm.Propositions.Count > 0).ToList();
+                .Select(doc => doc.GetArgumentationModel().Dataset).Where(arm => arm.Propositions.Count > 0).ToList();
 
             // Stop only when both sources are empty. One source alone is enough to produce
             // results.

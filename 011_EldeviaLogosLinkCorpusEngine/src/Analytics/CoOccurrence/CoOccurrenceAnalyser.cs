@@ -1055,13 +1055,13 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence
 					() => {
 						// Sums each folder's topic counts onto the topic's linked theme. A topic
 						// without a theme passes a null, which the helper skips.
-						AggregateCorpusElementsIntoContextElementsSingleDirect( FolderTopicCoOccurrences, to => new SingletonEnumerable<Theme>( to.LinkedTheme ), FolderLinkedThemeCoOccurrences );
+						AggregateCorpusElementsIntoContextElementsSingleDirect( FolderTopicCoOccurrences, to => to.LinkedTheme.ToSingletonList(), FolderLinkedThemeCoOccurrences );
 
 						lock( oProgressLock ) ReportProgress( ++iDoneCount );
 					},
 					//
 					() => {
-						AggregateCorpusElementsIntoContextElementsSingleDirect( LabelTopicCoOccurrences, to => new SingletonEnumerable<Theme>( to.LinkedTheme ), LabelLinkedThemeCoOccurrences );
+						AggregateCorpusElementsIntoContextElementsSingleDirect( LabelTopicCoOccurrences, to => to.LinkedTheme.ToSingletonList(), LabelLinkedThemeCoOccurrences );
 
 						lock( oProgressLock ) ReportProgress( ++iDoneCount );
 					},
@@ -1069,7 +1069,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence
 					() => {
 						// Topic–author counts have topics as rows, so the inverse helper is used
 						// to make authors the rows of the author–theme table.
-						AggregateCorpusElementsIntoContextElementsSingleInverse( TopicAuthorCoOccurrences, to => new SingletonEnumerable<Theme>( to.LinkedTheme ), AuthorLinkedThemeCoOccurrences );
+						AggregateCorpusElementsIntoContextElementsSingleInverse( TopicAuthorCoOccurrences, to => to.LinkedTheme.ToSingletonList(), AuthorLinkedThemeCoOccurrences );
 
 						lock( oProgressLock ) ReportProgress( ++iDoneCount );
 					}
@@ -1175,12 +1175,12 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence
 							// Both axes of the topic–topic table go onto themes. Two topics of one
 							// theme therefore add their shared count to that theme's diagonal
 							// cell, and each topic's count with itself lands there too.
-							AggregateCorpusElementsIntoContextElementsDoubleDirect( TopicTopicCoOccurrences, to => new SingletonEnumerable<Theme>( to.LinkedTheme ), to => new SingletonEnumerable<Theme>( to.LinkedTheme ), LinkedThemeLinkedThemeCoOccurrences );
+							AggregateCorpusElementsIntoContextElementsDoubleDirect( TopicTopicCoOccurrences, to => to.LinkedTheme.ToSingletonList(), to => to.LinkedTheme.ToSingletonList(), LinkedThemeLinkedThemeCoOccurrences );
 
 							lock( oProgressLock ) ReportProgress( ++iDoneCount );
 						},
 						() => {
-							AggregateCorpusElementsIntoContextElementsDoubleDirect( TopicAuthorCoOccurrences, to => new SingletonEnumerable<Theme>( to.LinkedTheme ), au => au.LinkedAgents, LinkedThemeLinkedAgentCoOccurrences );
+							AggregateCorpusElementsIntoContextElementsDoubleDirect( TopicAuthorCoOccurrences, to => to.LinkedTheme.ToSingletonList(), au => au.LinkedAgents, LinkedThemeLinkedAgentCoOccurrences );
 
 							lock( oProgressLock ) ReportProgress( ++iDoneCount );
 						},

@@ -4,7 +4,7 @@ using System.Linq;
 
 using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink.ArgumentationEngine.Analytics.ConceptDistribution;
-using Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
+using static Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
 using Eldevia.LogosLink.CorpusEngine.Analytics;
 using Eldevia.LogosLink.OntologyEngine;
 
@@ -129,7 +129,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.ConceptDistribution
             // The counter is passed by reference, so after this call it already holds the
             // first-pass progress. The assembly loop keeps counting from there up to twice the
             // model count.
-            var dicArmKeyCda = AnalyseDatasets(arms: armKeyDoc.Keys.ToList(),
+            var dicArmKeyCda = AnalyseDatasets(dss: armKeyDoc.Keys.ToList(),
                                                new Func<ArgumentationEngine.ArgumentationModel, ArgumentationEngine.Analytics.ConceptDistribution.ConceptDistributionAnalyser>(arm =>
                                                new ArgumentationEngine.Analytics.ConceptDistribution.ConceptDistributionAnalyser(arm) 
                                                { Speaker = null, Agent = this.Agent }), 

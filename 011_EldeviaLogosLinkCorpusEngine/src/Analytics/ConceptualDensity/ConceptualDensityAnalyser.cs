@@ -837,7 +837,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.ConceptualDensity
             // OntologyCount and towards the ontology weight.
             List<OntologyEngine.Ontology> lonODE = Dataset.ActiveDocuments
                 .Where(doc => doc.OntologyFile != null)
-                .Select(doc => doc.GetOntology())
+                .Select(doc => doc.GetOntology().Dataset)
                 .ToList();
             lonODE.AddRange(Dataset.ActiveTopics
                 .Where(to => to.EmbeddedOntology != null)
@@ -847,12 +847,12 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.ConceptualDensity
 
             List<ArgumentationEngine.ArgumentationModel> lonAME = Dataset.ActiveDocuments
                 .Where(doc => doc.ArgumentationModelFile != null)
-                .Select(doc => doc.GetArgumentationModel())
+                .Select(doc => doc.GetArgumentationModel().Dataset)
                 .ToList();
 
             List<AgencyEngine.AgencyModel> lonAGEM = Dataset.ActiveDocuments
                 .Where(doc => doc.AgencyModelFile != null)
-                .Select(doc => doc.GetAgencyModel())
+                .Select(doc => doc.GetAgencyModel().Dataset)
                 .ToList();
 
             // This guard also keeps the weight denominator further down above zero.

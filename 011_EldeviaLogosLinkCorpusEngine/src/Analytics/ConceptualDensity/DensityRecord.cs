@@ -1,7 +1,3 @@
-using Eldevia.Basics.CommonProperties;
-using Eldevia.LanguageProfiler.Engine.CorpusTagger;
-using Eldevia.LogosLink.CorpusEngine.ModelSerialization;
-using Eldevia.LogosLink.TeamEngine.DataSerialization;
 using System;
 using System.Collections.Immutable;
 using System.Diagnostics.CodeAnalysis;

@@ -281,6 +281,125 @@ public class EvolutionAnalyser: CorpusAnalyser
 		m_dicAuthorUseCounts = new Dictionary<Author, IReadOnlyDictionary<FuzzyDateTime, CountRecord>>();
 	}
 
+	/// <inheritdoc/>
+	protected override bool Analyse()
+	{
+		if (Resolution == TemporalResolution.Unknown)
+		{
+			FailMessage = "No temporal resolution is set, so the analytics cannot be carried out.";
+			return false;
+		}
+
+		// Documents whose date is not set have no time point and are left out.
+		ILookup<FuzzyDateTime, Document> lkDocuments = Dataset.ActiveDocuments
+			.Select(doc => (Document: doc, Date: GetDocumentDate(doc)))
+			.Where(tu => !tu.Date.IsEmpty)
+			.ToLookup(tu => GetTimePoint(tu.Date), tu => tu.Document);
+		if (lkDocuments.Count == 0)
+		{
+			FailMessage = "None of the active documents has the chosen date, so the analytics cannot be carried out.";
+			return false;
+		}
+
+		StartProgressReporting(6);
+
+		// Every time point between the first and the last one gets its records, found or not.
+		TimeStep = Resolution switch
+		{
+			TemporalResolution.Week => FuzzyTimeSpan.FromDays(7),
+			TemporalResolution.Quarter => FuzzyTimeSpan.FromMonths(3),
+			TemporalResolution.Semester => FuzzyTimeSpan.FromMonths(6),
+			TemporalResolution.Timestamp => FuzzyTimeSpan.FromSeconds(1),
+			_ => FuzzyTimeSpan.Create(Resolution, 1),
+		};
+		FuzzyDateTime fdtLast = lkDocuments.Max(grp => grp.Key);
+		for (FuzzyDateTime fdt = lkDocuments.Min(grp => grp.Key); fdt <= fdtLast; fdt = GetTimePoint(fdt + TimeStep))
+		{
+			m_fdtsPoints.Add(fdt);
+		}
+		ReportProgress(1);
+
+		CountRecord? crPrevious = null;
+		foreach (FuzzyDateTime fdt in m_fdtsPoints)
+		{
+			crPrevious = new CountRecord(lkDocuments[fdt].Count(), crPrevious);
+			m_dicDocumentCounts.Add(fdt, crPrevious);
+		}
+		ReportProgress(2);
+
+		CountElements(lkDocuments, doc => doc.Folder is null ? [] : [doc.Folder], m_dicFolderCounts, m_dicFolderUseCounts);
+		ReportProgress(3);
+		CountElements(lkDocuments, doc => doc.ActiveLabels, m_dicLabelCounts, m_dicLabelUseCounts);
+		ReportProgress(4);
+		CountElements(lkDocuments, doc => doc.ActiveTopics, m_dicTopicCounts, m_dicTopicUseCounts);
+		ReportProgress(5);
+		CountElements(lkDocuments, doc => doc.ActiveAuthors, m_dicAuthorCounts, m_dicAuthorUseCounts);
+		ReportProgress(6);
+
+		EndProgressReporting();
+		return true;
+	}
+
+	/// <summary>
+	/// Fills the counts per time point of the elements that the documents use, and the counts per
+	/// time point of each element used at least once. An element is new at the first time point
+	/// at which a document uses it.
+	/// </summary>
+	private void CountElements<T>(ILookup<FuzzyDateTime, Document> lkDocuments, Func<Document, IEnumerable<T>> funcElements,
+		Dictionary<FuzzyDateTime, CountAndUseRecord> dicCounts, Dictionary<T, IReadOnlyDictionary<FuzzyDateTime, CountRecord>> dicUseCounts)
+		where T: CorpusElement
+	{
+		var dicUsesByElement = new Dictionary<T, Dictionary<FuzzyDateTime, int>>();
+		CountAndUseRecord? curPrevious = null;
+		foreach (FuzzyDateTime fdt in m_fdtsPoints)
+		{
+			Dictionary<T, int> dicUses = lkDocuments[fdt].SelectMany(funcElements).GroupBy(e => e).ToDictionary(grp => grp.Key, grp => grp.Count());
+			List<T> esNew = dicUses.Keys.Where(e => !dicUsesByElement.ContainsKey(e)).ToList();
+			curPrevious = new CountAndUseRecord(dicUses.Count, dicUses.Values.Sum(), esNew.Count, esNew.Sum(e => dicUses[e]), curPrevious);
+			dicCounts.Add(fdt, curPrevious);
+			esNew.ForEach(e => dicUsesByElement.Add(e, []));
+			foreach (KeyValuePair<T, int> kvp in dicUses)
+			{
+				dicUsesByElement[kvp.Key].Add(fdt, kvp.Value);
+			}
+		}
+
+		foreach (KeyValuePair<T, Dictionary<FuzzyDateTime, int>> kvp in dicUsesByElement.OrderBy(kvp => kvp.Key.Id))
+		{
+			var dic = new Dictionary<FuzzyDateTime, CountRecord>();
+			CountRecord? crPrevious = null;
+			foreach (FuzzyDateTime fdt in m_fdtsPoints)
+			{
+				crPrevious = new CountRecord(kvp.Value.TryGetValue(fdt, out int iCount) ? iCount : 0, crPrevious);
+				dic.Add(fdt, crPrevious);
+			}
+			dicUseCounts.Add(kvp.Key, dic);
+		}
+	}
+
+	/// <summary>
+	/// Returns the time point of the given date at the chosen resolution: a week starts on Monday,
+	/// a quarter or semester with its first month, and a timestamp is taken to the second.
+	/// </summary>
+	private FuzzyDateTime GetTimePoint(FuzzyDateTime fdt)
+	{
+		switch (Resolution)
+		{
+			case TemporalResolution.Week:
+				DateTime dtDay = fdt.AsDay;
+				return FuzzyDateTime.FromDate(dtDay.AddDays(-(((int)dtDay.DayOfWeek + 6) % 7)));
+			case TemporalResolution.Quarter:
+			case TemporalResolution.Semester:
+				int iMonths = Resolution == TemporalResolution.Quarter ? 3 : 6;
+				DateTime dtMonth = fdt.AsMonth;
+				return FuzzyDateTime.FromYearMonth(dtMonth.Year, (dtMonth.Month - 1) / iMonths * iMonths + 1);
+			case TemporalResolution.Timestamp:
+				return fdt.ChangeResolution(TemporalResolution.Second);
+			default:
+				return fdt.ChangeResolution(Resolution);
+		}
+	}
+
 	private FuzzyDateTime GetDocumentDate(Document doc)
 	{
 		// PublicationDate is already fuzzy, while InclusionDate is converted from a plain date and

@@ -281,7 +281,8 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Intertextuality
                     (DenotationRelatedness, km_dWeightDenotationRelatedness),
                 };
 
-                var dOverallRelatedness = listValWeight.WeightedAverage(tu => tu.Item1, tu => tu.Item2);
+                // A self-pair has only NaN metrics, which WeightedAverage skips; it stays NaN.
+                var dOverallRelatedness = listValWeight.All(tu => double.IsNaN(tu.Item1)) ? double.NaN : listValWeight.WeightedAverage(tu => tu.Item1, tu => tu.Item2);
 
                 return dOverallRelatedness;
             }
@@ -303,7 +304,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Intertextuality
                     (ReferenceIntensity, km_dWeightReferenceIntensity),
                 };
 
-                return listValWeight.WeightedAverage(tu => tu.Item1, tu => tu.Item2);
+                return listValWeight.All(tu => double.IsNaN(tu.Item1)) ? double.NaN : listValWeight.WeightedAverage(tu => tu.Item1, tu => tu.Item2);
             }
         }
     }

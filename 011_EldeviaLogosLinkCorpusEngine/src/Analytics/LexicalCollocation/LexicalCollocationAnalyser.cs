@@ -162,8 +162,8 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LexicalCollocation
             TextTableBuilder ttbLCF;
             ttbLCF = new TextTableBuilder("\t");
 
-            _ = ttbLCF.AddColumns("Word");
-            _ = ttbLCF.AddColumns("Collocation Count",
+            ttbLCF.AddColumns("Word");
+            ttbLCF.AddColumns("Collocation Count",
                 "Minimum Distance",
                 "Maximum Distance",
                 "Average Distance");
@@ -175,16 +175,16 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LexicalCollocation
                                                        orderby kvp.Key
                                                        select kvp)
             {
-                _ = ttbLCF.BeginRow();
-                _ = ttbLCF.AddRowItems(kvp.Key);
+                ttbLCF.BeginRow();
+                ttbLCF.AddRowItems(kvp.Key);
                 // The count goes through the count formatter and the distances through the plain
                 // integer formatter, so each column matches its kind of value.
-                _ = ttbLCF.AddRowItems(DataConversion.Int32ToTextCount(kvp.Value.CollocationCount),
+                ttbLCF.AddRowItems(DataConversion.Int32ToTextCount(kvp.Value.CollocationCount),
                                        DataConversion.Int32ToText(kvp.Value.MinimumDistance),
                                        DataConversion.Int32ToText(kvp.Value.MaximumDistance),
                                        DataConversion.DoubleToText(kvp.Value.AverageDistance,
                                           iDecimalDigits));
-                _ = ttbLCF.EndRow();
+                ttbLCF.EndRow();
             }
 
             return ttbLCF.Text;
@@ -249,7 +249,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LexicalCollocation
                            let a = new { doc = doc, txcon = doc.TextContent }
                            where a.txcon is not null
                            where !a.txcon.IsEmpty
-                           where a.txcon.Language != Language.Undetermined
+                           where a.txcon.Language != Language.Unknown
                            select (a.doc, a.txcon)).ToList();
 
             if (lstDocuments.Count == 0)
@@ -269,7 +269,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LexicalCollocation
             // Each document gets its own analyser built with the same options; a null result means
             // the per-document pass failed, and iCounter is advanced by reference for progress.
             Dictionary<Document, DocumentCollocationAnalyser>? diaResults = this.AnalyseDocuments(lstDocuments, (tu) =>
-                    new DocumentCollocationAnalyser(tu.txcon, this.Dataset.IgnoreTextTokens)
+                    new DocumentCollocationAnalyser(tu.Content)
                     {
                         FocusWord = this.FocusWord,
                         MaxDistance = this.MaxDistance,

@@ -190,10 +190,10 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LexicalSemanticCollocation
                                                    kvp.Key.BaseConcept.SimpleText, 
                                                    kvp.Key.AbstractionPathText });
 
-                ttb.AddRowItems(new string[] { kvp.Value.CollocationCount.Int32ToTextCount(),
-                                               kvp.Value.MinimumDistance.Int32ToText(),
-                                               kvp.Value.MaximumDistance.Int32ToText(),
-                                               kvp.Value.AverageDistance.DoubleToText(iDecimalDigits) });
+                ttb.AddRowItems(new string[] { DataConversion.Int32ToTextCount(kvp.Value.CollocationCount),
+                                               DataConversion.Int32ToText(kvp.Value.MinimumDistance),
+                                               DataConversion.Int32ToText(kvp.Value.MaximumDistance),
+                                               DataConversion.DoubleToText(kvp.Value.AverageDistance, iDecimalDigits) });
 
                 ttb.EndRow();
             }
@@ -246,9 +246,9 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LexicalSemanticCollocation
             // Ontologies with no text or with an unspecified language are dropped, since
             // collocations depend on the text content. Argumentation models also need an embedded
             // ontology to supply concepts.
-            var liOn = Dataset.ActiveDocuments.Where(doc => doc.OntologyFile != null).Select(doc => doc.GetOntology()).Where(on => !on.TextContent.IsEmpty && on.TextContent.Language != Language.Unspecified).ToList();
+            var liOn = Dataset.ActiveDocuments.Where(doc => doc.OntologyFile != null).Select(doc => doc.GetOntology().Dataset).Where(on => !on.TextContent.IsEmpty && on.TextContent.Language != Language.Unknown).ToList();
 
-            var liArm = Dataset.ActiveDocuments.Where(doc => doc.ArgumentationModelFile != null).Select(doc => doc.GetArgumentationModel()).Where(arm => arm.EmbeddedOntology != null && !arm.TextContent.IsEmpty && arm.TextContent.Language != Language.Unspecified).ToList();
+            var liArm = Dataset.ActiveDocuments.Where(doc => doc.ArgumentationModelFile != null).Select(doc => doc.GetArgumentationModel().Dataset).Where(arm => arm.EmbeddedOntology != null && !arm.TextContent.IsEmpty && arm.TextContent.Language != Language.Unknown).ToList();
 
             // The run fails only when both lists are empty, so a corpus with just ontologies or
             // just argumentation models is still analysed.

@@ -105,7 +105,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LikeAboutness
                 ttbAgentPairLikeAboutness.AddRowItems(kvpAgentPairLikeAboutness.Key.Item2.Key, kvpAgentPairLikeAboutness.Key.Item2.Identifier, kvpAgentPairLikeAboutness.Key.Item2.FullName);
                 // iDecimalDigits applies only to the two fractional columns, and the count is
                 // written as a whole number.
-                ttbAgentPairLikeAboutness.AddRowItems(kvpAgentPairLikeAboutness.Value.CommonReferenceCount.Int32ToTextCount(), kvpAgentPairLikeAboutness.Value.CommonReferenceRelative.DoubleToText(iDecimalDigits), kvpAgentPairLikeAboutness.Value.CoreferenceFactor.DoubleToText(iDecimalDigits));
+                ttbAgentPairLikeAboutness.AddRowItems(DataConversion.Int32ToTextCount(kvpAgentPairLikeAboutness.Value.CommonReferenceCount), DataConversion.DoubleToText(kvpAgentPairLikeAboutness.Value.CommonReferenceRelative, iDecimalDigits), DataConversion.DoubleToText(kvpAgentPairLikeAboutness.Value.CoreferenceFactor, iDecimalDigits));
                 ttbAgentPairLikeAboutness.EndRow();
             }
             return ttbAgentPairLikeAboutness.Text;
@@ -122,11 +122,11 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LikeAboutness
                 ttbAgentAverageLikeAboutness.AddRowItems(kvpAgentAverageLikeAboutness.Key.Key, kvpAgentAverageLikeAboutness.Key.Identifier, kvpAgentAverageLikeAboutness.Key.FullName);
                 // The dispersions come from a separate dictionary that is filled for the same
                 // agents.
-                ttbAgentAverageLikeAboutness.AddRowItems(kvpAgentAverageLikeAboutness.Value.CommonReferenceCount.Int32ToTextCount(),
-                                                         kvpAgentAverageLikeAboutness.Value.CommonReferenceRelative.DoubleToText(iDecimalDigits),
-                                                         LinkedAgentLikeAboutnessDispersion[kvpAgentAverageLikeAboutness.Key].CommonReferenceDispersion.DoubleToText(iDecimalDigits),
-                                                         kvpAgentAverageLikeAboutness.Value.CoreferenceFactor.DoubleToText(iDecimalDigits),
-                                                         LinkedAgentLikeAboutnessDispersion[kvpAgentAverageLikeAboutness.Key].CoreferenceFactorDispersion.DoubleToText(iDecimalDigits));
+                ttbAgentAverageLikeAboutness.AddRowItems(DataConversion.Int32ToTextCount(kvpAgentAverageLikeAboutness.Value.CommonReferenceCount),
+                                                         DataConversion.DoubleToText(kvpAgentAverageLikeAboutness.Value.CommonReferenceRelative, iDecimalDigits),
+                                                         DataConversion.DoubleToText(LinkedAgentLikeAboutnessDispersion[kvpAgentAverageLikeAboutness.Key].CommonReferenceDispersion, iDecimalDigits),
+                                                         DataConversion.DoubleToText(kvpAgentAverageLikeAboutness.Value.CoreferenceFactor, iDecimalDigits),
+                                                         DataConversion.DoubleToText(LinkedAgentLikeAboutnessDispersion[kvpAgentAverageLikeAboutness.Key].CoreferenceFactorDispersion, iDecimalDigits));
                 ttbAgentAverageLikeAboutness.EndRow();
             }
             return ttbAgentAverageLikeAboutness.Text;
@@ -143,11 +143,11 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LikeAboutness
             {
                 ttbAgentAverageLikeAboutness.BeginRow();
                 ttbAgentAverageLikeAboutness.AddRowItems(kvpAgentAverageLikeAboutness.Key.Key, kvpAgentAverageLikeAboutness.Key.Identifier, kvpAgentAverageLikeAboutness.Key.FullName);
-                ttbAgentAverageLikeAboutness.AddRowItems(kvpAgentAverageLikeAboutness.Value.CommonReferenceCount.Int32ToTextCount(),
-                                                         kvpAgentAverageLikeAboutness.Value.CommonReferenceRelative.DoubleToText(iDecimalDigits),
-                                                         IntraAgentSpeakerLikeAboutnessDispersion[kvpAgentAverageLikeAboutness.Key].CommonReferenceDispersion.DoubleToText(iDecimalDigits),
-                                                         kvpAgentAverageLikeAboutness.Value.CoreferenceFactor.DoubleToText(iDecimalDigits),
-                                                         IntraAgentSpeakerLikeAboutnessDispersion[kvpAgentAverageLikeAboutness.Key].CoreferenceFactorDispersion.DoubleToText(iDecimalDigits));
+                ttbAgentAverageLikeAboutness.AddRowItems(DataConversion.Int32ToTextCount(kvpAgentAverageLikeAboutness.Value.CommonReferenceCount),
+                                                         DataConversion.DoubleToText(kvpAgentAverageLikeAboutness.Value.CommonReferenceRelative, iDecimalDigits),
+                                                         DataConversion.DoubleToText(IntraAgentSpeakerLikeAboutnessDispersion[kvpAgentAverageLikeAboutness.Key].CommonReferenceDispersion, iDecimalDigits),
+                                                         DataConversion.DoubleToText(kvpAgentAverageLikeAboutness.Value.CoreferenceFactor, iDecimalDigits),
+                                                         DataConversion.DoubleToText(IntraAgentSpeakerLikeAboutnessDispersion[kvpAgentAverageLikeAboutness.Key].CoreferenceFactorDispersion, iDecimalDigits));
                 ttbAgentAverageLikeAboutness.EndRow();
             }
             return ttbAgentAverageLikeAboutness.Text;

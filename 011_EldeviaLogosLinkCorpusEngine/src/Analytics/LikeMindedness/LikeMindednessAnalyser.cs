@@ -10,7 +10,7 @@ using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.ArgumentationEngine.Analytics.LikeMindedness;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ContextEngine;
-using Eldevia.LogosLink.ContextEngine.BetterEnums;
+using static Eldevia.LogosLink.ContextEngine.BetterEnums;
 
 namespace Eldevia.LogosLink.CorpusEngine.Analytics.LikeMindedness {
     /// <summary>
@@ -245,6 +245,158 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LikeMindedness {
         public override void Prepare() {
             base.Prepare();
             ReferenceContext = GetReferenceContext();
+        }
+
+
+        /// <summary>
+        /// Gathers the adherences of the speakers and linked agents of the argumentation and agency
+        /// models, on the positions and agents of the reference context, and compares them as the
+        /// model-level analysers do: agent against agent, and each agent's speakers against one
+        /// another. The aggregated results take both kinds of model together.
+        /// </summary>
+        protected override bool Analyse() {
+            if(ReferenceContext == null) {
+                FailMessage = "A reference context for the active documents could not be determined, so the analytics cannot be carried out.";
+                return false;
+            }
+
+            var dicArgumentationModels = CollectArgumentationModels(arm => arm.EmbeddedContext != null);
+            var dicAgencyModels = CollectAgencyModels(aym => aym.EmbeddedContext != null);
+            if(dicArgumentationModels.Count == 0 && dicAgencyModels.Count == 0) {
+                FailMessage = "There are no argumentation or agency models with an embedded context in the corpus, so the analytics cannot be carried out.";
+                return false;
+            }
+
+            StartProgressReporting(dicArgumentationModels.Count + dicAgencyModels.Count + 3);
+            int iProgress = 0;
+
+            // Argumentation models
+            ArgumentationModelCount = dicArgumentationModels.Count;
+            var dicArgumentationAnalysers = AnalyseDatasets(dicArgumentationModels.Keys.ToList(),
+                arm => new ArgumentationEngine.Analytics.LikeMindedness.LikeMindednessAnalyser(arm), ref iProgress);
+            if(dicArgumentationAnalysers == null) {
+                return false;
+            }
+            var dicArgumentationAgentAdherences = MergeAgentAdherences(
+                dicArgumentationAnalysers.Values.Select(ana => MapArgumentationModelAdherencesToReferenceContext(ana.LinkedAgentPositionAdherences)));
+            var tusArgumentationSpeakers = dicArgumentationModels.Keys
+                .SelectMany(arm => arm.Propositions.GroupBy(prop => prop.Speaker).Select(GetArgumentationModelSpeakerAdherences))
+                .Select(tu => ((IEnumerable<Agent>)tu.Agent.LinkedAgents, tu.Adherences.ToList().AsEnumerable()))
+                .ToList();
+            (m_lmrArgumentationModelInterAgent, m_lmsdrArgumentationModelInterAgent) = CalculateLikeMindedness(
+                dicArgumentationAgentAdherences, tusArgumentationSpeakers,
+                m_dicArgumentationModelLinkedAgentPositionAdherences, m_upsArgumentationModelLinkedAgentPairLikeMindedness,
+                m_dicArgumentationModelLinkedAgentAverageLikeMindedness, m_dicArgumentationModelLinkedAgentLikeMindednessDispersion,
+                m_dicArgumentationModelIntraAgentSpeakerLikeMindedness, m_dicArgumentationModelIntraAgentSpeakerLikeMindednessDispersion);
+            ReportProgress(++iProgress);
+
+            // Agency models
+            AgencyModelCount = dicAgencyModels.Count;
+            var dicAgencyAnalysers = AnalyseDatasets(dicAgencyModels.Keys.ToList(),
+                aym => new AgencyEngine.Analytics.LikeMindedness.LikeMindednessAnalyser(aym), ref iProgress);
+            if(dicAgencyAnalysers == null) {
+                return false;
+            }
+            var dicAgencyAgentAdherences = MergeAgentAdherences(
+                dicAgencyAnalysers.Values.Select(ana => MapAgencyModelAdherencesToReferenceContext(ana.LinkedAgentPositionAdherences)));
+            var tusAgencySpeakers = dicAgencyModels.Keys
+                .SelectMany(aym => aym.Responses.SelectMany(re => re.ResponseParts)
+                    .Where(rep => rep.SubjectSpeakerScope != null)
+                    .GroupBy(rep => rep.SubjectSpeakerScope)
+                    .ToDictionary(grp => grp.Key, grp => grp.ToList())
+                    .GroupBy(kvp => kvp.Key)
+                    .Select(GetAgencyModelSpeakerAdherences))
+                .Select(tu => ((IEnumerable<Agent>)tu.Agent.LinkedAgents, tu.Adherences.ToList().AsEnumerable()))
+                .ToList();
+            (m_lmrAgencyModelInterAgent, m_lmsdrAgencyModelInterAgent) = CalculateLikeMindedness(
+                dicAgencyAgentAdherences, tusAgencySpeakers,
+                m_dicAgencyModelLinkedAgentPositionAdherences, m_upsAgencyModelLinkedAgentPairLikeMindedness,
+                m_dicAgencyModelLinkedAgentAverageLikeMindedness, m_dicAgencyModelLinkedAgentLikeMindednessDispersion,
+                m_dicAgencyModelIntraAgentSpeakerLikeMindedness, m_dicAgencyModelIntraAgentSpeakerLikeMindednessDispersion);
+            ReportProgress(++iProgress);
+
+            // Both kinds together
+            (m_lmrAggregatedInterAgent, m_lmsdrAggregatedInterAgent) = CalculateLikeMindedness(
+                MergeAgentAdherences(new[] { dicArgumentationAgentAdherences, dicAgencyAgentAdherences }),
+                tusArgumentationSpeakers.Concat(tusAgencySpeakers).ToList(),
+                m_dicAggregatedLinkedAgentPositionAdherences, m_upsAggregatedLinkedAgentPairLikeMindedness,
+                m_dicAggregatedLinkedAgentAverageLikeMindedness, m_dicAggregatedLinkedAgentLikeMindednessDispersion,
+                m_dicAggregatedIntraAgentSpeakerLikeMindedness, m_dicAggregatedIntraAgentSpeakerLikeMindednessDispersion);
+            ReportProgress(++iProgress);
+
+            EndProgressReporting();
+            return true;
+        }
+
+
+        /// <summary>
+        /// Joins the adherences that several models give the same reference agent, each one once.
+        /// </summary>
+        private static Dictionary<Agent, IEnumerable<Adherence>> MergeAgentAdherences(IEnumerable<IReadOnlyDictionary<Agent, IEnumerable<Adherence>>> dics) {
+            return dics
+                .SelectMany(dic => dic)
+                .GroupBy(kvp => kvp.Key)
+                .ToDictionary(grp => grp.Key, grp => (IEnumerable<Adherence>)grp.SelectMany(kvp => kvp.Value).Distinct().ToList());
+        }
+
+
+        /// <summary>
+        /// Fills one result set from the agents' adherences and the speakers' adherences, with the
+        /// speakers' linked agents, and returns the inter-agent figures. A speaker belongs to an
+        /// agent when one of its linked agents has the agent's identifier.
+        /// </summary>
+        private (LikeMindednessRecord, LikeMindednessSetDispersionRecord) CalculateLikeMindedness(
+            Dictionary<Agent, IEnumerable<Adherence>> dicAgentAdherences,
+            List<(IEnumerable<Agent> LinkedAgents, IEnumerable<Adherence> Adherences)> tusSpeakers,
+            Dictionary<Agent, IEnumerable<Adherence>> dicPositionAdherences,
+            UnorderedPairSet<Agent, LikeMindednessRecord> upsPairLikeMindedness,
+            Dictionary<Agent, LikeMindednessRecord> dicAverageLikeMindedness,
+            Dictionary<Agent, LikeMindednessSetDispersionRecord> dicLikeMindednessDispersion,
+            Dictionary<Agent, LikeMindednessRecord> dicIntraAgentSpeakerLikeMindedness,
+            Dictionary<Agent, LikeMindednessSetDispersionRecord> dicIntraAgentSpeakerLikeMindednessDispersion) {
+
+            // Every position of the reference context taken with every adherence degree.
+            int iPossibleAdherences = ReferenceContext.Positions.Count * Enum.GetValues<AdherenceDegree>().Length;
+
+            LikeMindednessRecord CompareAdherences(IEnumerable<Adherence> ads1, IEnumerable<Adherence> ads2) {
+                double dCommonAdherences = CalculateCommonAdherences(ads1, ads2);
+                int iMaxCommonAdherences = CalculateMaxCommonAdherences(ads1, ads2);
+                return new LikeMindednessRecord(dCommonAdherences, dCommonAdherences / iPossibleAdherences, dCommonAdherences / iMaxCommonAdherences);
+            }
+
+            (LikeMindednessRecord, LikeMindednessSetDispersionRecord) Summarise(IEnumerable<LikeMindednessRecord> lmrs) {
+                var (dCentreCommonAdherence, dDispersionCommonAdherence) = CalculateAverageAndDispersion(lmrs.Select(lmr => lmr.CommonAdherencesRelative));
+                var (dCentreAgreementFactor, dDispersionAgreementFactor) = CalculateAverageAndDispersion(lmrs.Select(lmr => lmr.AgreementFactor));
+                return (new LikeMindednessRecord(lmrs.Sum(lmr => lmr.CommonAdherences), dCentreCommonAdherence, dCentreAgreementFactor),
+                        new LikeMindednessSetDispersionRecord(dDispersionCommonAdherence, dDispersionAgreementFactor));
+            }
+
+            foreach(var kvp1 in dicAgentAdherences) {
+                dicPositionAdherences.Add(kvp1.Key, kvp1.Value);
+                foreach(var kvp2 in dicAgentAdherences) {
+                    if(kvp1.Key != kvp2.Key && !upsPairLikeMindedness.ContainsKeyPair(kvp1.Key, kvp2.Key)) {
+                        upsPairLikeMindedness.Add(kvp1.Key, kvp2.Key, CompareAdherences(kvp1.Value, kvp2.Value));
+                    }
+                }
+            }
+
+            foreach(Agent ag in upsPairLikeMindedness.Keys.ToList()) {
+                var (lmr, lmsdr) = Summarise(upsPairLikeMindedness.Slice(ag).Values.ToList());
+                dicAverageLikeMindedness.Add(ag, lmr);
+                dicLikeMindednessDispersion.Add(ag, lmsdr);
+
+                var tusAgentSpeakers = tusSpeakers.Where(tu => tu.LinkedAgents.Any(agLinked => agLinked.Identifier == ag.Identifier)).ToList();
+                var lmrsSpeakers = new List<LikeMindednessRecord>();
+                for(int i = 0; i < tusAgentSpeakers.Count; i++) {
+                    var lmrsPairs = tusAgentSpeakers.Where((_, j) => j != i).Select(tu => CompareAdherences(tusAgentSpeakers[i].Adherences, tu.Adherences)).ToList();
+                    lmrsSpeakers.Add(Summarise(lmrsPairs).Item1);
+                }
+                var (lmrIntra, lmsdrIntra) = Summarise(lmrsSpeakers);
+                dicIntraAgentSpeakerLikeMindedness.Add(ag, lmrIntra);
+                dicIntraAgentSpeakerLikeMindednessDispersion.Add(ag, lmsdrIntra);
+            }
+
+            return Summarise(dicAverageLikeMindedness.Values.ToList());
         }
 
 
@@ -520,8 +672,8 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LikeMindedness {
 
         /// <summary>
         /// Scores how far two adherence sets agree, position by position over ads1. A matching
-        /// position with the same degree adds 1. NotAtAll against NotReally, or Strongly against
-        /// More, adds 0.5, and any other degree pairing adds 0. Positions found only in ads2 add
+        /// position with the same degree adds 1. StrongOpposition against ModerateOpposition, or StrongSupport against
+        /// ModerateSupport, adds 0.5, and any other degree pairing adds 0. Positions found only in ads2 add
         /// nothing, so the result depends on which set is passed first.
         /// </summary>
         private static double CalculateCommonAdherences(IEnumerable<Adherence> ads1, IEnumerable<Adherence> ads2) {
@@ -546,10 +698,10 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LikeMindedness {
                     double xv =
                         ad1.Degree == ad2.Degree ?
                             1 :
-                            (ad1.Degree == AdherenceDegree.NotAtAll && ad2.Degree == AdherenceDegree.NotReally) ||
-                            (ad1.Degree == AdherenceDegree.NotReally && ad2.Degree == AdherenceDegree.NotAtAll) ||
-                            (ad1.Degree == AdherenceDegree.Strongly && ad2.Degree == AdherenceDegree.More) ||
-                            (ad1.Degree == AdherenceDegree.More && ad2.Degree == AdherenceDegree.Strongly) ?
+                            (ad1.Degree == AdherenceDegree.StrongOpposition && ad2.Degree == AdherenceDegree.ModerateOpposition) ||
+                            (ad1.Degree == AdherenceDegree.ModerateOpposition && ad2.Degree == AdherenceDegree.StrongOpposition) ||
+                            (ad1.Degree == AdherenceDegree.StrongSupport && ad2.Degree == AdherenceDegree.ModerateSupport) ||
+                            (ad1.Degree == AdherenceDegree.ModerateSupport && ad2.Degree == AdherenceDegree.StrongSupport) ?
                                 0.5 :
                                 0;
 
@@ -581,7 +733,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LikeMindedness {
         /// </summary>
         private static (double Average, double Dispersion) CalculateAverageAndDispersion(IEnumerable<double> dsValues) {
 
-            (double dblMean, double dblStandardDeviation) = dsValues.AverageAndStandardDeviation();
+            (_, double dblMean, double dblStandardDeviation) = dsValues.AverageAndStandardDeviation();
 
             // A mean of zero makes this division yield infinity or NaN under IEEE double rules,
             // and that result carries through to the dispersion.

@@ -6,7 +6,7 @@ using Eldevia.Basics.DataTypes;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.ArgumentationEngine.Analytics.PositionAdherence;
 using Eldevia.LogosLink.ContextEngine;
-using Eldevia.LogosLink.ContextEngine.BetterEnums;
+using static Eldevia.LogosLink.ContextEngine.BetterEnums;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.Common.Analytics;
 using Eldevia.LogosLink.AgencyEngine;
@@ -548,9 +548,9 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.PositionAdherence
             // is also 0.
             this.m_xtArgumentationModelAgentPositionAdherenceResults.ForEach(kvpAgentPosition => 
               {
-                kvpAgentPosition.Value.AdherenceIntensity.ForEach(kvpDegree =>
+                kvpAgentPosition.Value.AdherenceIntensity.ToList().ForEach(kvpDegree =>
                   {
-                    // The value is written through m_dicAdherenceIntensity while
+                    // The value is written through m_dicAdherenceIntensity while a copy of
                     // AdherenceIntensity is being enumerated. This overwrites existing keys only
                     // and never adds or removes any.
                     this.m_xtArgumentationModelAgentPositionAdherenceResults
@@ -629,7 +629,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.PositionAdherence
             // result on a zero speaker count.
             this.m_xtAgencyModelAgentPositionAdherenceResults.ForEach(kvpAgentPosition => 
               {
-                kvpAgentPosition.Value.AdherenceIntensity.ForEach(kvpDegree =>
+                kvpAgentPosition.Value.AdherenceIntensity.ToList().ForEach(kvpDegree =>
                   {
                     this.m_xtAgencyModelAgentPositionAdherenceResults
                       [kvpAgentPosition.Key.Item1, kvpAgentPosition.Key.Item2].m_dicAdherenceIntensity[kvpDegree.Key]
@@ -656,7 +656,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.PositionAdherence
           foreach (var po in this.ReferenceContext.Positions)
           {
             var nOwnerCount = 
-              lstDics.Select(tu => tu.Item1).AggregatedRecordSum(po, par => par.OwnerCount);
+              Common.Extensions.AggregatedRecordSum(lstDics.Select(tu => tu.Item1), po, par => par.OwnerCount);
             var dicAdherenceIntensityByDegree = 
               lstDics.Select(tu => tu.Item1[po].AdherenceIntensity).AggregateDictionaries((a, b) => a + b);
             var dicSpeakerCountByDegree = 
@@ -674,7 +674,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.PositionAdherence
               };
             foreach (var ag in this.ReferenceContext.Agents)
             {
-              nOwnerCount = lstAgentDics.Select(tu => tu.Item1).AggregatedRecordSum(ag, par => par.OwnerCount);
+              nOwnerCount = Common.Extensions.AggregatedRecordSum(lstAgentDics.Select(tu => tu.Item1), ag, par => par.OwnerCount);
               // Degree intensities and speaker counts from both model kinds are summed key by key.
               // For the agent tables these are the per-speaker values when speaker count weighting
               // is on.

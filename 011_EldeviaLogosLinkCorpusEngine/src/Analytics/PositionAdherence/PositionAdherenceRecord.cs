@@ -48,7 +48,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.PositionAdherence
         /// </summary>
         public double SupportIntensity => AdherenceIntensity
                                             .Where(kvp => (int)kvp.Key > 0)
-                                            .Sum(kvp => kvp.Key == AdherenceDegree.Major ? kvp.Value : kvp.Value * 0.5);
+                                            .Sum(kvp => kvp.Key == AdherenceDegree.StrongSupport ? kvp.Value : kvp.Value * 0.5);
         /// <summary>
         /// <see cref="SupportIntensity"/> relative to the entirety of the sets of positions of all owners.
         /// </summary>
@@ -78,11 +78,11 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.PositionAdherence
         /// <summary>
         /// Degree to which a position record is polarized, i.e. disputed between polar opposite positions that make it difficult to compromise.
         /// </summary>
-        public double Polarisation => m_padc.ComputePolarisation(AdherenceIntensity.GetValueOrDefault(AdherenceDegree.StrongOppose),
-                                                               AdherenceIntensity.GetValueOrDefault(AdherenceDegree.MildOppose),
-                                                               AdherenceIntensity.GetValueOrDefault(AdherenceDegree.Neutral),
-                                                               AdherenceIntensity.GetValueOrDefault(AdherenceDegree.Minor),
-                                                               AdherenceIntensity.GetValueOrDefault(AdherenceDegree.Major));
+        public double Polarisation => m_padc.ComputePolarisation(AdherenceIntensity.GetValueOrDefault(AdherenceDegree.StrongOpposition),
+                                                               AdherenceIntensity.GetValueOrDefault(AdherenceDegree.ModerateOpposition),
+                                                               AdherenceIntensity.GetValueOrDefault(AdherenceDegree.Neutrality),
+                                                               AdherenceIntensity.GetValueOrDefault(AdherenceDegree.ModerateSupport),
+                                                               AdherenceIntensity.GetValueOrDefault(AdherenceDegree.StrongSupport));
         /// <summary>
         /// Dictionary counting the number of speakers per degree.
         /// This dictionary is complementary to <see cref="AdherenceIntensity"/>.

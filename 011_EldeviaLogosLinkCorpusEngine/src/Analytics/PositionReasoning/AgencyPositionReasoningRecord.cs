@@ -4,7 +4,7 @@ using Eldevia.LogosLink.AgencyEngine;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ContextEngine;
 
-using static Eldevia.LogosLink.ContextEngine.BetterEnums.AdherenceDegreeEnum;
+using static Eldevia.LogosLink.ContextEngine.BetterEnums;
 
 namespace Eldevia.LogosLink.CorpusEngine.Analytics.PositionReasoning;
 
@@ -34,7 +34,7 @@ public record AgencyPositionReasoningRecord : PositionReasoningRecord
     /// <summary>
     /// Looks up the degree's display text; throws if the degree is not in AllItems.
     /// </summary>
-    public override string Relationship => AllItems[AdherenceDegree].Text;
+    public override string Relationship => AdherenceDegreeEnum.AllItems[AdherenceDegree].Text;
 
     public IReadOnlyList<TextRange> SupportingTextRanges { get; }
 }

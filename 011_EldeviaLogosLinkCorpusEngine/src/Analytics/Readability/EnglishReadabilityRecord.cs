@@ -22,7 +22,7 @@ public record EnglishReadabilityRecord : ReadabilityRecord
     /// The interpretation is recomputed on every read rather than stored, so it always matches the
     /// index value.
     /// </summary>
-    public USGradeLevelInterpretation AutomatedReadabilityIndexInterpretation => ReadabilityAnalyser.GetUSGradeLevelInterpretation (AutomatedReadabilityIndex);
+    public USGradeLevelInterpretation AutomatedReadabilityIndexInterpretation => Common.Analytics.Readability.ReadabilityAnalyser.GetUSGradeLevelInterpretation (AutomatedReadabilityIndex);
     public double ColemanLiauIndex => colemanLiauIndex;
-    public USGradeLevelInterpretation ColemanLiauIndexInterpretation => ReadabilityAnalyser.GetUSGradeLevelInterpretation (ColemanLiauIndex);
+    public USGradeLevelInterpretation ColemanLiauIndexInterpretation => Common.Analytics.Readability.ReadabilityAnalyser.GetUSGradeLevelInterpretation (ColemanLiauIndex);
 }

@@ -118,9 +118,9 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Readability {
                 tbl.AddRowItems(kvp.Key.Key, kvp.Key.SourceId, kvp.Key.Title);
                 tbl.AddRowItems(DataConversion.Int32ToText(kvp.Value.WordCount), DataConversion.Int32ToText(kvp.Value.NonStopWordCount),
                     DataConversion.DoubleToText(kvp.Value.AutomatedReadabilityIndex, iDecimalDigits),
-                    BetterEnums.USGradeLevelInterpretationEnum.AllItems[kvp.Value.AutomatedReadabilityIndexInterpretation].Text,
+                    Common.BetterEnums.USGradeLevelInterpretationEnum.AllItems[kvp.Value.AutomatedReadabilityIndexInterpretation].Text,
                     DataConversion.DoubleToText(kvp.Value.ColemanLiauIndex, iDecimalDigits),
-                    BetterEnums.USGradeLevelInterpretationEnum.AllItems[kvp.Value.ColemanLiauIndexInterpretation].Text);
+                    Common.BetterEnums.USGradeLevelInterpretationEnum.AllItems[kvp.Value.ColemanLiauIndexInterpretation].Text);
                 tbl.EndRow();
             }
             return tbl.Text;
@@ -152,7 +152,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Readability {
                 tbl.AddRowItems(kvp.Key.Key, kvp.Key.SourceId, kvp.Key.Title);
                 tbl.AddRowItems(DataConversion.Int32ToText(kvp.Value.WordCount), DataConversion.Int32ToText(kvp.Value.NonStopWordCount),
                     DataConversion.DoubleToText(kvp.Value.MuReadability, iDecimalDigits),
-                    BetterEnums.MuReadabilityInterpretationEnum.AllItems[kvp.Value.MuReadabilityInterpretation].Text,
+                    Common.BetterEnums.MuReadabilityInterpretationEnum.AllItems[kvp.Value.MuReadabilityInterpretation].Text,
                     DataConversion.DoubleToText(kvp.Value.PoliniUnderstandability, iDecimalDigits));
                 tbl.EndRow();
             }
@@ -180,7 +180,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Readability {
             // Only documents with text content that is not null, not empty and in a defined
             // language are analysed. Any other active document gets no row in any table.
             var tups = (from a in (from doc in Dataset.ActiveDocuments select (doc: doc, txcon: doc.TextContent))
-                             where (a.txcon != null && a.txcon.IsEmpty == false && a.txcon.Language != LanguageEnum.Undefined)
+                             where (a.txcon != null && a.txcon.IsEmpty == false && a.txcon.Language != Language.Unknown)
                              select (a.doc, a.txcon)).ToList();
             // With no usable document the run fails with a message rather than producing empty
             // tables and overall records.
@@ -194,7 +194,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Readability {
             // Each document gets its own analyser, built with the dataset's ignored tokens. The
             // step counter is passed by reference so the per-document progress carries on into the
             // steps below.
-            var diclang = AnalyseDocuments(tups, tu => new TextReadabilityAnalyser(tu.txcon, Dataset.IgnoreTextTokens), ref iStepsDone);
+            var diclang = AnalyseDocuments(tups, tu => new TextReadabilityAnalyser(tu.Content), ref iStepsDone);
             // A null result means the per-document pass did not complete, so the run stops without
             // filling any results.
             if (diclang == null) { return false; }
@@ -204,14 +204,14 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Readability {
             ReportProgress(++iStepsDone);
             // Only documents whose language is Catalan get a Catalan row. The same language filter
             // applies to the English, Galician and Spanish dictionaries below.
-            diclang.Where(kvp => kvp.Key.Language == LanguageEnum.Catalan).ForEach(kvp => m_dicCatalan.Add(kvp.Key, new CatalanReadabilityRecord(kvp.Value.CatalanReadability.WordCount, kvp.Value.CatalanReadability.NonStopWordCount))); ;
+            diclang.Where(kvp => kvp.Key.Language == Language.Catalan).ForEach(kvp => m_dicCatalan.Add(kvp.Key, new CatalanReadabilityRecord(kvp.Value.CatalanReadability.WordCount, kvp.Value.CatalanReadability.NonStopWordCount))); ;
             ReportProgress(++iStepsDone);
-            diclang.Where(kvp => kvp.Key.Language == LanguageEnum.English).ForEach(kvp => m_dicEnglish.Add(kvp.Key, new EnglishReadabilityRecord(kvp.Value.EnglishReadability.WordCount, kvp.Value.EnglishReadability.NonStopWordCount,
+            diclang.Where(kvp => kvp.Key.Language == Language.English).ForEach(kvp => m_dicEnglish.Add(kvp.Key, new EnglishReadabilityRecord(kvp.Value.EnglishReadability.WordCount, kvp.Value.EnglishReadability.NonStopWordCount,
                 kvp.Value.EnglishReadability.AutomatedReadabilityIndex, kvp.Value.EnglishReadability.ColemanLiauIndex)));
             ReportProgress(++iStepsDone);
-            diclang.Where(kvp => kvp.Key.Language == LanguageEnum.Galician).ForEach(kvp => m_dicGalician.Add(kvp.Key, new GalicianReadabilityRecord(kvp.Value.GalicianReadability.WordCount, kvp.Value.GalicianReadability.NonStopWordCount)));
+            diclang.Where(kvp => kvp.Key.Language == Language.Galician).ForEach(kvp => m_dicGalician.Add(kvp.Key, new GalicianReadabilityRecord(kvp.Value.GalicianReadability.WordCount, kvp.Value.GalicianReadability.NonStopWordCount)));
             ReportProgress(++iStepsDone);
-            diclang.Where(kvp => kvp.Key.Language == LanguageEnum.Spanish).ForEach(kvp => m_dicSpanish.Add(kvp.Key, new SpanishReadabilityRecord(kvp.Value.SpanishReadability.WordCount, kvp.Value.SpanishReadability.NonStopWordCount,
+            diclang.Where(kvp => kvp.Key.Language == Language.Spanish).ForEach(kvp => m_dicSpanish.Add(kvp.Key, new SpanishReadabilityRecord(kvp.Value.SpanishReadability.WordCount, kvp.Value.SpanishReadability.NonStopWordCount,
                 kvp.Value.SpanishReadability.MuReadability, kvp.Value.SpanishReadability.PoliniUnderstandability)));
             ReportProgress(++iStepsDone);
             // results by language and overall...
@@ -228,18 +228,18 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Readability {
 
             // An overall record is built for every language, even one with no documents. In that
             // case its word counts sum to zero.
-            List<TextReadabilityAnalyser> lia = diclang.Where(kvp => kvp.Key.Language == LanguageEnum.Catalan).Select(kvp => kvp.Value).ToList();
+            List<TextReadabilityAnalyser> lia = diclang.Where(kvp => kvp.Key.Language == Language.Catalan).Select(kvp => kvp.Value).ToList();
             m_rrCatalan = new CatalanReadabilityRecord(lia.Sum(ana => ana.CatalanReadability.WordCount), lia.Sum(ana => ana.CatalanReadability.NonStopWordCount));
             ReportProgress(++iStepsDone);
-            lia = diclang.Where(kvp => kvp.Key.Language == LanguageEnum.English).Select(kvp => kvp.Value).ToList();
+            lia = diclang.Where(kvp => kvp.Key.Language == Language.English).Select(kvp => kvp.Value).ToList();
             // Word counts are summed, but the indices are averaged over documents. A short text
             // therefore weighs as much as a long one.
             m_rrEnglish = new EnglishReadabilityRecord(lia.Sum(ana => ana.EnglishReadability.WordCount), lia.Sum(ana => ana.EnglishReadability.NonStopWordCount),
                 lia.AverageValues(ana => ana.EnglishReadability.AutomatedReadabilityIndex), lia.AverageValues(ana => ana.EnglishReadability.ColemanLiauIndex));
             ReportProgress(++iStepsDone);
-            lia = diclang.Where(kvp => kvp.Key.Language == LanguageEnum.Galician).Select(kvp => kvp.Value).ToList();
+            lia = diclang.Where(kvp => kvp.Key.Language == Language.Galician).Select(kvp => kvp.Value).ToList();
             m_rrGalician = new GalicianReadabilityRecord(lia.Sum(ana => ana.GalicianReadability.WordCount), lia.Sum(ana => ana.GalicianReadability.NonStopWordCount));
-            lia = diclang.Where(kvp => kvp.Key.Language == LanguageEnum.Spanish).Select(kvp => kvp.Value).ToList();
+            lia = diclang.Where(kvp => kvp.Key.Language == Language.Spanish).Select(kvp => kvp.Value).ToList();
             ReportProgress(++iStepsDone);
             m_rrSpanish = new SpanishReadabilityRecord(lia.Sum(ana => ana.SpanishReadability.WordCount), lia.Sum(ana => ana.SpanishReadability.NonStopWordCount),
                 lia.AverageValues(ana => ana.SpanishReadability.MuReadability), lia.AverageValues(ana => ana.SpanishReadability.PoliniUnderstandability));

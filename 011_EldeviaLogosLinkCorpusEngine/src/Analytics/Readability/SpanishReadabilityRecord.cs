@@ -27,7 +27,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Readability
         /// Computed on every read rather than stored, so it is left out of record equality and
         /// always follows MuReadability.
         /// </summary>
-        public MuReadabilityInterpretation MuReadabilityInterpretation => ReadabilityAnalyser.GetMuReadabilityInterpretation(MuReadability);
+        public MuReadabilityInterpretation MuReadabilityInterpretation => Common.Analytics.Readability.ReadabilityAnalyser.GetMuReadabilityInterpretation(MuReadability);
         
         public double PoliniUnderstandability { get; }
     }

@@ -211,8 +211,8 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.SemanticCollocation
 
 			// Only ontologies with non-empty text in a concrete language are kept. Argumentation
 			// models must also carry an embedded ontology, and the later steps rely on that.
-			List<Ontology> laon = Dataset.ActiveDocuments.Where(doc => doc.OntologyFile != null).Select(doc => doc.GetOntology()).Where(on => !on.TextContent.IsEmpty && on.TextContent.Language != NaturalLanguages.Any).ToList();
-			List<ArgumentationModel> larm = Dataset.ActiveDocuments.Where(doc => doc.ArgumentationModelFile != null).Select(doc => doc.GetArgumentationModel()).Where(arm => arm.EmbeddedOntology is not null && !arm.TextContent.IsEmpty && arm.TextContent.Language != NaturalLanguages.Any).ToList();
+			List<Ontology> laon = Dataset.ActiveDocuments.Where(doc => doc.OntologyFile != null).Select(doc => doc.GetOntology().Dataset).Where(on => !on.TextContent.IsEmpty && on.TextContent.Language != Common.Language.Unknown).ToList();
+			List<ArgumentationModel> larm = Dataset.ActiveDocuments.Where(doc => doc.ArgumentationModelFile != null).Select(doc => doc.GetArgumentationModel().Dataset).Where(arm => arm.EmbeddedOntology is not null && !arm.TextContent.IsEmpty && arm.TextContent.Language != Common.Language.Unknown).ToList();
 			// The run fails only when both lists are empty. With one empty source, its results
 			// stay empty and the aggregate comes from the other source alone.
 			if (laon.Count == 0 && larm.Count == 0)

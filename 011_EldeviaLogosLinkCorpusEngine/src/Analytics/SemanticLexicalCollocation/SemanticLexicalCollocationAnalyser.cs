@@ -402,10 +402,10 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.SemanticLexicalCollocation
 		protected override bool Analyse()
 		{
 			// assemble active ontologies with known languages
-			var dicOntologies = this.CollectOntologies(on => on.TextContent.IsEmpty == false && on.TextContent.Language != Language.None);
+			var dicOntologies = this.CollectOntologies(on => on.TextContent.IsEmpty == false && on.TextContent.Language != Language.Unknown);
 
 			// assemble the active argumentation models with known languages
-			var dicArgumentationModel = this.CollectArgumentationModels(arm => arm.EmbeddedOntology != null && arm.TextContent.IsEmpty == false && arm.TextContent.Language != Language.None);
+			var dicArgumentationModel = this.CollectArgumentationModels(arm => arm.EmbeddedOntology != null && arm.TextContent.IsEmpty == false && arm.TextContent.Language != Language.Unknown);
 
 			// check that there are any active documents
 			if (dicOntologies.Count == 0 && dicArgumentationModel.Count == 0)

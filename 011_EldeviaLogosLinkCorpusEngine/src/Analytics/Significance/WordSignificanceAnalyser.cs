@@ -295,8 +295,8 @@ public class WordSignificanceAnalyser : DatasetAnalyser<Corpus>
         {
             // The divisor is the number of documents, e.g. TF·IDF values 0.2, 0 and 0.1 average to
             // 0.1.
-            double dAvgTFIDF = dicWordFrequency[strWord].Values.Average(tu => tu.TFIDF);
-            dicWordAvgTFIDF.Add(strWord, dAvgTFIDF);
+            double dWordAvgTFIDF = dicWordFrequency[strWord].Values.Average(tu => tu.TFIDF);
+            dicWordAvgTFIDF.Add(strWord, dWordAvgTFIDF);
         }
         this.ReportProgress(++iProgress);
         #endregion

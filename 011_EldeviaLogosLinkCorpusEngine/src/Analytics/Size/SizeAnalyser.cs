@@ -204,7 +204,7 @@ public class SizeAnalyser : CorpusAnalyser
 		// show documents that add no words. ToDictionary throws if the same document appears
 		// twice.
 		var dicDocStats = docs
-			.Where(doc => doc.TextFile is not null && doc.Language!=Language.None && !string.IsNullOrEmpty(doc.Content))
+			.Where(doc => doc.TextFile is not null && doc.Language!=Language.Unknown && !string.IsNullOrEmpty(doc.Content))
 			.Select(doc => (doc, doc.CreateTextStatistics()))
 			.ToDictionary(
 				tu => tu.doc,

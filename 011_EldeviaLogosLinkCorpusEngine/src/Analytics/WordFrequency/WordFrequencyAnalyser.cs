@@ -163,7 +163,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.WordFrequency
 			// Collect the candidate documents into a list:
 			var cldocs = (from doc in Dataset.ActiveDocuments
 				let txcon = doc.TextContent
-				where txcon != null && !txcon.IsEmpty && txcon.Language != Language.None
+				where txcon != null && !txcon.IsEmpty && txcon.Language != Language.Unknown
 				select (Document: doc, Content: txcon)).ToList();
 			// Nothing to analyse, so the run fails rather than reporting zero counts.
 			if (cldocs.Count == 0)

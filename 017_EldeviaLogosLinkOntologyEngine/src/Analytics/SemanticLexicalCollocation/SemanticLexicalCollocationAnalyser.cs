@@ -20,6 +20,7 @@ public class SemanticLexicalCollocationAnalyser : DatasetAnalyser<Ontology>
     private bool m_bCrossOverSentenceBoundaries;
     private bool m_bIncludeNumbers;
     private bool m_bIncludeCodes;
+    private bool m_bIncludeUrls;
     private bool m_bIsCaseSensitive;
 
     private int m_iFocusConceptOccurrenceCount;
@@ -38,6 +39,7 @@ public class SemanticLexicalCollocationAnalyser : DatasetAnalyser<Ontology>
         CrossOverSentenceBoundaries = false;
         IncludeNumbers = false;
         IncludeCodes = false;
+        IncludeUrls = false;
         IsCaseSensitive = false;
         // Each property setter above already clears the results. Prepare belongs to the base
         // class, and the ordering after the property settings is kept.
@@ -117,6 +119,20 @@ public class SemanticLexicalCollocationAnalyser : DatasetAnalyser<Ontology>
         set
         {
             m_bIncludeCodes = value;
+            CleanUpResults();
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets whether to include URLs in the counts or not.
+    /// </summary>
+    /// <remarks>Setting the value causes any previous collocation results to be discarded.</remarks>
+    public bool IncludeUrls
+    {
+        get => m_bIncludeUrls;
+        set
+        {
+            m_bIncludeUrls = value;
             CleanUpResults();
         }
     }
@@ -335,6 +351,8 @@ public class SemanticLexicalCollocationAnalyser : DatasetAnalyser<Ontology>
                 tusFinds = from tuFind in tusFinds where !tuFind.Item1.IsNumber select tuFind;
             if (!IncludeCodes)
                 tusFinds = from tuFind in tusFinds where !tuFind.Item1.IsCode select tuFind;
+            if (!IncludeUrls)
+                tusFinds = from tuFind in tusFinds where !tuFind.Item1.IsUrl select tuFind;
             // The query is deferred, so Count() and the loop below each run the filters again, and
             // both give the same set.
             lock (rawResultsLocker)

@@ -1,0 +1,128 @@
+using System;
+using System.IO;
+using System.Linq;
+using Eldevia.LogosLink.Common;
+using Eldevia.LogosLink.CorpusEngine;
+using Eldevia.LogosLink.CorpusEngine.Filters;
+using Xunit;
+
+namespace Eldevia.Tests.P011
+{
+    public class CorpusTests
+    {
+        [Fact]
+        public void ElementsSurviveSaveAndLoad()
+        {
+            using var tc = new TempCorpus();
+            Corpus cor = tc.Corpus;
+            Folder fo = cor.AddNewFolder("Essays");
+            cor.PersistFolderStructure();
+            Document doc1 = tc.AddTextDocument("River essay", "The river is long and cold.", fo);
+            Document doc2 = cor.AddNewDocument("Lake notes");
+            Label la = cor.AddNewLabel("Important");
+            doc1.AddLabel(la);
+            Topic toWater = cor.AddNewTopic("Water");
+            doc1.AddTopic(cor.AddNewTopic("Rivers", toWater));
+            Author au = cor.AddNewAuthor("Ada", "Lovelace");
+            au.Gender = cor.GendersOptionList.Items.First();
+            doc2.AddAuthor(au);
+            doc1.AddNewDocumentReference(doc2);
+            cor.AddNewManualCollection("Picked").AddDocument(doc2);
+            SmartCollection scol = cor.AddNewSmartCollection("Labelled");
+            scol.Filter.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.Includes, la);
+            cor.Persister.SaveCorpus();
+            cor.Persister.ReleaseLock();
+            Assert.False(File.Exists(tc.PathOf(CorpusPersister.CorpusLockFilename)));
+
+            Corpus corLoaded = CorpusPersister.LoadCorpus(tc.Directory, "tester", AccessMode.ReadWrite).Dataset;
+
+            Document docRiver = corLoaded.FindDocument("River essay");
+            Assert.Equal("Essays", docRiver.Folder.Name);
+            Assert.Equal("The river is long and cold.", docRiver.Content);
+            Assert.Equal(new[] { "Important" }, docRiver.AllLabels.Select(l => l.Name));
+            Assert.Equal("Water", docRiver.AllTopics.Single().ParentTopic.Name);
+            Document docLake = corLoaded.FindDocument("Lake notes");
+            Assert.Equal(docLake, docRiver.AllDocumentReferences.Single().TargetDocument);
+            Author auLoaded = docLake.AllAuthors.Single();
+            Assert.Equal(("Ada", "Lovelace", au.Gender.Name), (auLoaded.GivenName, auLoaded.FamilyName, auLoaded.Gender.Name));
+            Assert.Equal(new[] { docLake }, corLoaded.FindCollection("Picked").Documents);
+            Assert.Equal(new[] { docRiver }, corLoaded.FindCollection("Labelled").Documents);
+        }
+
+        [Fact]
+        public void LockLetsOneUserWriteAtATime()
+        {
+            using var tc = new TempCorpus("anna");
+            string strLockFile = tc.PathOf(CorpusPersister.CorpusLockFilename);
+            Assert.True(File.Exists(tc.PathOf(CorpusPersister.CorpusDatabaseFilename)));
+            Assert.True(File.Exists(strLockFile));
+
+            Assert.Throws<LockingException>(() => CorpusPersister.LoadCorpus(tc.Directory, "bert", AccessMode.ReadWrite));
+            // A lock left by the same user on this machine is taken over.
+            Assert.NotNull(CorpusPersister.LoadCorpus(tc.Directory, "anna", AccessMode.ReadWrite).Dataset);
+            Corpus corReadOnly = CorpusPersister.LoadCorpus(tc.Directory, "bert", AccessMode.ReadOnly).Dataset;
+            Assert.Throws<AccessModeException>(() => corReadOnly.Persister.SaveCorpus());
+            Assert.Throws<AccessModeException>(() => corReadOnly.AddNewDocument("x").CreateTextFile("text"));
+
+            CorpusPersister.ForceCorpusUnlock(tc.Directory);
+            Assert.False(File.Exists(strLockFile));
+            Corpus corBert = CorpusPersister.LoadCorpus(tc.Directory, "bert", AccessMode.ReadWrite).Dataset;
+            Assert.Equal("bert", corBert.Persister.GetWriteLockInfo().UserName);
+            corBert.Persister.SaveCorpus();
+        }
+
+        [Fact]
+        public void ActiveFilterSelectsDocumentsAndGuardsItsElements()
+        {
+            using var tc = new TempCorpus();
+            Corpus cor = tc.Corpus;
+            Document docRiver = tc.AddTextDocument("River", "The river is long.");
+            Document docLake = tc.AddTextDocument("Lake", "The lake is deep.");
+            Label la = cor.AddNewLabel("Water");
+            docRiver.AddLabel(la);
+            docLake.AddLabel(la);
+
+            Filter fil = cor.CreateFilter();
+            fil.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.Includes, la);
+            fil.RootCriterion.AddNewCriterionForContent(TextCriterionOp.Contains, "river");
+            cor.SetActiveFilter(fil);
+            Assert.Equal(new[] { docRiver }, cor.ActiveDocuments);
+            Assert.Equal(new[] { docRiver }, la.ActiveDocuments);
+
+            // An element that the active filter refers to cannot be deleted.
+            Assert.Throws<SemanticsException>(() => la.Delete());
+            fil.RootCriterion.Parts.First().IsNegated = true;
+            cor.RefreshActiveFilter();
+            Assert.Empty(cor.ActiveDocuments);
+
+            cor.SetNoActiveCollectionOrFilter();
+            Assert.Equal(2, cor.ActiveDocuments.Count);
+            la.Delete();
+            Assert.Empty(docRiver.AllLabels);
+        }
+
+        [Fact]
+        public void CollectionsSelectDocuments()
+        {
+            using var tc = new TempCorpus();
+            Corpus cor = tc.Corpus;
+            Document[] docs = Enumerable.Range(1, 4).Select(i => cor.AddNewDocument("Document " + i)).ToArray();
+            ManualCollection mcol = cor.AddNewManualCollection("Manual");
+            mcol.AddDocuments(docs.Take(3));
+            RandomCollection rcol = cor.AddNewRandomCollection("Random", mcol, 2, false);
+            Assert.Equal(2, rcol.Documents.Count);
+            Assert.All(rcol.Documents, doc => Assert.Contains(doc, mcol.Documents));
+
+            cor.SetActiveCollection(mcol);
+            Assert.Equal(docs.Take(3), cor.ActiveDocuments);
+            Collection colCopy = cor.CloneCollection(mcol, "Copy");
+            Assert.Equal(mcol.Documents, colCopy.Documents);
+            Assert.Same(colCopy, cor.FindCollection("Copy"));
+
+            // A document of a collection can be deleted; it leaves the collection.
+            docs[0].Delete(false);
+            cor.RefreshActiveCollection();
+            Assert.Equal(docs.Skip(1).Take(2), cor.ActiveDocuments);
+        }
+    }
+}
