@@ -4,10 +4,10 @@ namespace Eldevia.LogosLink.Desktop
 	{
 		public static void Initialize()
 		{
+			// These calls must come before the first window is created. (.NET Framework has no
+			// Application.SetHighDpiMode; DPI awareness is set through DevExpress's settings in Main.)
 			System.Windows.Forms.Application.EnableVisualStyles();
 			System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
-			// These calls must come before the first window is created.
-			System.Windows.Forms.Application.SetHighDpiMode(System.Windows.Forms.HighDpiMode.SystemAware);
 		}
 	}
 }

@@ -1,3 +1,6 @@
+using Eldevia.Basics.DataTypes;
+using Eldevia.LogosLink.Desktop.Attributes;
+
 namespace Eldevia.LogosLink.Desktop;
 
 /// <summary>

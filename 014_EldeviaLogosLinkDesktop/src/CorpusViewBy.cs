@@ -1,3 +1,5 @@
+using Eldevia.Basics.DataTypes;
+
 namespace Eldevia.LogosLink.Desktop;
 
 /// <summary>

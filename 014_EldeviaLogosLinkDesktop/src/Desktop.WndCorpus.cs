@@ -6,7 +6,6 @@ using System.Web;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Columns;
-using Eldevia.Basics.Common;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.DataTypes;
 using Eldevia.Basics.Infrastructure;
@@ -64,7 +63,7 @@ namespace Eldevia.LogosLink.Desktop
 				ShowData();
 				RefreshPageData();
 				if (dlg.EditAfterAddNew) {
-					newLabels.ForEach(la => OpenElementPropertyPage(la, BetterTabControl.Panel.Properties));
+					newLabels.ForEach(la => OpenElementPropertyPage(la, BetterTabControl.Panel.First));
 				}
 				// IsDirty is set only after a successful run; cancel and failure paths return
 				// before it.
@@ -101,7 +100,7 @@ namespace Eldevia.LogosLink.Desktop
 				ShowData();
 				RefreshPageData();
 				if (dlg.EditAfterAddNew) {
-					newTopics.ForEach(to => OpenElementPropertyPage(to, BetterTabControl.Panel.Properties));
+					newTopics.ForEach(to => OpenElementPropertyPage(to, BetterTabControl.Panel.First));
 				}
 				LoadedCorpus.IsDirty = true; return newTopics;
 				}
@@ -239,7 +238,7 @@ namespace Eldevia.LogosLink.Desktop
 				ShowData();
 				RefreshPageData();
 				if (dlg.EditAfterAddNew) {
-					newAuthors.ForEach(au => OpenElementPropertyPage(au, BetterTabControl.Panel.Properties));
+					newAuthors.ForEach(au => OpenElementPropertyPage(au, BetterTabControl.Panel.First));
 				}
 				LoadedCorpus.IsDirty = true; return newAuthors;
 				}
@@ -272,7 +271,7 @@ namespace Eldevia.LogosLink.Desktop
 				}
 				ShowData();
 				if (dlg.EditAfterAddNew) {
-					newDocuments.ForEach(doc => OpenElementPropertyPage(doc, BetterTabControl.Panel.Properties));
+					newDocuments.ForEach(doc => OpenElementPropertyPage(doc, BetterTabControl.Panel.First));
 				}
 				LoadedCorpus.IsDirty = true; return newDocuments;
 				}
@@ -390,7 +389,7 @@ namespace Eldevia.LogosLink.Desktop
 				}
 				ShowData();
 				if (bEditAfterAddNew) {
-					newDocuments.ForEach(doc => OpenElementPropertyPage(doc, BetterTabControl.Panel.Properties));
+					newDocuments.ForEach(doc => OpenElementPropertyPage(doc, BetterTabControl.Panel.First));
 				}
 				LoadedCorpus.IsDirty = true;
 				if (warnings != null && warnings.Count > 0) {
@@ -458,7 +457,7 @@ namespace Eldevia.LogosLink.Desktop
 				}
 				ShowData();
 				if (dlg.EditAfterAddNew) {
-					OpenElementPropertyPage(dref, BetterTabControl.Panel.Properties);
+					OpenElementPropertyPage(dref, BetterTabControl.Panel.First);
 				}
 				LoadedCorpus.IsDirty = true; return dref;
 				}
@@ -663,12 +662,12 @@ namespace Eldevia.LogosLink.Desktop
 						break;
 					}
 
-					case CorpusOrganiseMode.AsTreeByCollection:
-					case CorpusOrganiseMode.AsTreeByDirectory:
-					case CorpusOrganiseMode.AsTreeByAuthor:
-					case CorpusOrganiseMode.AsTreeByKind:
-					case CorpusOrganiseMode.AsTreeByTopic:
-					case CorpusOrganiseMode.AsTreeByCustomProperty: {
+					case CorpusOrganiseMode.ByFolder:
+					case CorpusOrganiseMode.ByLabel:
+					case CorpusOrganiseMode.ByTopic:
+					case CorpusOrganiseMode.ByAuthor:
+					case CorpusOrganiseMode.ByLinkedTheme:
+					case CorpusOrganiseMode.ByLinkedAgent: {
 						// The tree has no fallback; e.Match is false when no element matches.
 						firstMatching = tvElements.GetEntities<CorpusElement>().FirstOrDefault(core => core.MatchesText(txQuickFind.Text, false, false));
 						break;

@@ -44,7 +44,7 @@ namespace Eldevia.LogosLink.Desktop
 
 		#region properties/methods from base class LoadedDataset
 		internal AgencyModel AgencyModel { get; }
-		internal override AgencyModel Dataset { get { return AgencyModel; } }
+		internal override Dataset Dataset { get { return AgencyModel; } }
 		internal WndAgencyModel? AgencyModelWindow { get; set; }
 		internal override WndDataset? DatasetWindow { get { return AgencyModelWindow; } }
 

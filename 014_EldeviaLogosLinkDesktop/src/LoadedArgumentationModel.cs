@@ -42,7 +42,7 @@ namespace Eldevia.LogosLink.Desktop
 
 		#region properties/methods from base class LoadedDataset
 		internal ArgumentationModel ArgumentationModel { get; }
-		internal override ArgumentationModel Dataset { get { return ArgumentationModel; } }
+		internal override Dataset Dataset { get { return ArgumentationModel; } }
 		internal WndArgumentationModel? ArgumentationModelWindow { get; set; }
 		internal override WndDataset? DatasetWindow { get { return ArgumentationModelWindow; } }
 

@@ -40,7 +40,7 @@ namespace Eldevia.LogosLink.Desktop
 
 		#region properties/methods from base class LoadedDataset
 		internal Context Context { get; }
-		internal override Context Dataset { get { return Context; } }
+		internal override Dataset Dataset { get { return Context; } }
 		internal WndContext? ContextWindow { get; set; }
 		internal override WndDataset? DatasetWindow { get { return ContextWindow; } }
 

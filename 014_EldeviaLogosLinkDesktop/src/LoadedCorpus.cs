@@ -36,7 +36,7 @@ namespace Eldevia.LogosLink.Desktop
 
 		#region properties/methods from base class LoadedDataset
 		internal Corpus Corpus { get; }
-		internal override Corpus Dataset { get { return Corpus; } }
+		internal override Dataset Dataset { get { return Corpus; } }
 
 		/// <summary>
 		/// This follows the session lock's access mode, independently of IsOwnerCorpusReadOnly.

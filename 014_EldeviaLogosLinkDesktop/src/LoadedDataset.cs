@@ -162,7 +162,7 @@ namespace Eldevia.LogosLink.Desktop
 				return Dataset.Kind switch
 				{
 					DatasetKind.Context or DatasetKind.Ontology or  DatasetKind.ArgumentationModel or DatasetKind.Team => true,
-					DatasetKind.QuestionSet or DatasetKind.AgencyModel or DatasetKind.DecisionModel                     => false,
+					DatasetKind.QuestionSet or DatasetKind.AgencyModel or DatasetKind.Corpus                          => false,
 					_ => throw ExceptionUtils.NewInvalidOperationException_UnexpectedEnum("dataset kind", Dataset.Kind)
 				};
 			}

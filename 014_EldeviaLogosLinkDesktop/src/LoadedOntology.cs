@@ -31,7 +31,7 @@ namespace Eldevia.LogosLink.Desktop {
 
     #region Properties
     internal Ontology Ontology { get; }
-    internal override Ontology Dataset => Ontology;
+    internal override Dataset Dataset => Ontology;
     internal WndOntology OntologyWindow { get; set; }
     internal override WndDataset DatasetWindow => OntologyWindow;
 

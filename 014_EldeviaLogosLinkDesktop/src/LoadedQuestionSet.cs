@@ -31,7 +31,7 @@ namespace Eldevia.LogosLink.Desktop {
 
     #region Properties
     internal QuestionSet QuestionSet { get; }
-    internal override QuestionSet Dataset => QuestionSet;
+    internal override Dataset Dataset => QuestionSet;
     internal WndQuestionSet QuestionSetWindow { get; set; }
     internal override WndDataset DatasetWindow => QuestionSetWindow;
     /// <summary>

@@ -26,7 +26,7 @@ namespace Eldevia.LogosLink.Desktop {
 
     #region Properties
     internal Team Team { get; }
-    internal override Team Dataset => Team;
+    internal override Dataset Dataset => Team;
 
     /// <summary>
     /// Any caller that reads DatasetWindow must exclude teams, because this getter always throws.

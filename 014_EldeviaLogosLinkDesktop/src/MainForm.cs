@@ -1,31 +1,22 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraBars.Alerter;
 
 using Eldevia.Basics.DataTypes;
 using Eldevia.Basics.DataProcessing;
-using Eldevia.Basics.DataProcessing.LeftOvers;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.Infrastructure;
-using Eldevia.Basics.DataTypes.DataMarkup;
 using Eldevia.Basics.WinForms.Controls;
-using Eldevia.Basics.WinForms.Notification;
-using Eldevia.Basics.WinForms.AlertControl;
-using Eldevia.CustomProperties.Data;
 using Eldevia.CustomProperties.Engine;
 using Eldevia.CustomProperties.UserInterface;
-using Eldevia.LanguageProfiler.Data;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.OntologyEngine;
 using Eldevia.LogosLink.ArgumentationEngine;
-using Eldevia.DecisionKeyWizard.Data;
 using Eldevia.DecisionKeyWizard.Engine;
 
 using System.Net.Http;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 
-using Eldevia.LogosLink.CorpusEngine.CorpusJSF;
 using Eldevia.DecisionKeyWizard.UserInterface;
 
 namespace Eldevia.LogosLink.Desktop

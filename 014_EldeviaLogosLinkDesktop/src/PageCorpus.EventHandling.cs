@@ -1,14 +1,9 @@
 using DevExpress.XtraBars;
-using DevExpress.XtraEditors.DXErrorProvider;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.Desktop.Dialogs.Corpus;
-using Eldevia.LogosLink.Desktop.Dialogs.CustomProperties;
-using Eldevia.LogosLink.Desktop.Dialogs.Syncing;
-using Eldevia.LogosLink.Desktop.Dialogs.Team;
-using Eldevia.LogosLink.Desktop.Items.Corpus;
 using Eldevia.LogosLink.Desktop.Pages.Corpus;
 using Eldevia.LogosLink.OntologyEngine;
 using System;

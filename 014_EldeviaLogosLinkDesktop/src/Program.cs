@@ -28,9 +28,9 @@ namespace Eldevia.LogosLink.Desktop {
           // while this window is open.
           ipcm.StartListening((string strMessageType, string strMessageParameters) => {
             // Marshal the call to the GUI thread
-            wnd.Invoke(() => {
+            wnd.Invoke((MethodInvoker)(() => {
               WndMain.HandleIpcMessage(strMessageType, strMessageParameters);
-            });
+            }));
           });
 
           wnd.SetUp(strsParameters);

@@ -145,7 +145,7 @@ internal static class ServiceFacade
 				nameof(ServiceFacade),
 				nameof(ServiceFacade),
 				string.Empty,
-				$"DPI scaling factor = {(double)((Control)UiUtils.MainWindow).DeviceDpi / 96d}");
+				$"DPI scaling factor = {(double)UiUtils.MainWindow.DeviceDpi / 96d}");
 		}
 	}
 
@@ -203,7 +203,7 @@ internal static class ServiceFacade
 		}
 	}
 
-	internal static WndDataset OpenDatasetWindow(string strFilename, int? iElementId, bool bForceReadOnly)
+	internal static WndDataset OpenDatasetWindow(string strFilename, int? iElementId = null, bool bForceReadOnly = false)
 	{
 		// The window captured here is the one whose long operation ends in the finally block, even
 		// if a new window becomes active meanwhile.
@@ -401,7 +401,7 @@ internal static class ServiceFacade
 		return false;
 	}
 
-	internal static WndDataset OpenEmbeddedDatasetWindow(CDataset ds, int? iElementId)
+	internal static WndDataset OpenEmbeddedDatasetWindow(CDataset ds, int? iElementId = null)
 	{
 		switch (ds)
 		{

@@ -13,11 +13,9 @@ using Eldevia.CustomProperties.UserInterface;
 using Eldevia.LogosLink.AgencyEngine;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ContextEngine;
-using Eldevia.LogosLink.Corpora;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.Desktop.Attributes;
 using Eldevia.LogosLink.Desktop.Controls;
-using Eldevia.LogosLink.Desktop.Models;
 using Eldevia.LogosLink.Desktop.Properties;
 using Eldevia.LogosLink.OntologyEngine;
 using DevExpress.XtraBars;
@@ -215,7 +213,7 @@ internal static partial class UiUtils
 	  "llx" => DatasetKind.Context,
 	  "llo" => DatasetKind.Ontology,
 	  "lla" => DatasetKind.ArgumentationModel,
-	  "llq" => DatasetKind.InquirySet,
+	  "llq" => DatasetKind.QuestionSet,
 	  "lly" => DatasetKind.AgencyModel,
 	  _ => DatasetKind.Unknown
   };
@@ -248,7 +246,7 @@ internal static partial class UiUtils
  internal static bool SetProperty(object oTarget,
 	 															 string strPropertyName, object oValue,
 	 															 string strName,
-	 															 Control ctl, LoadedDataset lds, Action<string> acNotify)
+	 															 Control ctl, LoadedDataset lds, Action<string> acNotify = null)
  {
   SetPropertyResult sptr = SetPropertyImpl(oTarget, strPropertyName, oValue, strName, ctl, lds);
   if (sptr == SetPropertyResult.Error)
@@ -563,7 +561,7 @@ internal static partial class UiUtils
  internal static string DatasetToDisplay(Dataset ds)
   => ds == null
 	  ? string.Empty
-	  : $"{BetterEnums.DatasetKindEnum.AllItems[
+	  : $"{Common.BetterEnums.DatasetKindEnum.AllItems[
 				ds.Kind].Text} '{ds.Name}' {DataConversion.GuidToText(ds.Guid)}";
 
  internal static string LoadedDatasetToDisplay(LoadedDataset lds)
@@ -575,7 +573,7 @@ internal static partial class UiUtils
    return string.Empty;
 
   string str
-   = $"{BetterEnums.DatasetKindEnum.AllItems[
+   = $"{Common.BetterEnums.DatasetKindEnum.AllItems[
 			  lds.Provider.ProviderDatasetKind].Text} {
      DataConversion.GuidToText(lds.Provider.ProviderDatasetGuid)} '{lds.Provider.ProviderDatasetName
 	   }'";

@@ -1,14 +1,14 @@
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ContextEngine;
-using Eldevia.LogosLink.ContextEngine.BetterEnums;
+using static Eldevia.LogosLink.ContextEngine.BetterEnums;
 using Eldevia.LogosLink.OntologyEngine;
-using Eldevia.LogosLink.OntologyEngine.BetterEnums;
+using static Eldevia.LogosLink.OntologyEngine.BetterEnums;
 using Eldevia.LogosLink.ArgumentationEngine;
-using Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
+using static Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
 using Eldevia.LogosLink.AgencyEngine;
-using Eldevia.LogosLink.AgencyEngine.BetterEnums;
+using static Eldevia.LogosLink.AgencyEngine.BetterEnums;
 using Eldevia.LogosLink.CorpusEngine;
-using Eldevia.LogosLink.CorpusEngine.BetterEnums;
+using static Eldevia.LogosLink.CorpusEngine.BetterEnums;
 using Eldevia.LogosLink.TeamEngine;
 
 
@@ -154,10 +154,10 @@ namespace Eldevia.LogosLink.Desktop {
     /// </summary>
     internal static ItemTypeName TermListTypeToDisplay(TermList tel) {
       switch (tel.Kind) {
-        case TermListKind.CategoryNoun: return new ItemTypeName("Category Noun", "Category Nouns");
-        case TermListKind.AtomNoun: return new ItemTypeName("Atom Noun", "Atom Nouns");
-        case TermListKind.Adjective: return new ItemTypeName("Adjective", "Adjectives");
-        case TermListKind.Verb: return new ItemTypeName("Verb", "Verbs");
+        case TermListKind.CategoryNouns: return new ItemTypeName("Category Noun", "Category Nouns");
+        case TermListKind.AtomNouns: return new ItemTypeName("Atom Noun", "Atom Nouns");
+        case TermListKind.Adjectives: return new ItemTypeName("Adjective", "Adjectives");
+        case TermListKind.Verbs: return new ItemTypeName("Verb", "Verbs");
         default: throw ExceptionUtils.NewInvalidOperationException_UnexpectedEnum("term list kind", tel.Kind);
       }
     }
@@ -214,7 +214,7 @@ namespace Eldevia.LogosLink.Desktop {
       // Speaker is engine-qualified because AgencyEngine and ArgumentationEngine both declare one
       // and both namespaces are imported, so the bare name would be ambiguous. The specific
       // relation and force types come before ArgumentationRelation and IllocutionaryForce, so only
-      // a type matching none of them maps to an Unspecified kind.
+      // a type matching none of them maps to the general kind.
       if (ty?.IsAssignableTo(typeof(ArgumentationEngine.Speaker)) == true) amek = ArgumentationModelElementKind.Speaker;
       else if (ty?.IsAssignableTo(typeof(Locution)) == true) amek = ArgumentationModelElementKind.Locution;
       else if (ty?.IsAssignableTo(typeof(ArgumentationEngine.Denotation)) == true) amek = ArgumentationModelElementKind.Denotation;
@@ -223,7 +223,7 @@ namespace Eldevia.LogosLink.Desktop {
       else if (ty?.IsAssignableTo(typeof(Inference)) == true) amek = ArgumentationModelElementKind.Inference;
       else if (ty?.IsAssignableTo(typeof(Conflict)) == true) amek = ArgumentationModelElementKind.Conflict;
       else if (ty?.IsAssignableTo(typeof(Rephrase)) == true) amek = ArgumentationModelElementKind.Rephrase;
-      else if (ty?.IsAssignableTo(typeof(ArgumentationRelation)) == true) amek = ArgumentationModelElementKind.UnspecifiedArgumentationRelation;
+      else if (ty?.IsAssignableTo(typeof(ArgumentationRelation)) == true) amek = ArgumentationModelElementKind.ArgumentationRelation;
       else if (ty?.IsAssignableTo(typeof(Asserting)) == true) amek = ArgumentationModelElementKind.Asserting;
       else if (ty?.IsAssignableTo(typeof(Questioning)) == true) amek = ArgumentationModelElementKind.Questioning;
       else if (ty?.IsAssignableTo(typeof(Challenging)) == true) amek = ArgumentationModelElementKind.Challenging;
@@ -234,7 +234,7 @@ namespace Eldevia.LogosLink.Desktop {
       else if (ty?.IsAssignableTo(typeof(Agreeing)) == true) amek = ArgumentationModelElementKind.Agreeing;
       else if (ty?.IsAssignableTo(typeof(Disagreeing)) == true) amek = ArgumentationModelElementKind.Disagreeing;
       else if (ty?.IsAssignableTo(typeof(Restating)) == true) amek = ArgumentationModelElementKind.Restating;
-      else if (ty?.IsAssignableTo(typeof(IllocutionaryForce)) == true) amek = ArgumentationModelElementKind.UnspecifiedIllocutionaryForce;
+      else if (ty?.IsAssignableTo(typeof(IllocutionaryForce)) == true) amek = ArgumentationModelElementKind.IllocutionaryForce;
       else
         throw ExceptionUtils.NewInvalidOperationException_UnexpectedType("argumentation model element", ty);
       // Going through the kind table keeps these names identical to the ones the instance overload
@@ -361,7 +361,7 @@ namespace Eldevia.LogosLink.Desktop {
     internal static ItemTypeName CorpusElementTypeToDisplay(Type ty) {
       if (ty?.IsAssignableTo(typeof(Folder)) == true)
         return new ItemTypeName("Folder", "Folders");
-      else if (ty?.IsAssignableTo(typeof(Label)) == true)
+      else if (ty?.IsAssignableTo(typeof(CorpusEngine.Label)) == true)
         return new ItemTypeName("Label", "Labels");
       else if (ty?.IsAssignableTo(typeof(Topic)) == true)
         return new ItemTypeName("Topic", "Topics");

@@ -6,16 +6,18 @@ using Eldevia.Basics.DataTypes;
 using Eldevia.Basics.Infrastructure;
 using Eldevia.LogosLink.AgencyEngine;
 using Eldevia.LogosLink.ArgumentationEngine;
-using Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
+using static Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ContextEngine;
-using Eldevia.LogosLink.ContextEngine.BetterEnums;
+using static Eldevia.LogosLink.ContextEngine.BetterEnums;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.OntologyEngine;
-using Eldevia.LogosLink.OntologyEngine.BetterEnums;
+using static Eldevia.LogosLink.OntologyEngine.BetterEnums;
 using Eldevia.LogosLink.TeamEngine;
 using System;
 using System.Linq;
+using Speaker = Eldevia.LogosLink.ArgumentationEngine.Speaker;
+using Message = Eldevia.LogosLink.Common.Message;
 
 namespace Eldevia.LogosLink.Desktop {
 	internal static partial class UiUtils {

@@ -9,6 +9,8 @@ using Eldevia.LogosLink.AgencyEngine;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.TeamEngine;
+using Speaker = Eldevia.LogosLink.AgencyEngine.Speaker;
+using Label = Eldevia.LogosLink.CorpusEngine.Label;
 
 namespace Eldevia.LogosLink.Desktop
 {
@@ -27,7 +29,7 @@ namespace Eldevia.LogosLink.Desktop
 				return string.Empty;
 			else
 				return (inf.Key + " "
-					+ BetterEnums.InferenceTypeEnum.AllItems[inf.Type].Text
+					+ ArgumentationEngine.BetterEnums.InferenceTypeEnum.AllItems[inf.Type].Text
 					+ ": " + DataConversion.MakeList(
 						from prop in inf.Premises
 						select prop.Key, ", ", false)
@@ -49,7 +51,7 @@ namespace Eldevia.LogosLink.Desktop
 		{
 			if (rph is null) return string.Empty;
 			return (rph.Key + " "
-					+ BetterEnums.RephraseTypeEnum.AllItems[rph.Type].Text
+					+ ArgumentationEngine.BetterEnums.RephraseTypeEnum.AllItems[rph.Type].Text
 					+ ": " + rph.Source.Key + " 🡒 " + rph.Target.Key);
 		}
 		
@@ -86,7 +88,7 @@ namespace Eldevia.LogosLink.Desktop
 		{
 			if (ast is null) return string.Empty;
 			return (ast.Key + " "
-					+ BetterEnums.AssertingTypeEnum.AllItems[ast.Type].Text
+					+ ArgumentationEngine.BetterEnums.AssertingTypeEnum.AllItems[ast.Type].Text
 					+ ": " + ast.Anchor.Key + " 🡒 " + ast.Content.Key);
 		}
 		
@@ -94,7 +96,7 @@ namespace Eldevia.LogosLink.Desktop
 		{
 			if (qst is null) return string.Empty;
 			return (qst.Key + " "
-					+ BetterEnums.QuestioningTypeEnum.AllItems[qst.Type].Text
+					+ ArgumentationEngine.BetterEnums.QuestioningTypeEnum.AllItems[qst.Type].Text
 					+ ": " + qst.Anchor.Key + " 🡒 " + qst.Content.Key);
 		}
 		
@@ -134,7 +136,7 @@ namespace Eldevia.LogosLink.Desktop
 		{
 			if (ar is null) return string.Empty;
 			return (ar.Key + " "
-					+ BetterEnums.ArguingTypeEnum.AllItems[ar.Type].Text
+					+ ArgumentationEngine.BetterEnums.ArguingTypeEnum.AllItems[ar.Type].Text
 					+ ": " + ar.Anchor.Key + " 🡒 " + ar.Content.Key);
 		}
 		
@@ -142,7 +144,7 @@ namespace Eldevia.LogosLink.Desktop
 		{
 			if (ag is null) return string.Empty;
 			return (ag.Key + " "
-					+ BetterEnums.AgreeingTypeEnum.AllItems[ag.Type].Text
+					+ ArgumentationEngine.BetterEnums.AgreeingTypeEnum.AllItems[ag.Type].Text
 					+ ": " + ag.Anchor.Key + " 🡒 " + ag.Content.Key);
 		}
 		
@@ -150,7 +152,7 @@ namespace Eldevia.LogosLink.Desktop
 		{
 			if (dag is null) return string.Empty;
 			return (dag.Key + " "
-					+ BetterEnums.DisagreeingTypeEnum.AllItems[dag.Type].Text
+					+ ArgumentationEngine.BetterEnums.DisagreeingTypeEnum.AllItems[dag.Type].Text
 					+ ": " + dag.Anchor.Key + " 🡒 " + dag.Content.Key);
 		}
 		

@@ -5,6 +5,7 @@ using Eldevia.LogosLink.AgencyEngine;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.Common;
+using Speaker = Eldevia.LogosLink.AgencyEngine.Speaker;
 
 namespace Eldevia.LogosLink.Desktop;
 

@@ -6,8 +6,9 @@ using Eldevia.Basics.DataProcessing;
 using Eldevia.CustomProperties.Engine;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.CorpusEngine;
-using Eldevia.LogosLink.CorpusEngine.BetterEnums;
+using static Eldevia.LogosLink.CorpusEngine.BetterEnums;
 using Eldevia.LogosLink.CorpusEngine.Filters;
+using Label = Eldevia.LogosLink.CorpusEngine.Label;
 
 namespace Eldevia.LogosLink.Desktop
 {

@@ -2,7 +2,6 @@ using System.Drawing.Imaging;
 using System.IO.Compression;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraCharts;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraTreeList.Nodes;
 using Eldevia.Basics.DataTypes;
 using Eldevia.CustomProperties.Engine;
@@ -13,7 +12,6 @@ using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Filters;
-using Eldevia.LogosLink.CorpusEngine.Flow;
 using Eldevia.LogosLink.Desktop.Dialogs;
 using Eldevia.LogosLink.OntologyEngine;
 using Eldevia.LogosLink.TeamEngine;
@@ -22,9 +20,6 @@ using Eldevia.Basics.Infrastructure;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.DecisionKeyWizard.UserInterface;
 using Eldevia.LanguageProfiler.Engine;
-using Eldevia.LogosLink.Desktop.Dialogs.Temporal;
-using Eldevia.LogosLink.Desktop.Models;
-using ListViewItem = DevExpress.XtraEditors.Controls.ListViewItem;
 
 namespace Eldevia.LogosLink.Desktop;
 
@@ -158,7 +153,7 @@ internal static partial class UiUtils
     {
         return ServiceFacade.AppSettings.Highlights.ContextHighlights.FirstOrDefault(
             hi => ContextEngine.BetterEnums.ContextElementKindEnum.AllItems[cxe.ElementKind].Equals(hi.BetterEnumItem)
-                  && hi.Texts.Any(strText => cxe.MatchesText(strText)));
+                  && hi.Texts.Any(strText => cxe.MatchesText(strText, false, false)));
     }
 
     /// <summary>
@@ -176,21 +171,21 @@ internal static partial class UiUtils
     {
         return ServiceFacade.AppSettings.Highlights.ArgumentationModelHighlights.FirstOrDefault(
             hi => ArgumentationEngine.BetterEnums.ArgumentationModelElementKindEnum.AllItems[arme.ElementKind].Equals(hi.BetterEnumItem)
-                  && hi.Texts.Any(strText => arme.MatchesText(strText)));
+                  && hi.Texts.Any(strText => arme.MatchesText(strText, false, false)));
     }
 
     internal static Highlight<QuestionSetElementKind> GetApplicableHighlight(QuestionSetElement qste)
     {
         return ServiceFacade.AppSettings.Highlights.QuestionSetHighlights.FirstOrDefault(
             hi => AgencyEngine.BetterEnums.QuestionSetElementKindEnum.AllItems[qste.ElementKind].Equals(hi.BetterEnumItem)
-                  && hi.Texts.Any(strText => qste.MatchesText(strText)));
+                  && hi.Texts.Any(strText => qste.MatchesText(strText, false, false)));
     }
 
     internal static Highlight<AgencyModelElementKind> GetApplicableHighlight(AgencyModelElement ayme)
     {
         return ServiceFacade.AppSettings.Highlights.AgencyModelHighlights.FirstOrDefault(
             hi => AgencyEngine.BetterEnums.AgencyModelElementKindEnum.AllItems[ayme.ElementKind].Equals(hi.BetterEnumItem)
-                  && hi.Texts.Any(strText => ayme.MatchesText(strText)));
+                  && hi.Texts.Any(strText => ayme.MatchesText(strText, false, false)));
     }
 
     internal static Highlight<CorpusElementKind> GetApplicableHighlight(CorpusElement core)

@@ -31,7 +31,7 @@ partial class WndCorpus : WndDataset
 				// An empty quick-find means no filter. Where is deferred, so this test runs when
 				// the documents are enumerated below, not here.
 				if (strQuickFind.Length > 0)
-					enuDocuments = enuDocuments.Where (doc => doc.MatchesText (strQuickFind));
+					enuDocuments = enuDocuments.Where (doc => doc.MatchesText (strQuickFind, false, false));
 				
 				TreeNode tno;
 
@@ -81,10 +81,10 @@ partial class WndCorpus : WndDataset
 
 						// Get sub-topics matching the quick-find...
 						if (strQuickFind.Length > 0)
-							enuSubTopics = enuSubTopics.Where (e => e.MatchesText (strQuickFind) ||
-									           e.ActiveDocuments.Any (doc => doc.MatchesText (strQuickFind)) ||
-									           e.GetDescendants ().Any (toDescendant => toDescendant.MatchesText (strQuickFind) ||
-													       toDescendant.ActiveDocuments.Any (doc => doc.MatchesText (strQuickFind)))
+							enuSubTopics = enuSubTopics.Where (e => e.MatchesText (strQuickFind, false, false) ||
+									           e.ActiveDocuments.Any (doc => doc.MatchesText (strQuickFind, false, false)) ||
+									           e.GetDescendants ().Any (toDescendant => toDescendant.MatchesText (strQuickFind, false, false) ||
+													       toDescendant.ActiveDocuments.Any (doc => doc.MatchesText (strQuickFind, false, false)))
 																							);
 
 						enuSubTopics = UiUtils.SortTopics (enuSubTopics, Options.ViewBy);
@@ -141,8 +141,8 @@ partial class WndCorpus : WndDataset
 				// do, so the node may show empty.
 				if (strQuickFind.Length > 0)
 					enuAuthors =
-							enuAuthors.Where (au => au.MatchesText (strQuickFind) ||
-																	    au.ActiveDocuments.Any (doc => doc.MatchesText (strQuickFind)));
+							enuAuthors.Where (au => au.MatchesText (strQuickFind, false, false) ||
+																	    au.ActiveDocuments.Any (doc => doc.MatchesText (strQuickFind, false, false)));
 				
 				enuAuthors = UiUtils.SortAuthors (enuAuthors, Options.ViewBy);
 
@@ -168,7 +168,7 @@ partial class WndCorpus : WndDataset
 				else enuDocuments = au.ActiveDocuments;
 				
 				if (strQuickFind.Length > 0)
-					enuDocuments = enuDocuments.Where (doc => doc.MatchesText (strQuickFind));
+					enuDocuments = enuDocuments.Where (doc => doc.MatchesText (strQuickFind, false, false));
 				
 				TreeNode tno;
 
@@ -251,11 +251,11 @@ partial class WndCorpus : WndDataset
 						// KeyNotFoundException.
 						if (strQuickFind.Length > 0)
 								enuThemes =
-										enuThemes.Where (th => th.MatchesText (strQuickFind) ||
-									     dicDocumentsOfThemes [th].Any (doc => doc.MatchesText (strQuickFind)) ||
-									     th.GetDescendants ().Any (thDescendant => thDescendant.MatchesText (strQuickFind) ||
+										enuThemes.Where (th => th.MatchesText (strQuickFind, false, false) ||
+									     dicDocumentsOfThemes [th].Any (doc => doc.MatchesText (strQuickFind, false, false)) ||
+									     th.GetDescendants ().Any (thDescendant => thDescendant.MatchesText (strQuickFind, false, false) ||
 												     dicDocumentsOfThemes [thDescendant]
-													     .Any (doc => doc.MatchesText (strQuickFind))));
+													     .Any (doc => doc.MatchesText (strQuickFind, false, false))));
 						
 						// Themes and agents sort by the default context's ViewBy, while documents
 						// sort by Options.ViewBy.
@@ -286,7 +286,7 @@ partial class WndCorpus : WndDataset
 						else enuDocuments = dicDocumentsOfThemes [th];
 						
 						if (strQuickFind.Length > 0)
-							enuDocuments = enuDocuments.Where (doc => doc.MatchesText (strQuickFind));
+							enuDocuments = enuDocuments.Where (doc => doc.MatchesText (strQuickFind, false, false));
 						
 						TreeNode tno;
 
@@ -319,11 +319,11 @@ partial class WndCorpus : WndDataset
 								
 								// Get sub-themes matching the quick-find...
 								if (strQuickFind.Length > 0)
-									enuSubThemes = enuSubThemes.Where (e => e.MatchesText (strQuickFind) ||
-											              dicDocumentsOfThemes [e].Any (doc => doc.MatchesText (strQuickFind)) ||
-											              e.GetDescendants ().Any (thDescendant => thDescendant.MatchesText (strQuickFind) ||
+									enuSubThemes = enuSubThemes.Where (e => e.MatchesText (strQuickFind, false, false) ||
+											              dicDocumentsOfThemes [e].Any (doc => doc.MatchesText (strQuickFind, false, false)) ||
+											              e.GetDescendants ().Any (thDescendant => thDescendant.MatchesText (strQuickFind, false, false) ||
 																     dicDocumentsOfThemes [thDescendant]
-																	     .Any (doc => doc.MatchesText (strQuickFind)))
+																	     .Any (doc => doc.MatchesText (strQuickFind, false, false)))
 											             );
 
 								enuSubThemes = UiUtils.SortThemes (enuSubThemes,
@@ -438,7 +438,7 @@ partial class WndCorpus : WndDataset
 						else enuDocuments = dicDocumentsOfAgents [ag];
 						
 						if (strQuickFind.Length > 0)
-							enuDocuments = enuDocuments.Where (doc => doc.MatchesText (strQuickFind));
+							enuDocuments = enuDocuments.Where (doc => doc.MatchesText (strQuickFind, false, false));
 						
 						TreeNode tno;
 
@@ -472,11 +472,11 @@ partial class WndCorpus : WndDataset
 								
 								// Get sub-agents matching the quick-find...
 								if (strQuickFind.Length > 0)
-									enuSubAgents = enuSubAgents.Where (e => e.MatchesText (strQuickFind) ||
-											              dicDocumentsOfAgents [e].Any (doc => doc.MatchesText (strQuickFind)) ||
-											              e.GetDescendants ().Any (thDescendant => thDescendant.MatchesText (strQuickFind) ||
+									enuSubAgents = enuSubAgents.Where (e => e.MatchesText (strQuickFind, false, false) ||
+											              dicDocumentsOfAgents [e].Any (doc => doc.MatchesText (strQuickFind, false, false)) ||
+											              e.GetDescendants ().Any (thDescendant => thDescendant.MatchesText (strQuickFind, false, false) ||
 																     dicDocumentsOfAgents [thDescendant]
-																	     .Any (doc => doc.MatchesText (strQuickFind)))
+																	     .Any (doc => doc.MatchesText (strQuickFind, false, false)))
 											             );
 
 								enuSubAgents = UiUtils.SortAgents (enuSubAgents,

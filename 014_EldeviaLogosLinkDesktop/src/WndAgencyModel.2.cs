@@ -1,9 +1,7 @@
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.Infrastructure;
-using Eldevia.Basics.IO;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
-using Eldevia.Basics.WinForms.IO;
 using Eldevia.LogosLink.AgencyEngine;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.ContextEngine;
@@ -12,11 +10,9 @@ using Eldevia.LogosLink.Desktop.Controls;
 using Eldevia.LogosLink.Desktop.Managers;
 using Eldevia.LogosLink.Desktop.Pages;
 using Eldevia.LogosLink.Desktop.Pages.AgencyModel;
-using Eldevia.LogosLink.Desktop.Pages.Analysis;
 using Eldevia.LogosLink.Desktop.Settings;
 using System.Linq;
 using DevExpress.XtraBars;
-using DevExpress.XtraRichEdit.API.Native;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -131,11 +127,11 @@ namespace Eldevia.LogosLink.Desktop
 			IEnumerable<Question> qus = qug.Questions;
 			// The mental-state filters combine with AND, so a question must address every selected
 			// type. With no type selected, questions are not filtered by mental state.
-			if (msts.Contains(MentalStateType.Belief))
+			if (msts.Contains(MentalStateType.Beliefs))
 				qus = qus.Where((Question qu) => qu.AddressesBeliefs);
-			if (msts.Contains(MentalStateType.Desire))
+			if (msts.Contains(MentalStateType.Desires))
 				qus = qus.Where((Question qu) => qu.AddressesDesires);
-			if (msts.Contains(MentalStateType.Intention))
+			if (msts.Contains(MentalStateType.Intentions))
 				qus = qus.Where((Question qu) => qu.AddressesIntentions);
 			if (strQuickFind.Length > 0)
 				qus = qus.Where((Question qu) => qu.MatchesText(strQuickFind, false, true));
@@ -471,7 +467,7 @@ namespace Eldevia.LogosLink.Desktop
 			// off.
 			if (bUseSecondaryPanel)
 				tabMain.IsSplit = true;
-			tabMain.AddNewPage(pa, bUseSecondaryPanel ? BetterTabControl.Panel.Secondary : BetterTabControl.Panel.Primary);
+			tabMain.AddNewPage(pa, bUseSecondaryPanel ? BetterTabControl.Panel.Second : BetterTabControl.Panel.First);
 		}
 
 		protected override bool SetActivePage(string strKey)
@@ -497,7 +493,7 @@ namespace Eldevia.LogosLink.Desktop
 				return;
 			}
 
-			OpenElementPropertyPage(ayme, BetterTabControl.Panel.Primary);
+			OpenElementPropertyPage(ayme, BetterTabControl.Panel.First);
 		}
 
 		protected internal override void SyncElement(Element e)

@@ -18,6 +18,8 @@ using Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics;
 using Eldevia.LogosLink.Desktop.Settings;
 using Eldevia.LogosLink.OntologyEngine;
 using Eldevia.LogosLink.TeamEngine;
+using Speaker = Eldevia.LogosLink.AgencyEngine.Speaker;
+using Entity = Eldevia.LogosLink.AgencyEngine.Entity;
 
 namespace Eldevia.LogosLink.Desktop {
     internal partial class WndAgencyModel : WndDataset {
@@ -37,7 +39,7 @@ namespace Eldevia.LogosLink.Desktop {
             // Shift swaps the panel. Only Primary and Secondary are expected; any other value
             // throws before a page is built.
             if (ModifierKeys.HasFlag(Keys.Shift))
-                epaTarget = epaTarget switch { BetterTabControl.Panel.Primary => BetterTabControl.Panel.Secondary, BetterTabControl.Panel.Secondary => BetterTabControl.Panel.Primary,
+                epaTarget = epaTarget switch { BetterTabControl.Panel.First => BetterTabControl.Panel.Second, BetterTabControl.Panel.Second => BetterTabControl.Panel.First,
                     _ => throw ExceptionUtils.NewInvalidOperationException_UnexpectedEnum("panel", epaTarget) };
             PageAgencyModelElementProperties wqoTabPage = ayme switch {
                 Entity ent => new PageEntityProperties().Self(x => x.SetUp(LoadedAgencyModel, ent)),
@@ -67,7 +69,7 @@ namespace Eldevia.LogosLink.Desktop {
 
             // A page aimed at the secondary panel turns on the split first, so that the panel
             // exists when the page is added.
-            if (epaTarget == BetterTabControl.Panel.Secondary)
+            if (epaTarget == BetterTabControl.Panel.Second)
                 tabMain.IsSplit = true;
             tabMain.AddNewPage(wqoTabPage, epaTarget);
             FormatTabPageForHighlights(wqoTabPage);
@@ -198,7 +200,7 @@ namespace Eldevia.LogosLink.Desktop {
         /// </summary>
         private void DoCreateEmbeddedContext() {
             DlgGetCreateDatasetOfAgencyModelModeOptions dlgDatasetOfAgencyModelModeOptions = new DlgGetCreateDatasetOfAgencyModelModeOptions();
-            dlgDatasetOfAgencyModelModeOptions.SetUp(LoadedAgencyModel, "You are about to create an embedded context for the agency model.", DatasetKind.OntologyContext);
+            dlgDatasetOfAgencyModelModeOptions.SetUp(LoadedAgencyModel, "You are about to create an embedded context for the agency model.", DatasetKind.Context);
             if (dlgDatasetOfAgencyModelModeOptions.ShowDialog() != DialogResult.OK)
                 return;
             try {
@@ -429,7 +431,7 @@ namespace Eldevia.LogosLink.Desktop {
             ShowData();
             SetSelectedElement_Tree(spk);
             if (dlgNewSpeaker.EditAfterAddNew)
-                OpenElementPropertyPage(spk, BetterTabControl.Panel.Primary);
+                OpenElementPropertyPage(spk, BetterTabControl.Panel.First);
             LoadedAgencyModel.IsDirty = true;
             return spk;
         }
@@ -456,7 +458,7 @@ namespace Eldevia.LogosLink.Desktop {
             ShowData();
             SetSelectedElement_Tree(ent);
             if (dlgNewEntity.EditAfterAddNew)
-                OpenElementPropertyPage(ent, BetterTabControl.Panel.Primary);
+                OpenElementPropertyPage(ent, BetterTabControl.Panel.First);
             LoadedAgencyModel.IsDirty = true;
             return ent;
         }
@@ -507,7 +509,7 @@ namespace Eldevia.LogosLink.Desktop {
             // The tree selects the target question rather than the new response.
             SetSelectedElement_Tree(rsp.TargetQuestion);
             if (dlgNewResponse.EditAfterAddNew)
-                OpenElementPropertyPage(rsp, BetterTabControl.Panel.Primary);
+                OpenElementPropertyPage(rsp, BetterTabControl.Panel.First);
             LoadedAgencyModel.IsDirty = true;
             return rsp;
         }

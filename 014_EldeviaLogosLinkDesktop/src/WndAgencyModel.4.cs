@@ -246,7 +246,7 @@ namespace Eldevia.LogosLink.Desktop
     {
       // The editor's language is written back to the model's text content. The editor and the
       // dataset are passed along with the new value.
-      this.LoadedAgencyModel.AgencyModel.TextContent.SetProperty(
+      UiUtils.SetProperty(this.LoadedAgencyModel.AgencyModel.TextContent,
                    "Language", txconedMain.TextContent.Language, "Language",
                    txconedMain, this.LoadedDataset);
     }
@@ -282,7 +282,7 @@ namespace Eldevia.LogosLink.Desktop
     private void bbuHomeElementProperties_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
       var element = GetSelectedElement();
-      OpenElementPropertyPage(element, BetterTabControl.Panel.Properties);
+      OpenElementPropertyPage(element, BetterTabControl.Panel.First);
     }
 
 
@@ -539,7 +539,7 @@ namespace Eldevia.LogosLink.Desktop
     private void cxmiElementProperties_Click(object sender, EventArgs e)
     {
       var element = GetSelectedElement();
-      OpenElementPropertyPage(element, BetterTabControl.Panel.Properties);
+      OpenElementPropertyPage(element, BetterTabControl.Panel.First);
     }
 
 

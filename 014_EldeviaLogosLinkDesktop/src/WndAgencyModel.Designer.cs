@@ -1066,7 +1066,7 @@ namespace Eldevia.LogosLink.Desktop {
             // tvElements
             // 
             tvElements.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            tvElements.CollapseOrExpandOnDoubleClickMode = Eldevia.Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.DoubleClickOnParentNodeOfSelectedNode;
+            tvElements.CollapseOrExpandOnDoubleClickMode = Eldevia.Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.All;
             tvElements.HideSelection = false;
             tvElements.HorizontalScroll = false;
             tvElements.ImageIndex = 0;

@@ -187,7 +187,7 @@ namespace Eldevia.LogosLink.Desktop
 					// AgencyModelElement.
 					OpenElementPropertyPage(
 						(AgencyModelElement)e.Element!,
-						BetterTabControl.Panel.Properties);
+						BetterTabControl.Panel.First);
 					};
 
 			bmkedMain.DataChanged +=
@@ -205,7 +205,7 @@ namespace Eldevia.LogosLink.Desktop
 					{
 					OpenElementPropertyPage(
 						(AgencyModelElement)e.Element!,
-						BetterTabControl.Panel.Properties);
+						BetterTabControl.Panel.First);
 					};
 
 			comedMain.DataChanged +=

@@ -11,7 +11,6 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using Eldevia.LogosLink.Desktop.Controls;
 using Eldevia.LogosLink.Desktop.Pages;
-using Eldevia.LogosLink.Desktop.Tools;
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -14,7 +14,6 @@ using Eldevia.LogosLink.Desktop.Managers;
 using Eldevia.LogosLink.Desktop.Pages;
 using Eldevia.LogosLink.Desktop.Pages.ArgumentationModel;
 using Eldevia.LogosLink.Desktop.Settings;
-using Eldevia.LogosLink.Desktop.SettingsPages.ArgumentationModelOptions;
 using Eldevia.LogosLink.OntologyEngine;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.TeamEngine;

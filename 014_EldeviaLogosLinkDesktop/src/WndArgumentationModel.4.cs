@@ -10,7 +10,6 @@ using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation;
-using Eldevia.LogosLink.Desktop.Controls.Diagrams.Forms;
 using Eldevia.LogosLink.Desktop.Managers;
 using Eldevia.LogosLink.Desktop.Pages;
 using Eldevia.LogosLink.Desktop.Pages.ArgumentationModel;
@@ -57,7 +56,7 @@ namespace Eldevia.LogosLink.Desktop
                 tabMain.IsSplit = true;
                 }
 
-            tabMain.AddNewPage (pa, bUseSecondaryPanel ? BetterTabControl.Panel.Secondary : BetterTabControl.Panel.Primary);
+            tabMain.AddNewPage (pa, bUseSecondaryPanel ? BetterTabControl.Panel.Second : BetterTabControl.Panel.First);
             }
 
         /// <inheritdoc/>
@@ -99,7 +98,7 @@ namespace Eldevia.LogosLink.Desktop
 
             // Pages opened from here default to the primary panel, but the Ctrl key can still flip
             // them to the secondary panel.
-            OpenElementPropertyPage (oArme, BetterTabControl.Panel.Primary);
+            OpenElementPropertyPage (oArme, BetterTabControl.Panel.First);
 
             return;
             }
@@ -136,8 +135,8 @@ namespace Eldevia.LogosLink.Desktop
                 {
                 epa = epa switch
                     {
-                    BetterTabControl.Panel.Primary => BetterTabControl.Panel.Secondary,
-                    BetterTabControl.Panel.Secondary => BetterTabControl.Panel.Primary,
+                    BetterTabControl.Panel.First => BetterTabControl.Panel.Second,
+                    BetterTabControl.Panel.Second => BetterTabControl.Panel.First,
                     _ => throw ExceptionUtils.NewInvalidOperationException_UnexpectedEnum ("panel", epa),
                     };
                 }
@@ -185,7 +184,7 @@ namespace Eldevia.LogosLink.Desktop
 
             // A page placed in the secondary panel switches the tab control into split mode.
             // Nothing in this window switches split mode off.
-            if (epa == BetterTabControl.Panel.Secondary)
+            if (epa == BetterTabControl.Panel.Second)
                 {
                 tabMain.IsSplit = true;
                 }

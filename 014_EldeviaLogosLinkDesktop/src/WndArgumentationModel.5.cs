@@ -357,7 +357,7 @@ internal partial class WndArgumentationModel : WndDataset
 		ShowData();
 		SetSelectedElement_Tree(spe);
 
-		if (dlg.EditAfterAddNew) OpenElementPropertyPage(spe, BetterTabControl.Panel.Left);
+		if (dlg.EditAfterAddNew) OpenElementPropertyPage(spe, BetterTabControl.Panel.First);
 
 		LoadedArgumentationModel.IsDirty = true;
 

@@ -52,9 +52,9 @@ namespace Eldevia.LogosLink.Desktop
                 // the same propositions at once.
                 inf.Delete();
                 result = LoadedArgumentationModel.ArgumentationModel.AddNewConflict( source, target );
-                // The incoming illocution is recreated as an Appose disagreeing on the same
+                // The incoming illocution is recreated as a full disagreeing on the same
                 // anchor, so the speaker act still points at the new link.
-                if( ili is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewDisagreeing( anchor: ili.Anchor, content: result ).Type = DisagreeingType.Appose;
+                if( ili is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewDisagreeing( anchor: ili.Anchor, content: result ).Type = DisagreeingType.Full;
             }
             catch( Exception exception )
             {
@@ -123,8 +123,8 @@ namespace Eldevia.LogosLink.Desktop
             {
                 cfl.Delete();
                 result = LoadedArgumentationModel.ArgumentationModel.AddNewInference( source, target );
-                // The illocution becomes an Argue arguing, which pairs with the inference.
-                if( ill is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewArguing( anchor: ill.Anchor, content: result ).Type = ArguingType.Argue;
+                // The illocution becomes a factual arguing, which pairs with the inference.
+                if( ill is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewArguing( anchor: ill.Anchor, content: result ).Type = ArguingType.Factual;
             }
             catch( Exception exception )
             {
@@ -176,7 +176,7 @@ namespace Eldevia.LogosLink.Desktop
 
         /// <summary>
         /// A rephrase already has a single source and target, so both carry over unchanged. The
-        /// illocution becomes an Argue arguing.
+        /// illocution becomes a factual arguing.
         /// </summary>
         private Inference DoChangeRephraseToInference( Rephrase rph )
         {
@@ -190,7 +190,7 @@ namespace Eldevia.LogosLink.Desktop
             {
                 rph.Delete();
                 result = LoadedArgumentationModel.ArgumentationModel.AddNewInference( source, target );
-                if( ili is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewArguing( anchor: ili.Anchor, content: result ).Type = ArguingType.Argue;
+                if( ili is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewArguing( anchor: ili.Anchor, content: result ).Type = ArguingType.Factual;
             }
             catch( Exception exception )
             {
@@ -206,7 +206,7 @@ namespace Eldevia.LogosLink.Desktop
         }
 
         /// <summary>
-        /// The illocution becomes an Appose disagreeing, as in the inference-to-conflict
+        /// The illocution becomes a full disagreeing, as in the inference-to-conflict
         /// conversion.
         /// </summary>
         private Conflict DoChangeRephraseToConflict( Rephrase rph )
@@ -221,7 +221,7 @@ namespace Eldevia.LogosLink.Desktop
             {
                 rph.Delete();
                 result = LoadedArgumentationModel.ArgumentationModel.AddNewConflict( source, target );
-                if( ili is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewDisagreeing( anchor: ili.Anchor, content: result ).Type = DisagreeingType.Appose;
+                if( ili is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewDisagreeing( anchor: ili.Anchor, content: result ).Type = DisagreeingType.Full;
             }
             catch( Exception exception )
             {
@@ -251,7 +251,7 @@ namespace Eldevia.LogosLink.Desktop
             {
                 rst.Delete();
                 result = LoadedArgumentationModel.ArgumentationModel.AddNewAgreeing( anchor, content );
-                result.Type = AgreeingType.Accept;
+                result.Type = AgreeingType.Full;
             }
             catch( Exception exception )
             {
@@ -560,7 +560,7 @@ namespace Eldevia.LogosLink.Desktop
 
         private void diagedMain_ElementDoubleClick( object sender, ElementEventArgs e )
         {
-            OpenElementPropertyPage( e.Element, Eldevia.Basics.WinForms.Controls.BetterTabControl.Panel.Middle );
+            OpenElementPropertyPage( e.Element, Eldevia.Basics.WinForms.Controls.BetterTabControl.Panel.First );
         }
 
         #endregion

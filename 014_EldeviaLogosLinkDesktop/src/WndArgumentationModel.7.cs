@@ -6,7 +6,6 @@ using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.Desktop.Pages;
 using Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics;
 using Eldevia.LogosLink.Desktop.Properties;
-using Eldevia.LogosLink.Desktop.Windows;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
@@ -282,7 +281,7 @@ internal partial class WndArgumentationModel
 
         // The selection is copied to a list so List.ForEach can run. One property page opens for
         // each selected element.
-        armes.ToList().ForEach(arme => OpenElementPropertyPage(arme, BetterTabControl.Panel.FullProperties));
+        armes.ToList().ForEach(arme => OpenElementPropertyPage(arme, BetterTabControl.Panel.First));
         return;
     }
     private void cxmiElementDelete_Click(object sender, System.EventArgs e)

@@ -1,6 +1,3 @@
-using BasicClasses;
-using BasicClases;
-using Eldevia.Basics.WinForms.NaryTree;
 using Eldevia.Basics.WinForms;
 using Eldevia.LogosLink.AgencyEngine;
 using Eldevia.LogosLink.ArgumentationEngine;

@@ -3,7 +3,6 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraTreeList.StyleFormatConditions;
 using Eldevia.CustomProperties.Engine;
 using Eldevia.CustomProperties.UserInterface;
 using Eldevia.LogosLink.ArgumentationEngine;
@@ -15,15 +14,6 @@ namespace Eldevia.LogosLink.Desktop;
 
 internal partial class WndArgumentationModel
 {
-  ///<summary>
-  ///Erforderliche Designervariable.
-  ///</summary>
-  private System.ComponentModel.IContainer components = null;
-
-
-  private System.Windows.Forms.ToolStripMenuItem cxmiIllocutionaryForceChangeToAgreeing;
-  private System.Windows.Forms.ToolStripMenuItem cxmiIllocutionaryForceChangeToRestating;
-
   private void cxmiIllocutionaryForceChangeTo_DropDownOpening(object sender, EventArgs e)
   {
     IllocutionaryForce illocutionaryForce = GetSelectedElement() as IllocutionaryForce;

@@ -326,7 +326,7 @@ internal partial class WndArgumentationModel : WndDataset
 		// type, while a null element passes through unchanged. Navigation always targets the
 		// diagram panel, whichever editor raised it.
 		bmkedMain.NavRequested += (_,e) =>
-			OpenElementPropertyPage((ArgumentationModelElement)e.Element, BetterTabControl.Panel.Diagram);
+			OpenElementPropertyPage((ArgumentationModelElement)e.Element, BetterTabControl.Panel.First);
 		// Any bookmark change redraws the bookmark view, then RefreshUI and RefreshPageData run,
 		// so the panel, the window and the open page all reflect the edit.
 		bmkedMain.DataChanged += (_,_) =>
@@ -338,7 +338,7 @@ internal partial class WndArgumentationModel : WndDataset
 		// Uses the same cast and diagram target as bookmark navigation, so the same
 		// InvalidCastException applies.
 		comedMain.NavRequested += (_,e) =>
-			OpenElementPropertyPage((ArgumentationModelElement)e.Element, BetterTabControl.Panel.Diagram);
+			OpenElementPropertyPage((ArgumentationModelElement)e.Element, BetterTabControl.Panel.First);
 		// Same refresh sequence as for bookmarks, with the comment view in place of the bookmark
 		// view.
 		comedMain.DataChanged += (_,_) =>

@@ -281,7 +281,7 @@ internal partial class WndArgumentationModel : WndDataset
                         newProp);
 
                     // Standard type
-                    asserting.Type = AssertingType.Default;
+                    asserting.Type = AssertingType.Unknown;
 
                     break;
 
@@ -291,7 +291,7 @@ internal partial class WndArgumentationModel : WndDataset
                         newProp);
 
                     // Standard type
-                    questioning.Type = QuestioningType.Default;
+                    questioning.Type = QuestioningType.Unknown;
 
                     break;
 
@@ -393,7 +393,7 @@ internal partial class WndArgumentationModel : WndDataset
                     dlgNewInference.Data_AnchorTransition,
                     newInference);
 
-                newArguing.Type = ArguingType.Default;
+                newArguing.Type = ArguingType.Unknown;
             }
         }
 
@@ -453,7 +453,7 @@ internal partial class WndArgumentationModel : WndDataset
                     dlgNewConflict.Data_AnchorTransition,
                     newConflict);
 
-                newDisagreeing.Type = DisagreeingType.Default;
+                newDisagreeing.Type = DisagreeingType.Unknown;
             }
         }
 
@@ -520,7 +520,7 @@ internal partial class WndArgumentationModel : WndDataset
                             newRephrase);
 
                         // Only the agreeing gets a default type. No type is set on a restating.
-                        newAgreeing.Type = AgreeingType.Default;
+                        newAgreeing.Type = AgreeingType.Unknown;
 
                         break;
 

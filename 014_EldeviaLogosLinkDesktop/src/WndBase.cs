@@ -136,6 +136,22 @@ internal class WndBase : Form
     internal virtual string Title => Application.ProductName;
 
     /// <summary>
+    /// The DPI of the display the window is on. Mono's Windows Forms has no Control.DeviceDpi;
+    /// there the window's graphics give it.
+    /// </summary>
+    internal new int DeviceDpi
+    {
+        get
+        {
+            if (typeof(Control).GetProperty(nameof(DeviceDpi))?.GetValue(this) is int iDpi)
+                return iDpi;
+
+            using Graphics g = CreateGraphics();
+            return Convert.ToInt32(g.DpiX);
+        }
+    }
+
+    /// <summary>
     /// Hidden so the designer never writes this runtime flag into derived forms.
     /// </summary>
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -65,7 +65,7 @@ internal class WndContext : WndDataset {
     // Navigation from the editors always opens in the primary panel.
     this.bmkedMain.NavRequested +=
       (object? _, ElementEventArgs e) => this.OpenElementPropertyPage(
-        (ContextElement)e.Element, BetterTabControl.Panel.Primary);
+        (ContextElement)e.Element, BetterTabControl.Panel.First);
     // A bookmark change re-shows the panel and refreshes the ribbon and open pages so their
     // bookmark state matches.
     this.bmkedMain.DataChanged += (object? _, EventArgs e) => {
@@ -75,7 +75,7 @@ internal class WndContext : WndDataset {
       };
     this.comedMain.NavRequested +=
       (object? _, ElementEventArgs e) => this.OpenElementPropertyPage(
-        (ContextElement)e.Element, BetterTabControl.Panel.Primary);
+        (ContextElement)e.Element, BetterTabControl.Panel.First);
     this.comedMain.DataChanged += (object? _, EventArgs e) => {
       this.m_comvman.Show();
       this.RefreshUI();
@@ -603,7 +603,7 @@ internal class WndContext : WndDataset {
       bool bUseSecondaryPanel) {
     if (bUseSecondaryPanel) this.tabMain.IsSplit = true;
     this.tabMain.AddNewPage(
-      pa, bUseSecondaryPanel ? BetterTabControl.Panel.Secondary : BetterTabControl.Panel.Primary);
+      pa, bUseSecondaryPanel ? BetterTabControl.Panel.Second : BetterTabControl.Panel.First);
     }
 
   protected override bool SetActivePage(string? strKey) {
@@ -627,7 +627,7 @@ internal class WndContext : WndDataset {
         $"No element with id {iElementId.Value} can be found.");
       return;
       }
-    this.OpenElementPropertyPage(cxe, BetterTabControl.Panel.Primary);
+    this.OpenElementPropertyPage(cxe, BetterTabControl.Panel.First);
     }
 
   /// <summary>
@@ -652,8 +652,8 @@ internal class WndContext : WndDataset {
     // held opens on Secondary.
     if (ModifierKeys.HasFlag(Keys.Control)) {
       epaTarget = epaTarget switch {
-        BetterTabControl.Panel.Primary => BetterTabControl.Panel.Secondary,
-        BetterTabControl.Panel.Secondary => BetterTabControl.Panel.Primary,
+        BetterTabControl.Panel.First => BetterTabControl.Panel.Second,
+        BetterTabControl.Panel.Second => BetterTabControl.Panel.First,
         _ => throw ExceptionUtils.NewInvalidOperationException_UnexpectedEnum("panel", epaTarget),
         };
       }
@@ -709,7 +709,7 @@ internal class WndContext : WndDataset {
     pa.ProcessDpiScaling(dpisc);
 
     // Adding to the secondary panel turns the split on first.
-    if (epaTarget == BetterTabControl.Panel.Secondary) this.tabMain.IsSplit = true;
+    if (epaTarget == BetterTabControl.Panel.Second) this.tabMain.IsSplit = true;
     this.tabMain.AddNewPage(pa, epaTarget);
 
     this.FormatTabPageForHighlights(pa);
@@ -970,7 +970,7 @@ internal class WndContext : WndDataset {
     this.ShowData();
 
     this.SetSelectedElement_Tree(isu);
-    if (dlg.EditAfterAddNew) this.OpenElementPropertyPage(isu, BetterTabControl.Panel.Primary);
+    if (dlg.EditAfterAddNew) this.OpenElementPropertyPage(isu, BetterTabControl.Panel.First);
 
     this.LoadedContext.IsDirty = true;
     return isu;
@@ -998,7 +998,7 @@ internal class WndContext : WndDataset {
     this.ShowData();
 
     this.SetSelectedElement_Tree(th);
-    if (dlg.EditAfterAddNew) this.OpenElementPropertyPage(th, BetterTabControl.Panel.Primary);
+    if (dlg.EditAfterAddNew) this.OpenElementPropertyPage(th, BetterTabControl.Panel.First);
 
     this.LoadedContext.IsDirty = true;
     return th;
@@ -1026,7 +1026,7 @@ internal class WndContext : WndDataset {
     this.ShowData();
 
     this.SetSelectedElement_Tree(po);
-    if (dlg.EditAfterAddNew) this.OpenElementPropertyPage(po, BetterTabControl.Panel.Primary);
+    if (dlg.EditAfterAddNew) this.OpenElementPropertyPage(po, BetterTabControl.Panel.First);
 
     this.LoadedContext.IsDirty = true;
     return po;
@@ -1054,7 +1054,7 @@ internal class WndContext : WndDataset {
     this.ShowData();
 
     this.SetSelectedElement_Tree(ag);
-    if (dlg.EditAfterAddNew) this.OpenElementPropertyPage(ag, BetterTabControl.Panel.Primary);
+    if (dlg.EditAfterAddNew) this.OpenElementPropertyPage(ag, BetterTabControl.Panel.First);
 
     this.LoadedContext.IsDirty = true;
     return ag;
@@ -1240,7 +1240,7 @@ internal class WndContext : WndDataset {
 
   private void bbuHomeElementProperties_ItemClick(object sender, ItemClickEventArgs e) {
     ContextElement? cxe = this.GetSelectedElement();
-    this.OpenElementPropertyPage(cxe!, BetterTabControl.Panel.Primary);
+    this.OpenElementPropertyPage(cxe!, BetterTabControl.Panel.First);
     }
 
   private void bbuHomeElementDelete_ItemClick(object sender, ItemClickEventArgs e) {
@@ -1352,7 +1352,7 @@ internal class WndContext : WndDataset {
 
   private void cxmiElementProperties_Click(object sender, EventArgs e) {
     ContextElement? cxe = this.GetSelectedElement();
-    this.OpenElementPropertyPage(cxe!, BetterTabControl.Panel.Primary);
+    this.OpenElementPropertyPage(cxe!, BetterTabControl.Panel.First);
     }
 
   private void cxmiElementDelete_Click(object sender, EventArgs e) {
@@ -1762,7 +1762,7 @@ internal class WndContext : WndDataset {
     this.tvElements.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                 | System.Windows.Forms.AnchorStyles.Left)
                 | System.Windows.Forms.AnchorStyles.Right)));
-    this.tvElements.CollapseOrExpandOnDoubleClickMode = Eldevia.Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.ExceptIfEndsMatch;
+    this.tvElements.CollapseOrExpandOnDoubleClickMode = Eldevia.Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.All;
     this.tvElements.HideSelection = false;
     this.tvElements.HorizontalScroll = false;
     this.tvElements.ImageIndex = 0;

@@ -9,7 +9,6 @@ using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.OntologyEngine;
-using Eldevia.LogosLink.Common.Search;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.Basics.WinForms;

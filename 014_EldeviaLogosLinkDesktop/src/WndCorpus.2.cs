@@ -5,8 +5,6 @@ using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Filters;
 using Eldevia.LogosLink.Desktop.Managers;
 using Eldevia.LogosLink.Desktop.Pages.Corpus;
-using Eldevia.LogosLink.Desktop.Pages.Element;
-using Eldevia.LogosLink.Desktop.Pages.Home;
 using Eldevia.Basics.WinForms.Controls;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
@@ -18,10 +16,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Resources = Eldevia.LogosLink.Desktop.Properties.Resources;
 using Eldevia.LogosLink.Desktop.Pages;
-using Eldevia.LogosLink.Desktop.Pages.ContextSource;
-using Eldevia.LogosLink.ContextEngine.Structural;
-using Eldevia.LogosLink.Desktop.Managers.Augmentation;
-using Eldevia.LogosLink.ArgumentationEngine.Argumenta;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.AgencyEngine;
 
@@ -51,7 +45,7 @@ namespace Eldevia.LogosLink.Desktop
 			//Everything hard-coded because (a) no data model, (b) the sizes are not likely to be changed by the user
 			chDocumentKey.Width = 90;
 			chDocumentSourceId.Width = 120;
-			bmkedMain.NavRequested += (_, e) => OpenElementPropertyPage(e.Element, BetterTabControl.Panel.Secondary);
+			bmkedMain.NavRequested += (_, e) => OpenElementPropertyPage(e.Element, BetterTabControl.Panel.Second);
 			// A bookmark edit first shows the bookmarks panel, then refreshes the ribbon state and
 			// any open property pages so they reflect the change.
 			bmkedMain.DataChanged += (_, e) =>
@@ -60,7 +54,7 @@ namespace Eldevia.LogosLink.Desktop
 					RefreshUI();
 					RefreshPageData();
 				};
-			comedMain.NavRequested += (_, e) => OpenElementPropertyPage(e.Element, BetterTabControl.Panel.Secondary);
+			comedMain.NavRequested += (_, e) => OpenElementPropertyPage(e.Element, BetterTabControl.Panel.Second);
 			// Same sequence as for bookmarks, applied to the comments panel.
 			comedMain.DataChanged += (_, e) =>
 			{
@@ -386,7 +380,7 @@ namespace Eldevia.LogosLink.Desktop
 					ctrlHide = tvElements;
 					break;
 				case CorpusOrganiseMode.ByTopic:
-				case CorpusOrganiseMode.ByDate:
+				case CorpusOrganiseMode.ByFolder:
 				case CorpusOrganiseMode.ByAuthor:
 				case CorpusOrganiseMode.ByLabel:
 				case CorpusOrganiseMode.ByLinkedTheme:

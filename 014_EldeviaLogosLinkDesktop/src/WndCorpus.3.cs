@@ -148,7 +148,7 @@ internal partial class WndCorpus : WndDataset {
       lvDocuments.SortBy(GetColumnFromViewBy(Options.ViewBy));
       IEnumerable<CorpusEngine.Document> d2 = this.LoadedCorpus.Corpus.ActiveDocuments;
       // Empty quick-find text shows every active document.
-      if (p.Length > 0) d2 = d2.Where(doc => doc.MatchesText(p));
+      if (p.Length > 0) d2 = d2.Where(doc => doc.MatchesText(p, false, false));
       d2 = UiUtils.SortDocuments(d2, Options.ViewBy);
       var lvi = lvDocuments.AddEntities(d2);
       if (bchkViewHighlightsToggle.Checked)
@@ -168,7 +168,7 @@ internal partial class WndCorpus : WndDataset {
       if (p.Length > 0) {
          // A root folder stays when it matches itself, when one of its documents matches, or when
          // any descendant or its documents match, so the path down to a match is kept.
-         d = d.Where(fo => fo.MatchesText(p) || fo.ActiveDocuments.Any(doc => doc.MatchesText(p)) || fo.GetDescendants().Any(foDescendant => foDescendant.MatchesText(p) || foDescendant.ActiveDocuments.Any(doc => doc.MatchesText(p))));
+         d = d.Where(fo => fo.MatchesText(p, false, false) || fo.ActiveDocuments.Any(doc => doc.MatchesText(p, false, false)) || fo.GetDescendants().Any(foDescendant => foDescendant.MatchesText(p, false, false) || foDescendant.ActiveDocuments.Any(doc => doc.MatchesText(p, false, false))));
       }
       d = UiUtils.SortFolders(d, Options.ViewBy);
       foreach (var fo in d)
@@ -178,7 +178,7 @@ internal partial class WndCorpus : WndDataset {
    }
    private void ShowData_ByFolder_Folder(CorpusEngine.Folder fo, TreeNode tnoParent, string strQuickFind) {
       IEnumerable<CorpusEngine.Document> d = fo.ActiveDocuments;
-      if (strQuickFind.Length > 0) d = d.Where(doc => doc.MatchesText(strQuickFind));
+      if (strQuickFind.Length > 0) d = d.Where(doc => doc.MatchesText(strQuickFind, false, false));
       var tno = tvElements.AddEntity(fo, tnoParent);
       m_tvim.AddItem(fo, tno);
       if (Options.HighlightGroups) tno.BackColor = km_coGroupHighlight_Folders;
@@ -186,7 +186,7 @@ internal partial class WndCorpus : WndDataset {
       // Subfolders use the same ShowEmptyGroups choice as the roots, and only direct children of
       // this folder are taken.
       IEnumerable<CorpusEngine.Folder> fol = (Options.ShowEmptyGroups ? this.LoadedCorpus.Corpus.AllFolders : this.LoadedCorpus.Corpus.ActiveFolders).Where(foFind => foFind.ParentFolder == (Common.Item)fo);
-      if (strQuickFind.Length > 0) fol = fol.Where(e => e.MatchesText(strQuickFind) || e.ActiveDocuments.Any(doc => doc.MatchesText(strQuickFind)) || e.GetDescendants().Any(foDescendant => foDescendant.MatchesText(strQuickFind) || foDescendant.ActiveDocuments.Any(doc => doc.MatchesText(strQuickFind))));
+      if (strQuickFind.Length > 0) fol = fol.Where(e => e.MatchesText(strQuickFind, false, false) || e.ActiveDocuments.Any(doc => doc.MatchesText(strQuickFind, false, false)) || e.GetDescendants().Any(foDescendant => foDescendant.MatchesText(strQuickFind, false, false) || foDescendant.ActiveDocuments.Any(doc => doc.MatchesText(strQuickFind, false, false))));
       fol = UiUtils.SortFolders(fol, Options.ViewBy);
       // Subfolders are added before the folder's own documents, so they appear first under the
       // node.
@@ -210,7 +210,7 @@ internal partial class WndCorpus : WndDataset {
       ShowData_ByLabel_Label(d, null, null, p);
       IEnumerable<CorpusEngine.Label> lal = Options.ShowEmptyGroups ? this.LoadedCorpus.Corpus.AllLabels : this.LoadedCorpus.Corpus.ActiveLabels;
       // Labels are flat, so only the label and its own documents are tested.
-      if (p.Length > 0) lal = lal.Where(la => la.MatchesText(p) || la.ActiveDocuments.Any(doc => doc.MatchesText(p)));
+      if (p.Length > 0) lal = lal.Where(la => la.MatchesText(p, false, false) || la.ActiveDocuments.Any(doc => doc.MatchesText(p, false, false)));
       lal = UiUtils.SortLabels(lal, Options.ViewBy);
       foreach (var ao in lal)
          ShowData_ByLabel_Label(d, ao, null, p);
@@ -222,7 +222,7 @@ internal partial class WndCorpus : WndDataset {
       // This takes documents with no labels at all, counting inactive labels too.
       if (la is null) d = docs.Where(doc => doc.AllLabels.Count == 0);
       else d = la.ActiveDocuments;
-      if (strQuickFind.Length > 0) d = d.Where(doc => doc.MatchesText(strQuickFind));
+      if (strQuickFind.Length > 0) d = d.Where(doc => doc.MatchesText(strQuickFind, false, false));
       TreeNode tno;
       if (la is null) {
          if (tnoParent is null) tno = tvElements.Nodes.Add("(no labels)");
@@ -250,7 +250,7 @@ internal partial class WndCorpus : WndDataset {
       // As with folders, only root topics are taken, and a root stays when any descendant matches.
       var tp = (Options.ShowEmptyGroups ? this.LoadedCorpus.Corpus.AllTopics : this.LoadedCorpus.Corpus.ActiveTopics).Where(to => to.IsRoot);
       if (p.Length > 0) {
-         tp = tp.Where(to => to.MatchesText(p) || to.ActiveDocuments.Any(doc => doc.MatchesText(p)) || to.GetDescendants().Any(toDescendant => toDescendant.MatchesText(p) || toDescendant.ActiveDocuments.Any(doc => doc.MatchesText(p))));
+         tp = tp.Where(to => to.MatchesText(p, false, false) || to.ActiveDocuments.Any(doc => doc.MatchesText(p, false, false)) || to.GetDescendants().Any(toDescendant => toDescendant.MatchesText(p, false, false) || toDescendant.ActiveDocuments.Any(doc => doc.MatchesText(p, false, false))));
       }
       tp = UiUtils.SortTopics(tp, Options.ViewBy);
       foreach (var to in tp)

@@ -10,7 +10,6 @@ using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.Desktop.Pages;
 using Eldevia.LogosLink.Desktop.Pages.Corpus;
 using Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics;
-using Eldevia.LogosLink.Desktop.Resources;
 using Eldevia.LogosLink.Desktop.Settings;
 using Eldevia.LogosLink.TeamEngine;
 using Label = Eldevia.LogosLink.CorpusEngine.Label;
@@ -437,7 +436,7 @@ namespace Eldevia.LogosLink.Desktop
 			{
 				tabMain.IsSplit = true;
 			}
-			tabMain.AddNewPage(pa, bUseSecondaryPanel ? BetterTabControl.Panel.Secondary : BetterTabControl.Panel.Primary);
+			tabMain.AddNewPage(pa, bUseSecondaryPanel ? BetterTabControl.Panel.Second : BetterTabControl.Panel.First);
 		}
 		
 		protected override bool SetActivePage(string strKey)
@@ -466,7 +465,7 @@ namespace Eldevia.LogosLink.Desktop
 				return;
 			}
 
-			OpenElementPropertyPage(el, BetterTabControl.Panel.Primary);
+			OpenElementPropertyPage(el, BetterTabControl.Panel.First);
 		}
 
 		
@@ -505,8 +504,8 @@ namespace Eldevia.LogosLink.Desktop
 			{
 				epa = epaSource switch
 				{
-					BetterTabControl.Panel.Primary => BetterTabControl.Panel.Secondary,
-					BetterTabControl.Panel.Secondary => BetterTabControl.Panel.Primary,
+					BetterTabControl.Panel.First => BetterTabControl.Panel.Second,
+					BetterTabControl.Panel.Second => BetterTabControl.Panel.First,
 					_ => throw ExceptionUtils.NewInvalidOperationException_UnexpectedEnum("panel", epa)
 				};
 			}
@@ -567,7 +566,7 @@ namespace Eldevia.LogosLink.Desktop
 			var dpiScr = new DpiScaler(0, DeviceDpi);
 			pa.ProcessDpiScaling(dpiScr);
 
-			if (epa == BetterTabControl.Panel.Secondary)
+			if (epa == BetterTabControl.Panel.Second)
 			{
 				tabMain.IsSplit = true;
 			}

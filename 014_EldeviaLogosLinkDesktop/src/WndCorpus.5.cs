@@ -1,52 +1,28 @@
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.Infrastructure;
-using Eldevia.Basics.Utils;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.AgencyEngine;
-using Eldevia.LogosLink.AgencyEngine.Exceptions;
 using Eldevia.LogosLink.ArgumentationEngine;
-using Eldevia.LogosLink.ArgumentationEngine.Exceptions;
-using Eldevia.LogosLink.ArgumentationEngine.Io;
-using Eldevia.LogosLink.ArgumentationEngine.Options;
-using Eldevia.LogosLink.ArgumentationEngine.Xlsx;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.CorpusEngine;
-using Eldevia.LogosLink.CorpusEngine.Exceptions;
-using Eldevia.LogosLink.CorpusEngine.Processing;
-using Eldevia.LogosLink.Desktop.ArgumentationModelProcessing;
 using Eldevia.LogosLink.Desktop.Dialogs.Corpus;
-using Eldevia.LogosLink.Desktop.Dialogs.Messaging;
-using Eldevia.LogosLink.Desktop.Messaging;
 using Eldevia.LogosLink.Desktop.Properties;
 using Eldevia.LogosLink.Desktop.Settings;
-using Eldevia.LogosLink.Messaging.Actions;
-using Eldevia.LogosLink.Messaging.Events;
 using Eldevia.LogosLink.OntologyEngine;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using Eldevia.CustomProperties.Engine;
-using Eldevia.LogosLink.ArgumentationEngine.Xlsx.DataStructures;
-using Eldevia.LogosLink.ContextEngine.Xlsx;
-using Eldevia.LogosLink.OntologyEngine.Exceptions;
-using Eldevia.LogosLink.OntologyEngine.Options;
-using Eldevia.LogosLink.OntologyEngine.Xlsx.DataStructures;
-using Eldevia.LogosLink.Common.Exceptions;
 using Eldevia.LogosLink.Common.Properties;
 using Eldevia.LogosLink.ContextEngine;
-using Eldevia.LogosLink.ContextEngine.Exceptions;
-using Eldevia.LogosLink.ContextEngine.Io;
-using Eldevia.LogosLink.ContextEngine.Option;
 using Eldevia.DecisionKeyWizard.Engine;
 using Eldevia.DecisionKeyWizard.UserInterface;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Eldevia.LogosLink.Desktop.Dialogs.Argumentation;
 using Eldevia.LogosLink.Desktop.Dialogs.Ontology;
 using Eldevia.LogosLink.TeamEngine;
-using Eldevia.LogosLink.Desktop.Dialogs.Agency;
 using Eldevia.LogosLink.Desktop.Dialogs.Context;
 
 namespace Eldevia.LogosLink.Desktop
@@ -266,12 +242,12 @@ namespace Eldevia.LogosLink.Desktop
                     }
 
                     break;
-                case CorpusOrganiseMode.AsFolderTreeWithLabelledFolders:
-                case CorpusOrganiseMode.AsDocumentTreeWithLabelledDocuments:
-                case CorpusOrganiseMode.AsLabelTree:
-                case CorpusOrganiseMode.AsDocumentTreeWithLabelledFolders:
-                case CorpusOrganiseMode.AsFolderTreeWithLabelledDocuments:
-                case CorpusOrganiseMode.AsTopicTree:
+                case CorpusOrganiseMode.ByFolder:
+                case CorpusOrganiseMode.ByLabel:
+                case CorpusOrganiseMode.ByTopic:
+                case CorpusOrganiseMode.ByAuthor:
+                case CorpusOrganiseMode.ByLinkedTheme:
+                case CorpusOrganiseMode.ByLinkedAgent:
                     if (m_tvim.ContainsItem(core))
                     {
                         // Item2 holds the further tree nodes for the same element; they are

@@ -21,7 +21,6 @@ using Eldevia.LanguageProfiler.Engine;
 using Eldevia.LogosLink.Desktop.Pages.Team;
 using Eldevia.LogosLink.Desktop.Pages.Ontology;
 using Eldevia.LogosLink.Desktop.Pages.Context;
-using Eldevia.LogosLink.Desktop.Pages.Profiling;
 
 namespace Eldevia.LogosLink.Desktop
 {

@@ -506,7 +506,7 @@ namespace Eldevia.LogosLink.Desktop
 			pg.SetUp(LoadedCorpus);
 
 			pg.SyncRequested += (_, e) => SyncElement(e.Element);
-			pg.NavRequested += (_, e) => OpenElementPropertyPage(e.Element, BetterTabControl.Panel.Property);
+			pg.NavRequested += (_, e) => OpenElementPropertyPage(e.Element, BetterTabControl.Panel.First);
 			pg.DeleteElementRequested += (_, e) => DeleteElement(e.Element, false, null);
 
 			pg.ProcessDpiScaling(new DpiScaler(0, DeviceDpi));
@@ -524,7 +524,7 @@ namespace Eldevia.LogosLink.Desktop
 
 			pg.DataChanged += (_, _) => ShowData();
 			pg.SyncRequested += (_, e) => SyncElement(e.Element);
-			pg.NavRequested += (_, e) => OpenElementPropertyPage(e.Element, BetterTabControl.Panel.Property);
+			pg.NavRequested += (_, e) => OpenElementPropertyPage(e.Element, BetterTabControl.Panel.First);
 			pg.DeleteElementsRequested += (_, e) => DeleteElements(e.Elements.Cast<CorpusElement>());
 
 			pg.ProcessDpiScaling(new DpiScaler(0, DeviceDpi));
@@ -542,7 +542,7 @@ namespace Eldevia.LogosLink.Desktop
 
 			pg.DataChanged += (_, _) => ShowData();
 			pg.SyncRequested += (_, e) => SyncElement(e.Element);
-			pg.NavRequested += (_, e) => OpenElementPropertyPage(e.Element, BetterTabControl.Panel.Property);
+			pg.NavRequested += (_, e) => OpenElementPropertyPage(e.Element, BetterTabControl.Panel.First);
 			pg.DeleteElementRequested += (_, e) => DeleteElement(e.Element, false, null);
 
 			pg.ProcessDpiScaling(new DpiScaler(0, DeviceDpi));
@@ -560,7 +560,7 @@ namespace Eldevia.LogosLink.Desktop
 
 			pg.DataChanged += (_, _) => ShowData();
 			pg.SyncRequested += (_, e) => SyncElement(e.Element);
-			pg.NavRequested += (_, e) => OpenElementPropertyPage(e.Element, BetterTabControl.Panel.Property);
+			pg.NavRequested += (_, e) => OpenElementPropertyPage(e.Element, BetterTabControl.Panel.First);
 			pg.DeleteElementsRequested += (_, e) => DeleteElements(e.Elements.Cast<CorpusElement>());
 
 			pg.ProcessDpiScaling(new DpiScaler(0, DeviceDpi));
@@ -696,7 +696,7 @@ namespace Eldevia.LogosLink.Desktop
 			// Each new folder gets its own property page when the user asked to edit after adding.
 			if (dlg.EditAfterAddNew)
 			{
-				asFolders.ForEach(fo => OpenElementPropertyPage(fo, BetterTabControl.Panel.Property));
+				asFolders.ForEach(fo => OpenElementPropertyPage(fo, BetterTabControl.Panel.First));
 			}
 
 			LoadedCorpus.IsDirty = true;

@@ -2,7 +2,6 @@ using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Filters;
-using Eldevia.LogosLink.Desktop.WindowsForms;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -47,7 +46,7 @@ namespace Eldevia.LogosLink.Desktop
 
             // Is matches only documents directly in this folder. The descendants variant below
             // uses IsChildOf.
-            niceFilter.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.Is, selFolder);
+            niceFilter.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.Includes, selFolder);
 
             SetFilter(niceFilter);
         }
@@ -57,7 +56,7 @@ namespace Eldevia.LogosLink.Desktop
             Folder selFolder = GetSelectedElement() as Folder;
             Filter niceFilter = LoadedCorpus.Corpus.CreateFilter();
 
-            niceFilter.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.IsChildOf, selFolder);
+            niceFilter.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.IncludesOrDescendants, selFolder);
 
             SetFilter(niceFilter);
         }
@@ -67,7 +66,7 @@ namespace Eldevia.LogosLink.Desktop
             Folder selFolder = GetSelectedElement() as Folder;
             Filter niceFilter = LoadedCorpus.Corpus.CreateFilter();
 
-            niceFilter.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.IsNot, selFolder);
+            niceFilter.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.NotIncludes, selFolder);
 
             SetFilter(niceFilter);
         }
@@ -77,7 +76,7 @@ namespace Eldevia.LogosLink.Desktop
             Folder selFolder = GetSelectedElement() as Folder;
             Filter niceFilter = LoadedCorpus.Corpus.CreateFilter();
 
-            niceFilter.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.IsNotChildOf, selFolder);
+            niceFilter.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.NotIncludesOrDescendants, selFolder);
 
             SetFilter(niceFilter);
         }
@@ -106,7 +105,7 @@ namespace Eldevia.LogosLink.Desktop
             Label selLabel = GetSelectedElement() as Label;
             Filter niceFilter = LoadedCorpus.Corpus.CreateFilter();
 
-            niceFilter.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.Has, selLabel);
+            niceFilter.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.Includes, selLabel);
 
             SetFilter(niceFilter);
         }
@@ -118,8 +117,8 @@ namespace Eldevia.LogosLink.Desktop
 
             // The two criteria together select documents whose only label is this one. The root's
             // operator is left as created, while the shared-item filters below switch it to Or.
-            niceFilter.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.Has, selLabel);
-            niceFilter.RootCriterion.AddNewCriterionForLabelCount(IntegerCriterionOp.IsEqualTo, 1);
+            niceFilter.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.Includes, selLabel);
+            niceFilter.RootCriterion.AddNewCriterionForLabelCount(IntegerCriterionOp.Equals, 1);
 
             SetFilter(niceFilter);
         }
@@ -129,7 +128,7 @@ namespace Eldevia.LogosLink.Desktop
             Label selLabel = GetSelectedElement() as Label;
             Filter niceFilter = LoadedCorpus.Corpus.CreateFilter();
 
-            niceFilter.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.HasNo, selLabel);
+            niceFilter.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.NotIncludes, selLabel);
 
             SetFilter(niceFilter);
         }
@@ -211,7 +210,7 @@ namespace Eldevia.LogosLink.Desktop
             Topic selTopic = GetSelectedElement() as Topic;
             Filter niceFilter = LoadedCorpus.Corpus.CreateFilter();
 
-            niceFilter.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.Has, selTopic);
+            niceFilter.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.Includes, selTopic);
 
             SetFilter(niceFilter);
         }
@@ -223,8 +222,8 @@ namespace Eldevia.LogosLink.Desktop
 
             // The Has criterion plus a topic count of exactly 1 means this topic is the document's
             // only one.
-            niceFilter.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.Has, selTopic);
-            niceFilter.RootCriterion.AddNewCriterionForTopicCount(IntegerCriterionOp.IsEqualTo, 1);
+            niceFilter.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.Includes, selTopic);
+            niceFilter.RootCriterion.AddNewCriterionForTopicCount(IntegerCriterionOp.Equals, 1);
 
             SetFilter(niceFilter);
         }
@@ -236,7 +235,7 @@ namespace Eldevia.LogosLink.Desktop
 
             // HasChild backs the 'this or descendants' entry. Has alone matches only the topic
             // itself.
-            niceFilter.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.HasChild, selTopic);
+            niceFilter.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.IncludesOrDescendants, selTopic);
 
             SetFilter(niceFilter);
         }
@@ -246,7 +245,7 @@ namespace Eldevia.LogosLink.Desktop
             Topic selTopic = GetSelectedElement() as Topic;
             Filter niceFilter = LoadedCorpus.Corpus.CreateFilter();
 
-            niceFilter.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.HasNo, selTopic);
+            niceFilter.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.NotIncludes, selTopic);
 
             SetFilter(niceFilter);
         }
@@ -256,7 +255,7 @@ namespace Eldevia.LogosLink.Desktop
             Topic selTopic = GetSelectedElement() as Topic;
             Filter niceFilter = LoadedCorpus.Corpus.CreateFilter();
 
-            niceFilter.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.HasNoChild, selTopic);
+            niceFilter.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.NotIncludesOrDescendants, selTopic);
 
             SetFilter(niceFilter);
         }
@@ -276,7 +275,7 @@ namespace Eldevia.LogosLink.Desktop
             Author selAuthor = GetSelectedElement() as Author;
             Filter niceFilter = LoadedCorpus.Corpus.CreateFilter();
 
-            niceFilter.RootCriterion.AddNewCriterionForAuthors(ReferenceCriterionOp.Has, selAuthor);
+            niceFilter.RootCriterion.AddNewCriterionForAuthors(ReferenceCriterionOp.Includes, selAuthor);
 
             SetFilter(niceFilter);
         }
@@ -286,8 +285,8 @@ namespace Eldevia.LogosLink.Desktop
             Author selAuthor = GetSelectedElement() as Author;
             Filter niceFilter = LoadedCorpus.Corpus.CreateFilter();
 
-            niceFilter.RootCriterion.AddNewCriterionForAuthors(ReferenceCriterionOp.Has, selAuthor);
-            niceFilter.RootCriterion.AddNewCriterionForAuthorCount(IntegerCriterionOp.IsEqualTo, 1);
+            niceFilter.RootCriterion.AddNewCriterionForAuthors(ReferenceCriterionOp.Includes, selAuthor);
+            niceFilter.RootCriterion.AddNewCriterionForAuthorCount(IntegerCriterionOp.Equals, 1);
 
             SetFilter(niceFilter);
         }
@@ -297,7 +296,7 @@ namespace Eldevia.LogosLink.Desktop
             Author selAuthor = GetSelectedElement() as Author;
             Filter niceFilter = LoadedCorpus.Corpus.CreateFilter();
 
-            niceFilter.RootCriterion.AddNewCriterionForAuthors(ReferenceCriterionOp.HasNo, selAuthor);
+            niceFilter.RootCriterion.AddNewCriterionForAuthors(ReferenceCriterionOp.NotIncludes, selAuthor);
 
             SetFilter(niceFilter);
         }
@@ -441,7 +440,7 @@ namespace Eldevia.LogosLink.Desktop
             newFilter.RootCriterion.PartBoolOperator = CompoundCriterionPartBoolOp.Or;
             foreach (Label label in selDoc.AllLabels)
             {
-                newFilter.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.Has, label);
+                newFilter.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.Includes, label);
             }
 
             SetFilter(newFilter);
@@ -456,7 +455,7 @@ namespace Eldevia.LogosLink.Desktop
             newFilter.RootCriterion.PartBoolOperator = CompoundCriterionPartBoolOp.Or;
             foreach (Topic topic in selDoc.AllTopics)
             {
-                newFilter.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.Has, topic);
+                newFilter.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.Includes, topic);
             }
 
             SetFilter(newFilter);
@@ -471,7 +470,7 @@ namespace Eldevia.LogosLink.Desktop
             newFilter.RootCriterion.PartBoolOperator = CompoundCriterionPartBoolOp.Or;
             foreach (Author author in selDoc.AllAuthors)
             {
-                newFilter.RootCriterion.AddNewCriterionForAuthors(ReferenceCriterionOp.Has, author);
+                newFilter.RootCriterion.AddNewCriterionForAuthors(ReferenceCriterionOp.Includes, author);
             }
 
             SetFilter(newFilter);

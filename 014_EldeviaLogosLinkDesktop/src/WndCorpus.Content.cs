@@ -573,7 +573,7 @@ namespace Eldevia.LogosLink.Desktop
 		{
 			// ToList() materialises the selection before any page opens. One General property page
 			// is opened per selected element, with no filtering by type.
-			GetSelectedElements().ToList().ForEach(el => OpenElementPropertyPage(el, BetterTabControl.Panel.General));
+			GetSelectedElements().ToList().ForEach(el => OpenElementPropertyPage(el, BetterTabControl.Panel.First));
 		}
 
 		private void cxmiElementDelete_Click(object sender, EventArgs e)

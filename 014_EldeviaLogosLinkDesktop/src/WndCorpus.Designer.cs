@@ -521,7 +521,7 @@ namespace Eldevia.LogosLink.Desktop
             this.tvElements.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.tvElements.CollapseOrExpandOnDoubleClickMode = Eldevia.Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.WithoutLabelEditing;
+            this.tvElements.CollapseOrExpandOnDoubleClickMode = Eldevia.Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.All;
             this.tvElements.HideSelection = false;
             this.tvElements.HorizontalScroll = false;
             this.tvElements.ImageIndex = 0;

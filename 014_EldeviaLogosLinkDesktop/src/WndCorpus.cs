@@ -4,12 +4,9 @@ using DevExpress.XtraBars.Ribbon;
 using Eldevia.Basics.DataTypes;
 using Eldevia.Basics.WinForms;
 using Eldevia.LogosLink.Common;
-using Eldevia.LogosLink.Common.ArgumentationEngine;
 using Eldevia.LogosLink.CorpusEngine;
-using Eldevia.LogosLink.CorpusEngine.ArgumentationEngine;
 using Eldevia.LogosLink.Desktop.Controls;
 using Eldevia.LogosLink.Desktop.Settings;
-using Eldevia.LogosLink.Desktop.Tools;
 
 using System.Windows.Forms;
 
@@ -35,22 +32,8 @@ namespace Eldevia.LogosLink.Desktop {
         protected Managers.CorpusFilterViewManager m_fvman;
 
         /// <summary>
-        /// Names the control a selection came from. None is member zero, so it is the value of any
-        /// defaulted SelectionLocus. Reordering the members would change what a new window starts
-        /// with.
-        /// </summary>
-        enum SelectionLocus {
-            None,
-            FolderTreeView,
-            TopicTreeView,
-            LabelListView,
-            AuthorListView,
-            DocumentGroupListView
-        }
-
-        /// <summary>
         /// A single value, so only one of the trees or lists can be recorded as the selection
-        /// source at a time. It reads None until first assigned, because fields start at zero.
+        /// source at a time. It reads Unknown until first assigned, because fields start at zero.
         /// </summary>
         private SelectionLocus m_sloc;
         /// <summary>

@@ -53,7 +53,7 @@ internal partial class WndOntology : WndDataset
 		// dopaComments and the other panels.
 		dockmanMain.ForceInitialize();
 		new BackstageManager<LoadedOntology>(this, bvcMain, lon);
-		new RelatedDatasetBarButtonManager(bbuHomeEmbeddedContext, DatasetKind.Data, () => lon.Ontology.EmbeddedContext, DoCreateEmbeddedContext, DoInsertEmbeddedContext, delegate
+		new RelatedDatasetBarButtonManager(bbuHomeEmbeddedContext, DatasetKind.Context, () => lon.Ontology.EmbeddedContext, DoCreateEmbeddedContext, DoInsertEmbeddedContext, delegate
 		{
 			ServiceFacade.OpenEmbeddedDatasetWindow(lon.Ontology.EmbeddedContext);
 		}, null, DoDeleteEmbeddedContext);
@@ -369,7 +369,7 @@ internal partial class WndOntology : WndDataset
 		// An empty quick-find box means no filter is applied. Matching ignores case.
 		if (strQuickFind.Length > 0)
 		{
-			cons = cons.Where((Concept con) => con.MatchesText(strQuickFind, bCaseSensitive: false));
+			cons = cons.Where((Concept con) => con.MatchesText(strQuickFind, false, false));
 		}
 		cons = UiUtils.SortConcepts(cons, Options.ViewBy);
 		IEnumerable<ListViewItem> lvis = lvElements.AddEntities(cons);
@@ -402,8 +402,8 @@ internal partial class WndOntology : WndDataset
 		IEnumerable<Atom> ats = LoadedOntology.Ontology.Atoms;
 		if (strQuickFind.Length > 0)
 		{
-			cas = cas.Where((Category ca) => ca.MatchesText(strQuickFind, bCaseSensitive: false));
-			ats = ats.Where((Atom at) => at.MatchesText(strQuickFind, bCaseSensitive: false));
+			cas = cas.Where((Category ca) => ca.MatchesText(strQuickFind, false, false));
+			ats = ats.Where((Atom at) => at.MatchesText(strQuickFind, false, false));
 		}
 		cas = UiUtils.SortCategories(cas, Options.ViewBy);
 		ats = UiUtils.SortAtoms(ats, Options.ViewBy);
@@ -436,7 +436,7 @@ internal partial class WndOntology : WndDataset
 		// category stays hidden.
 		if (strQuickFind.Length > 0)
 		{
-			values = values.Where((Value va) => va.MatchesText(strQuickFind, bCaseSensitive: false));
+			values = values.Where((Value va) => va.MatchesText(strQuickFind, false, false));
 		}
 		values = UiUtils.SortValues(values, Options.ViewBy);
 		foreach (Value item2 in values)
@@ -450,7 +450,7 @@ internal partial class WndOntology : WndDataset
 		IEnumerable<Reference> references = (Options.ShowInherited ? ca.AllReferences : ca.OwnedReferences);
 		if (strQuickFind.Length > 0)
 		{
-			references = references.Where((Reference cn) => cn.MatchesText(strQuickFind, bCaseSensitive: false));
+			references = references.Where((Reference cn) => cn.MatchesText(strQuickFind, false, false));
 		}
 		references = UiUtils.SortReferences(references, Options.ViewBy);
 		foreach (Reference item3 in references)
@@ -460,7 +460,7 @@ internal partial class WndOntology : WndDataset
 		IEnumerable<Property> properties = (Options.ShowInherited ? ca.AllProperties : ca.OwnedProperties);
 		if (strQuickFind.Length > 0)
 		{
-			properties = properties.Where((Property py) => py.MatchesText(strQuickFind, bCaseSensitive: false));
+			properties = properties.Where((Property py) => py.MatchesText(strQuickFind, false, false));
 		}
 		properties = UiUtils.SortProperties(properties, Options.ViewBy);
 		foreach (Property item4 in properties)
@@ -470,7 +470,7 @@ internal partial class WndOntology : WndDataset
 		IEnumerable<Connection> connections = (Options.ShowInherited ? ca.AllConnections : ca.OwnedConnections);
 		if (strQuickFind.Length > 0)
 		{
-			connections = connections.Where((Connection cn) => cn.MatchesText(strQuickFind, bCaseSensitive: false));
+			connections = connections.Where((Connection cn) => cn.MatchesText(strQuickFind, false, false));
 		}
 		connections = UiUtils.SortConnections(connections, Options.ViewBy);
 		foreach (Connection item5 in connections)

@@ -72,7 +72,7 @@ namespace Eldevia.LogosLink.Desktop
 
             // An empty quick-find text applies no filter.
             if (strQuickFind.Length > 0)
-                vas = vas.Where(va => va.MatchesText(strQuickFind));
+                vas = vas.Where(va => va.MatchesText(strQuickFind, false, false));
 
             vas = UiUtils.SortValues(vas, Options.ViewBy);
 
@@ -82,7 +82,7 @@ namespace Eldevia.LogosLink.Desktop
             var rfs = Options.ShowInherited ? at.AllReferences : at.OwnedReferences;
 
             if (strQuickFind.Length > 0)
-                rfs = rfs.Where(cn => cn.MatchesText(strQuickFind));
+                rfs = rfs.Where(cn => cn.MatchesText(strQuickFind, false, false));
 
             rfs = UiUtils.SortReferences(rfs, Options.ViewBy);
 
@@ -141,8 +141,8 @@ namespace Eldevia.LogosLink.Desktop
             {
                 // A category stays if it or any of its descendants matches. This keeps the path
                 // down to a matching element visible even when the ancestors do not match.
-                cas = cas.Where(ca => ca.MatchesText(strQuickFind) ||
-                                      ca.GetDescendants().Any(e => e.MatchesText(strQuickFind)));
+                cas = cas.Where(ca => ca.MatchesText(strQuickFind, false, false) ||
+                                      ca.GetDescendants().Any(e => e.MatchesText(strQuickFind, false, false)));
             }
 
             // Sorting follows the current view-by column so tree order matches the list.
@@ -172,8 +172,8 @@ namespace Eldevia.LogosLink.Desktop
 
             if (strQuickFind.Length > 0)
             {
-                cas = cas.Where(ac => ac.MatchesText(strQuickFind) ||
-                                      ac.GetDescendants().Any(e => e.MatchesText(strQuickFind)));
+                cas = cas.Where(ac => ac.MatchesText(strQuickFind, false, false) ||
+                                      ac.GetDescendants().Any(e => e.MatchesText(strQuickFind, false, false)));
             }
 
             cas = UiUtils.SortCategories(cas, Options.ViewBy);

@@ -4,21 +4,14 @@ using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.Common;
-using Eldevia.LogosLink.Desktop.Access;
-using Eldevia.LogosLink.Desktop.Bookmarks;
-using Eldevia.LogosLink.Desktop.Comments;
 using Eldevia.LogosLink.Desktop.Controls;
 using Eldevia.LogosLink.Desktop.Controls.Diagrams.Ontology;
-using Eldevia.LogosLink.Desktop.Elements;
 using Eldevia.LogosLink.Desktop.Managers;
 using Eldevia.LogosLink.Desktop.Pages;
-using Eldevia.LogosLink.Desktop.Pages.Clipboards;
 using Eldevia.LogosLink.Desktop.Pages.Ontology;
 using Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics;
-using Eldevia.LogosLink.Desktop.Pages.Ontology.Diagrams;
 using Eldevia.LogosLink.Desktop.Settings;
 using Eldevia.LogosLink.OntologyEngine;
-using Eldevia.LogosLink.StandAloneWindowSupport;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -35,7 +28,7 @@ namespace Eldevia.LogosLink.Desktop
             {
                 tabMain.IsSplit = true;
             }
-            tabMain.AddNewPage(pa, bUseSecondaryPanel ? BetterTabControl.Panel.Secondary : BetterTabControl.Panel.Primary);
+            tabMain.AddNewPage(pa, bUseSecondaryPanel ? BetterTabControl.Panel.Second : BetterTabControl.Panel.First);
         }
 
         protected override bool SetActivePage(string strKey)
@@ -64,7 +57,7 @@ namespace Eldevia.LogosLink.Desktop
                 return;
             }
             
-            OpenElementPropertyPage(one, BetterTabControl.Panel.Primary);
+            OpenElementPropertyPage(one, BetterTabControl.Panel.First);
         }
 
         protected internal override void SyncElement(Element e)
@@ -89,8 +82,8 @@ namespace Eldevia.LogosLink.Desktop
             {
                 pa = pa switch
                 {
-                    BetterTabControl.Panel.Primary => BetterTabControl.Panel.Secondary,
-                    BetterTabControl.Panel.Secondary => BetterTabControl.Panel.Primary,
+                    BetterTabControl.Panel.First => BetterTabControl.Panel.Second,
+                    BetterTabControl.Panel.Second => BetterTabControl.Panel.First,
                     _ => throw ExceptionUtils.NewInvalidOperationException_UnexpectedEnum("panel", pa)
                 };
             }
@@ -159,7 +152,7 @@ namespace Eldevia.LogosLink.Desktop
             pg.ProcessDpiScaling(sca);
             
             // The tab area must be split before a page can be placed in the secondary panel.
-            if (pa == BetterTabControl.Panel.Secondary)
+            if (pa == BetterTabControl.Panel.Second)
             {
                 tabMain.IsSplit = true;
             }
@@ -406,8 +399,8 @@ namespace Eldevia.LogosLink.Desktop
                         onesDependent?.ForEach(oneFind => lvElements.FindEntity(oneFind)?.Remove());
                     }
                     break;
-                case OntologyOrganiseMode.AsTree:
-                case OntologyOrganiseMode.AsTreeWithDetailList:
+                case OntologyOrganiseMode.ByKind:
+                case OntologyOrganiseMode.AsHierarchy:
                     // In tree mode an Association or Link has no node of its own. It is shown
                     // through its two Connections or References, so those are removed in its
                     // place. Any other untracked element needs no tree change.

@@ -762,19 +762,19 @@ internal partial class WndOntology: WndDataset
       {
          case OntologyOrganiseMode.AsList:
             oneChosen=lvElements.GetEntities<Concept>()
-               .FirstOrDefault(con => con.MatchesText(txQuickFind.Text));
+               .FirstOrDefault(con => con.MatchesText(txQuickFind.Text, false, false));
             if (oneChosen==null)
                oneChosen=lvElements.GetEntities<Concept>().FirstOrDefault();
             break;
          case OntologyOrganiseMode.ByKind:
             oneChosen=tvElements.GetEntities<OntologyElement>()
-               .FirstOrDefault(one => one.MatchesText(txQuickFind.Text));
+               .FirstOrDefault(one => one.MatchesText(txQuickFind.Text, false, false));
             if (oneChosen==null)
                oneChosen=tvElements.GetEntities<OntologyElement>().FirstOrDefault();
             break;
          case OntologyOrganiseMode.AsHierarchy:
             oneChosen=tvElements.GetEntities<OntologyElement>()
-               .FirstOrDefault(one => one.MatchesText(txQuickFind.Text));
+               .FirstOrDefault(one => one.MatchesText(txQuickFind.Text, false, false));
             break;
          // Any organise mode not handled above is treated as a programming error rather than
          // ignored.

@@ -6,7 +6,6 @@ using System.Linq;
 
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
-using Eldevia.Configuration;
 using Eldevia.CustomProperties;
 using Eldevia.CustomProperties.UserInterface;
 using Eldevia.LogosLink.Common;
@@ -195,7 +194,7 @@ internal partial class WndOntology : WndDataset
     private void diagedType_ElementDoubleClick(object sender, ElementEventArgs e)
     {
         // Only the clicked diagram element is opened, whatever else is selected in the diagram.
-        OpenElementPropertyPage((OntologyElement)e.Element, BetterTabControl.Panel.Hidden);
+        OpenElementPropertyPage((OntologyElement)e.Element, BetterTabControl.Panel.First);
     }
     #endregion
 
@@ -218,7 +217,7 @@ internal partial class WndOntology : WndDataset
     private void diagedInstance_ElementDoubleClick(object sender, ElementEventArgs e)
     {
         // Only the clicked diagram element is opened, whatever else is selected in the diagram.
-        OpenElementPropertyPage((OntologyElement)e.Element, BetterTabControl.Panel.Hidden);
+        OpenElementPropertyPage((OntologyElement)e.Element, BetterTabControl.Panel.First);
     }
     #endregion Instance diagram events
 
@@ -253,7 +252,7 @@ internal partial class WndOntology : WndDataset
         // opened per selected element.
         GetSelectedElements()
             .ToList()
-            .ForEach(one => OpenElementPropertyPage(one, BetterTabControl.Panel.Hidden));
+            .ForEach(one => OpenElementPropertyPage(one, BetterTabControl.Panel.First));
     }
     #endregion
 
@@ -513,7 +512,7 @@ internal partial class WndOntology : WndDataset
         // Same behaviour as the Properties command: one property page for each selected element.
         GetSelectedElements()
             .ToList()
-            .ForEach(one => OpenElementPropertyPage(one, BetterTabControl.Panel.Hidden));
+            .ForEach(one => OpenElementPropertyPage(one, BetterTabControl.Panel.First));
     }
 
     private void cxmiElementDelete_Click(object sender, EventArgs e)

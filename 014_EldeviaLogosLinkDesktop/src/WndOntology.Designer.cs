@@ -1,4 +1,3 @@
-using DevExpress.Utils.Controls;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Ribbon;
@@ -9,18 +8,10 @@ using Eldevia.Basics.WinForms;
 using Eldevia.CustomProperties.Engine;
 using Eldevia.CustomProperties.UserInterface;
 using Eldevia.DecisionKeyWizard.UserInterface;
-using Eldevia.LogosLink.ArgumentationEngine.Dao;
-using Eldevia.LogosLink.Common.Infrastructure;
 using Eldevia.LogosLink.CorpusEngine;
-using Eldevia.LogosLink.CorpusEngine.Dao;
-using Eldevia.LogosLink.CorpusEngine.ImExport;
 using Eldevia.LogosLink.Desktop.Controls;
 using Eldevia.LogosLink.Desktop.Controls.Diagrams.Ontology;
-using Eldevia.LogosLink.Desktop.Controls.TermWizard;
-using Eldevia.LogosLink.Desktop.Models;
 using Eldevia.LogosLink.OntologyEngine;
-using Eldevia.LogosLink.OntologyEngine.ImExport;
-using Eldevia.LogosLink.OntologyEngine.Metrics;
 using Eldevia.LogosLink.TeamEngine;
 using System.Drawing;
 using System.Windows.Forms;
@@ -475,7 +466,7 @@ namespace Eldevia.LogosLink.Desktop
       // tvElements
       // 
       this.tvElements.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
-      this.tvElements.CollapseOrExpandOnDoubleClickMode = CollapseOrExpandOnDoubleClickMode.NoAction;
+      this.tvElements.CollapseOrExpandOnDoubleClickMode = CollapseOrExpandOnDoubleClickMode.None;
       this.tvElements.HideSelection = false;
       this.tvElements.HorizontalScroll = false;
       this.tvElements.ImageIndex = 0;

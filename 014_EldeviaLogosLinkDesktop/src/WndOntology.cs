@@ -2,20 +2,11 @@ using System.Linq;
 using Eldevia.LogosLink.AgencyEngine;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.ContextEngine;
-using Eldevia.LogosLink.Desktop.Analysis;
 using Eldevia.LogosLink.Desktop.Controls;
 using Eldevia.LogosLink.Desktop.Controls.Diagrams;
 using Eldevia.LogosLink.Desktop.Controls.Diagrams.Ontology;
-using Eldevia.LogosLink.Desktop.Controls.Documents;
-using Eldevia.LogosLink.Desktop.Controls.Documents.Ontology;
-using Eldevia.LogosLink.Desktop.DKWiz.Helpers;
-using Eldevia.LogosLink.Desktop.External;
 using Eldevia.LogosLink.Desktop.Managers;
-using Eldevia.LogosLink.Desktop.Managers.Ribbon;
-using Eldevia.LogosLink.Desktop.Managers.Ribbon.Ontology;
-using Eldevia.LogosLink.Desktop.Messages;
 using Eldevia.LogosLink.Desktop.Settings;
-using Eldevia.LogosLink.Desktop.Utils;
 using Eldevia.LogosLink.OntologyEngine;
 
 
@@ -321,7 +312,7 @@ internal partial class WndOntology: WndDataset {
 			// conversion. An element that is not an OntologyElement throws InvalidCastException
 			// here, inside the event handler, not in the bookmarks editor. The page opens on its
 			// Content panel, the same panel the comments handler below uses.
-			OpenElementPropertyPage((OntologyElement)(object)e.Element, Eldevia.Basics.WinForms.Controls.BetterTabControl.Panel.Content);
+			OpenElementPropertyPage((OntologyElement)(object)e.Element, Eldevia.Basics.WinForms.Controls.BetterTabControl.Panel.First);
 		};
 		// Each bookmark change first calls Show on the bookmark view manager, then refreshes the
 		// window's UI and then the open page's data. The window state and the page are both
@@ -334,7 +325,7 @@ internal partial class WndOntology: WndDataset {
 		comedMain.NavRequested += (_, e) => {
 			// This matches the bookmarks navigation above, cast included. A comment and a bookmark
 			// on the same element therefore lead to the same page and panel.
-			OpenElementPropertyPage((OntologyElement)(object)e.Element, Eldevia.Basics.WinForms.Controls.BetterTabControl.Panel.Content);
+			OpenElementPropertyPage((OntologyElement)(object)e.Element, Eldevia.Basics.WinForms.Controls.BetterTabControl.Panel.First);
 		};
 		// This mirrors the bookmarks handler with the comment view manager. If the refresh order
 		// changes in one handler, keep the other in step.

@@ -1,5 +1,4 @@
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Docking2010;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -59,11 +58,11 @@ namespace Eldevia.LogosLink.Desktop
 			var	enQuestions	= qug.Questions;
 			// The filters combine with AND, so a question must address every selected mental
 			// state. An empty quick-find string applies no text filter.
-			if (msts.Contains(MentalStateType.Belief))
+			if (msts.Contains(MentalStateType.Beliefs))
 				enQuestions	= enQuestions.Where(qu => qu.AddressesBeliefs);
-			if (msts.Contains(MentalStateType.Desire))
+			if (msts.Contains(MentalStateType.Desires))
 				enQuestions	= enQuestions.Where(qu => qu.AddressesDesires);
-			if (msts.Contains(MentalStateType.Intention))
+			if (msts.Contains(MentalStateType.Intentions))
 				enQuestions	= enQuestions.Where(qu => qu.AddressesIntentions);
 			if (strQuickFind.Length > 0)
 				enQuestions	= enQuestions.Where(qu => qu.MatchesText(strQuickFind, false, true));
@@ -231,8 +230,8 @@ namespace Eldevia.LogosLink.Desktop
 			if (bUseSecondaryPanel)
 				tabMain.IsSplit	= true;
 
-			tabMain.AddNewPage(pa, bUseSecondaryPanel	? BetterTabControl.Panel.Secondary
-														: BetterTabControl.Panel.Primary);
+			tabMain.AddNewPage(pa, bUseSecondaryPanel	? BetterTabControl.Panel.Second
+														: BetterTabControl.Panel.First);
 		}
 
 		protected override bool SetActivePage(string strKey)
@@ -257,7 +256,7 @@ namespace Eldevia.LogosLink.Desktop
 				return;
 			}
 
-			OpenElementPropertyPage(qste, BetterTabControl.Panel.Primary);
+			OpenElementPropertyPage(qste, BetterTabControl.Panel.First);
 		}
 
 		protected internal override void SyncElement(Element e)
@@ -277,8 +276,8 @@ namespace Eldevia.LogosLink.Desktop
 			if (ModifierKeys.HasFlag(Keys.Shift))
 				epa	= epa switch
 				{
-					BetterTabControl.Panel.Primary		=> BetterTabControl.Panel.Secondary,
-					BetterTabControl.Panel.Secondary	=> BetterTabControl.Panel.Primary,
+					BetterTabControl.Panel.First		=> BetterTabControl.Panel.Second,
+					BetterTabControl.Panel.Second	=> BetterTabControl.Panel.First,
 					_									=> throw ExceptionUtils.NewInvalidOperationException_UnexpectedEnum(
 						"panel", epa)
 				};
@@ -338,7 +337,7 @@ namespace Eldevia.LogosLink.Desktop
 			var	dsc	= new DpiScaler(0, DeviceDpi);
 			papr.ProcessDpiScaling(dsc);
 			// A secondary page needs the split pane to be on before it is added.
-			if (epa == BetterTabControl.Panel.Secondary)
+			if (epa == BetterTabControl.Panel.Second)
 				tabMain.IsSplit	= true;
 			tabMain.AddNewPage(papr, epa);
 			FormatTabPageForHighlights(papr);

@@ -12,7 +12,6 @@ using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.Desktop.Controls;
 using Eldevia.LogosLink.Desktop.Managers;
 using Eldevia.LogosLink.Desktop.Pages;
-using Eldevia.LogosLink.Desktop.Pages.Common;
 using Eldevia.LogosLink.Desktop.Pages.QuestionSet;
 using Eldevia.LogosLink.Desktop.Properties;
 using Eldevia.LogosLink.OntologyEngine;
@@ -144,9 +143,8 @@ namespace Eldevia.LogosLink.Desktop
             {
                 var embcon = LoadedQuestionSet.QuestionSet.CreateEmbeddedContext();
                 // The new context gets a copy of the question set's embedded team. Merge runs from
-                // the first argument into the second, with fresh GUIDs rather than the source
-                // ones.
-                TeamCopier.Merge(LoadedQuestionSet.QuestionSet.EmbeddedTeam, embcon.EmbeddedTeam, putGuidsFromSource: false);
+                // the first argument into the second, deleting nothing.
+                TeamCopier.Merge(LoadedQuestionSet.QuestionSet.EmbeddedTeam, embcon.EmbeddedTeam, false);
             }
             catch (Exception x)
             {
@@ -175,8 +173,8 @@ namespace Eldevia.LogosLink.Desktop
             {
                 var embcon = LoadedQuestionSet.QuestionSet.InsertEmbeddedContext(fn);
                 // As on creation, the inserted context receives the question set's embedded team,
-                // merged in with fresh GUIDs.
-                TeamCopier.Merge(LoadedQuestionSet.QuestionSet.EmbeddedTeam, embcon.EmbeddedTeam, putGuidsFromSource: false);
+                // merged in.
+                TeamCopier.Merge(LoadedQuestionSet.QuestionSet.EmbeddedTeam, embcon.EmbeddedTeam, false);
             }
             catch (Exception x)
             {
@@ -287,7 +285,7 @@ namespace Eldevia.LogosLink.Desktop
             // The property page opens only if the user asked for it in the dialog.
             if (dlg.EditAfterAddNew)
             {
-                OpenElementPropertyPage(elist, BetterTabControl.Panel.General);
+                OpenElementPropertyPage(elist, BetterTabControl.Panel.First);
             }
 
             LoadedQuestionSet.IsDirty = true;
@@ -332,7 +330,7 @@ namespace Eldevia.LogosLink.Desktop
 
             if (dlg.EditAfterAddNew)
             {
-                OpenElementPropertyPage(qug, BetterTabControl.Panel.General);
+                OpenElementPropertyPage(qug, BetterTabControl.Panel.First);
             }
 
             LoadedQuestionSet.IsDirty = true;
@@ -373,7 +371,7 @@ namespace Eldevia.LogosLink.Desktop
 
             if (dlg.EditAfterAddNew)
             {
-                OpenElementPropertyPage(quTxt, BetterTabControl.Panel.General);
+                OpenElementPropertyPage(quTxt, BetterTabControl.Panel.First);
             }
 
             LoadedQuestionSet.IsDirty = true;
@@ -412,7 +410,7 @@ namespace Eldevia.LogosLink.Desktop
 
             if (dlg.EditAfterAddNew)
             {
-                OpenElementPropertyPage(quIsd, BetterTabControl.Panel.General);
+                OpenElementPropertyPage(quIsd, BetterTabControl.Panel.First);
             }
 
             LoadedQuestionSet.IsDirty = true;
@@ -451,7 +449,7 @@ namespace Eldevia.LogosLink.Desktop
 
             if (dlg.EditAfterAddNew)
             {
-                OpenElementPropertyPage(quOlst, BetterTabControl.Panel.General);
+                OpenElementPropertyPage(quOlst, BetterTabControl.Panel.First);
             }
 
             LoadedQuestionSet.IsDirty = true;
@@ -490,7 +488,7 @@ namespace Eldevia.LogosLink.Desktop
 
             if (dlg.EditAfterAddNew)
             {
-                OpenElementPropertyPage(quAgnt, BetterTabControl.Panel.General);
+                OpenElementPropertyPage(quAgnt, BetterTabControl.Panel.First);
             }
 
             LoadedQuestionSet.IsDirty = true;
@@ -862,7 +860,7 @@ namespace Eldevia.LogosLink.Desktop
         private void bbuHomeElementProperties_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             var selElem = GetSelectedElement();
-            OpenElementPropertyPage(selElem, BetterTabControl.Panel.General);
+            OpenElementPropertyPage(selElem, BetterTabControl.Panel.First);
         }
 
         private void bbuHomeElementDelete_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -1034,7 +1032,7 @@ namespace Eldevia.LogosLink.Desktop
         private void cxmiElementProperties_Click(object sender, EventArgs e)
         {
             var selElem = GetSelectedElement();
-            OpenElementPropertyPage(selElem, BetterTabControl.Panel.General);
+            OpenElementPropertyPage(selElem, BetterTabControl.Panel.First);
         }
 
         #endregion

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraTreeList.Menu;
 using Eldevia.Basics.DataTypes;
 using Eldevia.Basics.Infrastructure;
 using Eldevia.Basics.WinForms;

@@ -937,7 +937,7 @@ internal partial class WndQuestionSet : WndDataset
 		// tvElements
 		// 
 		tvElements.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-		tvElements.CollapseOrExpandOnDoubleClickMode = Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.NodeHolderAndImageArea;
+		tvElements.CollapseOrExpandOnDoubleClickMode = Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.All;
 		tvElements.HideSelection = false;
 		tvElements.HorizontalScroll = false;
 		tvElements.ImageIndex = 0;

@@ -176,7 +176,7 @@ internal partial class WndQuestionSet : WndDataset
         // NavRequested from the bookmarks or comments editor opens the element's property page in
         // the right-hand panel.
         bmkedMain.NavRequested += (_, e) => OpenElementPropertyPage((QuestionSetElement)e.Element,
-            BetterTabControl.Panel.Right);
+            BetterTabControl.Panel.First);
         // m_bmkvman is assigned only in SetUp, so this handler relies on SetUp having run before
         // the editor raises DataChanged.
         bmkedMain.DataChanged += (_, _) =>
@@ -187,7 +187,7 @@ internal partial class WndQuestionSet : WndDataset
         };
 
         comedMain.NavRequested += (_, e) => OpenElementPropertyPage((QuestionSetElement) e.Element,
-            BetterTabControl.Panel.Right);
+            BetterTabControl.Panel.First);
         // m_comvman is assigned only in SetUp, so this handler has the same dependency on SetUp.
         comedMain.DataChanged += (_, _) =>
         {
@@ -243,7 +243,7 @@ internal partial class WndQuestionSet : WndDataset
 
         // Related dataset bar button manager for embedded context
         _ = new RelatedDatasetBarButtonManager(bbuHomeEmbeddedContext,
-            DatasetKind.EmbeddedContext,
+            DatasetKind.Context,
             () => lqst.QuestionSet.EmbeddedContext,
             DoCreateEmbeddedContext,
             DoInsertEmbeddedContext,

@@ -14,6 +14,22 @@ namespace Eldevia.LogosLink.Desktop.Controls
         private LoadedDataset m_lds;
         private Func<Element> m_funcGetActiveElement;
 
+        /// <summary>
+        /// The DPI of the display the control is on. Mono's Windows Forms has no Control.DeviceDpi;
+        /// there the control's graphics give it.
+        /// </summary>
+        private new int DeviceDpi
+        {
+            get
+            {
+                if (typeof(Control).GetProperty(nameof(DeviceDpi))?.GetValue(this) is int iDpi)
+                    return iDpi;
+
+                using Graphics g = CreateGraphics();
+                return Convert.ToInt32(g.DpiX);
+            }
+        }
+
         public BookmarksEditor()
         {
             InitializeComponent();
@@ -41,7 +57,7 @@ namespace Eldevia.LogosLink.Desktop.Controls
             this.lvMain.SetColumnDetails<Bookmark>(this.chElementText, bmk => bmk.TargetElement.SimpleText, null, true);
             this.lvMain.SetColumnDetails<Bookmark>(this.chCreatorName, bmk => bmk.CreatorName, null, true);
             // Scale
-            new DpiScaler(0, base.DeviceDpi).ScaleListView(this.lvMain);
+            new DpiScaler(0, this.DeviceDpi).ScaleListView(this.lvMain);
             this.ShowData();
         }
 

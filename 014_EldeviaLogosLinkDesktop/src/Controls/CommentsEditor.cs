@@ -505,7 +505,7 @@ public class CommentsEditor : UserControl
         // 
         // tvMain
         // 
-        this.tvMain.CollapseOrExpandOnDoubleClickMode = CollapseOrExpandOnDoubleClickMode.Never;
+        this.tvMain.CollapseOrExpandOnDoubleClickMode = CollapseOrExpandOnDoubleClickMode.None;
         this.tvMain.Dock = DockStyle.Fill;
         this.tvMain.HideSelection = false;
         this.tvMain.HorizontalScroll = false;

@@ -112,7 +112,7 @@ namespace Eldevia.LogosLink.Desktop.Controls
         /// <param name="strName">Name of the concept picker.</param>
         /// <param name="bAllowEmpty"><see langword="true"/> to allow the <see cref="SelectedConcept"/> to be <see langword="null"/>, <see langword="false"/> to invalidate a <see langword="null"/> <see cref="SelectedConcept"/>.</param>
         /// <returns><see langword="true"/> if the concept picker contents is valid, else <see langword="false"/>.</returns>
-        internal bool ValidatePicker(string strName, bool bAllowEmpty)
+        internal bool ValidatePicker(string strName, bool bAllowEmpty = false)
         {
             return itpkMain.ValidatePicker(strName, bAllowEmpty);
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.Data;
 using DevExpress.XtraEditors;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink.CorpusEngine;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Eldevia.LogosLink.CorpusEngine;
+using Label = System.Windows.Forms.Label;
 using Eldevia.Basics.WinForms.Controls;
 
 namespace Eldevia.LogosLink.Desktop.Controls
@@ -193,7 +194,7 @@ namespace Eldevia.LogosLink.Desktop.Controls
                 Text = UiUtils.DatasetToDisplay(m_lds.Dataset.EmbeddedOwnerInfo.OwnerDataset) + 
                        (
                             (m_lds.Dataset.EmbeddedOwnerInfo.OwnerElement != null) ?
-                                ("; " + UiUtils.ElementTypeToDisplay(m_lds.Dataset.EmbeddedOwnerInfo.OwnerElement.GetType()).SingularFull + " " + UiUtils.ElementToDisplay(m_lds.Dataset.EmbeddedOwnerInfo.OwnerElement)) :
+                                ("; " + UiUtils.ElementTypeToDisplay(m_lds.Dataset.EmbeddedOwnerInfo.OwnerElement.GetType()).SingularFull + " " + UiUtils.ElementToDisplay(m_lds.Dataset.EmbeddedOwnerInfo.OwnerElement, true, true, true)) :
                                 string.Empty
                        )
             };

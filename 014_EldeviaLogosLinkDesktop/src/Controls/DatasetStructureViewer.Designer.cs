@@ -44,7 +44,7 @@ partial class DatasetStructureViewer
 		this.tvMain.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-		this.tvMain.CollapseOrExpandOnDoubleClickMode = Eldevia.Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.CollapseOrExpandChildrenIfVisibleAndEditableOtherwiseChildrenOnly;
+		this.tvMain.CollapseOrExpandOnDoubleClickMode = Eldevia.Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.All;
 		this.tvMain.HideSelection = false;
 		this.tvMain.HorizontalScroll = false;
 		this.tvMain.ImageIndex = 0;

@@ -16,6 +16,22 @@ public partial class DatasetStructureViewer : UserControl
     #region Public construction
 
     /// <summary>
+    /// The DPI of the display the control is on. Mono's Windows Forms has no Control.DeviceDpi;
+    /// there the control's graphics give it.
+    /// </summary>
+    private new int DeviceDpi
+    {
+        get
+        {
+            if (typeof(Control).GetProperty(nameof(DeviceDpi))?.GetValue(this) is int iDpi)
+                return iDpi;
+
+            using Graphics g = CreateGraphics();
+            return Convert.ToInt32(g.DpiX);
+        }
+    }
+
+    /// <summary>
     /// Default constructor.
     /// </summary>
     public DatasetStructureViewer()

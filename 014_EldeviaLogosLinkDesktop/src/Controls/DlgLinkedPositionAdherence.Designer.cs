@@ -71,7 +71,7 @@ namespace Eldevia.LogosLink.Desktop.Controls
             // tvMain
             // 
             tvMain.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            tvMain.CollapseOrExpandOnDoubleClickMode = Eldevia.Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.Only_Alt;
+            tvMain.CollapseOrExpandOnDoubleClickMode = Eldevia.Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.None;
             tvMain.DisableDoubleClick = true;
             tvMain.HideSelection = false;
             tvMain.ImageIndex = 0;

@@ -15,6 +15,22 @@ namespace Eldevia.LogosLink.Desktop.Controls
         private DialogMode m_dmo;
         private IEnumerable<Adherence> m_adsCurrent;
         private Adherence m_ad;
+        /// <summary>
+        /// The DPI of the display the control is on. Mono's Windows Forms has no Control.DeviceDpi;
+        /// there the control's graphics give it.
+        /// </summary>
+        private new int DeviceDpi
+        {
+            get
+            {
+                if (typeof(Control).GetProperty(nameof(DeviceDpi))?.GetValue(this) is int iDpi)
+                    return iDpi;
+
+                using Graphics g = CreateGraphics();
+                return Convert.ToInt32(g.DpiX);
+            }
+        }
+
         public DlgLinkedPositionAdherence()
         {
             InitializeComponent();
@@ -38,7 +54,7 @@ namespace Eldevia.LogosLink.Desktop.Controls
             {
                 case DialogMode.AddNew:
                     Text = "Add Linked Position Adherence";
-                    adseAdherenceDegree.Value = AdherenceDegree.ItDepends;
+                    adseAdherenceDegree.Value = AdherenceDegree.Neutrality;
                     break;
                 case DialogMode.Edit:
                     Text = "Edit Linked Position Adherence";

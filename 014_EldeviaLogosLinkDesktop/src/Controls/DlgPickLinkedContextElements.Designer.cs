@@ -60,7 +60,7 @@ namespace Eldevia.LogosLink.Desktop.Controls
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.tvMain.CheckBoxes = true;
-            this.tvMain.CollapseOrExpandOnDoubleClickMode = Eldevia.Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.Never;
+            this.tvMain.CollapseOrExpandOnDoubleClickMode = Eldevia.Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.None;
             this.tvMain.DisableDoubleClick = true;
             this.tvMain.HideSelection = false;
             this.tvMain.ImageIndex = 0;

@@ -13,6 +13,22 @@ namespace Eldevia.LogosLink.Desktop.Controls
         private LinkedContextElementEditor.ElementMode m_em;
         private LinkedContextElementEditor.LinkedContextOps m_lkcxops;
 
+        /// <summary>
+        /// The DPI of the display the control is on. Mono's Windows Forms has no Control.DeviceDpi;
+        /// there the control's graphics give it.
+        /// </summary>
+        private new int DeviceDpi
+        {
+            get
+            {
+                if (typeof(Control).GetProperty(nameof(DeviceDpi))?.GetValue(this) is int iDpi)
+                    return iDpi;
+
+                using Graphics g = CreateGraphics();
+                return Convert.ToInt32(g.DpiX);
+            }
+        }
+
         public DlgPickLinkedContextElements()
         {
             this.InitializeComponent();
@@ -39,7 +55,7 @@ namespace Eldevia.LogosLink.Desktop.Controls
             this.laMessage.Text = $"Please select {(m_enm == LinkedContextElementEditor.EnableMode.Single ? "one" : "one or more")} linked {LinkedContextElementEditor.GetModeText(em, enm).ToLower()}:";
 
             // tvMain
-            this.tvMain.PrepareForEntities(
+            this.tvMain.PrepareForEntities<ContextElement>(
                 (cxe) => cxe.Key,
                 (cxe) => UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false),
                 (cxe) => cxe.GetType().Name, null, null, null);

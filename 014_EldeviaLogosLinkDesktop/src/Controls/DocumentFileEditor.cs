@@ -108,11 +108,11 @@ namespace Eldevia.LogosLink.Desktop.Controls
             {
                 DocumentFileKind.Text => string.Join(";", CorpusGlobals.SupportedTextFileExtensions.Select((str) => $"*.{str}")),
                 DocumentFileKind.Source => string.Join(";", CorpusGlobals.SupportedSourceFileExtensions.Select((str) => $"*.{str}")),
-                DocumentFileKind.Xml => "*.llx",
-                DocumentFileKind.Onto => "*.llo",
-                DocumentFileKind.Argu => "*.lla",
-                DocumentFileKind.Team => "*.llq",
-                DocumentFileKind.Conf => "*.lly",
+                DocumentFileKind.Context => "*.llx",
+                DocumentFileKind.Ontology => "*.llo",
+                DocumentFileKind.ArgumentationModel => "*.lla",
+                DocumentFileKind.QuestionSet => "*.llq",
+                DocumentFileKind.AgencyModel => "*.lly",
                 _ => throw ExceptionUtils.NewInvalidOperationException_UnexpectedEnum("document file kind", m_dfk),
             };
             dlg.AddFilterItem(fileFilters, BetterEnums.DocumentFileKindEnum.AllItems[m_dfk].Text + " files");

@@ -70,7 +70,7 @@ namespace Eldevia.LogosLink.Desktop.Controls
             }
         }
 
-        internal bool ValidatePicker(string strName, bool bAllowEmpty)
+        internal bool ValidatePicker(string strName, bool bAllowEmpty = false)
         {
             // With bAllowEmpty set to true, this check always passes.
             if (SelectedItem == null && !bAllowEmpty)

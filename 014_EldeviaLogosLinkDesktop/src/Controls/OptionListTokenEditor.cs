@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraRichEdit.Utils;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.Infrastructure;
 using Eldevia.LogosLink.Common;

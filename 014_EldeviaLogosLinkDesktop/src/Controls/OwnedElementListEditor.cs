@@ -40,6 +40,20 @@ public class OwnedElementListEditor : UserControl {
     #region Constructors
 
     /// <summary>
+    /// The DPI of the display the control is on. Mono's Windows Forms has no Control.DeviceDpi;
+    /// there the control's graphics give it.
+    /// </summary>
+    private new int DeviceDpi {
+        get {
+            if (typeof(Control).GetProperty(nameof(DeviceDpi))?.GetValue(this) is int iDpi)
+                return iDpi;
+
+            using Graphics g = CreateGraphics();
+            return Convert.ToInt32(g.DpiX);
+        }
+    }
+
+    /// <summary>
     /// Ctor
     /// </summary>
     public OwnedElementListEditor() {

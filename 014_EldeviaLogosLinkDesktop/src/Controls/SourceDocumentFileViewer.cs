@@ -71,7 +71,7 @@ namespace Eldevia.LogosLink.Desktop.Controls
 			var eSrcFileKind = Document.GetSourceFileKind(DocumentFile.Filename);
 			switch (eSrcFileKind)
 			{
-				case SourceFileKind.Pdf:
+				case SourceFileKind.PDF:
 					recMain.Visible = false;
 					rtfMain.Visible = false;
 					picMain.Visible = false;
@@ -83,7 +83,7 @@ namespace Eldevia.LogosLink.Desktop.Controls
 
 					break;
 
-				case SourceFileKind.Docx:
+				case SourceFileKind.Document:
 					rtfMain.Visible = false;
 					pdfvMain.Visible = false;
 					picMain.Visible = false;
@@ -95,8 +95,8 @@ namespace Eldevia.LogosLink.Desktop.Controls
 
 					break;
 
-				case SourceFileKind.Txt:
-				case SourceFileKind.Rtf:
+				case SourceFileKind.XML:
+				case SourceFileKind.JSON:
 					recMain.Visible = false;
 					pdfvMain.Visible = false;
 					picMain.Visible = false;
@@ -123,9 +123,9 @@ namespace Eldevia.LogosLink.Desktop.Controls
 
 					break;
 
-				case SourceFileKind.Other:
-				case SourceFileKind.Unknown:
-				case SourceFileKind.External:
+				case SourceFileKind.None:
+				case SourceFileKind.Audio:
+				case SourceFileKind.Video:
 					pdfvMain.Visible = false;
 					rtfMain.Visible = false;
 					recMain.Visible = false;

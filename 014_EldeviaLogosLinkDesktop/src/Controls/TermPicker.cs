@@ -95,7 +95,7 @@ namespace Eldevia.LogosLink.Desktop.Controls
 			if (m_bAvoidAssigned)
 				tes = tes.Where(te => te.Concept == null);
 			// ToList takes a snapshot here, so the kind filters below run over a fixed list.
-			IEnumerable<Term> _tes = new ItemSequence<Term>(tes.ToList());
+			IEnumerable<Term> _tes = tes.ToList();
 			if (!miShowCategoryNouns.Checked)
 				_tes = _tes.Where(te => te.OwnerTermList.Kind != TermListKind.CategoryNouns);
 			if (!miShowAtomNouns.Checked)

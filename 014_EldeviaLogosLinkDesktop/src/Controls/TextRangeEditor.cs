@@ -36,8 +36,8 @@ public partial class TextRangeEditor : UserControl
         m_funcGetContentText = funcGetContentText;
         // The spinners stop at the last character index. A 10-character text gives 9, and an empty
         // text gives 0.
-        nudStart.Maximum = int.Max(0, m_strBaseText.Length - 1);
-        nudEnd.Maximum = int.Max(0, m_strBaseText.Length - 1);
+        nudStart.Maximum = Math.Max(0, m_strBaseText.Length - 1);
+        nudEnd.Maximum = Math.Max(0, m_strBaseText.Length - 1);
         if (m_tbSynced != null)
             m_tbSynced.TextChanged += m_tbSynced_TextChanged;
         // The handler is already attached here, but the range is only stored. The spinners, the
@@ -154,11 +154,11 @@ public partial class TextRangeEditor : UserControl
         if (m_bUserTextChanged || m_tbSynced == null)
             return;
         // The shown text comes from funcGetContentText, not from Range.
-        m_tbSynced.Text = m_funcGetContentText().NormalisedTextToDisplay();
+        m_tbSynced.Text = LanguageUtils.NormalisedTextToDisplay(m_funcGetContentText());
 
     } // ShowSyncTextFromRange()
 
-    internal bool ValidateTextRangeEditor(string strName, bool bAllowEmpty)
+    internal bool ValidateTextRangeEditor(string strName, bool bAllowEmpty = false)
     {
         if (!bAllowEmpty)
         {
@@ -184,7 +184,7 @@ public partial class TextRangeEditor : UserControl
         if(nudEnd.Value < nudStart.Value)
             nudEnd.Value = nudStart.Value;
         Range = TextRange.FromStartAndEnd(Convert.ToInt32(nudStart.Value), Convert.ToInt32(nudEnd.Value));
-        this.ValidateControl();
+        ControlExtensions.ValidateControl(this);
         if (m_tbSynced != null)
             ShowSyncTextFromRange();
         RefreshLength();
@@ -200,7 +200,7 @@ public partial class TextRangeEditor : UserControl
         if(nudStart.Value > nudEnd.Value)
             nudStart.Value = nudEnd.Value;
         Range = TextRange.FromStartAndEnd(Convert.ToInt32(nudStart.Value), Convert.ToInt32(nudEnd.Value));
-        this.ValidateControl();
+        ControlExtensions.ValidateControl(this);
         if (m_tbSynced != null)
             ShowSyncTextFromRange();
         RefreshLength();
@@ -216,9 +216,9 @@ public partial class TextRangeEditor : UserControl
         m_bUserTextChanged = true;
         ShowSyncRangeFromText();
         m_bUserTextChanged = false;
-        if (m_tbSynced.Text.Length > 0 && m_strBaseText.Contains(m_tbSynced.Text.NormaliseText(true)))
+        if (m_tbSynced.Text.Length > 0 && m_strBaseText.Contains(LanguageUtils.NormaliseText(m_tbSynced.Text, true)))
         {
-            this.ValidateControl();
+            ControlExtensions.ValidateControl(this);
         }
 
     } // m_tbSynced_TextChanged(..)

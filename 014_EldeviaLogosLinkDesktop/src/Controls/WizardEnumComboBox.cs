@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.ToolbarForm;
 using DevExpress.XtraEditors;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;

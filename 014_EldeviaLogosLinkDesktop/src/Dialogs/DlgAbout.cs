@@ -39,11 +39,11 @@ internal partial class DlgAbout : Form
 		// Each engine version comes from the assembly that defines the given type, so it shows
 		// that library's own file version, not this program's.
 		laVersionCommon.Text               = @"Common version " + new WinFormsAssemblyInfo(typeof(global::Eldevia.LogosLink.Common.Dataset)).FileVersion;
-		laVersionTeamEngine.Text           = @"Team Engine version " + new WinFormsAssemblyInfo(typeof(Team)).FileVersion;
-		laVersionContextEngine.Text        = @"Context Engine version " + new WinFormsAssemblyInfo(typeof(Context)).FileVersion;
-		laVersionOntologyEngine.Text       = @"Ontology Engine version " + new WinFormsAssemblyInfo(typeof(Ontology)).FileVersion;
-		laVersionArgumentationEngine.Text  = @"Argumentation Engine version " + new WinFormsAssemblyInfo(typeof(ArgumentationModel)).FileVersion;
-		laVersionAgencyEngine.Text         = @"Agency Engine version " + new WinFormsAssemblyInfo(typeof(AgencyModel)).FileVersion;
+		laVersionTeamEngine.Text           = @"Team Engine version " + new WinFormsAssemblyInfo(typeof(TeamEngine.Team)).FileVersion;
+		laVersionContextEngine.Text        = @"Context Engine version " + new WinFormsAssemblyInfo(typeof(ContextEngine.Context)).FileVersion;
+		laVersionOntologyEngine.Text       = @"Ontology Engine version " + new WinFormsAssemblyInfo(typeof(OntologyEngine.Ontology)).FileVersion;
+		laVersionArgumentationEngine.Text  = @"Argumentation Engine version " + new WinFormsAssemblyInfo(typeof(ArgumentationEngine.ArgumentationModel)).FileVersion;
+		laVersionAgencyEngine.Text         = @"Agency Engine version " + new WinFormsAssemblyInfo(typeof(AgencyEngine.AgencyModel)).FileVersion;
 		laVersionCorpusEngine.Text         = @"Corpus Engine version " + new WinFormsAssemblyInfo(typeof(CorpusEngine.Corpus)).FileVersion;
 		laAuthor.Text                      = "by " + ai.Authors;
 		laCompany.Text                     = ai.Company;

@@ -38,7 +38,7 @@ public class DlgOptionList : Form
     m_opl= opl;
 
     lvItems.PrepareForEntities<OptionItem>(opi => opi.Id.ToString());
-    lvItems.SetColumnDetails(chName, opi => opi.Name);
+    lvItems.SetColumnDetails<OptionItem>(chName, opi => opi.Name);
 
     switch (m_dmo)
     {

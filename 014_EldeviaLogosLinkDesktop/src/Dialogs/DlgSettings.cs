@@ -1,4 +1,6 @@
 using System.ComponentModel;
+using Eldevia.Basics.WinForms;
+using Eldevia.Basics.WinForms.Controls;
 
 namespace Eldevia.LogosLink.Desktop.Dialogs
 {
@@ -1416,7 +1418,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs
             // copPrincipalTextColour
             //
             this.copPrincipalTextColour.BackColor = System.Drawing.SystemColors.Window;
-            this.copPrincipalTextColour.DisplayMode = Eldevia.Basics.WinForms.Controls.ColorPicker.DisplayModeOptions.ColourName;
+            this.copPrincipalTextColour.DisplayMode = Eldevia.Basics.WinForms.Controls.ColorPicker.DisplayModeOptions.Text;
             this.copPrincipalTextColour.Location = new System.Drawing.Point(177, 3);
             this.copPrincipalTextColour.Name = "copPrincipalTextColour";
             this.copPrincipalTextColour.SelectedColor = System.Drawing.SystemColors.Control;

@@ -1,7 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using DevExpress.XtraBars;
 using Eldevia.LogosLink.Common;
-using Eldevia.LogosLink.Common.BetterEnums;
+using static Eldevia.LogosLink.Common.BetterEnums;
 using Eldevia.LogosLink.Desktop.Properties;
 using Bitmap = System.Drawing.Bitmap;
 

@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using DevExpress.XtraCharts.Native;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.ViewInfo;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.Infrastructure;
 using Eldevia.Basics.WinForms;
@@ -16,10 +14,7 @@ using Eldevia.LogosLink.AgencyEngine.Analytics;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Analytics;
-using Eldevia.LogosLink.CorpusEngine.FileTypes;
 using Eldevia.LogosLink.Desktop.Dialogs;
-using Eldevia.LogosLink.TeamEngine.Analytics;
-using Eldevia.LogosLink.TeamEngine.FileTypes;
 using SD = System.Drawing;
 using SDC = System.Drawing.Color;
 
@@ -76,7 +71,7 @@ namespace Eldevia.LogosLink.Desktop.Pages
         {
             // Ready output is kept. Preparing again would discard results the page is still
             // showing.
-            if (Analyser.Status != AnalyserStatus.OUTPUT_READY)
+            if (Analyser.Status != AnalyserStatus.FinishedSuccess)
             {
                 Analyser.Prepare();
                 RefreshUI();
@@ -180,7 +175,7 @@ namespace Eldevia.LogosLink.Desktop.Pages
             ddbuSecondaryParameters.Text = @" " + GetSecondaryParametersText();
             // Export needs finished output and at least one item added through AddExportCommand or
             // its siblings. The null check covers refreshes before a subclass has an analyser.
-            ddbuExport.Enabled = Analyser != null && Analyser.Status == AnalyserStatus.OUTPUT_READY
+            ddbuExport.Enabled = Analyser != null && Analyser.Status == AnalyserStatus.FinishedSuccess
                 && ddbuExport.DropDownItems.Count > 0;
         }
 
@@ -226,7 +221,7 @@ namespace Eldevia.LogosLink.Desktop.Pages
             }
             // Success is judged by status, not by the absence of an exception, so a run that fails
             // quietly still reports FailMessage.
-            if (Analyser.Status == AnalyserStatus.OUTPUT_READY)
+            if (Analyser.Status == AnalyserStatus.FinishedSuccess)
             {
                 return true;
             }

@@ -74,11 +74,9 @@ internal partial class PageDatasetOpen : PageDatasetOperation
 	{
 		Dictionary<DatasetKind, GalleryItemGroup> dicGroups = new();
 
-		// New is sorted as if it were Unknown, which is excluded, so New takes that slot; Unknown
-		// and Library get no group.
+		// Unknown gets no group; the others follow the order of their values.
 		Enum.GetValues<DatasetKind>()
-			.Where(dsk => dsk != DatasetKind.Unknown && dsk != DatasetKind.Library)
-			.OrderBy(dsk => (dsk == DatasetKind.New ? DatasetKind.Unknown : dsk))
+			.Where(dsk => dsk != DatasetKind.Unknown)
 			.ForEach(dsk =>
 			{
 				GalleryItemGroup galitmgroDatasetKind =

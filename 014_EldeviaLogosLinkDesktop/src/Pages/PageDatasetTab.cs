@@ -33,6 +33,22 @@ public partial class PageDatasetTab : BetterTabPageContent
         );
     }
 
+    /// <summary>
+    /// The DPI of the display the page is on. Mono's Windows Forms has no Control.DeviceDpi;
+    /// there the page's graphics give it.
+    /// </summary>
+    protected new int DeviceDpi
+    {
+        get
+        {
+            if (typeof(Control).GetProperty(nameof(DeviceDpi))?.GetValue(this) is int iDpi)
+                return iDpi;
+
+            using System.Drawing.Graphics g = CreateGraphics();
+            return System.Convert.ToInt32(g.DpiX);
+        }
+    }
+
     /// <summary>Refreshes the data on the page.</summary>
     protected internal virtual void ShowData()
     {

@@ -10,9 +10,8 @@ using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.Common.Analytics;
 using Eldevia.LogosLink.Common.Analytics.Readability;
-using Eldevia.LogosLink.Common.BetterEnums;
+using static Eldevia.LogosLink.Common.BetterEnums;
 using Eldevia.LogosLink.Desktop.Controls;
-using Eldevia.LogosLink.Desktop.WinForms;
 
 namespace Eldevia.LogosLink.Desktop.Pages
 {
@@ -244,8 +243,8 @@ namespace Eldevia.LogosLink.Desktop.Pages
 
             rb.AppendDataInteger("Word count", ana.UniversalReadability.WordCount);
             rb.AppendDataInteger("NS word count", ana.UniversalReadability.NonStopWordCount);
-            rb.AppendDataPercent("Type/token ratio", ana.UniversalReadability.WordTypeTokenRatio);
-            rb.AppendDataPercent("NS type/token ratio", ana.UniversalReadability.NonStopWordTypeTokenRatio);
+            rb.AppendDataPercent("Type/token ratio", ana.UniversalReadability.WordTypeTokenRatio, 0);
+            rb.AppendDataPercent("NS type/token ratio", ana.UniversalReadability.NonStopWordTypeTokenRatio, 0);
             rb.AppendLine();
 
             // An unknown language gets no language section at all, only the universal figures.

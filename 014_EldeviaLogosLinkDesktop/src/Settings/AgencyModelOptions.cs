@@ -46,7 +46,7 @@ namespace Eldevia.LogosLink.Desktop.Settings
 		/// </summary>
 		internal void SetDefaultIfNeeded()
 		{
-			if (ViewBy is AgencyModelViewBy.Undefined)
+			if (ViewBy == default) // undefined
 			{
 				ViewBy = AgencyModelViewBy.Sequence;
 			}

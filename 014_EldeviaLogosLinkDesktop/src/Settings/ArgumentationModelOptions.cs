@@ -45,7 +45,7 @@ namespace Eldevia.LogosLink.Desktop.Settings
         /// </summary>
         internal void SetDefaultIfNeeded()
 		{
-			if (ViewBy is ArgumentationModelViewBy.Undefined)
+			if (ViewBy == default) // undefined
 			{
 				ViewBy = ArgumentationModelViewBy.Sequence;
 			}

@@ -20,7 +20,7 @@ internal record ContextOptions : DatasetOptions
    /// </summary>
    internal void SetDefaultIfNeeded()
    {
-      if (ViewBy == ContextViewBy.None)
+      if (ViewBy == default) // none
          ViewBy = ContextViewBy.Key;
    }
 

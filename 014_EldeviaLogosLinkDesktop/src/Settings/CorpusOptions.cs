@@ -11,7 +11,7 @@ internal record CorpusOptions : DatasetOptions
    /// </summary>
    public CorpusOptions()
    {
-      AccessMode = AccessMode.Common;
+      AccessMode = AccessMode.ReadWrite;
       OrganiseMode = CorpusOrganiseMode.AsList;
       ViewBy = CorpusViewBy.Key;
       ShowSourceIds = true;
@@ -48,16 +48,16 @@ internal record CorpusOptions : DatasetOptions
    /// </summary>
    internal void SetDefaultIfNeeded()
    {
-      if(AccessMode == AccessMode.Unset)
-         AccessMode = AccessMode.Common;
+      if(AccessMode == default) // unset
+         AccessMode = AccessMode.ReadWrite;
 
-      if (NameFilesAfterProperty == NameFilesAfterProperty.Unset)
-         NameFilesAfterProperty = NameFilesAfterProperty.Handle;
+      if (NameFilesAfterProperty == default) // unset
+         NameFilesAfterProperty = NameFilesAfterProperty.Key;
 
-      if (OrganiseMode == CorpusOrganiseMode.Unset)
+      if (OrganiseMode == default) // unset
          OrganiseMode = CorpusOrganiseMode.AsList;
 
-      if (ViewBy == CorpusViewBy.Unset)
+      if (ViewBy == default) // unset
          ViewBy = CorpusViewBy.Key;
    }
 

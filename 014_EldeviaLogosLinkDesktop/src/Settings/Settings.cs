@@ -67,7 +67,7 @@ internal record Settings
         if (string.IsNullOrEmpty(UserName))
             UserName = Environment.UserName;
 
-        if (OlderFormatFileOpenAction == OlderFormatFileOpenAction.NotSet)
+        if (OlderFormatFileOpenAction == default) // not set
             OlderFormatFileOpenAction = OlderFormatFileOpenAction.Notify;
 
         DefaultDirectory.SetDefaultIfNeeded();

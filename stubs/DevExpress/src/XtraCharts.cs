@@ -117,6 +117,9 @@ namespace DevExpress.XtraCharts
     {
         public SeriesPoint() { }
         public SeriesPoint(object argument, params double[] values) { Argument = argument; Values = values; }
+        public SeriesPoint(object argument) : this(argument, new double[0]) { }
+        /// <summary>Values of other kinds (such as time spans, kept as seconds) are stored as numbers.</summary>
+        public SeriesPoint(object argument, params object[] values) : this(argument, values.Select(v => v is TimeSpan ts ? ts.TotalSeconds : Convert.ToDouble(v ?? 0)).ToArray()) { }
         internal object Argument { get; }
         internal double[] Values { get; } = [];
         public Color Color { get; set; }
@@ -129,10 +132,11 @@ namespace DevExpress.XtraCharts
         public int AddPoint(object argument, double value) => AddAndIndex(new SeriesPoint(argument, value));
         public int AddBubblePoint(object argument, double value, double weight) => AddAndIndex(new SeriesPoint(argument, value, weight));
         public int AddRangePoint(object argument, double value1, double value2) => AddAndIndex(new SeriesPoint(argument, value1, value2));
+        public new int Add(SeriesPoint point) => AddAndIndex(point);
 
         private int AddAndIndex(SeriesPoint sp)
         {
-            Add(sp);
+            base.Add(sp);
             return Count - 1;
         }
     }

@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraDiagram and DevExpress.Diagram.Core: a diagram control keeps the
 // shapes, containers, images and connectors that the code adds, draws their outlines, texts and
-// connecting lines, and selects the item that is clicked.
+// connecting lines, and selects the item that is clicked. It keeps the items' drawing order, scrolls,
+// lays items out in rows along their connectors and writes a plain PNG image of the diagram.
 using System.Collections;
 using System.ComponentModel;
 using DevExpress.Diagram.Core;
@@ -13,6 +14,9 @@ namespace DevExpress.Diagram.Core
     public enum CanvasSizeMode { None, Fill, FitContent }
     public enum DiagramScrollMode { Page, Content }
     public enum DiagramConnectorsSeparationMode { Auto, Overlapped }
+    public enum ModifySelectionMode { ReplaceSelection, AddToSelection }
+    /// <summary>How far the view scrolls to show the selection: no further than needed.</summary>
+    public enum BringIntoViewMode { MinimalNecessaryOffset }
 
     /// <summary>The outline of a shape, known by name.</summary>
     /// <summary>The outline of a shape; the instances below are told apart by reference.</summary>
@@ -80,11 +84,7 @@ namespace DevExpress.Diagram.Core.Native
 
     public static class DiagramControlActions
     {
-        public static void DeleteItems(XtraDiagram.DiagramControl diagram, IEnumerable<XtraDiagram.DiagramItem> items)
-        {
-            foreach(XtraDiagram.DiagramItem di in items.ToList())
-                diagram.RemoveItem(di);
-        }
+        public static void DeleteItems(XtraDiagram.DiagramControl diagram, IEnumerable<XtraDiagram.DiagramItem> items) => diagram.DeleteItems(items);
     }
 }
 
@@ -212,6 +212,17 @@ namespace DevExpress.XtraDiagram
             m_funcDiagram()?.Invalidate();
         }
 
+        /// <summary>Moves an item of this collection to another place in the drawing order.</summary>
+        internal void Move(DiagramItem di, int index)
+        {
+            if(!m_dis.Remove(di))
+                return;
+            m_dis.Insert(Math.Max(0, Math.Min(index, m_dis.Count)), di);
+            m_funcDiagram()?.Invalidate();
+        }
+
+        internal int IndexOf(DiagramItem di) => m_dis.IndexOf(di);
+
         public IEnumerator<DiagramItem> GetEnumerator() => m_dis.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -278,15 +289,15 @@ namespace DevExpress.XtraDiagram
 
     public class DiagramOptionsProtection
     {
-        public bool AllowAddRemoveItems { get; set; } = true;
-        public bool AllowAttachDetachConnectors { get; set; } = true;
-        public bool AllowChangeConnectorsArrowSettings { get; set; } = true;
-        public bool AllowChangeConnectorsRoute { get; set; } = true;
-        public bool AllowChangeConnectorsType { get; set; } = true;
-        public bool AllowChangeShapesParameter { get; set; } = true;
-        public bool AllowEditItems { get; set; } = true;
-        public bool AllowResizeItems { get; set; } = true;
-        public bool AllowRotateItems { get; set; } = true;
+        public bool? AllowAddRemoveItems { get; set; } = true;
+        public bool? AllowAttachDetachConnectors { get; set; } = true;
+        public bool? AllowChangeConnectorsArrowSettings { get; set; } = true;
+        public bool? AllowChangeConnectorsRoute { get; set; } = true;
+        public bool? AllowChangeConnectorsType { get; set; } = true;
+        public bool? AllowChangeShapesParameter { get; set; } = true;
+        public bool? AllowEditItems { get; set; } = true;
+        public bool? AllowResizeItems { get; set; } = true;
+        public bool? AllowRotateItems { get; set; } = true;
     }
 
     public class DiagramOptionsView
@@ -300,8 +311,8 @@ namespace DevExpress.XtraDiagram
         public DiagramTheme Theme { get; set; }
     }
 
-    /// <summary>A diagram: its items, their selection and zoom. Items are drawn as outlines with
-    /// their text, connectors as lines between their items' centres.</summary>
+    /// <summary>A diagram: its items, their selection, drawing order, zoom and scroll position.
+    /// Items are drawn as outlines with their text, connectors as lines between their items' centres.</summary>
     public class DiagramControl : Control, ISupportInitialize
     {
         public void BeginInit() { }
@@ -379,6 +390,147 @@ namespace DevExpress.XtraDiagram
             OnSelectionChanged(new DiagramSelectionChangedEventArgs());
         }
 
+        public void SelectItem(DiagramItem di, ModifySelectionMode mode)
+        {
+            if(mode == ModifySelectionMode.ReplaceSelection)
+                SelectItem(di);
+            else if(di != null && !m_disSelected.Contains(di))
+                SelectItems(m_disSelected.Concat([di]).ToList());
+        }
+
+        public void DeleteItems(IEnumerable<DiagramItem> items)
+        {
+            foreach(DiagramItem di in items.ToList())
+                RemoveItem(di);
+        }
+
+        /// <summary>Draws the items after all others of their parent.</summary>
+        public void BringItemsToFront(IEnumerable<DiagramItem> items)
+        {
+            foreach(DiagramItem di in items.ToList())
+                SiblingsOf(di).Move(di, int.MaxValue);
+        }
+
+        /// <summary>Draws each item one place earlier among the items of its parent.</summary>
+        public void SendItemsBackward(IEnumerable<DiagramItem> items)
+        {
+            foreach(DiagramItem di in items.ToList())
+            {
+                DiagramItemCollection dic = SiblingsOf(di);
+                int i = dic.IndexOf(di);
+                if(i > 0)
+                    dic.Move(di, i - 1);
+            }
+        }
+
+        private DiagramItemCollection SiblingsOf(DiagramItem di) => di.ParentItem is DiagramContainer dc ? dc.Items : Items;
+
+        /// <summary>The visible part of the diagram, in diagram coordinates.</summary>
+        public RectangleF GetViewportBounds() => new(m_ptScroll, new SizeF(ClientSize.Width / m_fZoom, ClientSize.Height / m_fZoom));
+
+        /// <summary>Turns a point of the control into diagram coordinates.</summary>
+        public PointFloat PointToDocument(PointFloat pt) => new(pt.X / m_fZoom + m_ptScroll.X, pt.Y / m_fZoom + m_ptScroll.Y);
+
+        /// <summary>Scrolls so that the diagram point lies at the given place of the view.</summary>
+        public void ScrollToPoint(PointFloat pt, HorzAlignment horz, VertAlignment vert)
+        {
+            RectangleF rcView = GetViewportBounds();
+            float x = horz switch { HorzAlignment.Near => pt.X, HorzAlignment.Far => pt.X - rcView.Width, _ => pt.X - rcView.Width / 2 };
+            float y = vert == VertAlignment.Top ? pt.Y : pt.Y - rcView.Height / 2;
+            ScrollPos = new PointF(x, y);
+        }
+
+        public void BringSelectionIntoView() => BringSelectionIntoView(BringIntoViewMode.MinimalNecessaryOffset);
+
+        /// <summary>Scrolls the least that shows the selected items, their top left first where they
+        /// do not fit.</summary>
+        public void BringSelectionIntoView(BringIntoViewMode mode)
+        {
+            var rcs = m_disSelected.Select(BoundsOf).Where(rc => !rc.IsEmpty).ToList();
+            if(rcs.Count == 0)
+                return;
+            RectangleF rc = rcs.Aggregate(RectangleF.Union), rcView = GetViewportBounds();
+            float x = rc.Right > rcView.Right ? rc.Right - rcView.Width : rcView.X;
+            float y = rc.Bottom > rcView.Bottom ? rc.Bottom - rcView.Height : rcView.Y;
+            ScrollPos = new PointF(Math.Min(x, rc.X), Math.Min(y, rc.Y));
+        }
+
+        /// <summary>Lays the items out in rows: an item goes one row below the lowest item that
+        /// connects to it, and each row is ordered by the places of the items that connect to its items.</summary>
+        public void ApplySugiyamaLayout()
+        {
+            const float fGapX = 40, fGapY = 60;
+            List<DiagramItem> dis = Items.Where(di => di is not DiagramConnector).ToList();
+            if(dis.Count == 0)
+                return;
+            DiagramItem TopItem(DiagramItem di)
+            {
+                while(di?.ParentItem != null)
+                    di = di.ParentItem;
+                return di;
+            }
+            var links = AllItems.OfType<DiagramConnector>().Select(dc => (Begin: TopItem(dc.BeginItem), End: TopItem(dc.EndItem)))
+                .Where(l => l.Begin != l.End && dis.Contains(l.Begin) && dis.Contains(l.End)).ToList();
+            Dictionary<DiagramItem, int> dicRow = dis.ToDictionary(di => di, _ => 0);
+            // Rows grow along the links; cycles stop at as many rows as there are items.
+            for(bool bChanged = true; bChanged;)
+            {
+                bChanged = false;
+                foreach(var l in links.Where(l => dicRow[l.End] <= dicRow[l.Begin] && dicRow[l.Begin] + 1 < dis.Count))
+                {
+                    dicRow[l.End] = dicRow[l.Begin] + 1;
+                    bChanged = true;
+                }
+            }
+            Dictionary<DiagramItem, float> dicPlace = [];
+            float y = 0;
+            foreach(var row in dis.GroupBy(di => dicRow[di]).OrderBy(g => g.Key))
+            {
+                var disRow = row.OrderBy(di =>
+                {
+                    var places = links.Where(l => l.End == di && dicPlace.ContainsKey(l.Begin)).Select(l => dicPlace[l.Begin]).ToList();
+                    return places.Count == 0 ? float.MaxValue : places.Average();
+                }).ToList();
+                float x = 0;
+                for(int i = 0; i < disRow.Count; i++)
+                {
+                    disRow[i].Position = new PointFloat(x, y);
+                    dicPlace[disRow[i]] = i;
+                    x += disRow[i].Width + fGapX;
+                }
+                y += disRow.Max(di => di.Height) + fGapY;
+            }
+            Invalidate();
+        }
+
+        /// <summary>Writes a PNG image of the diagram: of the given area, else of all its items.</summary>
+        public void ExportToImage(string path, RectangleF? exportBounds, float resolution, float scaling)
+        {
+            RectangleF rc = exportBounds ?? ItemsBounds(Items);
+            rc = rc.IsEmpty ? GetViewportBounds() : exportBounds ?? RectangleF.Inflate(rc, 10, 10);
+            float f = scaling * resolution / 96;
+            using Bitmap bmp = new(Math.Max(1, (int)Math.Ceiling(rc.Width * f)), Math.Max(1, (int)Math.Ceiling(rc.Height * f)));
+            bmp.SetResolution(resolution, resolution);
+            using(Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(BackColor);
+                g.ScaleTransform(f, f);
+                g.TranslateTransform(-rc.X, -rc.Y);
+                DrawItems(g);
+            }
+            bmp.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+        }
+
+        private static RectangleF BoundsOf(DiagramItem di)
+        {
+            if(di is not DiagramConnector dc)
+                return di.AbsoluteBounds;
+            if(dc.BeginItem == null || dc.EndItem == null)
+                return RectangleF.Empty;
+            PointF pt1 = dc.BeginItem.GetConnectionPoint(dc.BeginItemPointIndex), pt2 = dc.EndItem.GetConnectionPoint(dc.EndItemPointIndex);
+            return RectangleF.FromLTRB(Math.Min(pt1.X, pt2.X), Math.Min(pt1.Y, pt2.Y), Math.Max(pt1.X, pt2.X) + 1, Math.Max(pt1.Y, pt2.Y) + 1);
+        }
+
         /// <summary>The innermost item at a point of the control, connectors excepted.</summary>
         public DiagramItem CalcHitItem(Point pt)
         {
@@ -436,6 +588,11 @@ namespace DevExpress.XtraDiagram
             DrawGrid(g);
             g.ScaleTransform(m_fZoom, m_fZoom);
             g.TranslateTransform(-m_ptScroll.X, -m_ptScroll.Y);
+            DrawItems(g);
+        }
+
+        private void DrawItems(Graphics g)
+        {
             foreach(DiagramItem di in AllItems)
             {
                 using Pen pen = new(di.Appearance.BorderColor.IsEmpty ? Color.Black : di.Appearance.BorderColor, m_disSelected.Contains(di) ? 3 : di.Appearance.BorderSize);

@@ -198,6 +198,23 @@ namespace DevExpress.XtraEditors
         public RepositoryItemTokenEdit Properties { get; }
         public IReadOnlyList<TokenEditToken> SelectedItems => m_toksSelected;
 
+        /// <summary>The selected token whose text holds the caret, or null.</summary>
+        public TokenEditToken CheckedItem
+        {
+            get
+            {
+                int iStart = 0;
+                foreach(TokenEditToken tok in m_toksSelected)
+                {
+                    int iEnd = iStart + (tok.Description ?? string.Empty).Length;
+                    if(SelectionStart >= iStart && SelectionStart <= iEnd)
+                        return tok;
+                    iStart = iEnd + 2;
+                }
+                return null;
+            }
+        }
+
         protected override bool ChecksSeveral => true;
 
         public void SelectItem(object value)

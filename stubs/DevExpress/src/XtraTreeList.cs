@@ -70,6 +70,8 @@ namespace DevExpress.XtraTreeList
         public event EventHandler SelectionChanged;
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
 
+        public TreeListNode AppendNode(object[] nodeData, TreeListNode parentNode) => AppendNode((object)nodeData, parentNode);
+
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
         {
             TreeListNode tlno = new(this, nodeData as object[]);

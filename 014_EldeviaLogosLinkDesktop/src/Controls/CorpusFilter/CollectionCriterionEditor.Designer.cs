@@ -24,7 +24,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter {
         /// </summary>
         private void InitializeComponent() {
             ecbRelOp = new Eldevia.Basics.WinForms.Controls.EnumComboBox();
-            itpkValue = new Eldevia.LogosLink.Desktop.Controls.CorpusFilter.ItemPicker();
+            itpkValue = new Eldevia.LogosLink.Desktop.Controls.ItemPicker();
             ((System.ComponentModel.ISupportInitialize)itpkValue.Properties).BeginInit();
             SuspendLayout();
             // 

@@ -477,7 +477,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 				case SimpleCustomProperty scp: {
 					SimpleCustomPropertyFilterCriterion scpfcr =
 						m_cfcr.AddNewCriterionForSimpleCustomProperty(scp,
-							SimpleCustomPropertyCriterionOp.Is, scp.DefaultContent);
+							SimpleCustomPropertyCriterionOp.Equals, scp.DefaultContent);
 					AddSimpleCustomPropertyCriterionEditor(scpfcr);
 					break;
 					}
@@ -485,14 +485,14 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 					// A null DefaultContent is passed on as null through ?. rather than throwing.
 					OptionListCustomPropertyFilterCriterion olcpfcr =
 						m_cfcr.AddNewCriterionForOptionListCustomProperty(olcp,
-							OptionListCustomPropertyCriterionOp.Is, olcp.DefaultContent?.ToString());
+							OptionListCustomPropertyCriterionOp.Equals, olcp.DefaultContent?.ToString());
 					AddOptionListCustomPropertyCriterionEditor(olcpfcr);
 					break;
 					}
 				case CollectionCustomProperty ccp: {
 					CollectionCustomPropertyFilterCriterion colcpfcr =
 						m_cfcr.AddNewCriterionForCollectionCustomProperty(ccp,
-							CollectionCustomPropertyCriterionOp.HasAll, ccp.DefaultContent);
+							CollectionCustomPropertyCriterionOp.Includes, ccp.DefaultContent);
 					AddCollectionCustomPropertyCriterionEditor(colcpfcr);
 					break;
 					}
@@ -577,7 +577,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_Discard_Click(object sender, EventArgs e) {
 			BooleanFilterCriterion bfcr = m_cfcr.AddNewCriterionForDiscard(
-				BooleanCriterionOp.Is, true);
+				BooleanCriterionOp.Equals, true);
 			AddBooleanCriterionEditor(bfcr);
 			ApplyLayout();
 			RaiseCriterionChanged();
@@ -591,7 +591,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		private void tsmiAddCriterion_InclusionDate_Click(object sender, EventArgs e) {
 
 			DateTimeFilterCriterion dtfcr = m_cfcr.AddNewCriterionForInclusionDate(
-				DateTimeCriterionOp.Is, FuzzyDateTime.Empty);
+				DateTimeCriterionOp.On, FuzzyDateTime.Empty);
 
 			AddDateTimeCriterionEditor(dtfcr);
 			ApplyLayout();
@@ -618,7 +618,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_Authors_Author_Click(object sender, EventArgs e) {
 			ReferenceFilterCriterion<Author> rfcr = m_cfcr.AddNewCriterionForAuthors(
-				ReferenceCriterionOp.Has, null);
+				ReferenceCriterionOp.Includes, null);
 			AddReferenceCriterionEditor(rfcr);
 			ApplyLayout();
 			RaiseCriterionChanged();
@@ -629,7 +629,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// </summary>
 		private void tsmiAddCriterion_Authors_Count_Click(object sender, EventArgs e) {
 			IntegerFilterCriterion ifcr = m_cfcr.AddNewCriterionForAuthorCount(
-				IntegerCriterionOp.Is, default);
+				IntegerCriterionOp.Equals, default);
 			AddIntegerCriterionEditor(ifcr);
 			ApplyLayout();
 			RaiseCriterionChanged();
@@ -689,7 +689,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_Authors_Gender_Click(object sender, EventArgs e) {
 			OptionFilterCriterion opfcr = m_cfcr.AddNewCriterionForAuthorGender(
-				OptionCriterionOp.Is, null);
+				OptionCriterionOp.Equals, null);
 			AddOptionCriterionEditor(opfcr);
 			ApplyLayout();
 			RaiseCriterionChanged();
@@ -702,7 +702,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_Authors_DOB_Click(object sender, EventArgs e) {
 			DateTimeFilterCriterion dtfcr = m_cfcr.AddNewCriterionForAuthorDateOfBirth(
-				DateTimeCriterionOp.Is, FuzzyDateTime.Empty);
+				DateTimeCriterionOp.On, FuzzyDateTime.Empty);
 
 			AddDateTimeCriterionEditor(dtfcr);
 			ApplyLayout();
@@ -729,7 +729,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_Authors_Country_Click(object sender, EventArgs e) {
 			OptionFilterCriterion opfcr = m_cfcr.AddNewCriterionForAuthorCountry(
-				OptionCriterionOp.Is, null);
+				OptionCriterionOp.Equals, null);
 			AddOptionCriterionEditor(opfcr);
 			ApplyLayout();
 			RaiseCriterionChanged();
@@ -756,7 +756,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_PublicationDate_Click(object sender, EventArgs e) {
 			DateTimeFilterCriterion dtfcr = m_cfcr.AddNewCriterionForPublicationDate(
-				DateTimeCriterionOp.Is, FuzzyDateTime.Empty);
+				DateTimeCriterionOp.On, FuzzyDateTime.Empty);
 
 			AddDateTimeCriterionEditor(dtfcr);
 			ApplyLayout();
@@ -771,7 +771,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		private void tsmiAddCriterion_Kind_Click(object sender, EventArgs e) {
 
 			OptionFilterCriterion opfcr = m_cfcr.AddNewCriterionForKind(
-				OptionCriterionOp.Is, null);
+				OptionCriterionOp.Equals, null);
 
 			AddOptionCriterionEditor(opfcr);
 			ApplyLayout();
@@ -839,7 +839,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 			// The 2nd parameter is required, to know which enum criterion editor
 			// to load
 			EnumFilterCriterion efcr = m_cfcr.AddNewCriterionForLanguage(
-				EnumCriterionOp.Is, Common.Language.Undefined);
+				EnumCriterionOp.Equals, Common.Language.Unknown);
 
 			AddEnumCriterionEditor(efcr);
 			ApplyLayout();
@@ -853,7 +853,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_Labels_Label_Click(object sender, EventArgs e) {
 			ReferenceFilterCriterion<CorpusEngine.Label> rfcr = m_cfcr.AddNewCriterionForLabels(
-				ReferenceCriterionOp.Has, null);
+				ReferenceCriterionOp.Includes, null);
 			AddReferenceCriterionEditor(rfcr);
 			ApplyLayout();
 			RaiseCriterionChanged();
@@ -861,7 +861,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 
 		private void tsmiAddCriterion_Labels_Count_Click(object sender, EventArgs e) {
 			IntegerFilterCriterion ifcr = m_cfcr.AddNewCriterionForLabelCount(
-				IntegerCriterionOp.Is, default);
+				IntegerCriterionOp.Equals, default);
 			AddIntegerCriterionEditor(ifcr);
 			ApplyLayout();
 			RaiseCriterionChanged();
@@ -900,7 +900,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_Topics_Topic_Click(object sender, EventArgs e) {
 			ReferenceFilterCriterion<Topic> rfcr = m_cfcr.AddNewCriterionForTopics(
-				ReferenceCriterionOp.Has, null);
+				ReferenceCriterionOp.Includes, null);
 			AddReferenceCriterionEditor(rfcr);
 			ApplyLayout();
 			RaiseCriterionChanged();
@@ -908,7 +908,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 
 		private void tsmiAddCriterion_Topics_Count_Click(object sender, EventArgs e) {
 			IntegerFilterCriterion ifcr = m_cfcr.AddNewCriterionForTopicCount(
-				IntegerCriterionOp.Is, default);
+				IntegerCriterionOp.Equals, default);
 			AddIntegerCriterionEditor(ifcr);
 			ApplyLayout();
 			RaiseCriterionChanged();
@@ -975,7 +975,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		private void tsmiAddCriterion_Folders_Folder_Click(object sender, EventArgs e) {
 
 			ReferenceFilterCriterion<Folder> rfcr = m_cfcr.AddNewCriterionForFolder(
-				ReferenceCriterionOp.Has, null);
+				ReferenceCriterionOp.Includes, null);
 			AddReferenceCriterionEditor(rfcr);
 			ApplyLayout();
 			RaiseCriterionChanged();
@@ -1022,8 +1022,8 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_File_Text_Click(object sender, EventArgs e) {
 			FileFilterCriterion ffcr = m_cfcr.AddNewCriterionForFile(
-				FileCriterionProperty.Text,
-				FileCriterionOp.Contains);
+				FileCriterionProperty.TextFile,
+				FileCriterionOp.IsAssigned);
 
 			AddFileCriterionEditor(ffcr);
 			ApplyLayout();
@@ -1037,8 +1037,8 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_File_Source_Click(object sender, EventArgs e) {
 			FileFilterCriterion ffcr = m_cfcr.AddNewCriterionForFile(
-				FileCriterionProperty.Source,
-				FileCriterionOp.Contains);
+				FileCriterionProperty.SourceFile,
+				FileCriterionOp.IsAssigned);
 
 			AddFileCriterionEditor(ffcr);
 			ApplyLayout();
@@ -1052,8 +1052,8 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_File_Context_Click(object sender, EventArgs e) {
 			FileFilterCriterion ffcr = m_cfcr.AddNewCriterionForFile(
-				FileCriterionProperty.ContextCase,
-				FileCriterionOp.Contains);
+				FileCriterionProperty.ContextFile,
+				FileCriterionOp.IsAssigned);
 
 			AddFileCriterionEditor(ffcr);
 			ApplyLayout();
@@ -1067,8 +1067,8 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_File_Ontology_Click(object sender, EventArgs e) {
 			FileFilterCriterion ffcr = m_cfcr.AddNewCriterionForFile(
-				FileCriterionProperty.OntologyCase,
-				FileCriterionOp.Contains);
+				FileCriterionProperty.OntologyFile,
+				FileCriterionOp.IsAssigned);
 
 			AddFileCriterionEditor(ffcr);
 			ApplyLayout();
@@ -1082,8 +1082,8 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_File_ArgumentationModel_Click(object sender, EventArgs e) {
 			FileFilterCriterion ffcr = m_cfcr.AddNewCriterionForFile(
-				FileCriterionProperty.ArgumentationCase,
-				FileCriterionOp.Contains);
+				FileCriterionProperty.ArgumentationModelFile,
+				FileCriterionOp.IsAssigned);
 
 			AddFileCriterionEditor(ffcr);
 			ApplyLayout();
@@ -1097,8 +1097,8 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_File_AgencyModel_Click(object sender, EventArgs e) {
 			FileFilterCriterion ffcr = m_cfcr.AddNewCriterionForFile(
-				FileCriterionProperty.AgencyCase,
-				FileCriterionOp.Contains);
+				FileCriterionProperty.AgencyModelFile,
+				FileCriterionOp.IsAssigned);
 
 			AddFileCriterionEditor(ffcr);
 			ApplyLayout();
@@ -1125,7 +1125,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_Collection_Click(object sender, EventArgs e) {
 			CollectionFilterCriterion colfcr = m_cfcr.AddNewCriterionForCollection(
-				CollectionCriterionOp.Is, null);
+				CollectionCriterionOp.IsIn, null);
 			AddCollectionCriterionEditor(colfcr);
 			ApplyLayout();
 			RaiseCriterionChanged();
@@ -1138,7 +1138,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 		/// <param name="e">Not used.</param>
 		private void tsmiAddCriterion_DocumentReference_Click(object sender, EventArgs e) {
 			DocumentReferenceFilterCriterion drfcr = m_cfcr.AddNewCriterionForDocumentReference(
-				DocumentReferenceCriterionOp.DesignatedBy, null);
+				DocumentReferenceCriterionOp.HasIncomingFrom, null);
 			AddDocumentReferenceCriterionEditor(drfcr);
 			ApplyLayout();
 			RaiseCriterionChanged();

@@ -23,9 +23,9 @@ public class IntegerCriterionEditor : SimpleCriterionEditor
 
     Func<BetterEnumItem<IntegerCriterionOp>,Boolean>? filterFunc= null;
 
-    // For these three properties the operator list leaves out IsDefined and IsNotDefined.
-    if (ifcr.Property==IntegerCriterionProperty.NumParagraphs || ifcr.Property==IntegerCriterionProperty.NumPages || ifcr.Property==IntegerCriterionProperty.PageNumber)  
-      filterFunc= bei=>bei.Value!=IntegerCriterionOp.IsDefined && bei.Value!=IntegerCriterionOp.IsNotDefined;
+    // For these three properties the operator list leaves out IsNotBlank and IsBlank.
+    if (ifcr.Property==IntegerCriterionProperty.LabelCount || ifcr.Property==IntegerCriterionProperty.TopicCount || ifcr.Property==IntegerCriterionProperty.AuthorCount)  
+      filterFunc= bei=>bei.Value!=IntegerCriterionOp.IsNotBlank && bei.Value!=IntegerCriterionOp.IsBlank;
 
     ecbRelOp.SetUp(BetterEnums.IntegerCriterionOpEnum, filterFunc);
     // Assigned after the combo is filled, so selection events raised during SetUp hit the null

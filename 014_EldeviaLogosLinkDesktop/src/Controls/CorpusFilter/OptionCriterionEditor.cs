@@ -28,15 +28,15 @@ public class OptionCriterionEditor : SimpleCriterionEditor
     // throw.
     switch (opfcr.Property)
       {
-      case OptionCriterionProperty.DocumentKind:
+      case OptionCriterionProperty.Kind:
         oplcbValue.SetUp(m_fedOwner.LoadedCorpus.Corpus.DocumentKindsOptionList);
         break;
 
-      case OptionCriterionProperty.Gender:
+      case OptionCriterionProperty.AuthorGender:
         oplcbValue.SetUp(m_fedOwner.LoadedCorpus.Corpus.GendersOptionList);
         break;
 
-      case OptionCriterionProperty.Country:
+      case OptionCriterionProperty.AuthorCountry:
         oplcbValue.SetUp(m_fedOwner.LoadedCorpus.Corpus.CountriesOptionList);
         break;
 
@@ -108,7 +108,7 @@ public class OptionCriterionEditor : SimpleCriterionEditor
   void InitializeComponent()
     {
     this.ecbRelOp = new Basics.WinForms.Controls.EnumComboBox();
-    this.oplcbValue = new Eldevia.LogosLink.Desktop.Controls.CorpusFilter.OptionListComboBox();
+    this.oplcbValue = new Eldevia.LogosLink.Desktop.Controls.OptionListComboBox();
     this.SuspendLayout();
     // 
     // ecbRelOp

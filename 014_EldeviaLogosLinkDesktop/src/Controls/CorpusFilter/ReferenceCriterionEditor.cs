@@ -42,13 +42,13 @@ namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter
 				case ReferenceCriterionProperty.Folder:
 					choiceElements=m_fedOwner.LoadedCorpus.Corpus.AllFolders;
 					break;
-				case ReferenceCriterionProperty.Label:
+				case ReferenceCriterionProperty.Labels:
 					choiceElements=m_fedOwner.LoadedCorpus.Corpus.AllLabels;
 					break;
-				case ReferenceCriterionProperty.Topic:
+				case ReferenceCriterionProperty.Topics:
 					choiceElements=m_fedOwner.LoadedCorpus.Corpus.AllTopics;
 					break;
-				case ReferenceCriterionProperty.Author:
+				case ReferenceCriterionProperty.Authors:
 					choiceElements=m_fedOwner.LoadedCorpus.Corpus.AllAuthors;
 					break;
 				default:

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Eldevia.LogosLink.CorpusEngine;
+using Label = System.Windows.Forms.Label;
 using Eldevia.LogosLink.CorpusEngine.Filters;
 
 namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter

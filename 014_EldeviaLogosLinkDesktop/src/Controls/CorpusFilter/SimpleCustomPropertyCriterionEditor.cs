@@ -1,3 +1,8 @@
+using System.ComponentModel;
+using Eldevia.CustomProperties.Engine;
+using Eldevia.LogosLink.CorpusEngine;
+using Eldevia.LogosLink.CorpusEngine.Filters;
+
 namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter;
 
 public partial class SimpleCustomPropertyCriterionEditor : SimpleCriterionEditor
@@ -23,9 +28,9 @@ public partial class SimpleCustomPropertyCriterionEditor : SimpleCriterionEditor
 		// The predicate uses the scpfcr parameter, because the field is not assigned yet. Only
 		// operators the property supports are offered.
 		ecbRelOp.SetUp(LogosLink.CorpusEngine.BetterEnums.SimpleCustomPropertyCriterionOpEnum
-			, new((item)
+			, (item)
 				=> FilterCriterionOp(scpfcr.CustomProperty, item.Value)
-				));
+				);
 
 		cveValue.SetUp(scpfcr.CustomProperty
 						, m_fedOwner.LoadedCorpus.Corpus.CorpusElements
@@ -35,9 +40,9 @@ public partial class SimpleCustomPropertyCriterionEditor : SimpleCriterionEditor
 	}
 
 	/// <summary>
-	/// Contains and list operators always apply. Equal, unequal, less and more need
-	/// CanCompareContents. Alphabetical operators need CanTreatContentsAsStrings. Any other value
-	/// throws.
+	/// Contains and the blank tests always apply. Equal, unequal, less and more need
+	/// CanCompareContents. Starts-with and ends-with need CanTreatContentsAsStrings. Any other
+	/// value throws.
 	/// </summary>
 	private static bool FilterCriterionOp(SimpleCustomProperty scp, SimpleCustomPropertyCriterionOp scpfcop)
 	{
@@ -45,37 +50,33 @@ public partial class SimpleCustomPropertyCriterionEditor : SimpleCriterionEditor
 
 		switch (scpfcop)
 		{
-		case SimpleCustomPropertyCriterionOp.String_Contains:
+		case SimpleCustomPropertyCriterionOp.Contains:
 			bIsOp = true;
 			break;
-		case SimpleCustomPropertyCriterionOp.String_Does_Not_Contain:
+		case SimpleCustomPropertyCriterionOp.Equals:
+			bIsOp = scp.CanCompareContents;
+			break;
+		case SimpleCustomPropertyCriterionOp.NotEquals:
+			bIsOp = scp.CanCompareContents;
+			break;
+		case SimpleCustomPropertyCriterionOp.LessThan:
+		case SimpleCustomPropertyCriterionOp.LessThanOrEquals:
+			bIsOp = scp.CanCompareContents;
+			break;
+		case SimpleCustomPropertyCriterionOp.GreaterThan:
+		case SimpleCustomPropertyCriterionOp.GreaterThanOrEquals:
+			bIsOp = scp.CanCompareContents;
+			break;
+		case SimpleCustomPropertyCriterionOp.StartsWith:
+			bIsOp = scp.CanTreatContentsAsStrings;
+			break;
+		case SimpleCustomPropertyCriterionOp.EndsWith:
+			bIsOp = scp.CanTreatContentsAsStrings;
+			break;
+		case SimpleCustomPropertyCriterionOp.IsBlank:
 			bIsOp = true;
 			break;
-		case SimpleCustomPropertyCriterionOp.Item_Is_Equal_To:
-			bIsOp = scp.CanCompareContents;
-			break;
-		case SimpleCustomPropertyCriterionOp.Item_Is_Unequal_To:
-			bIsOp = scp.CanCompareContents;
-			break;
-		case SimpleCustomPropertyCriterionOp.Item_Is_Less_Than:
-			bIsOp = scp.CanCompareContents;
-			break;
-		case SimpleCustomPropertyCriterionOp.Item_Is_More_Than:
-			bIsOp = scp.CanCompareContents;
-			break;
-		case SimpleCustomPropertyCriterionOp.String_Is_Alphabetically_Less_Than:
-			bIsOp = scp.CanTreatContentsAsStrings;
-			break;
-		case SimpleCustomPropertyCriterionOp.String_Is_Alphabetically_More_Than:
-			bIsOp = scp.CanTreatContentsAsStrings;
-			break;
-		case SimpleCustomPropertyCriterionOp.String_Is_Alphabetically_Between:
-			bIsOp = scp.CanTreatContentsAsStrings;
-			break;
-		case SimpleCustomPropertyCriterionOp.Item_Is_In_List:
-			bIsOp = true;
-			break;
-		case SimpleCustomPropertyCriterionOp.Item_Is_Not_In_List:
+		case SimpleCustomPropertyCriterionOp.IsNotBlank:
 			bIsOp = true;
 			break;
 		default:

@@ -1,3 +1,7 @@
+using System.ComponentModel;
+using Eldevia.LogosLink.CorpusEngine;
+using Eldevia.LogosLink.CorpusEngine.Filters;
+
 namespace Eldevia.LogosLink.Desktop.Controls.CorpusFilter;
 
 public partial class TextCriterionEditor : SimpleCriterionEditor

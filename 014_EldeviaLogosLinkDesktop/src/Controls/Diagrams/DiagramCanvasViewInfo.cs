@@ -1,7 +1,6 @@
 using DevExpress.LookAndFeel;
 using DevExpress.XtraDiagram;
 using DevExpress.XtraDiagram.ViewInfo;
-using DevExpress.XtraEditors.ViewInfo;
 
 namespace Eldevia.LogosLink.Desktop.Controls.Diagrams {
 			internal class DiagramCanvasViewInfo:DiagramControlViewInfo {

@@ -1,12 +1,6 @@
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
-using Eldevia.Basics.DataTypes.Strings;
-using Eldevia.Basics.WinForms.Controls.GridControl;
 using Eldevia.LogosLink.Common;
-using Eldevia.LogosLink.Desktop.Controls.Grids;
-using Eldevia.LogosLink.Desktop.Controls.Lists;
-using Eldevia.LogosLink.Desktop.Controls.Trees;
-using Eldevia.LogosLink.Desktop.Utilities.Export;
 
 namespace Eldevia.LogosLink.Desktop.Controls.Diagrams;
 
@@ -102,9 +96,12 @@ public partial class DiagramEditor  :  UserControl
 	internal ToolStrip ToolStrip  =>  tsMain;
 
 	/// <summary>
-	/// Must be overridden, because RefreshUI and the sync button read it and the base throws.
+	/// RefreshUI and the sync button read it. Derived editors show it under their own element
+	/// type and hand it on through SelectedElementsAsElements, which the base throws on.
 	/// </summary>
-	internal virtual IEnumerable<Element>  SelectedElements  =>
+	internal IEnumerable<Element>  SelectedElements  =>  SelectedElementsAsElements;
+
+	private protected virtual IEnumerable<Element>  SelectedElementsAsElements  =>
 		throw ExceptionUtils.NewNotImplementedException_Derived();
 
 	/// <summary>

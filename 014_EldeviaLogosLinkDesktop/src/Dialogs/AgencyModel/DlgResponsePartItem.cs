@@ -44,7 +44,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.AgencyModel {
         //--- if it is checked where it is visible, divide input text by
         //--- delimiter charas, return resulting array, else return input text
         internal IEnumerable<string> Data_Items => this.chkDivide.Checked ?
-            this.txText.Text.Split(new char[] { ',', '.', ';' }, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries) :
+            this.txText.Text.Split(new char[] { ',', '.', ';' }, StringSplitOptions.RemoveEmptyEntries).Select(str => str.Trim()).Where(str => str.Length > 0) :
             [this.txText.Text];
 
         //--- data validation

@@ -3,11 +3,8 @@ using Eldevia.LogosLink.AgencyEngine;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.Desktop.Controls;
-using Eldevia.LogosLink.Desktop.Controls.ApparatusSegments;
-using Eldevia.LogosLink.Desktop.Controls.RelationalDataSet;
 using Eldevia.LogosLink.Desktop.Properties;
 using Eldevia.Basics.WinForms.Controls;
-using Eldevia.Basics.WinForms.Messenger;
 using System;
 using System.Data;
 using System.Linq;
@@ -38,8 +35,8 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
                 this.itpkContentRephrase.SelectedItem = this.itpkContentRephrase.Items.FirstOrDefault();
             }
             this.wecbType.SetUp<Eldevia.LogosLink.ArgumentationEngine.AgreeingType>(Eldevia.LogosLink.ArgumentationEngine.BetterEnums.AgreeingTypeEnum, Resources.DK_ar_AgreeingType);
-            // Every new agreeing starts as Normal; the user may change it before creating.
-            this.wecbType.SelectedEnumItem = Eldevia.LogosLink.ArgumentationEngine.AgreeingType.Normal;
+            // Every new agreeing starts as Full; the user may change it before creating.
+            this.wecbType.SelectedEnumItem = Eldevia.LogosLink.ArgumentationEngine.AgreeingType.Full;
         }
 
 

@@ -1,13 +1,11 @@
 using Eldevia.CustomProperties.Engine;
 using Eldevia.LogosLink.AgencyEngine;
 using Eldevia.LogosLink.ArgumentationEngine;
+using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.Desktop.Controls;
-using Eldevia.LogosLink.Desktop.Controls.ApparatusSegments;
-using Eldevia.LogosLink.Desktop.Controls.RelationalDataSet;
 using Eldevia.LogosLink.Desktop.Properties;
 using Eldevia.Basics.WinForms.Controls;
-using Eldevia.Basics.WinForms.Messenger;
 using System;
 using System.Data;
 using System.Linq;
@@ -39,19 +37,19 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
             }
             this.wecbType.SetUp<Eldevia.LogosLink.ArgumentationEngine.ArguingType>(Eldevia.LogosLink.ArgumentationEngine.BetterEnums.ArguingTypeEnum, Resources.DK_ar_ArguingType);
             // Only a preset inference is inspected; one preselected from the list still starts as
-            // Normal.
+            // Factual.
             if (infContent != null)
             { 
                 // Premises plus conclusion are scanned, e.g. premises P1, P2 and conclusion C give
-                // Ironic if any of the three has an ironic Asserting as its incoming force.
+                // Counterfactual if any of the three has an ironic Asserting as its incoming force.
                 if ((infContent.Premises.Concat(infContent.Conclusion.ToSingletonList<Proposition>())).Any(prop => (prop.IncomingIllocutionaryForce is Asserting) && (prop.IncomingIllocutionaryForce as Asserting).IsIronic == true))
                 {
-                    this.wecbType.SelectedEnumItem = Eldevia.LogosLink.ArgumentationEngine.ArguingType.Ironic;
-                    // Returning here keeps the Normal default below from overwriting Ironic.
+                    this.wecbType.SelectedEnumItem = Eldevia.LogosLink.ArgumentationEngine.ArguingType.Counterfactual;
+                    // Returning here keeps the Factual default below from overwriting Counterfactual.
                     return;
                 }
             }
-            this.wecbType.SelectedEnumItem = Eldevia.LogosLink.ArgumentationEngine.ArguingType.Normal;
+            this.wecbType.SelectedEnumItem = Eldevia.LogosLink.ArgumentationEngine.ArguingType.Factual;
         }
 
 

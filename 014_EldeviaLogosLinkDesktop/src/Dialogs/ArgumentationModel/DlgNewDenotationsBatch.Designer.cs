@@ -85,7 +85,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
       lvOccurrences.SetColumnDetails<TermOccurrence>(chExcerpt, teoc => teoc.Excerpt, null, true, true);
 
       // Configure the target concept picker.
-      conpkTarget.SetUp(larm, larm.ArgumentationModelWindow.ConceptFilter, false);
+      conpkTarget.SetUp(larm, larm.ArgumentationModelWindow.ConceptFilter, false, null);
     }
     
 

@@ -1,7 +1,6 @@
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.OntologyEngine;
 
-using IcUtil = Eldevia.LogosLink.Common.Utilities;
 
 namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
 {

@@ -3,7 +3,6 @@ using Eldevia.LogosLink.OntologyEngine;
 
 using System.Linq;
 
-using IcUtil = Eldevia.LogosLink.Common.Utilities;
 
 namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
 {
@@ -26,8 +25,8 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
          if (cflContent == null)
             itpkContentConflict.SelectedItem = itpkContentConflict.Items.FirstOrDefault();
 
-         wecbType.SetUp<DisagreeingType>(BetterEnums.DisagreeingTypeEnum, Properties.Resources.DK_ar_DisagreeingType);
-         wecbType.SelectedEnumItem = DisagreeingType.Pragmatic;
+         wecbType.SetUp<DisagreeingType>(ArgumentationEngine.BetterEnums.DisagreeingTypeEnum, Properties.Resources.DK_ar_DisagreeingType);
+         wecbType.SelectedEnumItem = DisagreeingType.Full;
       }
 
       internal Conflict Data_ContentConflict { get { return (Conflict)itpkContentConflict.SelectedItem; } }

@@ -3,7 +3,6 @@ using Eldevia.LogosLink.OntologyEngine;
 using System.Collections.Generic;
 using System.Linq;
 
-using IcUtil = Eldevia.LogosLink.Common.Utilities;
 
 namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
 {
@@ -36,7 +35,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
          itpkConclusion.SetUp(larm, false, m_larm.ArgumentationModel.Propositions.Except(propsPremises ?? []), propConclusion);
          LoadConclusions();
 
-         wecbType.SetUp<InferenceType>(BetterEnums.InferenceTypeEnum, Properties.Resources.DK_ar_InferenceType);
+         wecbType.SetUp<InferenceType>(ArgumentationEngine.BetterEnums.InferenceTypeEnum, Properties.Resources.DK_ar_InferenceType);
 
          itpkAnchorTransition.SetUp(larm, true, larm.ArgumentationModel.Transitions, null);
          // Must follow the premise and conclusion setup, since the inference reads both.

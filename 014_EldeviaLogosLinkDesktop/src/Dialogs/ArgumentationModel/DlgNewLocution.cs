@@ -52,7 +52,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
             get => (Speaker)itpkSpeaker.SelectedItem!;
         }
 
-        internal TextRange? Data_Range
+        internal TextRange Data_Range
         {
             get => tredRange.Range;
         }

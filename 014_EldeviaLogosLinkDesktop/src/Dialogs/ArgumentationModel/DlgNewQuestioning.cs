@@ -30,8 +30,8 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
             base.SetUp(larm, locAnchor, propContent);
 
             wecbType.SetUp<QuestioningType>(BetterEnums.QuestioningTypeEnum, Properties.Resources.DK_ar_QuestioningType);
-            // Preselect Question so the dialog opens with a valid type already chosen.
-            wecbType.SelectedEnumItem = QuestioningType.Question;
+            // Preselect Pure so the dialog opens with a valid type already chosen.
+            wecbType.SelectedEnumItem = QuestioningType.Pure;
         }
 
         //---------------------------------------------------------------

@@ -6,7 +6,6 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
     using Eldevia.LogosLink.ArgumentationEngine;
     using Eldevia.LogosLink.Common;
     using Eldevia.LogosLink.Desktop.Controls;
-    using Eldevia.LogosLink.Desktop.Models;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -52,7 +51,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
             // excludes the selected source.
             itpkSourceProposition.SetUp(larm, false, larm.ArgumentationModel.Propositions, propSource);
 
-            wecbType.SetUp<RephraseType>(BetterEnums.RephraseTypeEnum, Properties.Resources.DK_ar_RephraseType);
+            wecbType.SetUp<RephraseType>(ArgumentationEngine.BetterEnums.RephraseTypeEnum, Properties.Resources.DK_ar_RephraseType);
 
             itpkTargetProposition.SetUp(m_larm, false, m_larm.ArgumentationModel.Propositions.Where(prop => prop != Data_SourceProposition), null);
             // Setting the target here can raise the target picker's change event, and so
@@ -131,11 +130,11 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
 
             switch (Data_TargetProposition.IncomingIllocutionaryForce)
             {
-                // A questioned or challenged target makes the rephrase echoic, whatever the source
-                // is.
+                // A questioned or challenged target makes the rephrase an answer, whatever the
+                // source is.
                 case Questioning:
                 case Challenging:
-                    wecbType.SelectedEnumItem = RephraseType.Echoic;
+                    wecbType.SelectedEnumItem = RephraseType.Answer;
                     return;
             }
 
@@ -148,7 +147,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
             // too, not only through the type-change handler.
             if (Data_SourceProposition.Speaker != Data_TargetProposition.Speaker && Data_SourceProposition.Content == Data_TargetProposition.Content)
             {
-                wecbType.SelectedEnumItem = RephraseType.Agreeing;
+                wecbType.SelectedEnumItem = RephraseType.Agreement;
                 if (ecbIllocutionaryForceKind.Items.Count > 0)
                 {
                     ecbIllocutionaryForceKind.SelectedEnumItem = AddIllocutionaryForceKind.Agreeing;
@@ -158,12 +157,12 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
 
             if (Data_SourceProposition.AssociatedLocution is not null && Data_TargetProposition.AssociatedLocution is not null)
             {
-                // Near-identical locution texts count as reporting. This uses Jaro-Winkler with
+                // Near-identical locution texts count as repetition. This uses Jaro-Winkler with
                 // prefix scale 0.1 and a 0.9 cutoff. For example, "MARTHA" against "MARHTA" scores
                 // about 0.961 and qualifies, and identical texts score 1.0.
                 if (StringProcessor.CalculateJaroWinklerSimilarity(Data_SourceProposition.AssociatedLocution.Content, Data_TargetProposition.AssociatedLocution.Content, 0.1) >= 0.9)
                 {
-                    wecbType.SelectedEnumItem = RephraseType.Reporting;
+                    wecbType.SelectedEnumItem = RephraseType.Repetition;
                     return;
                 }
             }
@@ -196,9 +195,9 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
                 return;
             }
 
-            // An Agreeing type pairs with the Agreeing force, and every other type pairs with
+            // An Agreement type pairs with the Agreeing force, and every other type pairs with
             // Restating.
-            if (Data_Type == RephraseType.Agreeing)
+            if (Data_Type == RephraseType.Agreement)
             {
                 ecbIllocutionaryForceKind.SelectedEnumItem = AddIllocutionaryForceKind.Agreeing;
             }

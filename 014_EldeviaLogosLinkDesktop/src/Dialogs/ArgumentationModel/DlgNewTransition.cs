@@ -1,5 +1,6 @@
 using DevExpress.XtraEditors;
 using Eldevia.LogosLink.ArgumentationEngine;
+using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink.Common;
 using System;
 using System.Collections.Generic;
@@ -35,7 +36,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
       this.itledFinalLocutions.AddColumn<Locution>("Content", 120,
         loc => loc.Content, null, true);
       this.LoadFinalLocutions(locsFinal);
-      this.wecbType.SetUp(BetterEnums.TransitionTypeEnum, Properties.Resources.DK_ar_TransitionType);
+      this.wecbType.SetUp(ArgumentationEngine.BetterEnums.TransitionTypeEnum, Properties.Resources.DK_ar_TransitionType);
       // Needed here because earlier calls return early while the type box is still empty.
       this.InferType();
     }
@@ -54,9 +55,9 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
       if (speakers.Any() && speakers.Count() <= 1)
       {
         if (this.Data_InitialLocution?.Speaker == speakers.First())
-          this.wecbType.SelectedEnumItem = TransitionType.Inquiry;
+          this.wecbType.SelectedEnumItem = TransitionType.Adding;
         else
-          this.wecbType.SelectedEnumItem = TransitionType.InformationFlow;
+          this.wecbType.SelectedEnumItem = TransitionType.TurnTaking;
       }
     }
     private void LoadFinalLocutions(IEnumerable<Locution> locs)

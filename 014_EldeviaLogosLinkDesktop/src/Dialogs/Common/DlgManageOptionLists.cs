@@ -35,9 +35,9 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Common
             // Rows are keyed by the list's Id, which is how the selection is found again after
             // reloading.
             this.lvItems.PrepareForEntities<OptionList>(opl => opl.Id.ToString());
-            this.lvItems.SetColumnDetails<OptionList>(this.chName, opl => opl.Name, sortMapping: true);
+            this.lvItems.SetColumnDetails<OptionList>(this.chName, opl => opl.Name);
             // Shows the count as text but sorts by the number, so 10 sorts after 9.
-            this.lvItems.SetColumnDetails<OptionList>(this.chItemCount, opl => DataConversion.Int32ToTextCount(opl.Items.Count), opl => opl.Items.Count, sortMapping: true);
+            this.lvItems.SetColumnDetails<OptionList>(this.chItemCount, opl => DataConversion.Int32ToTextCount(opl.Items.Count), opl => opl.Items.Count);
             this.ShowData();
         }
 
@@ -50,7 +50,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Common
 
         private void SetSelectedOptionLists(IEnumerable<OptionList> opls)
         {
-            this.lvItems.SetSelectedEntities(opls, triggerSelectedIndexChanged: false);
+            this.lvItems.SetSelectedEntities(opls);
         }
 
         private void ShowData()

@@ -108,7 +108,7 @@ partial class DlgAgentAdherence
         adseAdherenceDegree.Name = "adseAdherenceDegree";
         adseAdherenceDegree.Size = new System.Drawing.Size(200, 44);
         adseAdherenceDegree.TabIndex = 5;
-        adseAdherenceDegree.Value = Eldevia.LogosLink.ContextEngine.AdherenceDegree.Supports;
+        adseAdherenceDegree.Value = Eldevia.LogosLink.ContextEngine.AdherenceDegree.ModerateSupport;
         // 
         // DlgAgentAdherence
         // 

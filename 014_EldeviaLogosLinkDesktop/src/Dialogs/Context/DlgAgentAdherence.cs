@@ -34,7 +34,7 @@ internal partial class DlgAgentAdherence : Form
                 Text = "Add New Adherence";
                 itpkAgent.SelectedItem = agDefault;
                 itpkPosition.SelectedItem = poDefault;
-                adseAdherenceDegree.Value = AdherenceDegree.Supports;
+                adseAdherenceDegree.Value = AdherenceDegree.ModerateSupport;
                 break;
             // In this mode aad must be non-null. Agent and position are locked, so only the degree
             // can change.

@@ -42,15 +42,15 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
             rbCreateMergeFromDocuments.Checked = rbCreateMergeFromDocuments.Enabled;
             rbCreateMergeFromRootTopics.Checked = rbCreateMergeFromRootTopics.Enabled;
 
-            ecbPropagateModeContext.Enabled = dskEmbedded == DatasetKind.Context || dskEmbedded == DatasetKind.Ontology;
+            ecbPropagateModeContext.Enabled = dskEmbedded == DatasetKind.Context || dskEmbedded == DatasetKind.Ontology || dskEmbedded == DatasetKind.QuestionSet;
             if (ecbPropagateModeContext.Enabled)
             {
-                ecbPropagateModeContext.SetUp<PropagateDatasetOnCreationForCorpusMode>(BetterEnums.PropagateDatasetOnCreationForCorpusModeEnum);
-                // An existing embedded context makes ForceOverwrite the default; otherwise the
-                // default is Allow.
+                ecbPropagateModeContext.SetUp<PropagateDatasetOnCreationForCorpusMode>(CorpusEngine.BetterEnums.PropagateDatasetOnCreationForCorpusModeEnum);
+                // An existing embedded context makes propagating it the default; otherwise the
+                // default is not to propagate.
                 if (lcor.Corpus.EmbeddedContext != null)
-                    ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForCorpusMode.ForceOverwrite;
-                else ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForCorpusMode.Allow;
+                    ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForCorpusMode.PropagateFromCorpus;
+                else ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForCorpusMode.DoNotPropagate;
             }
         } // end of method SetUp
 

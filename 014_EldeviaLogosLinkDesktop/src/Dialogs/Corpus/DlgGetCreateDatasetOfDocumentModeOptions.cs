@@ -2,6 +2,7 @@ using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.DataTypes;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.CorpusEngine;
+using Label = System.Windows.Forms.Label;
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -38,7 +39,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
         //------------------------------------------------------------------------
 
         internal void SetUp(LoadedCorpus lcor, String strMessage, Document doc, DatasetKind dskEmbedded,
-            Func<Corpus, bool> funcIsCorpusApplicable, Func<Topic, bool> funcIsTopicApplicable)
+            Func<CorpusEngine.Corpus, bool> funcIsCorpusApplicable, Func<Topic, bool> funcIsTopicApplicable)
         {
             SetUp(lcor, strMessage, dskEmbedded, "Create");
             rbCreateCopyCorpus.Enabled = funcIsCorpusApplicable(lcor.Corpus);
@@ -55,14 +56,14 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
         //------------------------------------------------------------------------
 
         internal void SetUp(LoadedCorpus lcor, String strMessage, DatasetKind dskEmbedded,
-            Func<Corpus, bool> funcIsCorpusApplicable)
+            Func<CorpusEngine.Corpus, bool> funcIsCorpusApplicable)
         {
             // Without a document, rbCreateMergeFromTopics.Enabled is not set here and keeps its
             // current state. If it is still enabled, SetUpPropagationOptions preselects it.
             SetUp(lcor, strMessage, dskEmbedded, "Create");
             rbCreateCopyCorpus.Enabled = funcIsCorpusApplicable(lcor.Corpus);
             rbCreateMergeFromTopics.Text = "Merge from &topics";
-            // A null doc makes every propagation default fall back to the corpus or None.
+            // A null doc makes every propagation default fall back to the corpus or no propagation.
             SetUpPropagationOptions(lcor, null, dskEmbedded);
         }
 
@@ -75,89 +76,89 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
             // if neither is enabled. Assigning false here never checks another button.
             rbCreateCopyCorpus.Checked = rbCreateCopyCorpus.Enabled;
             rbCreateMergeFromTopics.Checked = rbCreateMergeFromTopics.Enabled;
-            // Context applies to DefaultContext, OntologyAndContext and All; ontology only to the
-            // latter two; argumentation model and question set only to All. A disabled combo is
+            // Context applies to ontologies, argumentation models and agency models; ontology only
+            // to the latter two; argumentation model and question set only to agency models. A disabled combo is
             // never SetUp and keeps the null SelectedEnumItem from InitializeComponent, so callers
             // should read a Data_PropagateMode property only for kinds enabled here.
-            ecbPropagateModeContext.Enabled = dskEmbedded == DatasetKind.DefaultContext || dskEmbedded == DatasetKind.OntologyAndContext || dskEmbedded == DatasetKind.All;
+            ecbPropagateModeContext.Enabled = dskEmbedded == DatasetKind.Ontology || dskEmbedded == DatasetKind.ArgumentationModel || dskEmbedded == DatasetKind.AgencyModel;
             if (ecbPropagateModeContext.Enabled)
             {
-                ecbPropagateModeContext.SetUp(BetterEnums.PropagateDatasetOnCreationForDocumentModeEnum);
+                ecbPropagateModeContext.SetUp(CorpusEngine.BetterEnums.PropagateDatasetOnCreationForDocumentModeEnum);
                 // Default precedence is the document's own file, then any active topic holding
-                // one, then the corpus, then None. With a null doc only the corpus check can
+                // one, then the corpus, then no propagation. With a null doc only the corpus check can
                 // match.
                 if (doc?.ContextFile != null)
                 {
-                    ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.FromPropagated;
+                    ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.PropagateFromDocument;
                 }
                 else if (doc != null && doc.ActiveTopics.Any(to => to.EmbeddedContext != null))
                 {
-                    ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.FromActiveTopics;
+                    ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.PropagateFromTopics;
                 }
                 else if (lcor.Corpus.EmbeddedContext != null)
                 {
-                    ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.FromCorpus;
+                    ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.PropagateFromCorpus;
                 }
                 else
                 {
-                    ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.None;
+                    ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.DoNotPropagate;
                 }
             }
-            ecbPropagateModeOntology.Enabled = dskEmbedded == DatasetKind.OntologyAndContext || dskEmbedded == DatasetKind.All;
+            ecbPropagateModeOntology.Enabled = dskEmbedded == DatasetKind.ArgumentationModel || dskEmbedded == DatasetKind.AgencyModel;
             if (ecbPropagateModeOntology.Enabled)
             {
-                ecbPropagateModeOntology.SetUp(BetterEnums.PropagateDatasetOnCreationForDocumentModeEnum);
+                ecbPropagateModeOntology.SetUp(CorpusEngine.BetterEnums.PropagateDatasetOnCreationForDocumentModeEnum);
                 if (doc?.OntologyFile != null)
                 {
-                    ecbPropagateModeOntology.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.FromPropagated;
+                    ecbPropagateModeOntology.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.PropagateFromDocument;
                 }
                 else if (doc != null && doc.ActiveTopics.Any(to => to.EmbeddedOntology != null))
                 {
-                    ecbPropagateModeOntology.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.FromActiveTopics;
+                    ecbPropagateModeOntology.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.PropagateFromTopics;
                 }
                 else if (lcor.Corpus.EmbeddedOntology != null)
                 {
-                    ecbPropagateModeOntology.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.FromCorpus;
+                    ecbPropagateModeOntology.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.PropagateFromCorpus;
                 }
                 else
                 {
-                    ecbPropagateModeOntology.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.None;
+                    ecbPropagateModeOntology.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.DoNotPropagate;
                 }
             }
-            ecbPropagateModeArgumentationModel.Enabled = dskEmbedded == DatasetKind.All;
+            ecbPropagateModeArgumentationModel.Enabled = dskEmbedded == DatasetKind.AgencyModel;
             if (ecbPropagateModeArgumentationModel.Enabled)
             {
-                // The argumentation model offers only None and FromPropagated, so its default
+                // The argumentation model offers only DoNotPropagate and PropagateFromDocument, so its default
                 // checks just the document's file.
-                ecbPropagateModeArgumentationModel.SetUp(BetterEnums.PropagateDatasetOnCreationForDocumentModeEnum, bei => bei.Value == PropagateDatasetOnCreationForDocumentMode.None 
-                || bei.Value == PropagateDatasetOnCreationForDocumentMode.FromPropagated);
+                ecbPropagateModeArgumentationModel.SetUp(CorpusEngine.BetterEnums.PropagateDatasetOnCreationForDocumentModeEnum, bei => bei.Value == PropagateDatasetOnCreationForDocumentMode.DoNotPropagate 
+                || bei.Value == PropagateDatasetOnCreationForDocumentMode.PropagateFromDocument);
                 if (doc?.ArgumentationModelFile != null)
                 {
-                    ecbPropagateModeArgumentationModel.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.FromPropagated;
+                    ecbPropagateModeArgumentationModel.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.PropagateFromDocument;
                 }
                 else
                 {
-                    ecbPropagateModeArgumentationModel.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.None;
+                    ecbPropagateModeArgumentationModel.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.DoNotPropagate;
                 }
             }
-            ecbPropagateModeQuestionSet.Enabled = dskEmbedded == DatasetKind.All;
+            ecbPropagateModeQuestionSet.Enabled = dskEmbedded == DatasetKind.AgencyModel;
             if (ecbPropagateModeQuestionSet.Enabled)
             {
-                // The question set offers no FromPropagated, so its default skips the document
+                // The question set offers no PropagateFromDocument, so its default skips the document
                 // file and starts with the active topics.
-                ecbPropagateModeQuestionSet.SetUp(BetterEnums.PropagateDatasetOnCreationForDocumentModeEnum, bei => bei.Value == PropagateDatasetOnCreationForDocumentMode.None
-                || bei.Value == PropagateDatasetOnCreationForDocumentMode.FromActiveTopics || bei.Value == PropagateDatasetOnCreationForDocumentMode.FromCorpus);
+                ecbPropagateModeQuestionSet.SetUp(CorpusEngine.BetterEnums.PropagateDatasetOnCreationForDocumentModeEnum, bei => bei.Value == PropagateDatasetOnCreationForDocumentMode.DoNotPropagate
+                || bei.Value == PropagateDatasetOnCreationForDocumentMode.PropagateFromTopics || bei.Value == PropagateDatasetOnCreationForDocumentMode.PropagateFromCorpus);
                 if (doc != null && doc.ActiveTopics.Any(to => to.EmbeddedQuestionSet != null))
                 {
-                    ecbPropagateModeQuestionSet.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.FromActiveTopics;
+                    ecbPropagateModeQuestionSet.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.PropagateFromTopics;
                 }
                 else if (lcor.Corpus.EmbeddedQuestionSet != null)
                 {
-                    ecbPropagateModeQuestionSet.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.FromCorpus;
+                    ecbPropagateModeQuestionSet.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.PropagateFromCorpus;
                 }
                 else
                 {
-                    ecbPropagateModeQuestionSet.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.None;
+                    ecbPropagateModeQuestionSet.SelectedEnumItem = PropagateDatasetOnCreationForDocumentMode.DoNotPropagate;
                 }
             }
         }

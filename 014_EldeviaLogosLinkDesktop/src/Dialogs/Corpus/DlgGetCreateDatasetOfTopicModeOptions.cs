@@ -7,6 +7,7 @@ using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.CorpusEngine;
+using Label = System.Windows.Forms.Label;
 
 namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
 {
@@ -38,7 +39,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
 		/// <param name="funcIsTopicApplicable">The function providing information whether referenced topic to copy is applicable.</param>
 		/// <param name="funcIsDocumentApplicable">The function providing information whether referenced document to copy from is applicable.</param>
 		internal void SetUp(LoadedCorpus lcor, string strMessage, Topic to, DatasetKind dskEmbedded,
-			Func<Corpus, bool> funcIsCorpusApplicable, Func<Topic, bool> funcIsTopicApplicable,
+			Func<CorpusEngine.Corpus, bool> funcIsCorpusApplicable, Func<Topic, bool> funcIsTopicApplicable,
 			Func<Document, bool> funcIsDocumentApplicable)
 		{
 			// Must run before the labels below, which read m_beiEmbeddedKind.
@@ -72,35 +73,36 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
 			rbCreateCopyCorpus.Checked = rbCreateCopyCorpus.Enabled;
 			rbCreateCopyParentTopic.Checked = rbCreateCopyParentTopic.Enabled;
 
-			// Copying text content is offered only for key terms, statements and annotations.
-			chkCopyTextContentFromDocuments.Enabled = dskEmbedded == DatasetKind.KeyTerms
-				|| dskEmbedded == DatasetKind.Statements
-				|| dskEmbedded == DatasetKind.Annotations;
+			// Copying text content is offered only for the kinds holding a text: ontologies,
+			// argumentation models and agency models.
+			chkCopyTextContentFromDocuments.Enabled = dskEmbedded == DatasetKind.Ontology
+				|| dskEmbedded == DatasetKind.ArgumentationModel
+				|| dskEmbedded == DatasetKind.AgencyModel;
 
-			// Context propagation applies only to key terms and passages. For other kinds the
+			// Context propagation applies only to ontologies and question sets. For other kinds the
 			// combo is neither set up nor given a selection.
-			ecbPropagateModeContext.Enabled = dskEmbedded == DatasetKind.KeyTerms
-				|| dskEmbedded == DatasetKind.Passages;
+			ecbPropagateModeContext.Enabled = dskEmbedded == DatasetKind.Ontology
+				|| dskEmbedded == DatasetKind.QuestionSet;
 			if (ecbPropagateModeContext.Enabled)
 			{
-				ecbPropagateModeContext.SetUp(BetterEnums.PropagateDatasetOnCreationForTopicModeEnum);
+				ecbPropagateModeContext.SetUp(CorpusEngine.BetterEnums.PropagateDatasetOnCreationForTopicModeEnum);
 				// The default picks the nearest existing context: the topic's own, then its
 				// parent's, then the corpus's, otherwise none.
 				if (to.EmbeddedContext != null)
 				{
-					ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForTopicMode.Child;
+					ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForTopicMode.PropagateFromTopic;
 				}
 				else if (to.ParentTopic?.EmbeddedContext != null)
 				{
-					ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForTopicMode.Parent;
+					ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForTopicMode.PropagateFromParentTopic;
 				}
 				else if (lcor.Corpus.EmbeddedContext != null)
 				{
-					ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForTopicMode.Corpus;
+					ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForTopicMode.PropagateFromCorpus;
 				}
 				else
 				{
-					ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForTopicMode.None;
+					ecbPropagateModeContext.SelectedEnumItem = PropagateDatasetOnCreationForTopicMode.DoNotPropagate;
 				}
 			}
 		}
@@ -123,12 +125,12 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
 
 				if (rbCreateCopyCorpus.Checked)
 				{
-					return CreateDatasetOfTopicMode.CopyCorpus;
+					return CreateDatasetOfTopicMode.CopyFromCorpus;
 				}
 
 				if (rbCreateCopyParentTopic.Checked)
 				{
-					return CreateDatasetOfTopicMode.CopyParent;
+					return CreateDatasetOfTopicMode.CopyFromParentTopic;
 				}
 
 				if (rbCreateMergeFromSubTopics.Checked)
@@ -159,7 +161,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
 		/// </summary>
 		internal PropagateDatasetOnCreationForTopicMode Data_PropagateModeContext
 		{
-			// Read this only for key terms or passages. For other kinds SetUp leaves
+			// Read this only for ontologies or question sets. For other kinds SetUp leaves
 			// SelectedEnumItem at null, and the cast cannot unbox it.
 			get { return (PropagateDatasetOnCreationForTopicMode)ecbPropagateModeContext.SelectedEnumItem!; }
 		}

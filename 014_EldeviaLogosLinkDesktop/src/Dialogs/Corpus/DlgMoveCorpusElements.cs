@@ -4,12 +4,12 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Eldevia.LogosLink.CorpusEngine;
+using Label = System.Windows.Forms.Label;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink.Common;
-using Eldevia.LogosLink.Desktop.Utils;
-using static Eldevia.LogosLink.Desktop.Utils.UiUtils;
+using static Eldevia.LogosLink.Desktop.UiUtils;
 
 
 namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
@@ -189,10 +189,10 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
 				return true;
 				
 			if (core is Folder folder)
-				return folder.GetActiveDescendants().Any(fo => fo.MatchesText(strText, false, false));
+				return folder.GetDescendants().Any(fo => fo.IsActive && fo.MatchesText(strText, false, false));
 				
 			if (core is Topic topic)
-				return topic.GetActiveDescendants().Any(to => to.MatchesText(strText, false, false));
+				return topic.GetDescendants().Any(to => to.IsActive && to.MatchesText(strText, false, false));
 
 			return false;
 		}
@@ -311,7 +311,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
 			// tvMain
 			// 
 			tvMain.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			tvMain.CollapseOrExpandOnDoubleClickMode = CollapseOrExpandOnDoubleClickMode.Never;
+			tvMain.CollapseOrExpandOnDoubleClickMode = CollapseOrExpandOnDoubleClickMode.None;
 			tvMain.HideSelection = false;
 			tvMain.ImageIndex = 0;
 			tvMain.ImageList = imglsMain;
@@ -360,7 +360,6 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
 			// 
 			txFind.Location = new Point(12, 81);
 			txFind.Name = "txFind";
-			txFind.PlaceholderText = "Find";
 			txFind.Size = new Size(200, 23);
 			txFind.TabIndex = 3;
 			txFind.TextChanged += txFind_TextChanged;

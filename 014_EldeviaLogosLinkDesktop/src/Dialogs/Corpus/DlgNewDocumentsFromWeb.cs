@@ -156,7 +156,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
                 return false;
 
             lvFiles.AddEntity(dlg.Data_RemoteFileInfo);
-            lvFiles.SetSelectedEntity(dlg.Data_RemoteFileInfo, pbEnsureOneIsSelected: false);
+            lvFiles.SetSelectedEntity(dlg.Data_RemoteFileInfo);
 
             RefreshUI();
 
@@ -171,7 +171,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
                 return false;
 
             // At least one file must be listed; multiple selected rows are allowed.
-            if (!lvFiles.ValidateListView("Files", pbAllowEmpty: false, pbAllowMultipleSelected: true))
+            if (!lvFiles.ValidateListView("Files", false, true))
                 return false;
 
             return true;

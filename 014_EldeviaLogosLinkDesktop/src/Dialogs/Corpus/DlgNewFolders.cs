@@ -36,7 +36,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
         /// Lines are trimmed, blank ones dropped and exact duplicates merged, so "A", "", " B ",
         /// "A" gives A, B.
         /// </summary>
-        internal IEnumerable<String> Data_Names => txNames.Text.Trim().Split(Environment.NewLine, StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries).Distinct();
+        internal IEnumerable<String> Data_Names => txNames.Text.Trim().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries).Select(str => str.Trim()).Where(str => str.Length > 0).Distinct();
 
         internal Boolean Data_CreateDirectories => chkCreateDirectories.Checked;
 

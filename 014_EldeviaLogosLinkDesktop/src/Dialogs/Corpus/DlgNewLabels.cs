@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Eldevia.Basics.WinForms;
 using Eldevia.LogosLink.CorpusEngine;
+using Label = System.Windows.Forms.Label;
 
 namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
 {
@@ -33,7 +34,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
                 // Blank lines and padding are dropped and repeats collapse, so " a \r\n\r\na\r\nb"
                 // yields "a", "b". Distinct uses the default string comparer, so "A" and "a" both
                 // stay.
-                return txNames.Text.Trim().Split(Environment.NewLine, StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries).Distinct();
+                return txNames.Text.Trim().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries).Select(str => str.Trim()).Where(str => str.Length > 0).Distinct();
             }
         }
 

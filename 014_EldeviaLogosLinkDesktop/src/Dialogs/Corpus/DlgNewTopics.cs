@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Eldevia.Basics.WinForms;
 using Eldevia.LogosLink.CorpusEngine;
+using Label = System.Windows.Forms.Label;
 
 namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
 {
@@ -45,7 +46,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
             {
                 // Same parsing as the labels dialog: lines are trimmed, blank lines skipped and
                 // duplicates merged.
-                return txNames.Text.Trim().Split(Environment.NewLine, StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries).Distinct();
+                return txNames.Text.Trim().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries).Select(str => str.Trim()).Where(str => str.Length > 0).Distinct();
             }
         }
 

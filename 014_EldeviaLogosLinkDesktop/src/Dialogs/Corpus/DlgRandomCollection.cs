@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Eldevia.LogosLink.CorpusEngine;
+using Label = System.Windows.Forms.Label;
 
 namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
 {

@@ -59,26 +59,22 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Highlights
 
 			this.lvMain.SetColumnDetails<Highlight<T>>(
 				chElementKind,
-				hi => hi.BetterEnumItem.Text,
-				leftAligned: true
+				hi => hi.BetterEnumItem.Text
 			);
 
 			this.lvMain.SetColumnDetails<Highlight<T>>(
 				chTexts,
-				hi => hi.Texts.MakeList("; ", false, "\""),
-				leftAligned: true
+				hi => hi.Texts.MakeList("; ", false, "\"")
 			);
 
 			this.lvMain.SetColumnDetails<Highlight<T>>(
 				chTextColour,
-				hi => DataConversion.ColorToTextRgba(hi.TextColour, true, false),
-				leftAligned: true
+				hi => DataConversion.ColorToTextRgba(hi.TextColour, true, false)
 			);
 
 			this.lvMain.SetColumnDetails<Highlight<T>>(
 				chBackgroundColour,
-				hi => DataConversion.ColorToTextRgba(hi.BackgroundColour, true, false),
-				leftAligned: true
+				hi => DataConversion.ColorToTextRgba(hi.BackgroundColour, true, false)
 			);
 
 			this.ShowData();

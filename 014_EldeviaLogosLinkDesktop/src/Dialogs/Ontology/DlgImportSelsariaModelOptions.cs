@@ -33,7 +33,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Ontology
 
         private bool ValidateData()
         {
-            if (!ecbLanguage.ValidateListControl("Language", true)) return false;
+            if (!ecbLanguage.ValidateListControl("Language", true, true)) return false;
 
             return true;
         }

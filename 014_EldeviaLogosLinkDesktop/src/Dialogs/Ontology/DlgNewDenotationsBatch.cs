@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Eldevia.Basics.WinForms.Utilities;
 using Eldevia.LogosLink.Common.TextProcessing;
 using Eldevia.LogosLink.Desktop.Controls;
 using Eldevia.LogosLink.OntologyEngine;
@@ -26,18 +25,16 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Ontology
             LayOutIdentifierPanel(false);
             txTerms.Text = strSource;
             lvOccurrences.PrepareForEntities<TermOccurrence>();
-            lvOccurrences.SetColumnDetails(chTerm, teoc => teoc.Term);
-            lvOccurrences.SetColumnDetails(chRange, teoc => UiUtils.TextRangeToDisplay(teoc.Range), teoc => teoc.Range.Start);
-            lvOccurrences.SetColumnDetails(chExcerpt, teoc => teoc.Excerpt, null, true, true);
-            conpkTarget.SetUp(lon, lon.OntologyWindow.ConceptFilter,
-                bPickingAnnotable: false,
-                conTarget);
+            lvOccurrences.SetColumnDetails<TermOccurrence>(chTerm, teoc => teoc.Term);
+            lvOccurrences.SetColumnDetails<TermOccurrence>(chRange, teoc => UiUtils.TextRangeToDisplay(teoc.Range), teoc => teoc.Range.Start);
+            lvOccurrences.SetColumnDetails<TermOccurrence>(chExcerpt, teoc => teoc.Excerpt, null, true, true);
+            conpkTarget.SetUp(lon, lon.OntologyWindow.ConceptFilter, false, conTarget);
         }
 
         /// <summary>
         /// These are only the occurrences still listed after any deletions.
         /// </summary>
-        internal IEnumerable<Common.TextRange> Data_DenotationSpecs => m_teocs.Select(teoc => teoc.Range);
+        internal IEnumerable<global::Eldevia.LogosLink.Common.TextRange> Data_DenotationSpecs => m_teocs.Select(teoc => teoc.Range);
 
         internal Concept Data_Target => conpkTarget.SelectedConcept;
 
@@ -81,7 +78,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Ontology
                         bool bTrailingAlphanumerical = (iOccurrence + strTerm.Length < strDocumentText.Length) && (char.IsLetterOrDigit(strDocumentText[iOccurrence + strTerm.Length]) || strDocumentText[iOccurrence + strTerm.Length] == '-');
                         if (!bLeadingAlphanumerical && !bTrailingAlphanumerical)
                         {
-                            var tr = Common.TextRange.FromStartAndLength(iOccurrence, strTerm.Length);
+                            var tr = global::Eldevia.LogosLink.Common.TextRange.FromStartAndLength(iOccurrence, strTerm.Length);
                             string strExcerpt = LanguageUtils.GetExcerpt(strTerm, strDocumentText, iOccurrence);
                             m_teocs.Add(new TermOccurrence(strTerm, tr, strExcerpt));
                         }
@@ -147,7 +144,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Ontology
 
         internal record TermOccurrence
         {
-            internal TermOccurrence(string strTerm, Common.TextRange tr, string strExcerpt)
+            internal TermOccurrence(string strTerm, global::Eldevia.LogosLink.Common.TextRange tr, string strExcerpt)
             {
                 Term = strTerm;
                 Range = tr;
@@ -156,7 +153,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Ontology
 
             internal string Term { get; }
 
-            internal Common.TextRange Range { get; }
+            internal global::Eldevia.LogosLink.Common.TextRange Range { get; }
 
             internal string Excerpt { get; }
         }

@@ -56,12 +56,12 @@ class AgentResponsePartEditor : ResponsePartEditor
 		this.lvResponseAgents.PrepareForEntities<Agent>
 			(null, null, null, null, null);
 		this.lvResponseAgents.SetColumnDetails<Agent>
-			(this.chResponseAgentKey, agt => agt.Key, agt => agt.Id, allowMultiline: true, editable: false);
+			(this.chResponseAgentKey, agt => agt.Key, agt => agt.Id, true, false);
 		this.lvResponseAgents.SetColumnDetails<Agent>
 			(this.chResponseAgentIdentifier,
 			 agt => agt.Identifier, null, laym.AgencyModelWindow.Options.ShowIdentifiers, false);
 		this.lvResponseAgents.SetColumnDetails<Agent>
-			(this.chResponseAgentName, agt => agt.FullName, null, allowMultiline: true, editable: true);
+			(this.chResponseAgentName, agt => agt.FullName, null, true, true);
 
 		base.SetUp(laym, arep);
 	}
@@ -128,7 +128,7 @@ class AgentResponsePartEditor : ResponsePartEditor
 	{
 		// scrollIntoView is false so that restoring a selection after a refresh leaves the scroll
 		// position alone.
-		this.lvResponseAgents.SetSelectedEntities(agsSelected, scrollIntoView: false);
+		this.lvResponseAgents.SetSelectedEntities(agsSelected, false);
 	}
     #endregion
     

@@ -48,7 +48,7 @@ class ItemisedResponsePartEditor : ResponsePartEditor
 		this.lvResponseItems.PrepareForEntities<string>
 			(null, null, null, null, null);
 		this.lvResponseItems.SetColumnDetails<string>
-			(this.chResponseItem, str => str, null, allowMultiline: true, editable: true);
+			(this.chResponseItem, str => str, null, true, true);
 		this.lvResponseItems.HeaderStyle = ColumnHeaderStyle.Nonclickable;
 
 		base.SetUp(laym, irep);
@@ -120,7 +120,7 @@ class ItemisedResponsePartEditor : ResponsePartEditor
 	/// </summary>
 	private void SetSelectedResponseItems(IEnumerable<string> strsSelected)
 	{
-		this.lvResponseItems.SetSelectedEntities(strsSelected, scrollIntoView: false);
+		this.lvResponseItems.SetSelectedEntities(strsSelected, false);
 	}
         #endregion
 

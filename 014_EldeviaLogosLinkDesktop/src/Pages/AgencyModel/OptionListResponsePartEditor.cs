@@ -52,7 +52,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel
             IList<OptionItem> opisSelected = GetSelectedResponseItems().ToList();
             lvResponseItems.BeginUpdate();
             lvResponseItems.ClearEntities();
-            lvResponseItems.AddEntities( OptionListResponsePart.ResponseItems.SortItems() );
+            lvResponseItems.AddEntities( UiUtils.SortItems( OptionListResponsePart.ResponseItems ) );
             lvResponseItems.EndUpdate();
             SetSelectedResponseItems( opisSelected );
             base.ShowData();
@@ -83,7 +83,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel
             var dpo = new DlgPickItem();
             // Items already chosen are left out of the picker, so the same item cannot be added
             // twice.
-            dpo.SetUp( "Add Response Item", "Select the item to add:", m_laym, OptionListQuestion.OptionList.Items.Except( OptionListResponsePart.ResponseItems ).SortItems() );
+            dpo.SetUp( "Add Response Item", "Select the item to add:", m_laym, UiUtils.SortItems( OptionListQuestion.OptionList.Items.Except( OptionListResponsePart.ResponseItems ) ) );
             if ( dpo.ShowDialog() != DialogResult.OK )
                 return;
 

@@ -1,6 +1,5 @@
 using Eldevia.LogosLink.Desktop.Controls;
 using Eldevia.LogosLink.Common;
-using Eldevia.LogosLink.Desktop.Pages.Common;
 
 namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel
    {
@@ -49,7 +48,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel
 
         private void dpivProvider_DatasetLocated(object sender, DatasetLocationEventArgs e)
            {
-            ServiceFacade.OpenDatasetWindow( e.DatasetFilename, e.ElementId, scrollBrowser: false );
+            ServiceFacade.OpenDatasetWindow( e.DatasetFilename, e.ElementId, false );
             }
         }
     }

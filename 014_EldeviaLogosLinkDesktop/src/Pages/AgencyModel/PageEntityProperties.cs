@@ -37,7 +37,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel
            {
             // The ShowIdentifiers option is read on each ShowData, so a change shows on the next
             // refresh.
-            dnOwnerEntityList.Text = Entity.OwnerEntityList.EntityListToDisplay(showIdentifiers: m_laym.AgencyModelWindow.Options.ShowIdentifiers);
+            dnOwnerEntityList.Text = UiUtils.EntityListToDisplay(Entity.OwnerEntityList, m_laym.AgencyModelWindow.Options.ShowIdentifiers);
             txName.Text = Entity.Name;
             txDescription.Text = Entity.Description;
             base.ShowData();

@@ -37,6 +37,22 @@ public partial class ResponseEditor : UserControl
 
   internal event TextHighlightEventHandler? TextHighlightRequested;
 
+  /// <summary>
+  /// The DPI of the display the editor is on. Mono's Windows Forms has no Control.DeviceDpi;
+  /// there the editor's graphics give it.
+  /// </summary>
+  private new int DeviceDpi
+  {
+    get
+    {
+      if (typeof(Control).GetProperty(nameof(DeviceDpi))?.GetValue(this) is int iDpi)
+        return iDpi;
+
+      using System.Drawing.Graphics g = CreateGraphics();
+      return Convert.ToInt32(g.DpiX);
+    }
+  }
+
   internal event ElementChangeEventHandler? ElementChanged;
 
   internal void RefreshOptions()
@@ -241,19 +257,32 @@ public partial class ResponseEditor : UserControl
 
       // The cast assumes that the response part matches the question's element kind. A mismatch
       // throws InvalidCastException.
-      ResponsePartEditor reped = m_re.TargetQuestion.ElementKind switch
+      ResponsePartEditor reped;
+      switch (m_re.TargetQuestion.ElementKind)
       {
-        QuestionSetElementKind.Textual =>
-          new TextResponsePartEditor().AlsoDo(dre => dre.SetUp(m_laym!, (TextResponsePart)rp)),
-        QuestionSetElementKind.Itemised =>
-          new ItemisedResponsePartEditor().AlsoDo(dre => dre.SetUp(m_laym!, (ItemisedResponsePart)rp)),
-        QuestionSetElementKind.OptionList =>
-          new OptionListResponsePartEditor().AlsoDo(dre => dre.SetUp(m_laym!, (OptionListResponsePart)rp)),
-        QuestionSetElementKind.AgentSelection =>
-          new AgentResponsePartEditor().AlsoDo(dre => dre.SetUp(m_laym!, (AgentResponsePart)rp)),
-        _ =>
-          throw ExceptionUtils.NewInvalidOperationException_UnexpectedEnum("question kind", m_re.TargetQuestion.ElementKind)
-      };
+        case QuestionSetElementKind.TextQuestion:
+          TextResponsePartEditor treped = new TextResponsePartEditor();
+          treped.SetUp(m_laym!, (TextResponsePart)rp);
+          reped = treped;
+          break;
+        case QuestionSetElementKind.ItemisedQuestion:
+          ItemisedResponsePartEditor ireped = new ItemisedResponsePartEditor();
+          ireped.SetUp(m_laym!, (ItemisedResponsePart)rp);
+          reped = ireped;
+          break;
+        case QuestionSetElementKind.OptionListQuestion:
+          OptionListResponsePartEditor oreped = new OptionListResponsePartEditor();
+          oreped.SetUp(m_laym!, (OptionListResponsePart)rp);
+          reped = oreped;
+          break;
+        case QuestionSetElementKind.AgentQuestion:
+          AgentResponsePartEditor areped = new AgentResponsePartEditor();
+          areped.SetUp(m_laym!, (AgentResponsePart)rp);
+          reped = areped;
+          break;
+        default:
+          throw ExceptionUtils.NewInvalidOperationException_UnexpectedEnum("question kind", m_re.TargetQuestion.ElementKind);
+      }
 
       reped.Dock = DockStyle.Fill;
 

@@ -1,7 +1,5 @@
 using Eldevia.Basics.Infrastructure;
 using Eldevia.LogosLink.AgencyEngine;
-using Eldevia.LogosLink.CorpusEngine.ParallelCorpora;
-using Eldevia.LogosLink.OntologyEngine.Fca;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -204,7 +202,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel {
          bool bTRsSelected = GetSelectedTextRanges().Any();
          // Adding is enabled only while the window has a non-empty text selection. The owner must
          // call NotifyTextSelectionChanged when that selection moves, or this state goes stale.
-         bool bCanAddTR = m_laym.AgencyModelWindow.GetSelectedTextContentRange(true).IsEmpty == false;
+         bool bCanAddTR = m_laym.AgencyModelWindow.GetSelectedTextContentRange(true)?.IsEmpty == false;
 
          tsbuAddTextRange.Enabled = bCanAddTR;
          tsbuRemoveTextRanges.Enabled = bTRsSelected;
@@ -229,7 +227,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel {
          // when it is non-empty.
          var trNew = m_laym.AgencyModelWindow.GetSelectedTextContentRange(true);
 
-         ResponsePart.AddSupportingTextRange(trNew);
+         ResponsePart.AddSupportingTextRange(trNew.Value);
          ShowData();
          m_laym.IsDirty = true;
       }

@@ -39,7 +39,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
             // Cancelling keeps focus in the combo box when the value is not accepted. An accepted
             // change refreshes the tree node text.
             e.Cancel = !UiUtils.SetProperty(Arguing, nameof(Arguing.Type), wecbType.SelectedEnumItem, nameof(Arguing.Type), wecbType,
-                m_larm, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.TreeNodeText);
+                m_larm, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Element);
         }
     }
 }

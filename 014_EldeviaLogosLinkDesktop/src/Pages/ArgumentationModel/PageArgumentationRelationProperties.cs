@@ -3,7 +3,6 @@ using Eldevia.Basics.WinForms;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.Common;
 using BetterEnums = Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
-using ElementEventHandler = Eldevia.LogosLink.ArgumentationEngine.ElementEventHandler;
 
 namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel;
 
@@ -49,10 +48,10 @@ internal partial class PageArgumentationRelationProperties : PageArgumentationMo
                                         RefreshUI(); // Update the incoming illocutionary force data.
                                     }, null);
 
-        eledIncomingConflicts.AddColumn("Key", 90, cfl => cfl.Key, cfl => cfl.Id);
+        eledIncomingConflicts.AddColumn<Conflict>("Key", 90, cfl => cfl.Key, cfl => cfl.Id);
         // m_larm is read when the column is evaluated, not when it is added.
-        eledIncomingConflicts.AddColumn("Source", 150, cfl => m_larm.ArgumentationModelElementToDisplay(cfl.Source), 
-                                        null, autofill: true);
+        eledIncomingConflicts.AddColumn<Conflict>("Source", 150, cfl => m_larm.ArgumentationModelElementToDisplay(cfl.Source), 
+                                        null, bIsAutoWidth: true);
 
         // Kept after the list editor and its columns are configured.
         base.SetUp(larm, arel);
@@ -70,7 +69,7 @@ internal partial class PageArgumentationRelationProperties : PageArgumentationMo
     protected internal virtual ArgumentationRelation ArgumentationRelation
       => throw ExceptionUtils.NewNotImplementedException_Derived();
 
-    protected internal override ArgumentationRelation ArgumentationModelElement => ArgumentationRelation;
+    protected internal override ArgumentationModelElement ArgumentationModelElement => ArgumentationRelation;
 
     #endregion
 

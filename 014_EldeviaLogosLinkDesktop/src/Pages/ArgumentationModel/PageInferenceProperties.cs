@@ -8,6 +8,7 @@ using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.Desktop.Controls;
 using Eldevia.LogosLink.Desktop.Properties;
+using BetterEnums = Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
 
 namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel;
 
@@ -59,7 +60,7 @@ internal partial class PageInferenceProperties : PageArgumentationRelationProper
                            prop => { Inference.AddPremise(prop); ShowData(); },
                            prop => { Inference.RemovePremise(prop); ShowData(); });
         eledPremises.AddColumn<Proposition>("Key", 90, prop => prop.Key, prop => prop.Id);
-        eledPremises.AddColumn<Proposition>("Content", 150, prop => prop.Content, fillWidth: true);
+        eledPremises.AddColumn<Proposition>("Content", 150, prop => prop.Content, bIsAutoWidth: true);
         wecbType.SetUp<InferenceType>(BetterEnums.InferenceTypeEnum, Resources.DK_ar_InferenceType);
         // das übergeordnete Element einrichten
         base.SetUp(larm, inf);
@@ -114,5 +115,5 @@ internal partial class PageInferenceProperties : PageArgumentationRelationProper
     /// <param name="e">Die Ereignisdaten vom Typ <see cref="CancelEventArgs"/>.</param>
     [EditorBrowsable(EditorBrowsableState.Never)]
     private void wecbType_Validating(object sender, CancelEventArgs e) => e.Cancel =
-      !UiUtils.SetProperty(Inference, nameof(Inference.Type), wecbType.SelectedEnumItem, nameof(Inference.Type), wecbType, m_larm, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.ItemUpdated);
+      !UiUtils.SetProperty(Inference, nameof(Inference.Type), wecbType.SelectedEnumItem, nameof(Inference.Type), wecbType, m_larm, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Element);
 }

@@ -40,7 +40,7 @@ internal partial class PageLocutionAnchoredIllocutionaryForceProperties : PageAr
     /// <summary>
     /// The base page reads its element through this, so it follows the derived override as well.
     /// </summary>
-    protected internal override LocutionAnchoredIllocutionaryForce ArgumentationModelElement => LocutionAnchoredIllocutionaryForce;
+    protected internal override ArgumentationModelElement ArgumentationModelElement => LocutionAnchoredIllocutionaryForce;
 
     /// <summary>
     /// Visualisiert die Eigenschaften der Seite

@@ -11,6 +11,7 @@ using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.Common.TextProcessing;
 using Eldevia.LogosLink.Desktop.Controls;
+using BetterEnums = Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
 
 namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel;
 
@@ -98,21 +99,21 @@ internal class PageLocutionProperties : PageArgumentationModelElementProperties
         // Keys are shown as text but sorted by Id.
         eledOutgoingTransitions.AddColumn<Transition>(
             "Key", 90,
-            eDrawingValue: tra => tra.Key,
-            eComparisonValue: tra => tra.Id,
-            isAutoFill: false);
+            funcGetText: tra => tra.Key,
+            funcSortBy: tra => tra.Id,
+            bIsAutoWidth: false);
 
         eledOutgoingTransitions.AddColumn<Transition>(
             "Type", 120,
-            eDrawingValue: tra => BetterEnums.TransitionTypeEnum.AllItems[tra.Type]!.Text,
-            eComparisonValue: null,
-            isAutoFill: false);
+            funcGetText: tra => BetterEnums.TransitionTypeEnum.AllItems[tra.Type]!.Text,
+            funcSortBy: null,
+            bIsAutoWidth: false);
 
         eledOutgoingTransitions.AddColumn<Transition>(
             "Final locutions", 150,
-            eDrawingValue: tra => UiUtils.MakeItemList(tra.FinalLocutions.Select(e => m_larm.ArgumentationModelElementToDisplay!(e))),
-            eComparisonValue: null,
-            isAutoFill: true);
+            funcGetText: tra => UiUtils.MakeItemList(tra.FinalLocutions.Select(e => m_larm.ArgumentationModelElementToDisplay!(e))),
+            funcSortBy: null,
+            bIsAutoWidth: true);
 
         // No general add handler is given. Forces are added through the buttons for each kind
         // below.
@@ -152,21 +153,21 @@ internal class PageLocutionProperties : PageArgumentationModelElementProperties
 
         eledOutgoingIllocutionaryForces.AddColumn<IllocutionaryForce>(
             "Key", 90,
-            eDrawingValue: ifo => ifo.Key,
-            eComparisonValue: ifo => ifo.Id,
-            isAutoFill: false);
+            funcGetText: ifo => ifo.Key,
+            funcSortBy: ifo => ifo.Id,
+            bIsAutoWidth: false);
 
         eledOutgoingIllocutionaryForces.AddColumn<IllocutionaryForce>(
             "Kind", 150,
-            eDrawingValue: ifo => UiUtils.ArgumentationModelElementTypeToDisplay(ifo).SingularFull,
-            eComparisonValue: null,
-            isAutoFill: false);
+            funcGetText: ifo => UiUtils.ArgumentationModelElementTypeToDisplay(ifo).SingularFull,
+            funcSortBy: null,
+            bIsAutoWidth: false);
 
         eledOutgoingIllocutionaryForces.AddColumn<IllocutionaryForce>(
             "Target", 150,
-            eDrawingValue: ifo => UiUtils.ArgumentationModelElementToDisplay(ifo.AbstractContent, false),
-            eComparisonValue: null,
-            isAutoFill: true);
+            funcGetText: ifo => UiUtils.ArgumentationModelElementToDisplay(ifo.AbstractContent, false),
+            funcSortBy: null,
+            bIsAutoWidth: true);
 
         eledDenotations.SetUp<Denotation>(
             larm, () => Locution.Denotations!, () =>
@@ -186,28 +187,28 @@ internal class PageLocutionProperties : PageArgumentationModelElementProperties
 
         eledDenotations.AddColumn<Denotation>(
             "Key", 90,
-            eDrawingValue: den => den.Key,
-            eComparisonValue: den => den.Id,
-            isAutoFill: false);
+            funcGetText: den => den.Key,
+            funcSortBy: den => den.Id,
+            bIsAutoWidth: false);
 
         eledDenotations.AddColumn<Denotation>(
             "Target", 180,
-            eDrawingValue: den => UiUtils.OntologyElementToDisplay(den.Target, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers, true),
-            eComparisonValue: null,
-            isAutoFill: false);
+            funcGetText: den => UiUtils.OntologyElementToDisplay(den.Target, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers, true),
+            funcSortBy: null,
+            bIsAutoWidth: false);
 
         // Ranges are sorted by their start offset.
         eledDenotations.AddColumn<Denotation>(
             "Range", 90,
-            eDrawingValue: den => UiUtils.TextRangeToDisplay(den.RangeInLocution),
-            eComparisonValue: den => den.RangeInLocution.Start,
-            isAutoFill: false);
+            funcGetText: den => UiUtils.TextRangeToDisplay(den.RangeInLocution),
+            funcSortBy: den => den.RangeInLocution.Start,
+            bIsAutoWidth: false);
 
         eledDenotations.AddColumn<Denotation>(
             "Content", 150,
-            eDrawingValue: den => den.Content,
-            eComparisonValue: null,
-            isAutoFill: true);
+            funcGetText: den => den.Content,
+            funcSortBy: null,
+            bIsAutoWidth: true);
 
         // expansion
         base.SetUp(larm, loc);

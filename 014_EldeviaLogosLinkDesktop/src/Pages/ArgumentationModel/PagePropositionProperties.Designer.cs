@@ -331,8 +331,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel {
       // lkcxedLinkedContext
       // 
       lkcxedLinkedContext.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-      lkcxedLinkedContext.EnableAgents = Controls.LinkedContextElementEditor.EnableMode.None;
-      lkcxedLinkedContext.EnablePositions = Controls.LinkedContextElementEditor.EnableMode.None;
+      lkcxedLinkedContext.EnableAgents = Eldevia.LogosLink.Desktop.Controls.LinkedContextElementEditor.EnableMode.None;
+      lkcxedLinkedContext.EnablePositions = Eldevia.LogosLink.Desktop.Controls.LinkedContextElementEditor.EnableMode.None;
       lkcxedLinkedContext.Location = new System.Drawing.Point(118, 242);
       lkcxedLinkedContext.Name = "lkcxedLinkedContext";
       lkcxedLinkedContext.Size = new System.Drawing.Size(898, 23);

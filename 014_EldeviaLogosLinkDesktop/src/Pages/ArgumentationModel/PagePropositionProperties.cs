@@ -105,7 +105,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
       this.epkSpeaker.ItemPicker.ReadOnly = Proposition.AssociatedLocution != null;
       this.dnAssociatedLocution.Text = m_larm.ArgumentationModelElementToDisplay(Proposition.AssociatedLocution);
       this.txContent.Text = Proposition.Content;
-      this.txArgumentationRoles.Text = BetterEnums.ArgumentationRoleEnum.GetFlagItems(Proposition.ArgumentationRole, false).Text;
+      this.txArgumentationRoles.Text = BetterEnums.ArgumentationRoleEnum.GetFlagText(Proposition.ArgumentationRole, false);
       this.wecbStatementType.SelectedEnumItem = Proposition.StatementType;
       this.wecbTense.SelectedEnumItem = Proposition.Tense;
       this.wecbFactualAspect.SelectedEnumItem = Proposition.FactualAspect;
@@ -137,7 +137,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
 
       // The list is refreshed before listeners are notified, and the model is flagged dirty last.
       ShowData();
-      RaiseElementChanged();
+      RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
       m_larm.IsDirty = true;
     }
 
@@ -146,7 +146,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
       if (doc == null) return; // user cancel
 
       ShowData();
-      RaiseElementChanged();
+      RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
       m_larm.IsDirty = true;
     }
 
@@ -155,7 +155,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
       if (doc == null) return; // user cancel
 
       ShowData();
-      RaiseElementChanged();
+      RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
       m_larm.IsDirty = true;
     }
 
@@ -169,16 +169,16 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
       RaiseDeleteElementsRequested(ordocs);
 
       ShowData();
-      RaiseElementChanged();
+      RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
       m_larm.IsDirty = true;
     }
 
     private void AddNewOutgoingInference() {
-      var doc = m_larm.ArgumentationModelWindow.DoInsertNewInference(Proposition, null);
+      var doc = m_larm.ArgumentationModelWindow.DoInsertNewInference(new[] { Proposition }, null);
       if (doc == null) return; // user cancel
 
       ShowData();
-      RaiseElementChanged();
+      RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
       m_larm.IsDirty = true;
     }
 
@@ -187,7 +187,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
       if (doc == null) return; // user cancel
 
       ShowData();
-      RaiseElementChanged();
+      RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
       m_larm.IsDirty = true;
     }
 
@@ -196,7 +196,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
       if (doc == null) return; // user cancel
 
       ShowData();
-      RaiseElementChanged();
+      RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
       m_larm.IsDirty = true;
     }
 
@@ -206,7 +206,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
       RaiseDeleteElementsRequested(ordocs);
 
       ShowData();
-      RaiseElementChanged();
+      RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
       m_larm.IsDirty = true;
     }
 

@@ -1,5 +1,4 @@
 using System;
-using DevExpress.XtraBars;
 
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
@@ -99,7 +98,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
             eledLocutions.AddColumn<Locution>("Key", 90, loc => loc.Key, loc => loc.Id);
             eledLocutions.AddColumn<Locution>("Index", 75, loc => loc.Index.ToString(), loc => loc.Index);
             // Only Content is auto-sized. Key and Index keep their fixed widths of 90 and 75.
-            eledLocutions.AddColumn<Locution>("Content", 150, loc => loc.Content, autoSize: true);
+            eledLocutions.AddColumn<Locution>("Content", 150, loc => loc.Content, bIsAutoWidth: true);
 
             // Same pattern as the locutions, without an Index column.
             eledPropositions.SetUp(larm,
@@ -108,7 +107,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
                                    xs => RaiseDeleteElementsRequested(xs),
                                    null);
             eledPropositions.AddColumn<Proposition>("Key", 90, prop => prop.Key, prop => prop.Id);
-            eledPropositions.AddColumn<Proposition>("Content", 150, prop => prop.Content, autoSize: true);
+            eledPropositions.AddColumn<Proposition>("Content", 150, prop => prop.Content, bIsAutoWidth: true);
 
             //  .---------------------------------------------------------------------------------------------------------.
             //  | Call parent's method                                                                                    |
@@ -223,7 +222,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
         {
             // m_larm is only available after base.SetUp has run.
             LoadedArgumentationModel larm = m_larm;
-            ArgumentationModelWindow wndw = larm.ArgumentationModelWindow;
+            WndArgumentationModel wndw = larm.ArgumentationModelWindow;
             // The new locution is attributed to this speaker and is given an empty text range.
             return wndw.DoInsertNewLocution(Speaker, TextRange.Empty);
         }
@@ -236,7 +235,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
         private Proposition AddNewProposition()
         {
             LoadedArgumentationModel larm = m_larm;
-            ArgumentationModelWindow wndw = larm.ArgumentationModelWindow;
+            WndArgumentationModel wndw = larm.ArgumentationModelWindow;
             // Only the speaker is supplied; the first argument is passed as null.
             return wndw.DoInsertNewProposition(null, Speaker);
         }
@@ -256,7 +255,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
                                        System.ComponentModel.CancelEventArgs e)
         {
             // Cancelling a Validating event keeps focus in the name box. The name is committed
-            // only when SetProperty succeeds. Success then raises an element change at Display
+            // only when SetProperty succeeds. Success then raises an element change at Element
             // level.
             e.Cancel = !UiUtils.SetProperty(Speaker,
                                             nameof(Speaker.Name),
@@ -265,7 +264,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
                                             txName,
                                             m_larm,
                                             RaiseElementChanged,
-                                            ElementChangeEventArgs.ChangeUpdateLevel.Display
+                                            ElementChangeEventArgs.ChangeUpdateLevel.Element
             );
         }
 
@@ -285,7 +284,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
                                             m_larm,
                                             m_larm.ArgumentationModel.EmbeddedContext,
                                             RaiseElementChanged,
-                                            ElementChangeEventArgs.ChangeUpdateLevel.Display
+                                            ElementChangeEventArgs.ChangeUpdateLevel.Element
             );
         }
 

@@ -76,7 +76,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
         /// <summary>
         /// The argumentation model element associated with this page <inheritdoc/>
         /// </summary>
-        protected internal override TransitionAnchoredIllocutionaryForce ArgumentationModelElement => TransitionAnchoredIllocutionaryForce;
+        protected internal override ArgumentationModelElement ArgumentationModelElement => TransitionAnchoredIllocutionaryForce;
 
 
         // .-------------------------------------------------------------------------------------------------------------.

@@ -70,11 +70,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
                 null);
 
             eledFinalLocutions.AddColumn<Locution>("Key", 90, loc => loc.Key, loc => loc.Id,
-                bDetail: false);
+                bIsAutoWidth: false);
             eledFinalLocutions.AddColumn<Locution>("Index", 75, loc => loc.Index.ToString(),
-                loc => loc.Index, bDetail: false);
+                loc => loc.Index, bIsAutoWidth: false);
             eledFinalLocutions.AddColumn<Locution>("Content", 150, loc => loc.Content,
-                bDetail: true);
+                bIsAutoWidth: true);
 
             eledOutgoingIllocutionaryForces.SetUp(larm, () => Transition.OutgoingIllocutionaryForces, null);
             eledOutgoingIllocutionaryForces.AddToolStripButton(0,
@@ -99,13 +99,13 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
                 DeleteOutgoingIllocutionaryForces);
 
             eledOutgoingIllocutionaryForces.AddColumn<IllocutionaryForce>("Key", 90,
-                ifo => ifo.Key, ifo => ifo.Id, bDetail: false);
+                ifo => ifo.Key, ifo => ifo.Id, bIsAutoWidth: false);
             eledOutgoingIllocutionaryForces.AddColumn<IllocutionaryForce>("Kind", 150,
                 ifo => UiUtils.ArgumentationModelElementTypeToDisplay(ifo).SingularFull,
-                bDetail: false);
+                bIsAutoWidth: false);
             eledOutgoingIllocutionaryForces.AddColumn<IllocutionaryForce>("Target", 150,
                 ifo => UiUtils.ArgumentationModelElementToDisplay(ifo.AbstractContent, false),
-                bDetail: true);
+                bIsAutoWidth: true);
 
             wecbType.SetUp(BetterEnums.TransitionTypeEnum,
                 Properties.Resources.DK_ar_TransitionType);
@@ -193,12 +193,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
 
         /// <summary>
         /// If SetProperty returns false, the validation is cancelled and focus stays on the combo
-        /// box. A type change is reported at Metadata level only.
+        /// box. A type change is reported at Element level.
         /// </summary>
         private void wecbType_Validating(object sender, CancelEventArgs e)
             => e.Cancel = !UiUtils.SetProperty(Transition, "Type", wecbType.SelectedEnumItem,
                 "Type", wecbType, m_larm, RaiseElementChanged,
-                ElementChangeEventArgs.ChangeUpdateLevel.Metadata);
+                ElementChangeEventArgs.ChangeUpdateLevel.Element);
 
         protected override void Dispose(bool disposing)
         {

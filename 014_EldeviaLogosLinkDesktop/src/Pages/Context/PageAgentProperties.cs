@@ -48,16 +48,16 @@ internal partial class PageAgentProperties : PageContextElementProperties
                 AddNewSubAgent,
                 RaiseDeleteElementsRequested);
 
-        eledSubAgents.AddColumn("Key",
+        eledSubAgents.AddColumn<Agent>("Key",
                 90,
                 e => e.Key,
                 g => g.Id,
                 false);
-        eledSubAgents.AddColumn("Identifier",
+        eledSubAgents.AddColumn<Agent>("Identifier",
                 105,
                 i => i.Identifier,
                 null);
-        eledSubAgents.AddColumn("Name",
+        eledSubAgents.AddColumn<Agent>("Name",
                 150,
                 x => x.Name,
                 null,
@@ -125,7 +125,7 @@ internal partial class PageAgentProperties : PageContextElementProperties
                 epknOwnerTheme,
                 m_lcx,
                 RaiseElementChanged,
-                ElementChangeEventArgs.ChangeUpdateLevel.Structure);
+                ElementChangeEventArgs.ChangeUpdateLevel.All);
 
         // A new owner theme changes the parent candidates, so the picker is rebuilt from that
         // theme's agents and given the current parent.
@@ -145,7 +145,7 @@ internal partial class PageAgentProperties : PageContextElementProperties
                     epknParentAgent,
                     m_lcx,
                     RaiseElementChanged,
-                    ElementChangeEventArgs.ChangeUpdateLevel.Structure);
+                    ElementChangeEventArgs.ChangeUpdateLevel.All);
         }
     }
 
@@ -157,7 +157,7 @@ internal partial class PageAgentProperties : PageContextElementProperties
             epknParentAgent,
             m_lcx,
             RaiseElementChanged,
-            ElementChangeEventArgs.ChangeUpdateLevel.Structure);
+            ElementChangeEventArgs.ChangeUpdateLevel.All);
 
     void txName_Validating(object sender,
             System.ComponentModel.CancelEventArgs e) => e.Cancel = !UiUtils.SetProperty(Agent,
@@ -167,7 +167,7 @@ internal partial class PageAgentProperties : PageContextElementProperties
             txName,
             m_lcx,
             RaiseElementChanged,
-            ElementChangeEventArgs.ChangeUpdateLevel.Text);
+            ElementChangeEventArgs.ChangeUpdateLevel.Element);
 
     /// <summary>
     /// No change callback is passed, so editing the description raises no ElementChanged, unlike

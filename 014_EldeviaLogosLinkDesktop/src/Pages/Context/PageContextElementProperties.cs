@@ -50,5 +50,5 @@ internal partial class PageContextElementProperties : PageElementProperties
             idtxIdentifier,
             m_lcx,
             RaiseElementChanged,
-            ElementChangeEventArgs.ChangeUpdateLevel.Text);
+            ElementChangeEventArgs.ChangeUpdateLevel.Element);
 }

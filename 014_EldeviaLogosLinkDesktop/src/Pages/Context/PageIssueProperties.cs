@@ -66,7 +66,7 @@ internal class PageIssueProperties : PageContextElementProperties
     {
         // Description edits are saved without raising RaiseElementChanged, so other parts of the
         // screen are not notified.
-        e.Cancel = !UiUtils.SetProperty ( Issue , nameof ( ContextElement.Description ) , txDescription.Text , nameof ( ContextElement.Description ) , txDescription , m_lcx );
+        e.Cancel = !UiUtils.SetProperty ( Issue , nameof ( Eldevia.LogosLink.ContextEngine.Issue.Description ) , txDescription.Text , nameof ( Eldevia.LogosLink.ContextEngine.Issue.Description ) , txDescription , m_lcx );
     }
 
     protected override void Dispose ( bool disposing )

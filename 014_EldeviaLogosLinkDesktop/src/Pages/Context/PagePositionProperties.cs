@@ -60,7 +60,7 @@ internal class PagePositionProperties : PageContextElementProperties
         lvIncompatiblePositions.PrepareForEntities<Position>(e => e.Key, g => g.GetType().Name);
         lvIncompatiblePositions.SetColumnDetails<Position>(chIncompatibleKey, i => i.Key, x => x.Id);
         lvIncompatiblePositions.SetColumnDetails<Position>(chIncompatibleIdentifier, y => y.Identifier);
-        lvIncompatiblePositions.SetColumnDetails<Position>(chIncompatibleStatement, ac => ac.Statement, stretches: true);
+        lvIncompatiblePositions.SetColumnDetails<Position>(chIncompatibleStatement, ac => ac.Statement, null, true, true);
         // Resisting is judged against this page's position, not the row's: a row reads true when
         // this position resists it. The list must be redrawn whenever that set changes.
         lvIncompatiblePositions.SetColumnDetails<Position>(chIncompatibleResisting, ad => DataConversion.BoolToText(Position.ResistingDomineeringPositions.Contains(ad), true));
@@ -68,7 +68,7 @@ internal class PagePositionProperties : PageContextElementProperties
         lvSignificantlyAcquiescingToDomineeringPositions.PrepareForEntities<Position>(ag => ag.Key, an => an.GetType().Name);
         lvSignificantlyAcquiescingToDomineeringPositions.SetColumnDetails<Position>(chAcquiescingKey, ar => ar.Key, @as => @as.Id);
         lvSignificantlyAcquiescingToDomineeringPositions.SetColumnDetails<Position>(chAcquiescingIdentifier, at => at.Identifier);
-        lvSignificantlyAcquiescingToDomineeringPositions.SetColumnDetails<Position>(chAcquiescingStatement, au => au.Statement, stretches: true);
+        lvSignificantlyAcquiescingToDomineeringPositions.SetColumnDetails<Position>(chAcquiescingStatement, au => au.Statement, null, true, true);
 
         // The delegate is read on demand, so the editor always sees the position's current
         // adherences rather than a snapshot.
@@ -154,14 +154,14 @@ internal class PagePositionProperties : PageContextElementProperties
     private void epknOwnerTheme_Validating(object sender, CancelEventArgs e)
     {
         // A false result cancels validation, so focus stays in the picker until a valid theme is
-        // chosen. Moving the owner theme is reported at ChangedLevel, and the statement at
-        // DisplayLevel.
-        e.Cancel = !UiUtils.SetProperty(Position, nameof(Position.OwnerTheme), epknOwnerTheme.SelectedElement, nameof(Position.Owner), epknOwnerTheme, m_lcx, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.ChangedLevel);
+        // chosen. Moving the owner theme is reported at All level, and the statement at Element
+        // level.
+        e.Cancel = !UiUtils.SetProperty(Position, nameof(Position.OwnerTheme), epknOwnerTheme.SelectedElement, nameof(Position.Owner), epknOwnerTheme, m_lcx, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.All);
     }
 
     private void txStatement_Validating(object sender, CancelEventArgs e)
     {
-        e.Cancel = !UiUtils.SetProperty(Position, nameof(Position.Statement), txStatement.Text, nameof(Position.Statement), txStatement, m_lcx, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.DisplayLevel);
+        e.Cancel = !UiUtils.SetProperty(Position, nameof(Position.Statement), txStatement.Text, nameof(Position.Statement), txStatement, m_lcx, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Element);
     }
 
     private void ecbMode_Validating(object sender, CancelEventArgs e)
@@ -264,11 +264,11 @@ internal class PagePositionProperties : PageContextElementProperties
         => tsbuGoToIncompatiblePositions.PerformClick();
 
     /// <summary>
-    /// Unlike incompatible positions, these always open in the Positions panel rather than this
+    /// Unlike incompatible positions, these always open in the first panel rather than this
     /// page's panel.
     /// </summary>
     private void tsbuGoToAcquiescingToDomineeringPosition_Click(object sender, EventArgs e)
-        => GetSelectedAcquiescingToDomineeringPositions().ForEach(po => RaiseNavRequested(po, BetterTabControl.Panel.Positions));
+        => GetSelectedAcquiescingToDomineeringPositions().ForEach(po => RaiseNavRequested(po, BetterTabControl.Panel.First));
 
     private void lvAcquiescingToDomineeringPositions_SelectedIndexChanged(object sender, EventArgs e)
         => RefreshUI();

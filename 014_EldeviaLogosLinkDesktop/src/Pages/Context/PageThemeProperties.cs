@@ -85,12 +85,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context
                 () => Theme.SubThemes,
                 AddNewSubTheme,
                 RaiseDeleteElementsRequested);
-            eledSubThemes.AddColumn("Key", 90,
+            eledSubThemes.AddColumn<Theme>("Key", 90,
                 e => e.Key,
                 g => g.Id);
-            eledSubThemes.AddColumn("Identifier", 105,
+            eledSubThemes.AddColumn<Theme>("Identifier", 105,
                 i => i.Identifier);
-            eledSubThemes.AddColumn("Name", 120,
+            eledSubThemes.AddColumn<Theme>("Name", 120,
                 x => x.Name,
                 null,
                 true);
@@ -99,12 +99,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context
                 () => Theme.Positions,
                 AddNewPosition,
                 RaiseDeleteElementsRequested);
-            eledPositions.AddColumn("Key", 90,
+            eledPositions.AddColumn<Position>("Key", 90,
                 p => p.Key,
                 p => p.Id);
-            eledPositions.AddColumn("Identifier", 105,
+            eledPositions.AddColumn<Position>("Identifier", 105,
                 q => q.Identifier);
-            eledPositions.AddColumn("Statement", 150,
+            eledPositions.AddColumn<Position>("Statement", 150,
                 q => q.Statement,
                 null,
                 true);
@@ -114,12 +114,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context
                 () => Theme.RootAgents,
                 AddNewAgent,
                 RaiseDeleteElementsRequested);
-            eledAgents.AddColumn("Key", 90,
+            eledAgents.AddColumn<Agent>("Key", 90,
                 a => a.Key,
                 a => a.Id);
-            eledAgents.AddColumn("Identifier", 105,
+            eledAgents.AddColumn<Agent>("Identifier", 105,
                 b => b.Identifier);
-            eledAgents.AddColumn("Name", 120,
+            eledAgents.AddColumn<Agent>("Name", 120,
                 b => b.Name,
                 null,
                 true);
@@ -178,7 +178,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context
             CancelEventArgs e)
         {
             // A rejected value sets e.Cancel, which keeps focus in the picker. A new parent
-            // changes where the theme sits in the tree, so the change is raised at the Children
+            // changes where the theme sits in the tree, so the change is raised at the All
             // level.
             e.Cancel = !UiUtils.SetProperty(Theme,
                 nameof(Theme.ParentTheme),
@@ -187,11 +187,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context
                 epknParentTheme,
                 m_lcx,
                 RaiseElementChanged,
-                ElementChangeEventArgs.ChangeUpdateLevel.Children);
+                ElementChangeEventArgs.ChangeUpdateLevel.All);
         }
 
         /// <summary>
-        /// Renaming only raises a Settings-level change, since the theme keeps its place among its
+        /// Renaming only raises an Element-level change, since the theme keeps its place among its
         /// parent's children.
         /// </summary>
         private void txName_Validating(object sender, CancelEventArgs e) => e.Cancel = !UiUtils.SetProperty(Theme,
@@ -201,7 +201,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context
             txName,
             m_lcx,
             RaiseElementChanged,
-            ElementChangeEventArgs.ChangeUpdateLevel.Settings);
+            ElementChangeEventArgs.ChangeUpdateLevel.Element);
 
         /// <summary>
         /// No change callback is passed here, so editing the description raises no ElementChanged

@@ -10,6 +10,7 @@ using Eldevia.CustomProperties.Engine;
 using Eldevia.CustomProperties.UserInterface;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.Desktop.Controls;
+using Label = System.Windows.Forms.Label;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 {
@@ -88,9 +89,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
                                      doc => { Author.RemoveDocument(doc); ShowData(); },
                                      null
                                      );
-      eledDocuments.AddColumn("Key", 90, doc => doc.Key, doc => doc.Id, false);
-      eledDocuments.AddColumn("SourceId", 105, doc => doc.SourceId, null, false);
-      eledDocuments.AddColumn("Title", 150, doc => doc.Title, null, true);
+      eledDocuments.AddColumn<Document>("Key", 90, doc => doc.Key, doc => doc.Id, false);
+      eledDocuments.AddColumn<Document>("SourceId", 105, doc => doc.SourceId, null, false);
+      eledDocuments.AddColumn<Document>("Title", 150, doc => doc.Title, null, true);
 
       // Runs after this page's controls are set up.
       base.SetUp(lcor, au);
@@ -219,7 +220,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 
     private void cvspaMain_Validating(object sender, CustomValuePanelCancelEventArgs e)
     {
-      e.Cancel = !UiUtils.SetProperty(m_lcor.Corpus.CustomPropertyManager, Author, e.CustomValuePanel.Editor, m_lcor);
+      e.Cancel = !UiUtils.SetProperty(m_lcor.Corpus.CustomPropertyManager, Author, e.CustomValuePanel.Editor, m_lcor, null);
     }
 
     protected override void Dispose(bool disposing)

@@ -107,7 +107,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
             {
                 Title = "Export Package",
                 DefaultExt = "llp",
-                InitialFileName = Path.ChangeExtension(cor.Name.RemovePathChars(""), "llp"),
+                InitialFileName = Path.ChangeExtension(DataConversion.RemovePathChars(cor.Name, ""), "llp"),
                 InitialDirectory = ServiceFacade.AppSettings.Settings.DefaultDirectory.ForImportExport
             };
             sfd.AddFilterItem("*llp", "Corpus Packages");
@@ -178,7 +178,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
             {
                 Title = "Export Document Contents as Single File",
                 DefaultExt = "txt",
-                InitialFileName = Path.ChangeExtension(cor.Name.RemovePathChars(""), "txt"),
+                InitialFileName = Path.ChangeExtension(DataConversion.RemovePathChars(cor.Name, ""), "txt"),
                 InitialDirectory = ServiceFacade.AppSettings.Settings.DefaultDirectory.ForImportExport
             };
             sfd.AddFilterItem("*.txt", "Text Files");
@@ -220,7 +220,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
             var fbd = new FolderBrowserDialog
             {
                 Description = "Export Document Contents as Multiple Files",
-                InitialDirectory = ServiceFacade.AppSettings.Settings.DefaultDirectory.ForImportExport
+                SelectedPath = ServiceFacade.AppSettings.Settings.DefaultDirectory.ForImportExport
             };
 
             if (fbd.ShowDialog() != DialogResult.OK) {

@@ -57,7 +57,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
             this.pbxSavedTo.FileSystemInfo = null;
             this.pbxSavedTo.Location = new Point(140, 280);
             this.pbxSavedTo.Margin = new Padding(4, 3, 4, 3);
-            this.pbxSavedTo.Mode = PathBoxMode.FileInfo;
+            this.pbxSavedTo.Mode = PathBoxMode.Directory;
             this.pbxSavedTo.Name = "pbxSavedTo";
             this.pbxSavedTo.Size = new Size(401, 23);
             this.pbxSavedTo.TabIndex = 28;

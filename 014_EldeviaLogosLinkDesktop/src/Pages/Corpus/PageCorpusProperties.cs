@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.Common;
+using BetterEnums = Eldevia.LogosLink.CorpusEngine.BetterEnums;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 {

@@ -6,7 +6,6 @@ using ListKind = Eldevia.LogosLink.CorpusEngine.DocumentSearchProperties;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
-using Eldevia.Basics.WinForms.Controls.Editors;
 using Eldevia.CustomProperties.Engine;
 using Eldevia.CustomProperties.UserInterface;
 using Eldevia.LogosLink.CorpusEngine;
@@ -153,7 +152,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
         /// </summary>
         internal void ShowTextRange(ListKind dsp, TextRange tr)
         {
-            if (dsp == ListKind.Text)
+            if (dsp == ListKind.Content)
             {
                 if (this.Document.TextFile == null)
                     throw ExceptionUtils.NewInvalidOperationException("The document has no text content.");
@@ -408,10 +407,10 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
         private void txTitle_Validating(object sender, CancelEventArgs e)
         {
             // Unlike most plain fields, title and source id also raise ElementChanged at
-            // ElementOnly level, so listeners can refresh this element.
+            // Element level, so listeners can refresh this element.
             e.Cancel = !UiUtils.SetProperty(this.Document, nameof(Document.Title), this.txTitle.Text,
                 "Title", this.txTitle, m_lcor, base.RaiseElementChanged,
-                ElementChangeEventArgs.ChangeUpdateLevel.ElementOnly);
+                ElementChangeEventArgs.ChangeUpdateLevel.Element);
         }
 
 
@@ -443,7 +442,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
         {
             e.Cancel = !UiUtils.SetProperty(this.Document, nameof(Document.SourceId), this.txSourceId.Text,
                 "Source Id", this.txSourceId, m_lcor, base.RaiseElementChanged,
-                ElementChangeEventArgs.ChangeUpdateLevel.ElementOnly);
+                ElementChangeEventArgs.ChangeUpdateLevel.Element);
         }
 
 
@@ -495,7 +494,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
         {
             // Custom values are written through the corpus custom property manager, not through a
             // Document property.
-            e.Cancel = !UiUtils.SetProperty(m_lcor.Corpus.CustomPropertyManager, this.Document, e.CustomValuePanel.Editor, m_lcor);
+            e.Cancel = !UiUtils.SetProperty(m_lcor.Corpus.CustomPropertyManager, this.Document, e.CustomValuePanel.Editor, m_lcor, null);
         }
 
 

@@ -1,6 +1,5 @@
 using DevExpress.Utils;
 using DevExpress.XtraCharts;
-using Eldevia.Basics.WinForms.ExceptionUtilities;
 using Eldevia.CustomProperties;
 using Eldevia.CustomProperties.UserInterface;
 using Eldevia.LanguageProfiler.Engine;
@@ -11,16 +10,10 @@ using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.Desktop.Controls;
 using Eldevia.LogosLink.Desktop.Controls.Diagrams;
-using Eldevia.LogosLink.Desktop.Controls.Diagrams.Agency;
 using Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation;
 using Eldevia.LogosLink.Desktop.Controls.Diagrams.Corpus;
 using Eldevia.LogosLink.Desktop.Controls.Diagrams.Ontology;
-using Eldevia.LogosLink.Desktop.Controls.EntityRecognitions;
-using Eldevia.LogosLink.Desktop.Controls.Reports.Corpus;
 using Eldevia.LogosLink.Desktop.Dialogs;
-using Eldevia.LogosLink.Desktop.Forms;
-using Eldevia.LogosLink.Desktop.Handlers;
-using Eldevia.LogosLink.Desktop.Messages;
 using Eldevia.LogosLink.OntologyEngine;
 using Eldevia.LogosLink.TeamEngine;
 using System.ComponentModel;
@@ -82,7 +75,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
             // member names here are plain strings, so the compiler will not catch a rename of
             // them.
             e.Cancel = !UiUtils.SetProperty(DocumentReference, "Kinds", "AddKind", "RemoveKind", "Kinds",
-                opltokedKinds, m_lcor, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Full);
+                opltokedKinds, m_lcor, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.All);
         }
     }
 }

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Bts = Eldevia.LogosLink.CorpusEngine.BetterEnums.DocumentFileKindEnum;
+using static Eldevia.LogosLink.CorpusEngine.BetterEnums;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Corpus;
 
@@ -60,8 +60,8 @@ internal partial class PageFileManagement : PageDatasetTab {
       m_lcor = lcor;
       // The selectors give each node its key, text, image and state image. The corpus tree is
       // keyed by Key, and the file system tree by full path.
-      tvCorpus.PrepareForEntities(coreti => coreti.Key, coreti => coreti.Text, coreti => coreti.ImageKey, coreti => coreti.StateImageKey);
-      tvFileSystem.PrepareForEntities(fsti => fsti.FullName, fsti => fsti.Name, fsti => fsti.ImageKey, fsti => fsti.StateImageKey);
+      tvCorpus.PrepareForEntities<CorpusElementTreeItem>(coreti => coreti.Key, coreti => coreti.Text, coreti => coreti.ImageKey, coreti => coreti.StateImageKey);
+      tvFileSystem.PrepareForEntities<FileSystemTreeItem>(fsti => fsti.FullName, fsti => fsti.Name, fsti => fsti.ImageKey, fsti => fsti.StateImageKey);
       // m_lcor has to be set before this call, because building both trees reads the loaded
       // corpus.
       ShowData();
@@ -253,9 +253,9 @@ internal partial class PageFileManagement : PageDatasetTab {
          // Source files also show their sub-kind, which is derived from the file name. FileKind is
          // never null for a document file, so Value is safe here.
          if (coreti.FileKind == DocumentFileKind.Source) {
-            txCorpusSelectedType.Text = Bts.AllItems[coreti.FileKind.Value].Text + " (" + Eldevia.LogosLink.CorpusEngine.BetterEnums.SourceFileKindEnum.AllItems[Document.GetSourceFileKind(coreti.DocumentFile.Filename)].Text + ") file";
+            txCorpusSelectedType.Text = DocumentFileKindEnum.AllItems[coreti.FileKind.Value].Text + " (" + Eldevia.LogosLink.CorpusEngine.BetterEnums.SourceFileKindEnum.AllItems[Document.GetSourceFileKind(coreti.DocumentFile.Filename)].Text + ") file";
          } else {
-            txCorpusSelectedType.Text = Bts.AllItems[coreti.FileKind.Value].Text + " file";
+            txCorpusSelectedType.Text = DocumentFileKindEnum.AllItems[coreti.FileKind.Value].Text + " file";
          }
          var fi = coreti.DocumentFile.FileInfo;
          if (fi.Exists) {
@@ -345,11 +345,11 @@ internal partial class PageFileManagement : PageDatasetTab {
                var fo = m_lcor.Corpus.AllFolders.FirstOrDefault(fo => fo.FullPath.Equals(di.FullName, StringComparison.OrdinalIgnoreCase));
                if (fo == null) {
                   dnFileSystemSelectedAssignedTo.Tag = null;
-                  dnFileSystemSelectedAssignedTo.EnableNavigationMode = DisplayNav.EnableNavigationModeOptions.HighlightOnly;
+                  dnFileSystemSelectedAssignedTo.EnableNavigationMode = DisplayNav.EnableNavigationModeOptions.Disable;
                   dnFileSystemSelectedAssignedTo.Text = "(none)";
                } else {
                   dnFileSystemSelectedAssignedTo.Tag = fo;
-                  dnFileSystemSelectedAssignedTo.EnableNavigationMode = DisplayNav.EnableNavigationModeOptions.Clickable;
+                  dnFileSystemSelectedAssignedTo.EnableNavigationMode = DisplayNav.EnableNavigationModeOptions.Enable;
                   dnFileSystemSelectedAssignedTo.Text = UiUtils.FolderToDisplay(fo, true);
                }
             } else {
@@ -357,7 +357,7 @@ internal partial class PageFileManagement : PageDatasetTab {
                txFileSystemSelectedCreatedOn.Text = string.Empty;
                txFileSystemSelectedLastChangedOn.Text = string.Empty;
                dnFileSystemSelectedAssignedTo.Tag = null;
-               dnFileSystemSelectedAssignedTo.EnableNavigationMode = DisplayNav.EnableNavigationModeOptions.HighlightOnly;
+               dnFileSystemSelectedAssignedTo.EnableNavigationMode = DisplayNav.EnableNavigationModeOptions.Disable;
                dnFileSystemSelectedAssignedTo.Text = string.Empty;
             }
             break;
@@ -367,9 +367,9 @@ internal partial class PageFileManagement : PageDatasetTab {
                txFileSystemSelectedType.Text = "System file";
             } else {
                if (fsti.FileKind == DocumentFileKind.Source) {
-                  txFileSystemSelectedType.Text = Bts.AllItems[fsti.FileKind.Value].Text + " (" + Eldevia.LogosLink.CorpusEngine.BetterEnums.SourceFileKindEnum.AllItems[Document.GetSourceFileKind(fi.FullName)].Text + ") file";
+                  txFileSystemSelectedType.Text = DocumentFileKindEnum.AllItems[fsti.FileKind.Value].Text + " (" + Eldevia.LogosLink.CorpusEngine.BetterEnums.SourceFileKindEnum.AllItems[Document.GetSourceFileKind(fi.FullName)].Text + ") file";
                } else {
-                  txFileSystemSelectedType.Text = Bts.AllItems[fsti.FileKind.Value].Text + " file";
+                  txFileSystemSelectedType.Text = DocumentFileKindEnum.AllItems[fsti.FileKind.Value].Text + " file";
                }
             }
             if (File.Exists(fi.FullName)) {
@@ -381,11 +381,11 @@ internal partial class PageFileManagement : PageDatasetTab {
                var doc = m_lcor.Corpus.GetDocumentFromFile(fi.FullName);
                if (doc == null) {
                   dnFileSystemSelectedAssignedTo.Tag = null;
-                  dnFileSystemSelectedAssignedTo.EnableNavigationMode = DisplayNav.EnableNavigationModeOptions.HighlightOnly;
+                  dnFileSystemSelectedAssignedTo.EnableNavigationMode = DisplayNav.EnableNavigationModeOptions.Disable;
                   dnFileSystemSelectedAssignedTo.Text = "(none)";
                } else {
                   dnFileSystemSelectedAssignedTo.Tag = doc;
-                  dnFileSystemSelectedAssignedTo.EnableNavigationMode = DisplayNav.EnableNavigationModeOptions.Clickable;
+                  dnFileSystemSelectedAssignedTo.EnableNavigationMode = DisplayNav.EnableNavigationModeOptions.Enable;
                   dnFileSystemSelectedAssignedTo.Text = UiUtils.DocumentToDisplay(doc);
                }
             } else {
@@ -393,7 +393,7 @@ internal partial class PageFileManagement : PageDatasetTab {
                txFileSystemSelectedCreatedOn.Text = string.Empty;
                txFileSystemSelectedLastChangedOn.Text = string.Empty;
                dnFileSystemSelectedAssignedTo.Tag = null;
-               dnFileSystemSelectedAssignedTo.EnableNavigationMode = DisplayNav.EnableNavigationModeOptions.HighlightOnly;
+               dnFileSystemSelectedAssignedTo.EnableNavigationMode = DisplayNav.EnableNavigationModeOptions.Disable;
                dnFileSystemSelectedAssignedTo.Text = string.Empty;
             }
             break;
@@ -665,7 +665,7 @@ internal partial class PageFileManagement : PageDatasetTab {
             }
             if (DocumentFile != null) {
                switch (FileKind) {
-               case DocumentFileKind.Input:
+               case DocumentFileKind.Text:
                   return "File_Text";
                case DocumentFileKind.Source:
                   return "File_Source";
@@ -780,7 +780,7 @@ internal partial class PageFileManagement : PageDatasetTab {
                return "Directory";
             case FileInfo fi:
                switch (FileKind) {
-               case DocumentFileKind.Input:
+               case DocumentFileKind.Text:
                   return "File_Text";
                case DocumentFileKind.Source:
                   return "File_Source";
@@ -818,7 +818,7 @@ internal partial class PageFileManagement : PageDatasetTab {
                return LoadedCorpus.Corpus.AllFolders.Any(fo => fo.FullPath.Equals(di.FullName, StringComparison.OrdinalIgnoreCase));
             case FileInfo fi:
                switch (FileKind) {
-               case DocumentFileKind.Input:
+               case DocumentFileKind.Text:
                case DocumentFileKind.Source:
                case DocumentFileKind.Context:
                case DocumentFileKind.Ontology:

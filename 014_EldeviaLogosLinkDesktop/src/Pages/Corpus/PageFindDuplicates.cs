@@ -112,10 +112,10 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
             dnTarget.Text = m_lcor.CorpusElementToDisplay(m_coreTarget);
 
             // // Prepare list view:
-            lvDuplicates.PrepareForEntities(kvp => kvp.Key.Key, kvp => kvp.Key.GetType().Name, null, null, null);
-            lvDuplicates.SetColumnDetails(chKey, kvp => kvp.Key.Key, kvp => kvp.Key.Id, true, false);
-            lvDuplicates.SetColumnDetails(chName, kvp => kvp.Key.SimpleText, null, true, true);
-            lvDuplicates.SetColumnDetails(chSimilarity, kvp => DataConversion.DoubleToTextPercent(kvp.Value, 2), kvp => kvp.Value, true, false);
+            lvDuplicates.PrepareForEntities<KeyValuePair<CorpusElement, double>>(kvp => kvp.Key.Key, kvp => kvp.Key.GetType().Name, null, null, null);
+            lvDuplicates.SetColumnDetails<KeyValuePair<CorpusElement, double>>(chKey, kvp => kvp.Key.Key, kvp => kvp.Key.Id, true, false);
+            lvDuplicates.SetColumnDetails<KeyValuePair<CorpusElement, double>>(chName, kvp => kvp.Key.SimpleText, null, true, true);
+            lvDuplicates.SetColumnDetails<KeyValuePair<CorpusElement, double>>(chSimilarity, kvp => DataConversion.DoubleToTextPercent(kvp.Value, 2), kvp => kvp.Value, true, false);
 
             // // Prepare page:
             base.SetUp(m_lcor.Dataset.GetNewIdentifier(), MakeNumberedTitle(m_lcor, "Duplicates for " + m_coreTarget.Key));

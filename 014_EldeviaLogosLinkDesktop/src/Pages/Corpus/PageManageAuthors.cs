@@ -3,7 +3,6 @@ using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.Desktop.Dialogs;
-using Eldevia.LogosLink.Desktop.Forms.App;
 using Eldevia.LogosLink.Desktop.Properties;
 using System;
 using System.Collections.Generic;
@@ -46,14 +45,14 @@ partial class PageManageAuthors : PageDatasetTab
 
         lvMain.PrepareForEntities<Author>(
             au => au.Key, _ => "Author",
-            foreGetter: au => UiUtils.GetForeColorEnabled(au.IsActive));
+            funcGetTextColour: au => UiUtils.GetForeColorEnabled(au.IsActive));
 
-        lvMain.SetColumnDetails(chKey, au => au.Key, au => au.Id);
-        lvMain.SetColumnDetails(chGivenName, au => au.GivenName);
-        lvMain.SetColumnDetails(chFamilyName, au => au.FamilyName);
-        lvMain.SetColumnDetails(chNickname, au => au.Nickname);
-        lvMain.SetColumnDetails(chDescription, au => au.Description, isLabelEditable: true);
-        lvMain.SetColumnDetails(chIsActive, au => au.IsActive.BoolToText(true), au => au.IsActive);
+        lvMain.SetColumnDetails<Author>(chKey, au => au.Key, au => au.Id);
+        lvMain.SetColumnDetails<Author>(chGivenName, au => au.GivenName);
+        lvMain.SetColumnDetails<Author>(chFamilyName, au => au.FamilyName);
+        lvMain.SetColumnDetails<Author>(chNickname, au => au.Nickname);
+        lvMain.SetColumnDetails<Author>(chDescription, au => au.Description, null, true, true);
+        lvMain.SetColumnDetails<Author>(chIsActive, au => DataConversion.BoolToText(au.IsActive, true), au => au.IsActive);
 
         ShowData();
     }
@@ -95,7 +94,7 @@ partial class PageManageAuthors : PageDatasetTab
         var item = BetterEnums.CorpusElementKindEnum.AllItems[CorpusElementKind.Author];
         // Reads as the active count followed by the total count, the total worded with the
         // lowercased singular or plural author name.
-        tslaCount.Text = m_lcor.Corpus.ActiveAuthors.Count.ToTextCount() + " of " + m_lcor.Corpus.AllAuthors.Count.ToTextCount(item.Text.ToLower(), item.TextPlural.ToLower());
+        tslaCount.Text = DataConversion.Int32ToTextCount(m_lcor.Corpus.ActiveAuthors.Count) + " of " + DataConversion.Int32ToTextCount(m_lcor.Corpus.AllAuthors.Count, item.Text.ToLower(), item.TextPlural.ToLower());
     }
 
     internal protected override void ShowData()
@@ -133,7 +132,7 @@ partial class PageManageAuthors : PageDatasetTab
 
     private void SetSelectedAuthors(IEnumerable<Author> aus)
     {
-        lvMain.SetSelectedEntities(aus, focus: false);
+        lvMain.SetSelectedEntities(aus, false);
     }
 
     #endregion
@@ -218,7 +217,7 @@ partial class PageManageAuthors : PageDatasetTab
         var aus = GetSelectedAuthors();
         var filter = m_lcor.Corpus.CreateFilter();
         foreach (var au in aus)
-            filter.RootCriterion.AddNewCriterionForAuthors(ReferenceCriterionOp.ReferencesOne, au);
+            filter.RootCriterion.AddNewCriterionForAuthors(ReferenceCriterionOp.Includes, au);
         m_lcor.CorpusWindow.SetFilter(filter);
     }
 
@@ -227,10 +226,10 @@ partial class PageManageAuthors : PageDatasetTab
         var aus = GetSelectedAuthors();
         var filter = m_lcor.Corpus.CreateFilter();
         foreach (var au in aus)
-            filter.RootCriterion.AddNewCriterionForAuthors(ReferenceCriterionOp.ReferencesOne, au);
+            filter.RootCriterion.AddNewCriterionForAuthors(ReferenceCriterionOp.Includes, au);
         // Besides one reference criterion per author, the author count must equal the number
         // selected, e.g. 2 when two authors are selected.
-        filter.RootCriterion.AddNewCriterionForAuthorCount(IntegerCriterionOp.IsEqualTo, aus.Count());
+        filter.RootCriterion.AddNewCriterionForAuthorCount(IntegerCriterionOp.Equals, aus.Count());
         m_lcor.CorpusWindow.SetFilter(filter);
     }
 
@@ -239,7 +238,7 @@ partial class PageManageAuthors : PageDatasetTab
         var aus = GetSelectedAuthors();
         var filter = m_lcor.Corpus.CreateFilter();
         foreach (var au in aus)
-            filter.RootCriterion.AddNewCriterionForAuthors(ReferenceCriterionOp.ReferencesNone, au);
+            filter.RootCriterion.AddNewCriterionForAuthors(ReferenceCriterionOp.NotIncludes, au);
         m_lcor.CorpusWindow.SetFilter(filter);
     }
 

@@ -115,21 +115,21 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 				);
 
 			// ---
-			this.lvMain.SetColumnDetails(this.chName,
+			this.lvMain.SetColumnDetails<Collection>(this.chName,
 				(col) => { return col.Name; },
 				null);
 
-			this.lvMain.SetColumnDetails(this.chKind,
+			this.lvMain.SetColumnDetails<Collection>(this.chKind,
 				(col) => { return BetterEnums.CollectionKindEnum.AllItems[col.Kind].Text; },
 				null);
 
-			this.lvMain.SetColumnDetails(this.chDescription,
+			this.lvMain.SetColumnDetails<Collection>(this.chDescription,
 				(col) => { return col.Description; },
 				null,
 				true,
 				true);
 
-			this.lvMain.SetColumnDetails(this.chIsActive,
+			this.lvMain.SetColumnDetails<Collection>(this.chIsActive,
 				(col) => { return DataConversion.BoolToText(col.IsActive); },
 				null);
 
@@ -947,7 +947,6 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			// 
 			this.txFind.Location = new System.Drawing.Point(3, 28);
 			this.txFind.Name = "txFind";
-			this.txFind.PlaceholderText = "Find";
 			this.txFind.Size = new System.Drawing.Size(250, 23);
 			this.txFind.TabIndex = 2;
 			this.txFind.TextChanged += new System.EventHandler(this.txFind_TextChanged);

@@ -10,6 +10,7 @@ using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Filters;
 using Eldevia.LogosLink.Desktop.Properties;
+using BetterEnums = Eldevia.LogosLink.CorpusEngine.BetterEnums;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 {
@@ -241,7 +242,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
             // Each filter item builds a new filter with one criterion on the selected folder, then
             // hands it to the corpus window.
             Filter filt = m_lcor.Corpus.CreateFilter();
-            filt.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.InThis, fo);
+            filt.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.Includes, fo);
             m_lcor.CorpusWindow.SetFilter(filt);
         }
 
@@ -249,7 +250,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
         {
             Folder fo = this.GetSelectedFolder()!;
             Filter filt = m_lcor.Corpus.CreateFilter();
-            filt.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.InThisOrDescendants, fo);
+            filt.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.IncludesOrDescendants, fo);
             m_lcor.CorpusWindow.SetFilter(filt);
         }
 
@@ -257,7 +258,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
         {
             Folder fo = this.GetSelectedFolder()!;
             Filter filt = m_lcor.Corpus.CreateFilter();
-            filt.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.NotInThis, fo);
+            filt.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.NotIncludes, fo);
             m_lcor.CorpusWindow.SetFilter(filt);
         }
 
@@ -265,7 +266,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
         {
             Folder fo = this.GetSelectedFolder()!;
             Filter filt = m_lcor.Corpus.CreateFilter();
-            filt.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.NotInThisOrDescendants, fo);
+            filt.RootCriterion.AddNewCriterionForFolder(ReferenceCriterionOp.NotIncludesOrDescendants, fo);
             m_lcor.CorpusWindow.SetFilter(filt);
         }
 
@@ -509,7 +510,6 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
             //
             this.txFind.Location = new Point(3, 28);
             this.txFind.Name = "txFind";
-            this.txFind.PlaceholderText = "Find";
             this.txFind.Size = new Size(250, 23);
             this.txFind.TabIndex = 2;
             this.txFind.TextChanged += new EventHandler(this.txFind_TextChanged);
@@ -517,7 +517,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
             // tvMain
             //
             this.tvMain.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.tvMain.CollapseOrExpandOnDoubleClickMode = CollapseOrExpandOnDoubleClickMode.Never;
+            this.tvMain.CollapseOrExpandOnDoubleClickMode = CollapseOrExpandOnDoubleClickMode.None;
             this.tvMain.HideSelection = false;
             this.tvMain.ImageIndex = 0;
             this.tvMain.ImageList = this.imglsMain;

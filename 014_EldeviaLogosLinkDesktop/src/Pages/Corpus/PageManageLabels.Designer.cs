@@ -242,7 +242,6 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			// 
 			txFind.Location = new System.Drawing.Point(3, 28);
 			txFind.Name = "txFind";
-			txFind.PlaceholderText = "Find";
 			txFind.Size = new System.Drawing.Size(250, 23);
 			txFind.TabIndex = 2;
 			txFind.TextChanged += txFind_TextChanged;

@@ -8,6 +8,7 @@ using Eldevia.Basics.WinForms;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Filters;
 using Eldevia.LogosLink.Desktop.Dialogs;
+using Label = Eldevia.LogosLink.CorpusEngine.Label;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 {
@@ -42,10 +43,10 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			lvMain.PrepareForEntities<Label>(
 				lb => lb.Key, _ => "Label", null,
 				lb => UiUtils.GetForeColorEnabled(((CorpusElement)lb).IsActive));
-			lvMain.SetColumnDetails(chKey, lb => lb.Key, lb => lb.Id);
-			lvMain.SetColumnDetails(chName, lb => lb.Name);
-			lvMain.SetColumnDetails(chDescription, lb => lb.Description, null, true, true);
-			lvMain.SetColumnDetails(chIsActive, lb => ((CorpusElement)lb).IsActive.BoolToText(), lb => ((CorpusElement)lb).IsActive);
+			lvMain.SetColumnDetails<Label>(chKey, lb => lb.Key, lb => lb.Id);
+			lvMain.SetColumnDetails<Label>(chName, lb => lb.Name);
+			lvMain.SetColumnDetails<Label>(chDescription, lb => lb.Description, null, true, true);
+			lvMain.SetColumnDetails<Label>(chIsActive, lb => DataConversion.BoolToText(((CorpusElement)lb).IsActive), lb => ((CorpusElement)lb).IsActive);
 
 			ShowData();
 		}
@@ -86,8 +87,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			tsddbuFilter.Enabled = las.Any();
 
 			var betem = BetterEnums.CorpusElementKindEnum.AllItems[CorpusElementKind.Label];
-			tslaCount.Text = m_lcor.Corpus.ActiveLabels.Count.Int32ToTextCount() + " of " +
-				m_lcor.Corpus.AllLabels.Count.Int32ToTextCount(betem.Text.ToLower(), betem.TextPlural.ToLower());
+			tslaCount.Text = DataConversion.Int32ToTextCount(m_lcor.Corpus.ActiveLabels.Count) + " of " +
+				DataConversion.Int32ToTextCount(m_lcor.Corpus.AllLabels.Count, betem.Text.ToLower(), betem.TextPlural.ToLower());
 		}
 
 		protected internal override void ShowData()
@@ -189,7 +190,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			var flt = m_lcor.Corpus.CreateFilter();
 			foreach (var la in las)
 			{
-				flt.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.enmHaving, la);
+				flt.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.Includes, la);
 			}
 			m_lcor.CorpusWindow.SetFilter(flt);
 		}
@@ -200,11 +201,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			var flt = m_lcor.Corpus.CreateFilter();
 			foreach (var la in las)
 			{
-				flt.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.enmHaving, la);
+				flt.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.Includes, la);
 			}
 			// "Only" adds a criterion that the label count equals the selection size. With 3
 			// labels selected, items need all three labels and exactly 3 labels in all.
-			flt.RootCriterion.AddNewCriterionForLabelCount(IntegerCriterionOp.enmEqual, las.Count());
+			flt.RootCriterion.AddNewCriterionForLabelCount(IntegerCriterionOp.Equals, las.Count());
 			m_lcor.CorpusWindow.SetFilter(flt);
 		}
 
@@ -214,7 +215,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			var flt = m_lcor.Corpus.CreateFilter();
 			foreach (var la in las)
 			{
-				flt.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.enmNotHaving, la);
+				flt.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.NotIncludes, la);
 			}
 			m_lcor.CorpusWindow.SetFilter(flt);
 		}

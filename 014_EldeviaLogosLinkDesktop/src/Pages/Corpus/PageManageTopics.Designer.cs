@@ -209,7 +209,6 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			// 
 			txFind.Location = new System.Drawing.Point(3, 28);
 			txFind.Name = "txFind";
-			txFind.PlaceholderText = "Find";
 			txFind.Size = new System.Drawing.Size(250, 23);
 			txFind.TabIndex = 2;
 			txFind.TextChanged += txFind_TextChanged;
@@ -217,7 +216,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			// tvMain
 			// 
 			tvMain.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-			tvMain.CollapseOrExpandOnDoubleClickMode = Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.Nodes;
+			tvMain.CollapseOrExpandOnDoubleClickMode = Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.None;
 			tvMain.HideSelection = false;
 			tvMain.ImageIndex = 0;
 			tvMain.ImageList = imglsMain;

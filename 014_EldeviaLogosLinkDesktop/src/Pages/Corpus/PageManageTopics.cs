@@ -63,7 +63,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 
 			// Prepare the tree
 			tvMain.PrepareForEntities<Topic>(to => to.Key, to => UiUtils.TopicToDisplay(to, false),
-				to => "Topic", null, to => to.IsActive.GetForeColorEnabled(), null);
+				to => "Topic", null, to => UiUtils.GetForeColorEnabled(to.IsActive), null);
 
 			// Show the data
 			ShowData();
@@ -100,8 +100,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			var ceki = BetterEnums.CorpusElementKindEnum.AllItems[CorpusElementKind.Topic];
 			// The active count comes first with no noun, and the total carries the singular or
 			// plural kind name.
-			tslaCount.Text = m_lcor.Corpus.ActiveTopics.Count.Int32ToTextCount() + " of "
-				+ m_lcor.Corpus.AllTopics.Count.Int32ToTextCount(ceki.Text.ToLower(), ceki.TextPlural.ToLower());
+			tslaCount.Text = DataConversion.Int32ToTextCount(m_lcor.Corpus.ActiveTopics.Count) + " of "
+				+ DataConversion.Int32ToTextCount(m_lcor.Corpus.AllTopics.Count, ceki.Text.ToLower(), ceki.TextPlural.ToLower());
 		}
 
 		// Shows the data
@@ -254,7 +254,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			// Move one or more elements
 			Topic toSel = GetSelectedTopic();
 			// The tree is rebuilt afterwards so the topic appears under its new parent.
-			m_lcor.CorpusWindow.DoMoveElements(new(toSel));
+			m_lcor.CorpusWindow.DoMoveElements(new[] { toSel });
 
 			// Reload
 			ShowData();
@@ -273,7 +273,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			// Create a filter that finds the elements that have this topic
 			Topic toSelected = GetSelectedTopic();
 			Filter flt = m_lcor.Corpus.CreateFilter();
-			flt.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.Has, toSelected);
+			flt.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.Includes, toSelected);
 
 			// Apply the filter
 			m_lcor.CorpusWindow.SetFilter(flt);
@@ -285,7 +285,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			// and only this topic
 			Topic toSelected = GetSelectedTopic();
 			Filter flt = m_lcor.Corpus.CreateFilter();
-			flt.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.Has, toSelected);
+			flt.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.Includes, toSelected);
 			// Alongside the Has criterion, a count of exactly 1 narrows the match to elements
 			// whose only topic is this one.
 			flt.RootCriterion.AddNewCriterionForTopicCount(IntegerCriterionOp.Equals, 1);
@@ -300,7 +300,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			// or one of its subtopics
 			Topic toSelected = GetSelectedTopic();
 			Filter flt = m_lcor.Corpus.CreateFilter();
-			flt.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.HasThisOrAnyOfItsSubclasses, toSelected);
+			flt.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.IncludesOrDescendants, toSelected);
 
 			// Apply the filter
 			m_lcor.CorpusWindow.SetFilter(flt);
@@ -311,7 +311,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			// Create a filter that finds the elements that do not have this topic
 			Topic toSelected = GetSelectedTopic();
 			Filter flt = m_lcor.Corpus.CreateFilter();
-			flt.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.DoesNotHave, toSelected);
+			flt.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.NotIncludes, toSelected);
 
 			// Apply the filter
 			m_lcor.CorpusWindow.SetFilter(flt);
@@ -322,7 +322,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			// Create a filter that finds the elements that do not have this topic
 			Topic toSelected = GetSelectedTopic();
 			Filter flt = m_lcor.Corpus.CreateFilter();
-			flt.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.DoesNotHaveThisOrAnyOfItsSubclasses,
+			flt.RootCriterion.AddNewCriterionForTopics(ReferenceCriterionOp.NotIncludesOrDescendants,
 				toSelected);
 
 			// Apply the filter

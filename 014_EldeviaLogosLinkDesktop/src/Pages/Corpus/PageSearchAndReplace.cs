@@ -16,6 +16,8 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using Label = System.Windows.Forms.Label;
+using BetterEnums = Eldevia.LogosLink.CorpusEngine.BetterEnums;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 {
@@ -48,7 +50,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
                 dsp => dsp != DocumentSearchProperties.None && dsp != DocumentSearchProperties.All));
             // The picker lists every part except None and All. The initial selection searches
             // titles and text content.
-            mepkSearchIn.SetFlagsComboEnumSelection<DocumentSearchProperties>(DocumentSearchProperties.Title | DocumentSearchProperties.TextContent);
+            mepkSearchIn.SetFlagsComboEnumSelection<DocumentSearchProperties>(DocumentSearchProperties.Title | DocumentSearchProperties.Content);
 
             // Set up tree
             tvResults.PrepareForEntities<SearchResultTreeItem>
@@ -544,7 +546,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
             // 
             // tvResults
             // 
-            tvResults.CollapseOrExpandOnDoubleClickMode = CollapseOrExpandOnDoubleClickMode.ExceptAtLabel;
+            tvResults.CollapseOrExpandOnDoubleClickMode = CollapseOrExpandOnDoubleClickMode.None;
             tvResults.Dock = DockStyle.Fill;
             tvResults.HideSelection = false;
             tvResults.ImageIndex = 0;

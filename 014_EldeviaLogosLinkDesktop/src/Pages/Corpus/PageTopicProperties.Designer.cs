@@ -98,9 +98,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			// lkcxedLinkedContext
 			// 
 			lkcxedLinkedContext.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			lkcxedLinkedContext.EnableAgents = Controls.LinkedContextElementEditor.EnableMode.None;
-			lkcxedLinkedContext.EnablePositions = Controls.LinkedContextElementEditor.EnableMode.None;
-			lkcxedLinkedContext.EnableThemes = Controls.LinkedContextElementEditor.EnableMode.Single;
+			lkcxedLinkedContext.EnableAgents = Eldevia.LogosLink.Desktop.Controls.LinkedContextElementEditor.EnableMode.None;
+			lkcxedLinkedContext.EnablePositions = Eldevia.LogosLink.Desktop.Controls.LinkedContextElementEditor.EnableMode.None;
+			lkcxedLinkedContext.EnableThemes = Eldevia.LogosLink.Desktop.Controls.LinkedContextElementEditor.EnableMode.Single;
 			lkcxedLinkedContext.Location = new Point(97, 0);
 			lkcxedLinkedContext.Name = "lkcxedLinkedContext";
 			lkcxedLinkedContext.Size = new Size(510, 23);

@@ -108,17 +108,17 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 		private void epknParentTopic_Validating(object sender, CancelEventArgs e)
 		{
 			// Cancelling keeps focus on the control when the value is rejected.
-			e.Cancel = !UiUtils.SetProperty(Topic, nameof(Topic.ParentTopic), epknParentTopic.SelectedElement, "Parent", epknParentTopic, m_lcor, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Name);
+			e.Cancel = !UiUtils.SetProperty(Topic, nameof(Topic.ParentTopic), epknParentTopic.SelectedElement, "Parent", epknParentTopic, m_lcor, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.All);
 		}
 
 		private void txName_Validating(object sender, CancelEventArgs e)
 		{
-			e.Cancel = !UiUtils.SetProperty(Topic, nameof(Topic.Name), txName.Text, "Name", txName, m_lcor, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Text);
+			e.Cancel = !UiUtils.SetProperty(Topic, nameof(Topic.Name), txName.Text, "Name", txName, m_lcor, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Element);
 		}
 
 		private void lkcxedLinkedContext_Validating(object sender, CancelEventArgs e)
 		{
-			e.Cancel = !UiUtils.SetProperty(new LinkedContextOps(Topic), lkcxedLinkedContext, m_lcor, m_lcor.Corpus.EmbeddedContext, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Text);
+			e.Cancel = !UiUtils.SetProperty(new LinkedContextOps(Topic), lkcxedLinkedContext, m_lcor, m_lcor.Corpus.EmbeddedContext, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Element);
 		}
 
 		private void txDescription_Validating(object sender, CancelEventArgs e)
@@ -130,7 +130,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 
 		private void cvspaMain_Validating(object sender, CustomValuePanelCancelEventArgs e)
 		{
-			e.Cancel = !UiUtils.SetProperty(m_lcor.Corpus.CustomPropertyManager, Topic, e.CustomValuePanel.Editor, m_lcor);
+			e.Cancel = !UiUtils.SetProperty(m_lcor.Corpus.CustomPropertyManager, Topic, e.CustomValuePanel.Editor, m_lcor, null);
 		}
 	}
 }

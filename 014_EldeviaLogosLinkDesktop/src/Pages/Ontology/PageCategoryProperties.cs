@@ -47,7 +47,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
       eledProperties.AddColumn<Property>("Key", 90, py => py.Key, py => py.Id);
       eledProperties.AddColumn<Property>("Identifier", 105, py => py.Identifier);
       eledProperties.AddColumn<Property>("Name", 120, py => py.Name);
-      eledProperties.AddColumn<Property>("Definition", 150, py => py.Definition, convertToString: true);
+      eledProperties.AddColumn<Property>("Definition", 150, py => py.Definition);
 
       eledConnections.SetUp<Connection>(lon,
         () => lon.OntologyWindow.Options.ShowInherited ? Category.AllConnections : Category.OwnedConnections,
@@ -55,14 +55,14 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
         cons => RaiseDeleteElementsRequested(cons.Select(con => con.OwnerAssociation)),
         con => UiUtils.GetForeColorEnabled(con.OwnerCategory == Category));
       eledConnections.AddToolStripButton(2, Properties.Resources.GoTo,
-        "Navigate to the target categories of the selected connections",
-        enabledNotifier: () => eledConnections.GetSelectedElements<Connection>().Any(),
-        onClicked: NavigateToTargetConnections);
+        "Navigate to the target categories of the selected connections", false,
+        () => eledConnections.GetSelectedElements<Connection>().Any(),
+        NavigateToTargetConnections);
       eledConnections.AddColumn<Connection>("Key", 90, cn => cn.Key, cn => cn.Id);
       eledConnections.AddColumn<Connection>("Identifier", 105, cn => cn.Identifier);
       eledConnections.AddColumn<Connection>("Name", 120, cn => cn.Name);
       eledConnections.AddColumn<Connection>("Target", 180, cn => m_lon.OntologyElementToDisplay(cn.TargetCategory));
-      eledConnections.AddColumn<Connection>("Definition", 150, cn => cn.Definition, convertToString: true);
+      eledConnections.AddColumn<Connection>("Definition", 150, cn => cn.Definition);
 
       eledSuperTypes.SetUp<Category>(lon, new ItemTypeName("Super-Type", "Super-Types", ""),
         () => Category.SuperTypes,
@@ -72,7 +72,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
       eledSuperTypes.AddColumn<Category>("Key", 90, ca => ca.Key, ca => ca.Id);
       eledSuperTypes.AddColumn<Category>("Identifier", 105, ca => ca.Identifier);
       eledSuperTypes.AddColumn<Category>("Name", 120, ca => ca.Name);
-      eledSuperTypes.AddColumn<Category>("Definition", 150, ca => ca.Definition, convertToString: true);
+      eledSuperTypes.AddColumn<Category>("Definition", 150, ca => ca.Definition);
 
       eledSubTypes.SetUp<Category>(lon, new ItemTypeName("Sub-Type", "Sub-Types", ""),
         () => Category.SubTypes,
@@ -82,18 +82,18 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
       eledSubTypes.AddColumn<Category>("Key", 90, ca => ca.Key, ca => ca.Id);
       eledSubTypes.AddColumn<Category>("Identifier", 105, ca => ca.Identifier);
       eledSubTypes.AddColumn<Category>("Name", 120, ca => ca.Name);
-      eledSubTypes.AddColumn<Category>("Definition", 150, ca => ca.Definition, convertToString: true);
+      eledSubTypes.AddColumn<Category>("Definition", 150, ca => ca.Definition);
 
       eledInstances.SetUp<Entity>(lon,
         () => lon.OntologyWindow.Options.ShowInherited ? Category.AllInstances : Category.DirectInstances,
         en => UiUtils.GetForeColorEnabled(en.Type == Category));
       eledInstances.AddToolStripButton(0, Properties.Resources.Category_New32, "Add a new category instance",
-        enabledByDefault: true, onClicked: AddNewCategoryInstance);
+        true, null, AddNewCategoryInstance);
       eledInstances.AddToolStripButton(1, Properties.Resources.Atom_New32, "Add a new atom instance",
-        enabledByDefault: true, onClicked: AddNewAtomInstance);
+        true, null, AddNewAtomInstance);
       eledInstances.AddToolStripSeparator(2);
       eledInstances.AddToolStripButton(4, Properties.Resources.Delete, "Delete the selected instances",
-        enabledByDefault: true, enabledNotifier: () => eledInstances.GetSelectedElements<Entity>().Any(), onClicked: DeleteInstances);
+        true, () => eledInstances.GetSelectedElements<Entity>().Any(), DeleteInstances);
       eledInstances.AddColumn<Entity>("Key", 90, en => en.Key, en => en.Id);
       eledInstances.AddColumn<Entity>("Identifier", 105, en => en.Identifier);
       // An entity without a type shows an empty cell.
@@ -191,7 +191,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
     {
       // Cancelling keeps focus in the text box while the definition cannot be stored.
       e.Cancel = !UiUtils.SetProperty(Category, nameof(Category.Definition), txDefinition.Text,
-        propertyName: nameof(OntologyElement.Definition), controlToFocus: txDefinition, ldst: m_lon);
+        nameof(Category.Definition), txDefinition, m_lon);
     }
   }
 }

@@ -1,6 +1,4 @@
 using Eldevia.Basics.DataTypes;
-using Eldevia.Basics.DataTypes.Primitives;
-using Eldevia.Basics.DataTypes.Primitives.Collections.Generic;
 using Eldevia.Basics.WinForms;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.OntologyEngine;
@@ -58,9 +56,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
                 () => lon.Ontology.GetDenotationsOf(this.Concept),
                 () => { var den = AddNewDenotation(); RefreshUI(); return den; },
                 dens => { this.RaiseDeleteElementsRequested(dens); RefreshUI(); }, null);
-            eledDenotations.AddColumn("Key", 90, den => den.Key, den => den.Id, false);
-            eledDenotations.AddColumn("Range", 90, den => UiUtils.TextRangeToDisplay(den.Range), den => den.Range.Start, false);
-            eledDenotations.AddColumn("Content", 150, den => den.Content, null, true);
+            eledDenotations.AddColumn<Denotation>("Key", 90, den => den.Key, den => den.Id, false);
+            eledDenotations.AddColumn<Denotation>("Range", 90, den => UiUtils.TextRangeToDisplay(den.Range), den => den.Range.Start, false);
+            eledDenotations.AddColumn<Denotation>("Content", 150, den => den.Content, null, true);
 
             this.SetUp(lon, con);
         }

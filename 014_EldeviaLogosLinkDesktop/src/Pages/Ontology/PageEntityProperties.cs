@@ -55,24 +55,24 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
         // (owned by another entity) get the disabled fore colour.
         this.eledValues.SetUp<Value>(lon,
           () => lon.OntologyWindow.Options.ShowInherited? Entity.AllValues: Entity.OwnedValues, () => AddNewValue(), RaiseDeleteElementsRequested, va => UiUtils.GetForeColorEnabled(va.OwnerEntity == Entity));
-        this.eledValues.AddColumn("Key", 90, (Value va) => va.Key, (va => va.Id), sort: false);
-        this.eledValues.AddColumn("Identifier", 105, (Value va) => va.Identifier, sort: false);
-        this.eledValues.AddColumn("Property", 120, (Value va) => va.Type.Name, sort: false);
-        this.eledValues.AddColumn("Temporal qualifier", 120, (Value va) => va.PredicationTemporalQualifier, sort: false);
-        this.eledValues.AddColumn("Subjective qualifier", 120, (Value va) => va.PredicationSubjectiveQualifier, sort: false);
-        this.eledValues.AddColumn("Content", 150, (Value va) => va.Content, autoWidth: true);
+        this.eledValues.AddColumn("Key", 90, (Value va) => va.Key, (va => va.Id));
+        this.eledValues.AddColumn("Identifier", 105, (Value va) => va.Identifier);
+        this.eledValues.AddColumn("Property", 120, (Value va) => va.Type.Name);
+        this.eledValues.AddColumn("Temporal qualifier", 120, (Value va) => va.PredicationTemporalQualifier);
+        this.eledValues.AddColumn("Subjective qualifier", 120, (Value va) => va.PredicationSubjectiveQualifier);
+        this.eledValues.AddColumn("Content", 150, (Value va) => va.Content, null, true);
 
         // Deleting references deletes their owning links, not the references alone.
         this.eledReferences.SetUp<Reference>(lon,
           () => lon.OntologyWindow.Options.ShowInherited? Entity.AllReferences: Entity.OwnedReferences, AddNewLink, rfs => RaiseDeleteElementsRequested(rfs.Select(rf => rf.OwnerLink)), (Reference rf) => UiUtils.GetForeColorEnabled(rf.OwnerEntity == Entity));
         // The button is enabled only while at least one reference is selected.
         this.eledReferences.AddToolStripButton(2, Resources.GoTo, "Navigate to the target entities of the selected references", false, () => this.eledReferences.GetSelectedElements<Reference>().Any(), NavigateToTargetEntities);
-        this.eledReferences.AddColumn("Key", 90, (Reference rf) => rf.Key, (rf => rf.Id), sort: false);
-        this.eledReferences.AddColumn("Identifier", 105, (Reference rf) => rf.Identifier, sort: false);
-        this.eledReferences.AddColumn("Connection", 120, (Reference rf) => rf.Type.Name, sort: false);
-        this.eledReferences.AddColumn("Temporal qualifier", 120, (Reference rf) => rf.PredicationTemporalQualifier, sort: false);
-        this.eledReferences.AddColumn("Subjective qualifier", 120, (Reference rf) => rf.PredicationSubjectiveQualifier, sort: false);
-        this.eledReferences.AddColumn("Target", 150, (Reference rf) => m_lon.OntologyElementToDisplay(rf.TargetEntity), autoWidth: true);
+        this.eledReferences.AddColumn("Key", 90, (Reference rf) => rf.Key, (rf => rf.Id));
+        this.eledReferences.AddColumn("Identifier", 105, (Reference rf) => rf.Identifier);
+        this.eledReferences.AddColumn("Connection", 120, (Reference rf) => rf.Type.Name);
+        this.eledReferences.AddColumn("Temporal qualifier", 120, (Reference rf) => rf.PredicationTemporalQualifier);
+        this.eledReferences.AddColumn("Subjective qualifier", 120, (Reference rf) => rf.PredicationSubjectiveQualifier);
+        this.eledReferences.AddColumn("Target", 150, (Reference rf) => m_lon.OntologyElementToDisplay(rf.TargetEntity), null, true);
         }
 
       this.lkcxedLinkedContext.SetUp(Entity.Owner.EmbeddedContext, new LinkedContextElementEditor.LinkedContextOps(Entity));
@@ -162,15 +162,15 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
     /// Cancelling when SetProperty reports failure keeps focus in the field, so a rejected name
     /// cannot be left behind.
     /// </summary>
-    void txName_Validating(object sender, CancelEventArgs e) => e.Cancel = !UiUtils.SetProperty(Entity, "Name", txName.Text, "Name", txName, m_lon, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Properties);
-    void txExistenceTemporalQualifier_Validating(object sender, CancelEventArgs e) => e.Cancel = !UiUtils.SetProperty(Entity, "ExistenceTemporalQualifier", txExistenceTemporalQualifier.Text, "Temporal Qualifier", txExistenceTemporalQualifier, m_lon, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Properties);
-    void txExistenceSubjectiveQualifier_Validating(object sender, CancelEventArgs e) => e.Cancel = !UiUtils.SetProperty(Entity, "ExistenceSubjectiveQualifier", txExistenceSubjectiveQualifier.Text, "Subjective Qualifier", txExistenceSubjectiveQualifier, m_lon, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Properties);
+    void txName_Validating(object sender, CancelEventArgs e) => e.Cancel = !UiUtils.SetProperty(Entity, "Name", txName.Text, "Name", txName, m_lon, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Element);
+    void txExistenceTemporalQualifier_Validating(object sender, CancelEventArgs e) => e.Cancel = !UiUtils.SetProperty(Entity, "ExistenceTemporalQualifier", txExistenceTemporalQualifier.Text, "Temporal Qualifier", txExistenceTemporalQualifier, m_lon, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Element);
+    void txExistenceSubjectiveQualifier_Validating(object sender, CancelEventArgs e) => e.Cancel = !UiUtils.SetProperty(Entity, "ExistenceSubjectiveQualifier", txExistenceSubjectiveQualifier.Text, "Subjective Qualifier", txExistenceSubjectiveQualifier, m_lon, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Element);
     /// <summary>
     /// The linked-context ops are rebuilt for the current Entity on each validation rather than
     /// reused from SetUp.
     /// </summary>
-    void lkcxedLinkedContext_Validating(object sender, CancelEventArgs e) => e.Cancel = !UiUtils.SetProperty(new LinkedContextElementEditor.LinkedContextOps(Entity), lkcxedLinkedContext, m_lon, m_lon.Ontology.EmbeddedContext, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Properties);
-    void lkpoadLinkedAdherences_Validating(object sender, CancelEventArgs e) => e.Cancel = !UiUtils.SetProperty(new LinkedPositionAdherencesEditor.LinkedContextOps(Entity), lkpoadLinkedAdherences, m_lon, m_lon.Ontology.EmbeddedContext, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Properties);
+    void lkcxedLinkedContext_Validating(object sender, CancelEventArgs e) => e.Cancel = !UiUtils.SetProperty(new LinkedContextElementEditor.LinkedContextOps(Entity), lkcxedLinkedContext, m_lon, m_lon.Ontology.EmbeddedContext, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Element);
+    void lkpoadLinkedAdherences_Validating(object sender, CancelEventArgs e) => e.Cancel = !UiUtils.SetProperty(new LinkedPositionAdherencesEditor.LinkedContextOps(Entity), lkpoadLinkedAdherences, m_lon, m_lon.Ontology.EmbeddedContext, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Element);
     #endregion
 
     #region Initilization

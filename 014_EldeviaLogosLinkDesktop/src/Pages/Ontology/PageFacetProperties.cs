@@ -81,7 +81,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
 				!UiUtils.SetProperty
 				(
 					Facet, "PredicationTemporalQualifier", txPredicationTemporalQualifier.Text, "Temporal Qualifier", txPredicationTemporalQualifier,
-					m_lon, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Property
+					m_lon, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Element
 				);
 		}
 
@@ -91,7 +91,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
 				!UiUtils.SetProperty
 				(
 					Facet, "PredicationSubjectiveQualifier", txPredicationSubjectiveQualifier.Text, "Subjective Qualifier", txPredicationSubjectiveQualifier,
-					m_lon, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Property
+					m_lon, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Element
 				);
 		}
 

@@ -72,7 +72,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
 		void txName_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			e.Cancel =
-				!UiUtils.SetProperty(Feature, "Name", txName.Text, "Name", txName, m_lon, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Property);
+				!UiUtils.SetProperty(Feature, "Name", txName.Text, "Name", txName, m_lon, RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Element);
 		}
 
 		void txDefinition_Validating(object sender, System.ComponentModel.CancelEventArgs e)

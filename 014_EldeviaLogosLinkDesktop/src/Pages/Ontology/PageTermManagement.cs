@@ -119,7 +119,7 @@ private static void ReplaceImpl(TermListEditor teled, string strFind, string str
 		{
 			// End is taken as the last matched index, so the tail starts at End + 1. For example,
 			// start 2 and length 3 give End 4, and the kept tail starts at 5.
-			strName = string.Concat(strName.AsSpan(0, ran.Start), strReplace.AsSpan(), strName.AsSpan(ran.End + 1));
+			strName = string.Concat(strName.Substring(0, ran.Start), strReplace, strName.Substring(ran.End + 1));
 		}
 
 		trm.Name = strName;
@@ -245,7 +245,7 @@ private void teledX_SelectionChangedImpl(OntologyItem? onitSelected)
 			break;
 
 		case TermOccurrence teo:
-			TextHighlightRequested?.Invoke(this, new(teo.TextRange));
+			TextHighlightRequested?.Invoke(this, new([teo.TextRange]));
 			break;
 
 		default:

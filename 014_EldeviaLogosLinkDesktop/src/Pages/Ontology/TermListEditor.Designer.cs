@@ -173,7 +173,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
             // 
             // tvMain
             // 
-            tvMain.CollapseOrExpandOnDoubleClickMode = global::Eldevia.Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.Never;
+            tvMain.CollapseOrExpandOnDoubleClickMode = global::Eldevia.Basics.WinForms.Controls.CollapseOrExpandOnDoubleClickMode.None;
             tvMain.Dock = System.Windows.Forms.DockStyle.Fill;
             tvMain.HideSelection = false;
             tvMain.HorizontalScroll = false;

@@ -36,9 +36,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
 
             this.SetUpAddNewOptions();
             tvMain.PrepareForEntities<OntologyItem>(
-                funcObjectToId: (onit) => onit.Id.ToString(),
-                funcObjectToDisplay: UiUtils.OntologyItemToDisplay,
-                funcObjectToImageKey: (onit) => onit.GetType().Name);
+                (onit) => onit.Id.ToString(),
+                UiUtils.OntologyItemToDisplay,
+                (onit) => onit.GetType().Name);
             // Both views are on and the find text is empty, so the first fill lists every term.
             // The options constructor does not refresh, so ShowData below is the only initial
             // fill.
@@ -117,7 +117,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
             // An empty find text turns off text filtering.
             if(Options.FindText != string.Empty)
                 teherRes = from te in teherRes
-                           where te.MatchesText(Options.FindText)
+                           where te.MatchesText(Options.FindText, false, false)
                            select te;
 
             return teherRes;
@@ -133,7 +133,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
             tvMain.ClearNodes();
             foreach (Term teVar in UiUtils.SortTerms(teherTerm))
             {
-                TreeNode tnTerm = tvMain.AddEntity<Term>(teVar, tnParent: null);
+                TreeNode tnTerm = tvMain.AddEntity<Term>(teVar, null);
                 tvMain.AddEntities<TermOccurrence>(
                     UiUtils.SortTermOccurrences(teVar.TermOccurrences),
                     tnTerm);

@@ -31,7 +31,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
         {
             // PerformClick does nothing while the button is disabled, so a double-click with
             // nothing selected never reaches Edit. The tree's own double-click expand or collapse
-            // is set to Never, so a double-click only edits.
+            // is set to None, so a double-click only edits.
             tsbuEdit.PerformClick();
         }
 
@@ -174,16 +174,16 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
             Term teTarget = this.GetSelectedTermIndirect();
             DlgMergeItems dlg = new DlgMergeItems();
             dlg.SetUp(m_lon, UiUtils.OntologyItemTypeToDisplay(teTarget),
-                teherMergeable: from te in m_tel.Terms
+                from te in m_tel.Terms
                                 where te != teTarget
                                 select te,
-                teherFindable: m_tel.Terms.Count != 2
+                m_tel.Terms.Count != 2
                     ?     Array.Empty<Term>()
                     :     from teFind in m_tel.Terms
                           where teFind != teTarget
                           select teFind,
-                funcItemToDisplay: (te) => m_lon.OntologyItemToDisplay((Term)te),
-                itTarget: teTarget);
+                (te) => m_lon.OntologyItemToDisplay((Term)te),
+                teTarget);
             if (dlg.ShowDialog() != DlgRes.OK)
                 return;
 

@@ -5,7 +5,6 @@ using DevExpress.XtraSplashScreen;
 using Eldevia.Basics.WinForms;
 using Eldevia.LogosLink.AgencyEngine;
 using Eldevia.LogosLink.Common;
-using Eldevia.LogosLink.Desktop.Stuff;
 
 namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
 {
@@ -63,19 +62,19 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
                     ShowData();
                 });
 
-            eledScopedQuestions.AddColumn<Question>("Key", colWidth: 90,
+            eledScopedQuestions.AddColumn<Question>("Key", 90,
                 qu => qu.Key, qu => qu.Id);
 
-            eledScopedQuestions.AddColumn<Question>("Identifier", colWidth: 105,
+            eledScopedQuestions.AddColumn<Question>("Identifier", 105,
                 qu => qu.Identifier);
 
-            eledScopedQuestions.AddColumn<Question>("Code", colWidth: 90,
+            eledScopedQuestions.AddColumn<Question>("Code", 90,
                 qu => qu.FullCode);
 
-            eledScopedQuestions.AddColumn<Question>("Kind", colWidth: 150,
+            eledScopedQuestions.AddColumn<Question>("Kind", 150,
                 qu => UiUtils.QuestionSetElementTypeToDisplay(qu).SingularFull);
 
-            eledScopedQuestions.AddColumn<Question>("Wording", colWidth: 150,
+            eledScopedQuestions.AddColumn<Question>("Wording", 150,
                 qu => qu.Wording, null, true);
 
             base.SetUp(lqst, enl);
@@ -124,7 +123,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
         {
             e.Cancel = !UiUtils.SetProperty(EntityList!,
                 "Name", txName.Text, "Name", txName, m_lqst,
-                RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.UserInterface);
+                RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Element);
         }
 
         private void txDescription_Validating(object sender, CancelEventArgs e)

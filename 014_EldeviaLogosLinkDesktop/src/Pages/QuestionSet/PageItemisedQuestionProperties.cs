@@ -3,7 +3,6 @@ using DevExpress.XtraSplashScreen;
 using Eldevia.Basics.WinForms;
 using Eldevia.LogosLink.AgencyEngine;
 using Eldevia.LogosLink.Desktop.Controls;
-using Eldevia.LogosLink.Desktop.Stuff;
 
 namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
 {

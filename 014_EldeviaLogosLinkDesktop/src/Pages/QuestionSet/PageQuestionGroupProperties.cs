@@ -198,7 +198,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
                 return;
             
             ShowData();
-            RaiseElementChanged();
+            RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
             m_lqst.IsDirty = true;
         }
 
@@ -208,7 +208,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
                 return;
 
             ShowData();
-            RaiseElementChanged();
+            RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
             m_lqst.IsDirty = true;
         }
         
@@ -218,7 +218,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
                 return;
 
             ShowData();
-            RaiseElementChanged();
+            RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
             m_lqst.IsDirty = true;
         }
         
@@ -228,7 +228,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
                 return;
 
             ShowData();
-            RaiseElementChanged();
+            RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
             m_lqst.IsDirty = true;
         }
         
@@ -239,7 +239,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
             RaiseDeleteElementsRequested(apq);
             
             ShowData();
-            RaiseElementChanged();
+            RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
             m_lqst.IsDirty = true;
         }
 
@@ -262,7 +262,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
             }
             
             ShowData();
-            RaiseElementChanged();
+            RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
             m_lqst.IsDirty = true;
         }
 
@@ -281,7 +281,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
             }
             
             ShowData();
-            RaiseElementChanged();
+            RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
             m_lqst.IsDirty = true;
         }
 
@@ -300,7 +300,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
             }
             
             ShowData();
-            RaiseElementChanged();
+            RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
             m_lqst.IsDirty = true;
         }
 
@@ -319,7 +319,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
             }
             
             ShowData();
-            RaiseElementChanged();
+            RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
             m_lqst.IsDirty = true;
         }
         
@@ -338,7 +338,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
             
             m_lqst.IsDirty = true;
             ShowData();
-            RaiseElementChanged();
+            RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
         }
         
         private void tsbuMoveDown_Click(object sender, EventArgs e)
@@ -355,7 +355,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
             
             m_lqst.IsDirty = true;
             ShowData();
-            RaiseElementChanged();
+            RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
         }
 
         private void epknParentQuestionGroup_Validating(object sender, CancelEventArgs e)
@@ -365,7 +365,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
             e.Cancel = UiUtils.SetProperty(QuestionGroup, "ParentQuestionGroup",
                                            epknParentQuestionGroup.SelectedElement, "Parent",
                                            epknParentQuestionGroup, m_lqst, RaiseElementChanged,
-                                           ElementChangeEventArgs.ChangeUpdateLevel.AppearanceOnlyParentWillNotUpdate)
+                                           ElementChangeEventArgs.ChangeUpdateLevel.All)
                            == false;
         }
 
@@ -375,7 +375,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
                                            txCode.Text,
                                            "Code",
                                            txCode, m_lqst, RaiseElementChanged,
-                                           ElementChangeEventArgs.ChangeUpdateLevel.AppearanceOnlyParentWillNotUpdate)
+                                           ElementChangeEventArgs.ChangeUpdateLevel.All)
                            == false;
             // The reload runs only for an accepted code, so that txFullCode, which is never edited
             // here, shows the group's new FullCode. A rejected code skips it, because ShowData
@@ -390,7 +390,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
                                            txName.Text,
                                            "Name",
                                            txName, m_lqst, RaiseElementChanged,
-                                           ElementChangeEventArgs.ChangeUpdateLevel.AppearanceAll)
+                                           ElementChangeEventArgs.ChangeUpdateLevel.Element)
                            == false;
         }
 

@@ -241,22 +241,22 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
 
         /// <summary>
         /// Setting e.Cancel when SetProperty returns false keeps focus in the picker until the
-        /// value is accepted. A change of owner is raised at Node level.
+        /// value is accepted. A change of owner is raised at All level.
         /// </summary>
         private void epknOwnerQuestionGroup_Validating(object sender, CancelEventArgs e)
         {
             e.Cancel = !UiUtils.SetProperty(Question, "OwnerQuestionGroup", epknOwnerQuestionGroup.SelectedElement,
                 "Owner", epknOwnerQuestionGroup, m_lqst,
-                RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Node);
+                RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.All);
         }
 
         private void txWording_Validating(object sender, CancelEventArgs e)
         {
-            // A wording change is raised at Visible level. The handlers below pass null and raise
+            // A wording change is raised at Element level. The handlers below pass null and raise
             // no element change.
             e.Cancel = !UiUtils.SetProperty(Question, "Wording", this.txWording.Text,
                 "Wording", this.txWording, m_lqst,
-                RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Visible);
+                RaiseElementChanged, ElementChangeEventArgs.ChangeUpdateLevel.Element);
         }
 
         private void chkHasSubjectSpeakerScope_Validating(object sender, CancelEventArgs e)

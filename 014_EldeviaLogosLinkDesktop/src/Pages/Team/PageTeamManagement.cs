@@ -130,8 +130,8 @@ internal class PageTeamManagement : PageDatasetTab
 
 	private void SetSelectedAnalysts(IEnumerable<Analyst> ans)
 	{
-		// bMakeVisible is false so that restoring the selection does not scroll the list.
-		lvAnalysts.SetSelectedEntities(ans, bMakeVisible: false);
+		// The current selection is not kept, so only the given analysts end up selected.
+		lvAnalysts.SetSelectedEntities(ans, false);
 	}
 
 	private void tsbuAddNew_Click(object sender, EventArgs e)
@@ -155,7 +155,7 @@ internal class PageTeamManagement : PageDatasetTab
 		}
 		// The active analyst is updated before ShowData, and the new analyst is selected after it,
 		// because ShowData only restores the old selection.
-		m_ldsOwner.DatasetWindow.UpdateActiveAnalyst();
+		m_ldsOwner.DatasetWindow.UpdateActiveAnalyst(false);
 		ShowData();
 		SetSelectedAnalysts([ana]);
 		// The dataset is marked dirty and DataChanged is raised only on success, because every
@@ -179,7 +179,7 @@ internal class PageTeamManagement : PageDatasetTab
 			CommonDialogs.ShowDlgException("Add Myself As New Analyst", "The new analyst for yourself could not be added.", x);
 			return;
 		}
-		m_ldsOwner.DatasetWindow.UpdateActiveAnalyst();
+		m_ldsOwner.DatasetWindow.UpdateActiveAnalyst(false);
 		ShowData();
 		SetSelectedAnalysts([ana]);
 		m_ldsOwner.IsDirty = true;
@@ -212,7 +212,7 @@ internal class PageTeamManagement : PageDatasetTab
 			CommonDialogs.ShowDlgException(dlg.Text, "The analyst could not be modified.", x);
 			return;
 		}
-		m_ldsOwner.DatasetWindow.UpdateActiveAnalyst();
+		m_ldsOwner.DatasetWindow.UpdateActiveAnalyst(false);
 		ShowData();
 		m_ldsOwner.IsDirty = true;
 		RaiseDataChanged();

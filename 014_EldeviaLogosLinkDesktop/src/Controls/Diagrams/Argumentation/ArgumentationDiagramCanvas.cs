@@ -67,7 +67,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation
         /// Assumes the base set only ever holds argumentation elements; anything else makes Cast
         /// throw InvalidCastException when enumerated.
         /// </summary>
-        internal override IEnumerable<ArgumentationModelElement> SelectedElements => m_hshSelectedElements.Cast<ArgumentationModelElement>();
+        internal new IEnumerable<ArgumentationModelElement> SelectedElements => m_hshSelectedElements.Cast<ArgumentationModelElement>();
         #endregion
 
         #region methods - fonts

@@ -8,6 +8,8 @@ using DevExpress.Utils;
 using DevExpress.XtraDiagram;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.Common;
+using Eldevia.LogosLink.Desktop.Settings;
+using BetterEnums = Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
 
 namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation
 {

@@ -39,7 +39,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation
     internal override void ShowData ()
     {
       // Without a successful analysis the existing diagram is left untouched.
-      if (m_ana.Status != AnalyserStatus.Success)
+      if (m_ana.Status != AnalyserStatus.FinishedSuccess)
       {
         return;
       }

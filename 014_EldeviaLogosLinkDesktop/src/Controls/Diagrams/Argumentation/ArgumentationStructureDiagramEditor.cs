@@ -45,7 +45,9 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation
 				return this.diagcMain;
 			}
 		}
-		internal override System.Collections.Generic.IEnumerable<ArgumentationModelElement> SelectedElements
+		private protected override IEnumerable<Element> SelectedElementsAsElements => SelectedElements;
+
+		internal new System.Collections.Generic.IEnumerable<ArgumentationModelElement> SelectedElements
 		{
 			get
 			{

@@ -1,5 +1,6 @@
 using DevExpress.Utils;
 using DevExpress.XtraDiagram;
+using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.Common;
 using System;
@@ -235,20 +236,20 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation {
                     iY = contTra.Position.Y;
                 }
                 else {
-                    // Back places the inference above its conclusion, Forward below it, and Other
+                    // Downstream places the inference above its conclusion, Upstream below it, and Combined
                     // at the mean Y of the conclusion and its premises.
                     switch (inf.Orientation) {
-                        case DiscourseOrientation.Back:
+                        case DiscourseOrientation.Downstream:
                             iY = contCon.Position.Y
                                 - ArgumentationShapeManager.SmallBoxSize.Height
                                 - m_iArrowAreaHeight;
                             break;
-                        case DiscourseOrientation.Forward:
+                        case DiscourseOrientation.Upstream:
                             iY = contCon.Position.Y
                                 + ArgumentationShapeManager.LargeBoxSize.Height
                                 + m_iArrowAreaHeight;
                             break;
-                        case DiscourseOrientation.Other:
+                        case DiscourseOrientation.Combined:
                             iY = contCon.ToSingletonList()
                                 .Concat(contsPre)
                                 .Average(con => con.Position.Y);
@@ -288,14 +289,14 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation {
                 }
                 else {
                     switch (rph.Orientation) {
-                        case DiscourseOrientation.Back:
+                        case DiscourseOrientation.Downstream:
                             iY = contTar.Position.Y
                                 - ArgumentationShapeManager.SmallBoxSize.Height
                                 - m_iArrowAreaHeight;
                             break;
-                        case DiscourseOrientation.Forward:
-                        // For rephrases, Other is placed like Forward, below the target.
-                        case DiscourseOrientation.Other:
+                        case DiscourseOrientation.Upstream:
+                        // For rephrases, Combined is placed like Upstream, below the target.
+                        case DiscourseOrientation.Combined:
                             iY = contTar.Position.Y
                                 + ArgumentationShapeManager.LargeBoxSize.Height
                                 + m_iArrowAreaHeight;
@@ -345,15 +346,15 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation {
                         }
                         else {
                             switch (cfl.Orientation) {
-                                case DiscourseOrientation.Back:
+                                case DiscourseOrientation.Downstream:
                                     iY = contTar.Position.Y
                                         - ArgumentationShapeManager
                                             .SmallBoxSize.Height
                                         - m_iArrowAreaHeight;
                                     break;
-                                case DiscourseOrientation.Forward:
-                                // As with rephrases, Other is placed below the target.
-                                case DiscourseOrientation.Other:
+                                case DiscourseOrientation.Upstream:
+                                // As with rephrases, Combined is placed below the target.
+                                case DiscourseOrientation.Combined:
                                     iY = contTar.Position.Y
                                         + ArgumentationShapeManager
                                             .LargeBoxSize.Height
@@ -528,19 +529,19 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation {
                 // logging is skipped.
                 iRequestID = ServiceFacade.Logger
                     ?.MayLogTaggedMessageRequest(
-                        taggedMessage:
+                        strTag:
                             "Diagramming_ReportLayout",
-                        componentName:
+                        strContext:
                             nameof(MainArgumentationDiagramCanvas),
-                        methodName:
+                        strAction:
                             nameof(AdjustLayout),
-                        callerNotes:
+                        strTarget:
                             string.Empty,
-                        sessionID:
+                        strSessionId:
                             LoadedArgumentationModel
                                 .ArgumentationModel
                                 .Session.Identifier,
-                        getMessage:
+                        funcGetDetails:
                             () =>
                                 $"Start, iIterationNumber = {iIterationNumber}",
                         null);
@@ -624,19 +625,19 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation {
                             // Need to start again after widening lanes.
                             ServiceFacade.Logger
                                 ?.MayLogTaggedMessageInformation(
-                                    taggedMessage:
+                                    strTag:
                                         "Diagramming_ReportLayout",
-                                    componentName:
+                                    strContext:
                                         nameof(MainArgumentationDiagramCanvas),
-                                    methodName:
+                                    strAction:
                                         nameof(AdjustLayout),
-                                    callerNotes:
+                                    strTarget:
                                         string.Empty,
-                                    sessionID:
+                                    strSessionId:
                                         LoadedArgumentationModel
                                             .ArgumentationModel
                                             .Session.Identifier,
-                                    getMessage:
+                                    funcGetDetails:
                                         () =>
                                             $"Restart after widening lanes, iIterationNumber = {iIterationNumber}",
                                     iRequestID);
@@ -652,19 +653,19 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation {
                                 iInspectedX, cont.Position.Y);
                             ServiceFacade.Logger
                                 ?.MayLogTaggedMessageInformation(
-                                    taggedMessage:
+                                    strTag:
                                         "Diagramming_ReportLayout",
-                                    componentName:
+                                    strContext:
                                         nameof(MainArgumentationDiagramCanvas),
-                                    methodName:
+                                    strAction:
                                         nameof(AdjustLayout),
-                                    callerNotes:
+                                    strTarget:
                                         string.Empty,
-                                    sessionID:
+                                    strSessionId:
                                         LoadedArgumentationModel
                                             .ArgumentationModel
                                             .Session.Identifier,
-                                    getMessage:
+                                    funcGetDetails:
                                         () =>
                                             $"Must recheck after connector overlap move, iIterationNumber = {iIterationNumber}",
                                     iRequestID);
@@ -703,19 +704,19 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation {
                             iX, cont.Position.Y);
                         ServiceFacade.Logger
                             ?.MayLogTaggedMessageInformation(
-                                taggedMessage:
+                                strTag:
                                     "Diagramming_ReportLayout",
-                                componentName:
+                                strContext:
                                     nameof(MainArgumentationDiagramCanvas),
-                                methodName:
+                                strAction:
                                     nameof(AdjustLayout),
-                                callerNotes:
+                                strTarget:
                                     string.Empty,
-                                sessionID:
+                                strSessionId:
                                     LoadedArgumentationModel
                                         .ArgumentationModel
                                         .Session.Identifier,
-                                getMessage:
+                                funcGetDetails:
                                     () =>
                                         $"Must recheck after transition avg move, iIterationNumber = {iIterationNumber}",
                                 iRequestID);
@@ -744,19 +745,19 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation {
                             iX, cont.Position.Y);
                         ServiceFacade.Logger
                             ?.MayLogTaggedMessageInformation(
-                                taggedMessage:
+                                strTag:
                                     "Diagramming_ReportLayout",
-                                componentName:
+                                strContext:
                                     nameof(MainArgumentationDiagramCanvas),
-                                methodName:
+                                strAction:
                                     nameof(AdjustLayout),
-                                callerNotes:
+                                strTarget:
                                     string.Empty,
-                                sessionID:
+                                strSessionId:
                                     LoadedArgumentationModel
                                         .ArgumentationModel
                                         .Session.Identifier,
-                                getMessage:
+                                funcGetDetails:
                                     () =>
                                         $"Must recheck after argumentation relation avg move, iIterationNumber = {iIterationNumber}",
                                 iRequestID);
@@ -858,19 +859,19 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation {
                         ++iIndex;
                         ServiceFacade.Logger
                             ?.MayLogTaggedMessageInformation(
-                                taggedMessage:
+                                strTag:
                                     "Diagramming_ReportLayout",
-                                componentName:
+                                strContext:
                                     nameof(MainArgumentationDiagramCanvas),
-                                methodName:
+                                strAction:
                                     nameof(AdjustLayout),
-                                callerNotes:
+                                strTarget:
                                     string.Empty,
-                                sessionID:
+                                strSessionId:
                                     LoadedArgumentationModel
                                         .ArgumentationModel
                                         .Session.Identifier,
-                                getMessage:
+                                funcGetDetails:
                                     () =>
                                         $"Must recheck after container overlap move, iIterationNumber = {iIterationNumber}",
                                 iRequestID);
@@ -891,19 +892,19 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation {
 
             ServiceFacade.Logger
                 ?.MayLogTaggedMessageSuccess(
-                    taggedMessage:
+                    strTag:
                         "Diagramming_ReportLayout",
-                    componentName:
+                    strContext:
                         nameof(MainArgumentationDiagramCanvas),
-                    methodName:
+                    strAction:
                         nameof(AdjustLayout),
-                    callerNotes:
+                    strTarget:
                         string.Empty,
-                    sessionID:
+                    strSessionId:
                         LoadedArgumentationModel
                             .ArgumentationModel
                             .Session.Identifier,
-                    getMessage:
+                    funcGetDetails:
                         () =>
                             $"Done, iIterationNumber = {iIterationNumber}",
                     iRequestID);

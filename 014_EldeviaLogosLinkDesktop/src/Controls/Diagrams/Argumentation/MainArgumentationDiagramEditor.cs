@@ -47,7 +47,9 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation
             }
         }
 
-        internal override IEnumerable<ArgumentationModelElement> SelectedElements {
+        private protected override IEnumerable<Common.Element> SelectedElementsAsElements => SelectedElements;
+
+        internal new IEnumerable<ArgumentationModelElement> SelectedElements {
             get {
                 return diagcMain.SelectedElements;
             }

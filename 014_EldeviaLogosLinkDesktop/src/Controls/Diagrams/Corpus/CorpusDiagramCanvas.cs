@@ -1,5 +1,6 @@
 using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink.CorpusEngine;
+using Label = Eldevia.LogosLink.CorpusEngine.Label;
 using System.Collections.Generic;
 using System.Linq;
 using CorpusElement = Eldevia.LogosLink.CorpusEngine.CorpusElement;
@@ -46,7 +47,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Corpus
         /// <summary>
         /// Cast throws if the selection holds anything that is not a CorpusElement.
         /// </summary>
-        internal override IEnumerable<CorpusElement> SelectedElements { get { return m_hshSelectedElements.Cast<CorpusElement>(); } }
+        internal new IEnumerable<CorpusElement> SelectedElements { get { return m_hshSelectedElements.Cast<CorpusElement>(); } }
 
         /// <summary>
         /// Order matters: the manager's fonts change first, then existing shapes take the new

@@ -5,6 +5,7 @@ using Eldevia.Basics.DataTypes;
 using Eldevia.Basics.WinForms;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.CorpusEngine;
+using Label = Eldevia.LogosLink.CorpusEngine.Label;
 using Eldevia.LogosLink.Desktop.Properties;
 using System;
 using System.Drawing;

@@ -8,8 +8,8 @@ using DevExpress.Diagram.Core;
 using DevExpress.Diagram.Core.Native;
 using DevExpress.Utils;
 using DevExpress.XtraDiagram;
-using Eldevia.Basics.Connectivity;
 using Eldevia.LogosLink.CorpusEngine;
+using Label = Eldevia.LogosLink.CorpusEngine.Label;
 using Eldevia.LogosLink.Desktop.Controls.Diagrams.Ontology;
 
 namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Corpus;

@@ -202,7 +202,9 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Corpus
 
         internal override DiagramCanvas DiagramCanvas => this.diagcMain;
 
-        internal override IEnumerable<CorpusElement> SelectedElements => this.diagcMain.SelectedElements;
+        private protected override IEnumerable<Element> SelectedElementsAsElements => SelectedElements;
+
+        internal new IEnumerable<CorpusElement> SelectedElements => this.diagcMain.SelectedElements;
 
         internal override void MakeFontSmaller() => this.diagcMain.MakeFontSmaller();
 

@@ -7,7 +7,6 @@ using DevExpress.Diagram.Core;
 using DevExpress.XtraDiagram;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink.Common;
-using Eldevia.LogosLink.Desktop.Diagram;
 using Eldevia.LogosLink.OntologyEngine;
 
 namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Ontology
@@ -58,7 +57,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Ontology
 		internal override LoadedDataset LoadedDataset => LoadedOntology;
 		internal LoadedOntology LoadedOntology => m_lon;
 		internal override ShapeManager ShapeManager => m_sham;
-		internal override IEnumerable<OntologyElement> SelectedElements => m_hshSelectedElements.Cast<OntologyElement>();
+		internal new IEnumerable<OntologyElement> SelectedElements => m_hshSelectedElements.Cast<OntologyElement>();
 
 		/// <summary>
 		/// Fonts are changed on the existing shapes first, then ShowData adds any shapes still
@@ -92,7 +91,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Ontology
 				return;
 			}
 
-			SelectElements(new One<Element>(e));
+			SelectElements(e.ToSingletonList());
 		}
 		internal override void SelectElements(IEnumerable<Element> es)
 		{

@@ -36,7 +36,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Ontology
         {
             diagcMain.SetUp(lon);
 
-            AddToolStripSeparator(groupIndex: 2);
+            AddToolStripSeparator(iPos: 2);
             // The button stays disabled while nothing is selected.
             AddToolStripButton(
                 3,
@@ -63,7 +63,9 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Ontology
         internal override DiagramCanvas DiagramCanvas =>
             diagcMain;
 
-        internal override IEnumerable<OntologyElement> SelectedElements =>
+        private protected override IEnumerable<Element> SelectedElementsAsElements => SelectedElements;
+
+        internal new IEnumerable<OntologyElement> SelectedElements =>
             diagcMain.SelectedElements;
 
         internal override void MakeFontSmaller() =>

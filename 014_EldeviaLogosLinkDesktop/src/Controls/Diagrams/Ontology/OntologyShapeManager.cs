@@ -3,7 +3,7 @@ using DevExpress.Utils;
 using DevExpress.XtraDiagram;
 using Eldevia.Basics.DataTypes;
 using Eldevia.Basics.WinForms;
-using Eldevia.LogosLink.Desktop.Controls.OntologyWindow;
+using Eldevia.LogosLink.Desktop.Settings;
 using Eldevia.LogosLink.OntologyEngine;
 
 namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Ontology;
@@ -72,7 +72,12 @@ internal class OntologyShapeManager : ShapeManager {
     /// scale.
     /// </summary>
     internal void TakeMeasures(Control ctl) {
-        m_dpisc = new DpiScaler(0, ctl.DeviceDpi);
+        // Mono's Windows Forms has no Control.DeviceDpi; there the control's graphics give it.
+        if (typeof(Control).GetProperty(nameof(Control.DeviceDpi))?.GetValue(ctl) is not int iDpi) {
+            using Graphics g = ctl.CreateGraphics();
+            iDpi = Convert.ToInt32(g.DpiX);
+        }
+        m_dpisc = new DpiScaler(0, iDpi);
 
         PreComputeParameters();
     }
@@ -146,7 +151,7 @@ internal class OntologyShapeManager : ShapeManager {
     internal static void ReApplyHighlights(bool bVisible, DiagramContainer cont) {
         Highlight<OntologyElementKind> hlProgram = null;
         if (bVisible) {
-            var oe = GetDiagramItemInfo(cont).Element;
+            var oe = (OntologyElement)GetDiagramItemInfo(cont).Element;
             hlProgram = UiUtils.GetApplicableHighlight(oe);
         }
 
@@ -163,7 +168,7 @@ internal class OntologyShapeManager : ShapeManager {
     internal static void ReApplyHighlights(bool bVisible, DiagramConnector conn) {
         Highlight<OntologyElementKind> hlOntology = null;
         if (bVisible) {
-            var oe = GetDiagramItemInfo(conn).Element;
+            var oe = (OntologyElement)GetDiagramItemInfo(conn).Element;
             hlOntology = UiUtils.GetApplicableHighlight(oe);
         }
 

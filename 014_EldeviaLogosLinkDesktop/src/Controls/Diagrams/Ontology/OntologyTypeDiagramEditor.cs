@@ -46,7 +46,9 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Ontology
 
         internal override DiagramCanvas DiagramCanvas { get { return diagcMain; } }
 
-        internal override System.Collections.Generic.IEnumerable<OntologyElement> SelectedElements { get { return diagcMain.SelectedElements; } }
+        private protected override IEnumerable<Eldevia.LogosLink.Common.Element> SelectedElementsAsElements => SelectedElements;
+
+        internal new System.Collections.Generic.IEnumerable<OntologyElement> SelectedElements { get { return diagcMain.SelectedElements; } }
         
         internal override void MakeFontSmaller()
         {

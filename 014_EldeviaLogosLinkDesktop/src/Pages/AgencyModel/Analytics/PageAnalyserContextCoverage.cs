@@ -51,7 +51,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics {
             this.laOverallWeightedCoverage.Text = string.Empty;
         }
 
-        protected override ContextCoverageAnalyser Analyser {
+        protected override Common.Analyser Analyser {
             get { return m_ana; }
         }
 
@@ -90,11 +90,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics {
             this.tlPositions.BeginUpdate();
             this.tlPositions.ClearNodes();
             // Without an embedded context, the positions tree stays cleared and empty.
-            if (this.Analyser.Dataset.EmbeddedContext != null) {
+            if (m_ana.Dataset.EmbeddedContext != null) {
                 // The parent lookup below only finds nodes appended earlier, so a parent theme has
                 // to come before its children in this order. A theme whose parent has no node yet
                 // lands at the top level, because FirstOrDefault yields null.
-                foreach (Theme th in this.Analyser.Dataset.EmbeddedContext.Themes
+                foreach (Theme th in m_ana.Dataset.EmbeddedContext.Themes
                                          .OrderBy(th => th.DependencySortKey)) {
                     var tlnoTh = this.tlPositions.FindNodes((tlno) =>
                         tlno.Tag is Theme th2 &&
@@ -103,7 +103,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics {
                         this.AppendContextElementKindNode(this.tlPositions, th, tlnoTh);
                     // Positions go under a theme only when their owner theme is that same theme
                     // object. A position whose owner theme is not listed in Themes is never shown.
-                    foreach (var themePos in this.Analyser.ResponsePartsOfLinkedPositions
+                    foreach (var themePos in m_ana.ResponsePartsOfLinkedPositions
                                                  .Where(kvp => kvp.Key.OwnerTheme == th)) {
                         this.AppendContextElementKindNode(this.tlPositions, themePos.Key,
                             themePos.Value, tlnoThemeNext);
@@ -116,9 +116,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics {
             //
             this.tlAgents.BeginUpdate();
             this.tlAgents.ClearNodes();
-            if (this.Analyser.Dataset.EmbeddedContext != null) {
+            if (m_ana.Dataset.EmbeddedContext != null) {
                 // AG @ TH LINKS
-                foreach (Theme th in this.Analyser.Dataset.EmbeddedContext.Themes
+                foreach (Theme th in m_ana.Dataset.EmbeddedContext.Themes
                                          .OrderBy(th => th.DependencySortKey)) {
                     var tlnoTh = this.tlAgents.FindNodes((tlno) =>
                         tlno.Tag is Theme th2 &&
@@ -129,7 +129,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics {
                     // Identifier rather than by reference. They are ordered so that a parent
                     // agent's node can exist before its children.
                     foreach (var themeAgt in
-                             this.Analyser.SpeakersOfLinkedAgents.Where(kvp =>
+                             m_ana.SpeakersOfLinkedAgents.Where(kvp =>
                                  kvp.Key.RootAncestor.OwnerTheme?.Identifier == th.Identifier)
                                  .OrderBy(kvp => kvp.Key.DependencySortKey)) {
                         var ag = themeAgt.Key.ParentAgent;
@@ -281,18 +281,18 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics {
         }
 
         void ExportContextCoverageData() {
-            var strTable = this.Analyser.ComposeCoverageTable(2);
+            var strTable = m_ana.ComposeCoverageTable(2);
             ServiceFacade.ExportSaveText(this.m_laym, "Context Coverage", strTable);
         }
 
         void ExportResponsePartsOfLinkedPositionsData() {
-            var strTable = this.Analyser.ComposeResponsePartsOfLinkedPositionsTable();
+            var strTable = m_ana.ComposeResponsePartsOfLinkedPositionsTable();
             ServiceFacade.ExportSaveText(this.m_laym, "Response Parts of Linked Positions",
                 strTable);
         }
 
         void ExportSpeakersOfLinkedAgentsData() {
-            var strTable = this.Analyser.ComposeSpeakersOfLinkedAgentsTable();
+            var strTable = m_ana.ComposeSpeakersOfLinkedAgentsTable();
             ServiceFacade.ExportSaveText(this.m_laym, "Speakers of Linked Agents",
                 strTable);
         }

@@ -17,12 +17,12 @@ partial class PageAnalyserElementDensity : PageAnalyserAgencyModel
     
     internal override void SetUp(LoadedAgencyModel laym)
     {
-        SetUp(laym, "Element Density Analytics");
+        SetUp(laym, "Element Density Analytics", false, false);
         AddExportCommand("Element Density Data", null, ExportElementDensityData);
         m_ana = new ElementDensityAnalyser(m_laym.AgencyModel);
     }
     
-    protected override ElementDensityAnalyser Analyser => m_ana;
+    protected override Common.Analyser Analyser => m_ana;
 
     protected internal override void ShowData()
     {
@@ -60,7 +60,7 @@ partial class PageAnalyserElementDensity : PageAnalyserAgencyModel
 
     private void ExportElementDensityData()
     {
-        string s = Analyser.ComposeDensitiesTable();
+        string s = m_ana.ComposeDensitiesTable();
         ServiceFacade.ExportSaveText(m_laym, "Element Density", s);
     }
 }

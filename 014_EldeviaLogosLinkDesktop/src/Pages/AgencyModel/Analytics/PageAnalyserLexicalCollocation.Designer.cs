@@ -95,7 +95,6 @@ partial class PageAnalyserLexicalCollocation
         // 
         txFocusWord.Location = new System.Drawing.Point(3, 0);
         txFocusWord.Name = "txFocusWord";
-        txFocusWord.PlaceholderText = "Focus word";
         txFocusWord.Size = new System.Drawing.Size(150, 23);
         txFocusWord.TabIndex = 0;
         txFocusWord.TextChanged += txFocusWord_TextChanged;

@@ -35,13 +35,13 @@ internal partial class PageAnalyserLexicalCollocation : PageAnalyserAgencyModel
         m_betSortBy.AllItems[SortBy.Minimum].Text = "Minimum Distance";
         m_betSortBy.AllItems[SortBy.Average].Text = "Average Distance";
         m_betSortBy.AllItems[SortBy.Maximum].Text = "Maximum Distance";
-        UiUtils.LoadDropDownMenuEnum(tsddbuSortBy, m_betSortBy, 1);
+        UiUtils.LoadDropDownMenuEnum(tsddbuSortBy, m_betSortBy, [1]);
         new CheckItemSetManagerToolStrip<SortBy>(tsddbuSortBy,
             () => m_sb,
             SetSortBy);
 
         //
-        SetUp(laym, "Lexical Collocation Analytics");
+        SetUp(laym, "Lexical Collocation Analytics", false, false);
         //
         AddExportCommand("Collocations Data", null, ExportCollocationsData);
         AddExportSeparator();
@@ -62,7 +62,7 @@ internal partial class PageAnalyserLexicalCollocation : PageAnalyserAgencyModel
         laCollocationCount.Text = string.Empty;
     }
 
-    protected override LexicalCollocationAnalyser Analyser => m_ana;
+    protected override Common.Analyser Analyser => m_ana;
 
     private LexicalCollocationAnalyser m_ana;
 
@@ -105,7 +105,7 @@ internal partial class PageAnalyserLexicalCollocation : PageAnalyserAgencyModel
         // no results.
         RefreshUI();
         //
-        if (m_ana.Status != AnalyserStatus.Success)
+        if (m_ana.Status != AnalyserStatus.FinishedSuccess)
             return;
         //
         laFocusWordOccurrenceCount.Text = DataConversion.Int32ToTextCount(m_ana.FocusWordOccurrenceCount);
@@ -166,7 +166,7 @@ internal partial class PageAnalyserLexicalCollocation : PageAnalyserAgencyModel
 
     private void ExportCollocationsData()
     {
-        var text = Analyser.ComposeCollocationsTable(2);
+        var text = m_ana.ComposeCollocationsTable(2);
         //
         ServiceFacade.ExportSaveText(m_laym, "Lexical Collocations", text);
     }

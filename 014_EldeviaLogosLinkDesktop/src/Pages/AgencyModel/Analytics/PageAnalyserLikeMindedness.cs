@@ -43,14 +43,13 @@ internal class PageAnalyserLikeMindedness : PageAnalyserAgencyModel
 
     internal override void SetUp(LoadedAgencyModel laym)
     {
-        SetUp(laym, "Like-Mindedness Analytics", secondParams: true, bUseParticipants: false);
+        SetUp(laym, "Like-Mindedness Analytics", true, false);
 
-        // Value labels start hidden on the four heatmaps. The designer sets them visible, and this
-        // call runs after it.
-        UiUtils.SetUp(hmSpeakersPairCommonAdherences, showValuesOnStart: false);
-        UiUtils.SetUp(hmSpeakersPairAgreementFactor, showValuesOnStart: false);
-        UiUtils.SetUp(hmLinkedAgentsPairCommonAdherences, showValuesOnStart: false);
-        UiUtils.SetUp(hmLinkedAgentsPairAgreementFactor, showValuesOnStart: false);
+        // The four heatmaps are shown without axis titles.
+        UiUtils.SetUp(hmSpeakersPairCommonAdherences, false);
+        UiUtils.SetUp(hmSpeakersPairAgreementFactor, false);
+        UiUtils.SetUp(hmLinkedAgentsPairCommonAdherences, false);
+        UiUtils.SetUp(hmLinkedAgentsPairAgreementFactor, false);
 
         // Export entries appear in the order they are added here. Each separator splits speaker
         // data, speaker charts, agent data and agent charts.
@@ -86,7 +85,7 @@ internal class PageAnalyserLikeMindedness : PageAnalyserAgencyModel
         // The base chart size is multiplied by the scaling for this control's DPI. For example, a
         // factor of 1.5 turns 400 × 300 into 600 × 450.
         var scaleToFit = new DpiScaler(0, DeviceDpi);
-        var sz = (km_szChart * Convert.ToSingle(scaleToFit.TransformScaling)).ToSize();
+        var sz = new SizeF(km_szChart.Width * Convert.ToSingle(scaleToFit.TransformScaling), km_szChart.Height * Convert.ToSingle(scaleToFit.TransformScaling)).ToSize();
 
         // All seven chart controls get the same size so the flow panels lay them out on an even
         // grid.
@@ -103,7 +102,7 @@ internal class PageAnalyserLikeMindedness : PageAnalyserAgencyModel
         m_ana = new LikeMindednessAnalyser(m_laym.AgencyModel);
     }
 
-    protected override LikeMindednessAnalyser Analyser => m_ana;
+    protected override Common.Analyser Analyser => m_ana;
 
     /// <summary>
     /// The page is redrawn from the analyser's current results. The steps are labels, then
@@ -117,7 +116,7 @@ internal class PageAnalyserLikeMindedness : PageAnalyserAgencyModel
 
         // Only an Available analyser has its result maps read below; in any other status nothing
         // is redrawn and the earlier contents are left in place.
-        if (m_ana.Status != AnalyserStatus.Available)
+        if (m_ana.Status != AnalyserStatus.FinishedSuccess)
         {
             return;
         }
@@ -295,8 +294,8 @@ internal class PageAnalyserLikeMindedness : PageAnalyserAgencyModel
                 // A missing pair becomes NaN rather than 0, so an absent relation is not shown as
                 // 0 %. Values are rounded to 4 places to match the "{V:0.00%}" label and tooltip
                 // patterns: 0.238949 becomes 0.2389 and shows as "23.89 %".
-                arrCommonAdherencesValues[i, j] = realPair == null ? double.NaN : double.Round(realPair.CommonAdherencesRelative, 4);
-                arrAgreementFactorValues[i, j] = realPair == null ? double.NaN : double.Round(realPair.AgreementFactor, 4);
+                arrCommonAdherencesValues[i, j] = realPair == null ? double.NaN : Math.Round(realPair.CommonAdherencesRelative, 4);
+                arrAgreementFactorValues[i, j] = realPair == null ? double.NaN : Math.Round(realPair.AgreementFactor, 4);
                 j += 1;
             };
             i += 1;
@@ -333,8 +332,8 @@ internal class PageAnalyserLikeMindedness : PageAnalyserAgencyModel
                 var realPair = upsetData[agHor, agVer];
                 // Same rule as the speaker version: a missing pair is NaN, and values are rounded
                 // to 4 places to suit the two-decimal percent labels.
-                arrCommonAdherencesValues[i, j] = realPair == null ? double.NaN : double.Round(realPair.CommonAdherencesRelative, 4);
-                arrAgreementFactorValues[i, j] = realPair == null ? double.NaN : double.Round(realPair.AgreementFactor, 4);
+                arrCommonAdherencesValues[i, j] = realPair == null ? double.NaN : Math.Round(realPair.CommonAdherencesRelative, 4);
+                arrAgreementFactorValues[i, j] = realPair == null ? double.NaN : Math.Round(realPair.AgreementFactor, 4);
                 j += 1;
             };
             i += 1;
@@ -395,19 +394,19 @@ internal class PageAnalyserLikeMindedness : PageAnalyserAgencyModel
     /// </summary>
     private void ExportSpeakerPositionAdherencesData()
     {
-        string sTable = Analyser.ComposeSpeakerPositionAdherencesTable();
+        string sTable = m_ana.ComposeSpeakerPositionAdherencesTable();
         ServiceFacade.ExportSaveText(m_laym, "Like-Mindedness, Speaker Position Adherences", sTable);
     }
 
     private void ExportSpeakerPairLikeMindednessData()
     {
-        string sTable = Analyser.ComposeSpeakerPairLikeMindednessTable();
+        string sTable = m_ana.ComposeSpeakerPairLikeMindednessTable();
         ServiceFacade.ExportSaveText(m_laym, "Like-Mindedness, Speaker Pairs", sTable);
     }
 
     private void ExportSpeakerBySpeakerLikeMindednessData()
     {
-        string sTable = Analyser.ComposeSpeakerAverageLikeMindednessTable();
+        string sTable = m_ana.ComposeSpeakerAverageLikeMindednessTable();
         ServiceFacade.ExportSaveText(m_laym, "Like-Mindedness, By Speaker", sTable);
     }
 
@@ -423,25 +422,25 @@ internal class PageAnalyserLikeMindedness : PageAnalyserAgencyModel
 
     private void ExportAgentPositionAdherencesData()
     {
-        string sTable = Analyser.ComposeLinkedAgentPositionAdherencesTable();
+        string sTable = m_ana.ComposeLinkedAgentPositionAdherencesTable();
         ServiceFacade.ExportSaveText(m_laym, "Like-Mindedness, Linked Agent Position Adherences", sTable);
     }
 
     private void ExportAgentPairLikeMindednessData()
     {
-        string sTable = Analyser.ComposeLinkedAgentPairLikeMindednessTable();
+        string sTable = m_ana.ComposeLinkedAgentPairLikeMindednessTable();
         ServiceFacade.ExportSaveText(m_laym, "Like-Mindedness, Linked Agent Pairs", sTable);
     }
 
     private void ExportAgentByAgentLikeMindednessData()
     {
-        string sTable = Analyser.ComposeLinkedAgentAverageLikeMindednessTable();
+        string sTable = m_ana.ComposeLinkedAgentAverageLikeMindednessTable();
         ServiceFacade.ExportSaveText(m_laym, "Like-Mindedness, By Linked Agent", sTable);
     }
 
     private void ExportIntraAgentSpeakerLikeMindednessData()
     {
-        string sTable = Analyser.ComposeIntraAgentSpeakerLikeMindednessTable();
+        string sTable = m_ana.ComposeIntraAgentSpeakerLikeMindednessTable();
         ServiceFacade.ExportSaveText(m_laym, "Like-Mindedness, Intra-Agent Speaker Average", sTable);
     }
 

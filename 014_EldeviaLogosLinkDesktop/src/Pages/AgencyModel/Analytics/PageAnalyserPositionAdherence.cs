@@ -83,7 +83,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
 
         internal override void SetUp(LoadedAgencyModel laym)
         {
-            SetUp(laym, "Position Adherence Analytics");
+            SetUp(laym, "Position Adherence Analytics", false, false);
 
             AddExportCommand("Position Adherence Data", null, ExportPositionAdherenceData);
             AddExportCommand("Position Adherence by Agent Data", null, ExportPositionAdherenceByAgentData);
@@ -119,7 +119,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
             chkWeightForSpeakerCount.Checked = m_ana.WeightForSpeakerCount;
         }
 
-        protected override PositionAdherenceAnalyser Analyser => m_ana;
+        protected override Common.Analyser Analyser => m_ana;
 
         protected override string GetSecondaryParametersText()
         {
@@ -133,21 +133,21 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
         protected internal override void ShowData()
         {
             // Nothing is shown until the analyser has run.
-            if (Analyser==null || Analyser.Status != Common.AnalyserStatus.Ran) return;
+            if (Analyser==null || Analyser.Status != Common.AnalyserStatus.FinishedSuccess) return;
 
             tlPositions.BeginUpdate();
             tlPositions.ClearNodes();
 
             // Sorting by dependency is meant to add a parent theme's node before its children's,
             // so the lookup below finds it. When none is found the node is appended at root level.
-            foreach (Theme th in Analyser.Dataset.EmbeddedContext.Themes.OrderBy(th => th.DependencySortKey))
+            foreach (Theme th in m_ana.Dataset.EmbeddedContext.Themes.OrderBy(th => th.DependencySortKey))
             {
                 // theme node
                 var tlnoTheme0 = tlPositions.FindNodes(tlno => tlno.Tag is Theme co && co == th.ParentTheme).FirstOrDefault();
                 var tlnoTheme = this.AppendContextElementKindNode(tlPositions, th, tlnoTheme0);
 
                 // all position nodes
-                foreach (var kvp in Analyser.PositionAdherenceResults.Where(kvp => kvp.Key.OwnerTheme==th).OrderBy(kvp=>kvp.Key.Id))
+                foreach (var kvp in m_ana.PositionAdherenceResults.Where(kvp => kvp.Key.OwnerTheme==th).OrderBy(kvp=>kvp.Key.Id))
                     this.AppendContextElementKindNode(tlPositions, kvp.Key, kvp.Value, tlnoTheme);
             }
 
@@ -166,9 +166,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
             using var gr = chaAgents.CreateGraphics();
 
             // find some data
-            if (Analyser.PositionAdherenceResultsByAgent.Count != 0)
+            if (m_ana.PositionAdherenceResultsByAgent.Count != 0)
             {
-                var vli = Analyser.PositionAdherenceResultsByAgent
+                var vli = m_ana.PositionAdherenceResultsByAgent
                     .Select(kvp => Math.Max(kvp.Value.SupportIntensity, kvp.Value.OppositionIntensity))
                     .Max();
             }
@@ -178,7 +178,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
                      .ToList().ForEach(se => chaAgents.Series.Remove((Series)se));
 
             // all data
-            var rows = Analyser.PositionAdherenceResultsByAgent.Rows;
+            var rows = m_ana.PositionAdherenceResultsByAgent.Rows;
             if (rows.Count == 0) return;
 
             // bubble series for all agents on each global agent X
@@ -188,11 +188,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
             serAgentAuto.Visible = false;
             var palentAuto = chaAgents.GetPaletteEntries(m_laym.AgencyModel.EmbeddedContext.Agents.Count());
             int icAg = 0;
-            foreach (var ag in rows.Keys.SortAgents(ServiceFacade.AppSettings.Settings.DefaultContext.ViewBy).Reverse().Cast<Agent>())
+            foreach (var ag in UiUtils.SortAgents(rows.Keys, ServiceFacade.AppSettings.Settings.DefaultContext.ViewBy).Reverse().Cast<Agent>())
             {
                 var seAgAuto = (Series)serAgentAuto.Clone();
                 var bubvAgAuto = (BubbleSeriesView)seAgAuto.View;
-                seAgAuto.Name = ag.AgentToDisplay(ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true);
+                seAgAuto.Name = UiUtils.AgentToDisplay(ag, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true);
                 seAgAuto.Visible = true;
                 // The palette is sized for every agent in the embedded context, so icAg stays
                 // within it as long as the result rows hold only those agents.
@@ -261,7 +261,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
             foreach (Agent ag in auAgents.Keys)
             {
                 var seAgMan = (Series)serAgentManual.Clone();
-                seAgMan.Name = ag.AgentToDisplay(ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true) + " Expected";
+                seAgMan.Name = UiUtils.AgentToDisplay(ag, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true) + " Expected";
                 seAgMan.Visible = true;
                 // Reuses the palette index of the bubble loop. This relies on auAgents.Keys coming
                 // back in the order the agents were added, so the diamond gets its agent's bubble
@@ -274,7 +274,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
                 ++icAgMan;
             }
 
-            var colsAllP = Analyser.PositionAdherenceResultsByAgent.Columns;
+            var colsAllP = m_ana.PositionAdherenceResultsByAgent.Columns;
             var dicAllP = UiUtils.SortPositions(colsAllP.Keys, ServiceFacade.AppSettings.Settings.DefaultContext.ViewBy)
                                     .Select(po => new KeyValuePair<Position,IReadOnlyDictionary<Agent, PositionAdherenceRecord>>(po, colsAllP[po]))
                                     .ToDictionary();
@@ -282,7 +282,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
             // for every position (i.e. axis point)
             foreach (var kvpAllPos in dicAllP)
             {
-                var sDispPos = kvpAllPos.Key.PositionToDisplay(ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers);
+                var sDispPos = UiUtils.PositionToDisplay(kvpAllPos.Key, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers);
                 // The same wrapping is applied to expected-adherence labels below. The qualitative
                 // argument text must match exactly for bubbles and diamonds to share an axis row.
                 sDispPos = UiUtils.WrapTextLine(sDispPos, km_iMaxLabelWidth, gr, (Font)fo);
@@ -319,7 +319,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
                             // The value axis is fixed to -2..2 with one custom label per degree,
                             // and the diagram is rotated, so degrees run horizontally.
                             var idx = se.Points.AddBubblePoint(sDispPos, AdherenceDegreeToAxisValue(kvpDeg.Key)+adhoff, kvpAgDeg.Value);
-                            se.Points[idx].ToolTipHint = "Degree: " + BetterEnums.AdherenceDegreeEnum.AllItems[kvpDeg.Key].Text +
+                            se.Points[idx].ToolTipHint = "Degree: " + ContextEngine.BetterEnums.AdherenceDegreeEnum.AllItems[kvpDeg.Key].Text +
                                                          "\nIntensity: " + Basics.DataProcessing.DataConversion.DoubleToText(kvpAgDeg.Value, 2);
 
                             adhoff += adhoffstep; // so that multiple adherences are separated
@@ -329,9 +329,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
             }
 
             // expected adherence (in all case, even if the agents didn't express this position at all)
-            foreach (Position po in Analyser.Dataset.EmbeddedContext.Positions)
+            foreach (Position po in m_ana.Dataset.EmbeddedContext.Positions)
             {
-                var sPoo = po.PositionToDisplay(ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers);
+                var sPoo = UiUtils.PositionToDisplay(po, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers);
                 sPoo = UiUtils.WrapTextLine(sPoo, km_iMaxLabelWidth, gr, (Font)fo);
 
                 foreach (var kvpAg in rows.Keys)
@@ -343,7 +343,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
                     {
                         var seAgMan = m_dicManualAgentSeries[kvpAg];
                         var idx = seAgMan.Points.AddPoint(sPoo, AdherenceDegreeToAxisValue(pa1.Degree));
-                        seAgMan.Points[idx].ToolTipHint = "Degree: " + BetterEnums.AdherenceDegreeEnum.AllItems[pa1.Degree].Text;
+                        seAgMan.Points[idx].ToolTipHint = "Degree: " + ContextEngine.BetterEnums.AdherenceDegreeEnum.AllItems[pa1.Degree].Text;
                     }
                 }
             }
@@ -354,7 +354,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
         /// </summary>
         private TreeListNode AppendContextElementKindNode(DevExpress.XtraTreeList.TreeList tl, ContextElement cxe, TreeListNode tlnoParent)
         {
-            var tlno = tl.AppendNode(new object[] { cxe.ContextElementToDisplay(ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers), null }, tlnoParent);
+            var tlno = tl.AppendNode(new object[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false), null }, tlnoParent);
             tlno.Tag = cxe;
             // Image keys are type names. IndexOfKey gives -1 when the list has no such key.
             tlno.StateImageIndex = this.imglsMain.Images.IndexOfKey(cxe.GetType().Name);
@@ -372,9 +372,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
             {
                 var tlno = tl.AppendNode(new object[]
                 {
-                cxe.ContextElementToDisplay(ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers),
-                BetterEnums.PositionPrevalenceEnum.AllItems[po.Prevalence].Text,
-                BetterEnums.PositionAcceptabilityEnum.AllItems[po.Acceptability].Text,
+                UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false),
+                ContextEngine.BetterEnums.PositionPrevalenceEnum.AllItems[po.Prevalence].Text,
+                ContextEngine.BetterEnums.PositionAcceptabilityEnum.AllItems[po.Acceptability].Text,
                 
                 par.OppositionIntensity,
                 par.OppositionIntensityRelative,
@@ -395,7 +395,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
                 // left blank.
                 var tlno = tl.AppendNode(new object[] 
                 { 
-                    cxe.ContextElementToDisplay(ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers),
+                    UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false),
                     String.Empty, String.Empty,
                     
                     par.OppositionIntensity,
@@ -440,23 +440,23 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
         // export
         private void ExportPositionAdherenceData()
         {
-            var s = this.Analyser.ComposePositionAdherenceTable();
+            var s = m_ana.ComposePositionAdherenceTable();
             ServiceFacade.ExportSaveText(this.m_laym, "Position Adherence", s);
         }
         private void ExportPositionDegreeAdherenceData()
         {
-            var s = this.Analyser.ComposePositionDegreeAdherenceTable();
+            var s = m_ana.ComposePositionDegreeAdherenceTable();
             ServiceFacade.ExportSaveText(this.m_laym, "Position/Degree Adherence", s);
         }
         private void ExportPositionAdherenceByAgentData()
         {
-            var s = this.Analyser.ComposePositionAdherenceByAgentTable();
+            var s = m_ana.ComposePositionAdherenceByAgentTable();
             ServiceFacade.ExportSaveText(this.m_laym, "Position Adherence, by Agent", s);
         }
 
         private void ExportPositionDegreeAdherenceByAgentData()
         {
-            var s = this.Analyser.ComposePositionDegreeAdherenceByAgentTable();
+            var s = m_ana.ComposePositionDegreeAdherenceByAgentTable();
             ServiceFacade.ExportSaveText(this.m_laym, "Position/Degree Adherence, by Agent", s);
         }
 

@@ -54,12 +54,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
             itpkAgent.SelectedItem = m_ana.Agent;
         }
 
-        protected override PositionReasoningAnalyser Analyser => m_ana;   
+        protected override Common.Analyser Analyser => m_ana;   
 
         protected internal override void ShowData()
         {
             // If there is no successful result, the tree keeps whatever nodes it already had.
-            if (Analyser == null || Analyser.Status != AnalyserStatus.Success)
+            if (Analyser == null || Analyser.Status != AnalyserStatus.FinishedSuccess)
                 return;
 
             tlMain.BeginUpdate();
@@ -68,7 +68,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
             // Themes are sorted by DependencySortKey because the parent lookup below only finds
             // parent nodes that were already appended. A theme whose parent has no node yet gets a
             // null parent and lands at the root.
-            foreach (Theme th in Analyser.Dataset.EmbeddedContext.Themes.OrderBy(th => th.DependencySortKey))
+            foreach (Theme th in m_ana.Dataset.EmbeddedContext.Themes.OrderBy(th => th.DependencySortKey))
             {
                 var tlnoTheme = tlMain.FindNodes(tlno =>
                 {
@@ -78,7 +78,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
                 var tlnoThemeKind = AppendContextElementKindNode(th, tlnoTheme);
                 // Only the positions owned by this theme go here, ordered by Id so the tree order
                 // stays the same on every refresh.
-                foreach (var kvpPos in Analyser.PositionReasoningResults.Where(kvp => kvp.Key.OwnerTheme == th).OrderBy(kvp => kvp.Key.Id))
+                foreach (var kvpPos in m_ana.PositionReasoningResults.Where(kvp => kvp.Key.OwnerTheme == th).OrderBy(kvp => kvp.Key.Id))
                 {
                     var tlnoPositionKind = AppendContextElementKindNode(kvpPos.Key, tlnoThemeKind);
                     AppendResponsePartNodes(kvpPos.Value, tlnoPositionKind);
@@ -93,7 +93,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
         {
             // Context elements follow the application's default-context identifier setting, while
             // response parts follow this model window's options.
-            var result = tlMain.AppendNode(new object[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers) }, tlnoParent);
+            var result = tlMain.AppendNode(new object[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false) }, tlnoParent);
             result.Tag = cxe;
             // The icon key is the runtime type name. A missing key makes IndexOfKey return -1, so
             // the node shows no icon.
@@ -151,7 +151,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
 
         private void ExportPositionReasoningData()
         {
-            string data = Analyser.ComposePositionReasoningTable();
+            string data = m_ana.ComposePositionReasoningTable();
             ServiceFacade.ExportSaveText(m_laym, "Position Reasoning", data);
         }
 

@@ -26,7 +26,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
             m_ana = new ReadabilityAnalyser(m_laym.AgencyModel.TextContent);
         }
 
-        protected override ReadabilityAnalyser Analyser => m_ana;
+        protected override Common.Analyser Analyser => m_ana;
         
 
         protected internal override void ShowData()

@@ -20,11 +20,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
 
       internal override void SetUp(LoadedAgencyModel laym)
          {
-         base.SetUp(laym,"Word Frequency Analytics",umSupportsRootElementSelect:false, umSupportsDialogueElementSelect: false);
+         base.SetUp(laym,"Word Frequency Analytics",false, false);
 
-         AddExportCommand("Frequencies Data",image:null,ExportFrequenciesData);
+         AddExportCommand("Frequencies Data",null,ExportFrequenciesData);
          AddExportSeparator();
-         AddExportCommand("Frequencies Chart", image: null, ExportFrequenciesChart);
+         AddExportCommand("Frequencies Chart", null, ExportFrequenciesChart);
 
       // Analyser
 
@@ -48,7 +48,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
                                       laWordClassCount.Text = string.Empty;
          }
 
-      protected override WordFrequencyAnalyser Analyser
+      protected override Common.Analyser Analyser
          {
          get {
              return m_ana;
@@ -70,7 +70,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
 
       protected internal override void ShowData()
          {
-         if(m_ana.Status != AnalyserStatus.Analysed)
+         if(m_ana.Status != Common.AnalyserStatus.FinishedSuccess)
             return;
 
       // Max words
@@ -106,7 +106,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
       private void ExportFrequenciesData()
          {
          // The table is built by the analyser and is not limited by Max words.
-         string   text = Analyser.ComposeFrequenciesTable();
+         string   text = m_ana.ComposeFrequenciesTable();
 
          ServiceFacade.ExportSaveText(m_laym,"Word Frequencies",text);
 

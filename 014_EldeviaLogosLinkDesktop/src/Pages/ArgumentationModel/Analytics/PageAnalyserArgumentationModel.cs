@@ -37,6 +37,22 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         /// </summary>
         protected override LoadedDataset LoadedDataset => m_larm;
 
+        /// <summary>
+        /// The DPI of the display the page is on. Mono's Windows Forms has no Control.DeviceDpi;
+        /// there the page's graphics give it.
+        /// </summary>
+        protected new int DeviceDpi
+        {
+            get
+            {
+                if (typeof(Control).GetProperty(nameof(DeviceDpi))?.GetValue(this) is int iDpi)
+                    return iDpi;
+
+                using System.Drawing.Graphics g = CreateGraphics();
+                return System.Convert.ToInt32(g.DpiX);
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)

@@ -1,10 +1,8 @@
-using DevExpress.Charts.Model;
-using DevExpress.XtraEditors;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.ArgumentationEngine.Analytics.ArgumentationStructure;
-using Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
+using static Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

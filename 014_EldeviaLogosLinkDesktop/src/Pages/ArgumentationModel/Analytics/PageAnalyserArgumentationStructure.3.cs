@@ -1,15 +1,11 @@
-using DevExpress.XtraEditors;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.Infrastructure;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.Common;
-using Eldevia.LogosLink.Common.UserInterface.Settings;
 using Eldevia.LogosLink.ArgumentationEngine.Analytics;
 using Eldevia.LogosLink.ArgumentationEngine.Analytics.ArgumentationStructure;
 using Eldevia.LogosLink.ContextEngine.Analytics;
-using Eldevia.LogosLink.Desktop.UserInterface;
-using Eldevia.LogosLink.Desktop.UserInterface.Analytics;
 using Eldevia.LogosLink.TeamEngine;
 
 namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
@@ -19,10 +15,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         #region Protected properties
 
         /// <summary>
-        /// Narrows the base analyser to the structure-specific type, so code on this page reaches
-        /// it without casting.
+        /// Hands the base page the structure analyser that this page keeps in m_ana.
         /// </summary>
-        protected override ArgumentationStructureAnalyser Analyser
+        protected override Analyser Analyser
         {
             get
             {

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.XtraDiagram;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.ArgumentationEngine.Analytics.ArgumentationStructure;
-using Eldevia.LogosLink.ArgumentationEngine.Extensions;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation;
@@ -25,12 +23,6 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
     internal partial class PageAnalyserArgumentationStructure
         : PageAnalyserArgumentationModel
     {
-        #region Accessor(s)
-
-        protected override ArgumentationStructureAnalyser Analyser => m_ana;
-
-        #endregion
-
         /// <summary>
         /// Fills a theme tree with one node per theme that has figures. Themes are sorted by
         /// DependencySortKey before they are added. A theme whose parent has no node yet, or has no

@@ -1,12 +1,5 @@
-using DevExpress.XtraCharts;
-using DevExpress.XtraDiagram;
 using Eldevia.LogosLink.ArgumentationEngine;
-using Eldevia.LogosLink.ArgumentationEngine.Analysis;
-using Eldevia.LogosLink.ArgumentationEngine.Patterns;
 using Eldevia.LogosLink.Common;
-using Eldevia.LogosLink.Desktop.Assets;
-using Eldevia.LogosLink.Desktop.Handlers;
-using Eldevia.LogosLink.Desktop.UserInterface.ArgumentationModel;
 
 namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics;
 

@@ -10,21 +10,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics {
 	using Eldevia.LogosLink.Common;
 	using Eldevia.LogosLink.ContextEngine;
 	using Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation;
-	using Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel.Selectors;
 	using Eldevia.LogosLink.Desktop.Pages.Context;
-	using Eldevia.LogosLink.Desktop.Pages.Context.Selectors;
 	using Eldevia.LogosLink.OntologyEngine;
-	using Eldevia.LogosLink.OntologyEngine.Descriptors;
 	using Eldevia.LogosLink.TeamEngine;
 
 
 
-	// Helpers
-	using static Eldevia.Basics.WinForms.ControlUtils;
-	using static Eldevia.Basics.WinForms.FormUtils;
-	using static Eldevia.Basics.WinForms.WatsonTextUtils;
-	using static Eldevia.LogosLink.Desktop.MessageUtils;
-	using static Infrastructure.Util.ListingUtil;
 
 	internal partial class PageAnalyserArgumentationStructure : PageAnalyserArgumentationModel {
 

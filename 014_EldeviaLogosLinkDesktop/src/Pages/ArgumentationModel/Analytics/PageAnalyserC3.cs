@@ -82,7 +82,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         /// </summary>
         internal override void SetUp(LoadedArgumentationModel larm)
         {
-            SetUp(larm, "C3 Analytics");
+            SetUp(larm, "C3 Analytics", true, false);
 
             AddExportCommand("Proposition Centrality/Cogency Data", null, ExportPropositionCentralityCogencyData);
             AddExportCommand("Proposition Centrality/Contentiousness Data", null, ExportPropositionCentralityContentiousnessData);
@@ -110,9 +110,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
             // The designer gives every chart 200×200, and this overrides that for all nine charts.
             DpiScaler dpi = new DpiScaler(0, DeviceDpi);
-            // Multiplying a Size by a float yields a SizeF, and ToSize truncates the result. At a
+            // Both sides are scaled as floats, and ToSize truncates the result. At a
             // scaling factor of 1.25, 600×500 becomes 750×625. At 1.5 it becomes 900×750.
-            var size = (km_szChart * Convert.ToSingle(dpi.TransformScaling)).ToSize();
+            var size = new SizeF(km_szChart.Width * Convert.ToSingle(dpi.TransformScaling), km_szChart.Height * Convert.ToSingle(dpi.TransformScaling)).ToSize();
             chaPropositionCentralityCogency.Size = size;
             chaPropositionCentralityContentiousness.Size = size;
             chaPropositionCogencyContentiousness.Size = size;
@@ -158,7 +158,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         /// <summary>
         /// This returns the instance built in SetUp, and it is null before then.
         /// </summary>
-        protected override C3Analyser Analyser => m_ana;
+        protected override Common.Analyser Analyser => m_ana;
 
         protected override string GetSecondaryParametersText()
         {
@@ -180,23 +180,23 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
             laPropositionCentralityCogencyCorrelation.Text = DataConversion.DoubleToText(m_ana.PropositionCentralityCogencyCorrelation, 4);
             laPropositionCentralityContentiousnessCorrelation.Text = DataConversion.DoubleToText(m_ana.PropositionCentralityContentiousnessCorrelation, 4);
             laPropositionCogencyContentiousnessCorrelation.Text = DataConversion.DoubleToText(m_ana.PropositionCogencyContentiousnessCorrelation, 4);
-            PrepareAndAddPropositionPoints(chaPropositionCentralityCogency, Analyser.PropositionCentralityCogencyResults);
-            PrepareAndAddPropositionPoints(chaPropositionCentralityContentiousness, Analyser.PropositionCentralityContentiousnessResults);
-            PrepareAndAddPropositionPoints(chaPropositionCogencyContentiousness, Analyser.PropositionCogencyContentiousnessResults);
+            PrepareAndAddPropositionPoints(chaPropositionCentralityCogency, m_ana.PropositionCentralityCogencyResults);
+            PrepareAndAddPropositionPoints(chaPropositionCentralityContentiousness, m_ana.PropositionCentralityContentiousnessResults);
+            PrepareAndAddPropositionPoints(chaPropositionCogencyContentiousness, m_ana.PropositionCogencyContentiousnessResults);
 
             laThemeCentralityCogencyCorrelation.Text = DataConversion.DoubleToText(m_ana.LinkedThemeCentralityCogencyCorrelation, 4);
             laThemeCentralityContentiousnessCorrelation.Text = DataConversion.DoubleToText(m_ana.LinkedThemeCentralityContentiousnessCorrelation, 4);
             laThemeCogencyContentiousnessCorrelation.Text = DataConversion.DoubleToText(m_ana.LinkedThemeCogencyContentiousnessCorrelation, 4);
-            PrepareAndAddThemePoints(chaThemeCentralityCogency, Analyser.LinkedThemeCentralityCogencyResults);
-            PrepareAndAddThemePoints(chaThemeCentralityContentiousness, Analyser.LinkedThemeCentralityContentiousnessResults);
-            PrepareAndAddThemePoints(chaThemeCogencyContentiousness, Analyser.LinkedThemeCogencyContentiousnessResults);
+            PrepareAndAddThemePoints(chaThemeCentralityCogency, m_ana.LinkedThemeCentralityCogencyResults);
+            PrepareAndAddThemePoints(chaThemeCentralityContentiousness, m_ana.LinkedThemeCentralityContentiousnessResults);
+            PrepareAndAddThemePoints(chaThemeCogencyContentiousness, m_ana.LinkedThemeCogencyContentiousnessResults);
 
             laPositionCentralityCogencyCorrelation.Text = DataConversion.DoubleToText(m_ana.LinkedPositionCentralityCogencyCorrelation, 4);
             laPositionCentralityContentiousnessCorrelation.Text = DataConversion.DoubleToText(m_ana.LinkedPositionCentralityContentiousnessCorrelation, 4);
             laPositionCogencyContentiousnessCorrelation.Text = DataConversion.DoubleToText(m_ana.LinkedPositionCogencyContentiousnessCorrelation, 4);
-            PrepareAndAddPositionPoints(chaPositionCentralityCogency, Analyser.LinkedPositionCentralityCogencyResults);
-            PrepareAndAddPositionPoints(chaPositionCentralityContentiousness, Analyser.LinkedPositionCentralityContentiousnessResults);
-            PrepareAndAddPositionPoints(chaPositionCogencyContentiousness, Analyser.LinkedPositionCogencyContentiousnessResults);
+            PrepareAndAddPositionPoints(chaPositionCentralityCogency, m_ana.LinkedPositionCentralityCogencyResults);
+            PrepareAndAddPositionPoints(chaPositionCentralityContentiousness, m_ana.LinkedPositionCentralityContentiousnessResults);
+            PrepareAndAddPositionPoints(chaPositionCogencyContentiousness, m_ana.LinkedPositionCogencyContentiousnessResults);
         }
 
         /// <summary>
@@ -268,7 +268,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
                 int index = series.Points.Add(new SeriesPoint(kvp.Value.Value1, new double[] { kvp.Value.Value2 }));
                 // ShowIdentifiers is read from the current settings on every refresh, so a change
                 // there takes effect on the next ShowData.
-                series.Points[index].ToolTipHint = UiUtils.ThemeToDisplay(kvp.Key, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers);
+                series.Points[index].ToolTipHint = UiUtils.ThemeToDisplay(kvp.Key, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false);
             }
         }
         
@@ -323,19 +323,19 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         {
             // The table text is composed from the current analyser state, so it reflects the
             // active speaker, agent and exponent filters.
-            string strText = Analyser.ComposePropositionCentralityCogencyTable(2);
+            string strText = m_ana.ComposePropositionCentralityCogencyTable(2);
             ServiceFacade.ExportSaveText(m_larm, "Proposition Centrality-Cogency", strText);
         }
 
         private void ExportPropositionCentralityContentiousnessData()
         {
-            string strText = Analyser.ComposePropositionCentralityContentiousnessTable(2);
+            string strText = m_ana.ComposePropositionCentralityContentiousnessTable(2);
             ServiceFacade.ExportSaveText(m_larm, "Proposition Centrality-Contentiousness", strText);
         }
 
         private void ExportPropositionCogencyContentiousnessData()
         {
-            string strText = Analyser.ComposePropositionCogencyContentiousnessTable(2);
+            string strText = m_ana.ComposePropositionCogencyContentiousnessTable(2);
             ServiceFacade.ExportSaveText(m_larm, "Proposition Cogency-Contentiousness", strText);
         }
 
@@ -358,19 +358,19 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
         private void ExportThemeCentralityCogencyData()
         {
-            string strText = Analyser.ComposeLinkedThemeCentralityCogencyTable(2);
+            string strText = m_ana.ComposeLinkedThemeCentralityCogencyTable(2);
             ServiceFacade.ExportSaveText(m_larm, "Theme Centrality-Cogency", strText);
         }
 
         private void ExportThemeCentralityContentiousnessData()
         {
-            string strText = Analyser.ComposeLinkedThemeCentralityContentiousnessTable(2);
+            string strText = m_ana.ComposeLinkedThemeCentralityContentiousnessTable(2);
             ServiceFacade.ExportSaveText(m_larm, "Theme Centrality-Contentiousness", strText);
         }
 
         private void ExportThemeCogencyContentiousnessData()
         {
-            string strText = Analyser.ComposeLinkedThemeCogencyContentiousnessTable(2);
+            string strText = m_ana.ComposeLinkedThemeCogencyContentiousnessTable(2);
             ServiceFacade.ExportSaveText(m_larm, "Theme Cogency-Contentiousness", strText);
         }
 
@@ -391,19 +391,19 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
         private void ExportPositionCentralityCogencyData()
         {
-            string strText = Analyser.ComposeLinkedPositionCentralityCogencyTable(2);
+            string strText = m_ana.ComposeLinkedPositionCentralityCogencyTable(2);
             ServiceFacade.ExportSaveText(m_larm, "Position Centrality-Cogency", strText);
         }
 
         private void ExportPositionCentralityContentiousnessData()
         {
-            string strText = Analyser.ComposeLinkedPositionCentralityContentiousnessTable(2);
+            string strText = m_ana.ComposeLinkedPositionCentralityContentiousnessTable(2);
             ServiceFacade.ExportSaveText(m_larm, "Position Centrality-Contentiousness", strText);
         }
 
         private void ExportPositionCogencyContentiousnessData()
         {
-            string strText = Analyser.ComposeLinkedPositionCogencyContentiousnessTable(2);
+            string strText = m_ana.ComposeLinkedPositionCogencyContentiousnessTable(2);
             ServiceFacade.ExportSaveText(m_larm, "Position Cogency-Contentiousness", strText);
         }
 

@@ -7,7 +7,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.WinForms;
-using Eldevia.Basics.WinForms.PrintingAndExport;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.ArgumentationEngine.Analytics.Canonicity;
 using Eldevia.LogosLink.Common;
@@ -58,25 +57,25 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			
 			lvLocutions.PrepareForEntities<KeyValuePair<Locution, ArgumentationModelCanonicityRecord>>
 			(
-				coKeyDescriptor: null,
-				coGroupNameDescriptor: kvp => "Locution",
-				coHeaderTextDescriptor: null,
-				coItemBackcolorDescriptorForUnselected: kvp => GetLocutionBackColour(kvp.Value),
-				coItemForecolorDescriptorForUnselected: null
+				funcGetKey: null,
+				funcGetImageKey: kvp => "Locution",
+				funcGetStateImageKey: null,
+				funcGetBackColour: kvp => GetLocutionBackColour(kvp.Value),
+				funcGetTextColour: null
 			);
-			lvLocutions.SetColumnDetails(chLocutionKey,
+			lvLocutions.SetColumnDetails<KeyValuePair<Locution, ArgumentationModelCanonicityRecord>>(chLocutionKey,
 			                             kvp => kvp.Key.Key, 
 			                             kvp => kvp.Key.Id);
-			lvLocutions.SetColumnDetails(chLocutionContent,
+			lvLocutions.SetColumnDetails<KeyValuePair<Locution, ArgumentationModelCanonicityRecord>>(chLocutionContent,
 			                             kvp => kvp.Key.Content, 
 			                             null, 
 			                             true,
 			                             true);
-			lvLocutions.SetColumnDetails(chLocutionSpeaker,
+			lvLocutions.SetColumnDetails<KeyValuePair<Locution, ArgumentationModelCanonicityRecord>>(chLocutionSpeaker,
 			                             kvp => UiUtils.SpeakerToDisplay(kvp.Key.Speaker, m_larm.ArgumentationModelWindow.Options.Anonymise), 
 			                             null, 
 			                             true);
-			lvLocutions.SetColumnDetails(chLocutionCanonicity,
+			lvLocutions.SetColumnDetails<KeyValuePair<Locution, ArgumentationModelCanonicityRecord>>(chLocutionCanonicity,
 			                             kvp => DataConversion.DoubleToTextPercent(kvp.Value.Canonicity, 2),
 			                             kvp => kvp.Value.Canonicity);
 
@@ -106,7 +105,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 		}
 		
 
-		protected override CanonicityAnalyser Analyser => m_ana;
+		protected override Analyser Analyser => m_ana;
 
 		protected override string GetSecondaryParametersText()
 		{
@@ -121,7 +120,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
 			lvLocutions.BeginUpdate();
 			lvLocutions.ClearEntities();
-			lvLocutions.AddEntities(Analyser.LocutionCanonicities);
+			lvLocutions.AddEntities(m_ana.LocutionCanonicities);
 			lvLocutions.SortBy(chLocutionCanonicity, true);
 			lvLocutions.EndUpdate();
 			
@@ -130,7 +129,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			// Themes are sorted by DependencySortKey so each parent node already exists when its
 			// children look it up. If a parent theme is not linked, FindNodes finds nothing and
 			// the theme becomes a root node.
-			foreach (KeyValuePair<Theme, ContextCanonicityRecord> kvp in Analyser.LinkedThemeCanonicities.OrderBy(kvp => kvp.Key.DependencySortKey)) {
+			foreach (KeyValuePair<Theme, ContextCanonicityRecord> kvp in m_ana.LinkedThemeCanonicities.OrderBy(kvp => kvp.Key.DependencySortKey)) {
 				Theme thParent = kvp.Key.ParentTheme;
 				TreeListNode tlnoParent = tlThemes.FindNodes(tlno => tlno.Tag is Theme th && th == thParent).FirstOrDefault();
 				AppendContextElementKindNode(tlThemes, kvp.Key, kvp.Value, tlnoParent);
@@ -143,15 +142,15 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			tlPositions.ClearNodes();
 			// Without an embedded context there are no themes to group positions under, so the
 			// tree stays empty.
-			if (Analyser.Dataset.EmbeddedContext != null)
+			if (m_ana.Dataset.EmbeddedContext != null)
 			{
 				// Every theme of the context is added as a grouping node, even one without linked
 				// positions. Each linked position then goes under its owner theme.
-				foreach (Theme th in Analyser.Dataset.EmbeddedContext.Themes.OrderBy(th => th.DependencySortKey))
+				foreach (Theme th in m_ana.Dataset.EmbeddedContext.Themes.OrderBy(th => th.DependencySortKey))
 				{
 					TreeListNode tlnoParent = tlPositions.FindNodes(tlno => tlno.Tag is Theme th1 && th1 == th.ParentTheme).FirstOrDefault();
 					TreeListNode tlnoParent2 = AppendContextElementKindNode(tlPositions, th, tlnoParent);
-					foreach (KeyValuePair<Position, ContextCanonicityRecord> kvp in Analyser.LinkedPositionCanonicities
+					foreach (KeyValuePair<Position, ContextCanonicityRecord> kvp in m_ana.LinkedPositionCanonicities
 					                                                                        .Where(kvp => kvp.Key.OwnerTheme == th))
 					{
 						AppendContextElementKindNode(tlPositions, kvp.Key, kvp.Value, tlnoParent2);
@@ -169,7 +168,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 		/// </summary>
 		private TreeListNode AppendContextElementKindNode(TreeList tl, ContextElement cxe, TreeListNode tlnoParent)
 		{
-			TreeListNode tlnoNode = tl.AppendNode(new object[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers),
+			TreeListNode tlnoNode = tl.AppendNode(new object[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false),
 			                                                     null },
 			                                      tlnoParent);
 			tlnoNode.Tag = cxe;
@@ -183,7 +182,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 		{
 			// The raw fraction is stored, and the column's P2 format renders it, e.g. 0.8567 as a
 			// two-decimal percentage.
-			TreeListNode tlnoNode = tl.AppendNode(new object[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers),
+			TreeListNode tlnoNode = tl.AppendNode(new object[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false),
 			                                                     cxcr.Canonicity},
 			                                      tlnoParent);
 			tlnoNode.Tag = cxe;
@@ -261,19 +260,19 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 		
 		private void ExportPropositionCanonicityData()
 		{
-			string str = Analyser.ComposeLocutionCanonicitiesTable(2);
+			string str = m_ana.ComposeLocutionCanonicitiesTable(2);
 			ServiceFacade.ExportSaveText(m_larm, "Locution Canonicity", str);
 		}
 		
 		private void ExportThemeCanonicityData()
 		{
-			string str = Analyser.ComposeLinkedThemeCentralitiesTable(2);
+			string str = m_ana.ComposeLinkedThemeCentralitiesTable(2);
 			ServiceFacade.ExportSaveText(m_larm, "Theme Canonicity", str);
 		}
 		
 		private void ExportPositionCanonicityData()
 		{
-			string str = Analyser.ComposeLinkedPositionCentralitiesTable(2);
+			string str = m_ana.ComposeLinkedPositionCentralitiesTable(2);
 			ServiceFacade.ExportSaveText(m_larm, "Position Canonicity", str);
 		}
 		

@@ -339,7 +339,7 @@ internal class PageAnalyserCentrality: PageAnalyserArgumentationModel
 	/// Exposes the analyser under its concrete type, so members specific to centrality are
 	/// reachable without a cast.
 	/// </summary>
-	protected override CentralityAnalyser Analyser => m_ana;
+	protected override Analyser Analyser => m_ana;
 
 	/// <summary>
 	/// Rebuilds all three views from the analyser's current results. Each view is cleared first, so
@@ -350,7 +350,7 @@ internal class PageAnalyserCentrality: PageAnalyserArgumentationModel
 		//
 		lvPropositions.BeginUpdate();
 		lvPropositions.ClearEntities();
-		lvPropositions.AddEntities<KeyValuePair<Proposition,PropositionCentralityRecord>>(Analyser.PropositionCentralities);
+		lvPropositions.AddEntities<KeyValuePair<Proposition,PropositionCentralityRecord>>(m_ana.PropositionCentralities);
 		// Rows are ordered by overall relative centrality.
 		lvPropositions.SortBy(chOverallRelative,true);
 		lvPropositions.EndUpdate();
@@ -358,12 +358,12 @@ internal class PageAnalyserCentrality: PageAnalyserArgumentationModel
 		tlThemes.BeginUpdate();
 		tlThemes.ClearNodes();
 		// Without an embedded context, both trees stay empty after clearing.
-		if (Analyser.Dataset.EmbeddedContext!=null)
+		if (m_ana.Dataset.EmbeddedContext!=null)
 			{
 			// Themes are added in DependencySortKey order so that a parent's node already exists
 			// when its children look it up. If the parent isn't linked, or the theme has no
 			// parent, FirstOrDefault yields null and the node is appended with no parent.
-			foreach (KeyValuePair<Theme,ContextCentralityRecord> kvp in Analyser.LinkedThemeCentralities
+			foreach (KeyValuePair<Theme,ContextCentralityRecord> kvp in m_ana.LinkedThemeCentralities
 				.OrderBy(kvp=> kvp.Key.DependencySortKey)
 				)
 				{
@@ -382,11 +382,11 @@ internal class PageAnalyserCentrality: PageAnalyserArgumentationModel
 		//
 		tlPositions.BeginUpdate();
 		tlPositions.ClearNodes();
-		if (Analyser.Dataset.EmbeddedContext!=null)
+		if (m_ana.Dataset.EmbeddedContext!=null)
 			{
 			// This tree holds every theme of the embedded context, linked or not, so that each
 			// position can sit under its owner theme. Only positions get a centrality value.
-			foreach (Theme th in Analyser.Dataset.EmbeddedContext.Themes
+			foreach (Theme th in m_ana.Dataset.EmbeddedContext.Themes
 				.OrderBy(th=> th.DependencySortKey)
 				)
 				{
@@ -399,7 +399,7 @@ internal class PageAnalyserCentrality: PageAnalyserArgumentationModel
 				TreeListNode tlnoTheme= AppendContextElementKindNode(tlPositions,th,tlnoParent);
 				// Every theme scans the full position set, so the cost grows as themes ×
 				// positions.
-				foreach (KeyValuePair<Position,ContextCentralityRecord> kvp in Analyser.LinkedPositionCentralities
+				foreach (KeyValuePair<Position,ContextCentralityRecord> kvp in m_ana.LinkedPositionCentralities
 					.Where(kvp=> (Item)kvp.Key.OwnerTheme==(Item)th)
 					)
 					{
@@ -476,19 +476,19 @@ internal class PageAnalyserCentrality: PageAnalyserArgumentationModel
 		{
 		// The same 2 is passed here as to DoubleToTextPercent for the on-screen relative columns.
 		// Change both together to keep the export and the display alike.
-		string tsvText= Analyser.ComposePropositionCentralitiesTable(2);
+		string tsvText= m_ana.ComposePropositionCentralitiesTable(2);
 		ServiceFacade.ExportSaveText(m_larm,"Proposition Centrality",tsvText);
 		}
 
 	private void ExportThemeCentralityData()
 		{
-		string tsvText= Analyser.ComposeLinkedThemeCentralitiesTable(2);
+		string tsvText= m_ana.ComposeLinkedThemeCentralitiesTable(2);
 		ServiceFacade.ExportSaveText(m_larm,"Theme Centrality",tsvText);
 		}
 
 	private void ExportPositionCentralityData()
 		{
-		string tsvText= Analyser.ComposeLinkedPositionCentralitiesTable(2);
+		string tsvText= m_ana.ComposeLinkedPositionCentralitiesTable(2);
 		ServiceFacade.ExportSaveText(m_larm,"Position Centrality",tsvText);
 		}
 

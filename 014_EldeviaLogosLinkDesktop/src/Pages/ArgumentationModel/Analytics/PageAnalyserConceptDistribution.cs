@@ -5,7 +5,7 @@ using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.ArgumentationEngine.Analytics.ConceptDistribution;
-using Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
+using static Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
 using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.OntologyEngine;
 using System;
@@ -73,7 +73,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			itpkAgent.SelectedItem = m_ana.Agent;
 		}
 
-		protected override ConceptDistributionAnalyser Analyser => m_ana;
+		protected override Common.Analyser Analyser => m_ana;
 
 		internal override void ProcessDpiScaling(DpiScaler dpisc)
 		{
@@ -88,17 +88,17 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			// Concepts with no points show blank cells instead of percentages. Ties in frequency
 			// are ordered by key, so the text stays the same between refreshes.
 			if (cdr.Points.Count == 0) return string.Empty;
-			else return cdr.SpeakerFrequencies.OrderByDescending(kvp => kvp.Value.Frequency).ThenBy(kvp => kvp.Key).Select(kvp => m_larm.ArgumentationModelElementToDisplay(kvp.Key) + ": " + DataConversion.DoubleToTextPercent(kvp.Value.Percentage, 2)).MakeList(" / ");
+			else return cdr.SpeakerFrequencies.OrderByDescending(kvp => kvp.Value.Count).ThenBy(kvp => kvp.Key).Select(kvp => m_larm.ArgumentationModelElementToDisplay(kvp.Key) + ": " + DataConversion.DoubleToTextPercent(kvp.Value.Presence, 2)).MakeList(" / ");
 		}
 		private string GetAgentsText(ConceptDistributionRecord cdr)
 		{
 			if (cdr.Points.Count == 0) return string.Empty;
-			else return cdr.AgentFrequencies.OrderByDescending(kvp => kvp.Value.Frequency).ThenBy(kvp => kvp.Key).Select(kvp => UiUtils.ContextElementToDisplay(kvp.Key, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true) + ": " + DataConversion.DoubleToTextPercent(kvp.Value.Percentage, 2)).MakeList(" / ");
+			else return cdr.AgentFrequencies.OrderByDescending(kvp => kvp.Value.Count).ThenBy(kvp => kvp.Key).Select(kvp => UiUtils.ContextElementToDisplay(kvp.Key, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true) + ": " + DataConversion.DoubleToTextPercent(kvp.Value.Presence, 2)).MakeList(" / ");
 		}
 		private string GetArgumentationRolesText(ConceptDistributionRecord cdr)
 		{
 			if (cdr.Points.Count == 0) return string.Empty;
-			else return cdr.ArgumentationRoleFrequencies.OrderByDescending(kvp => kvp.Value.Frequency).ThenBy(kvp => kvp.Key).Select(kvp => ArgumentationRoleEnum.GetFlagText(kvp.Key, true) + ": " + DataConversion.DoubleToTextPercent(kvp.Value.Percentage, 2)).MakeList(" / ");
+			else return cdr.ArgumentationRoleFrequencies.OrderByDescending(kvp => kvp.Value.Count).ThenBy(kvp => kvp.Key).Select(kvp => ArgumentationRoleEnum.GetFlagText(kvp.Key, true) + ": " + DataConversion.DoubleToTextPercent(kvp.Value.Presence, 2)).MakeList(" / ");
 		}
 
 		protected internal override void ShowData()
@@ -247,7 +247,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 		private Concept GetSelectedConcept() => lvArgumentationSituation.GetSelectedEntity<KeyValuePair<Concept, ConceptDistributionRecord>>().Key;
 		private void ExportConceptDistributionData()
 		{
-			string table = Analyser.ComposeConceptDistributionTable(2);
+			string table = m_ana.ComposeConceptDistributionTable(2);
 
 			ServiceFacade.ExportSaveText(m_larm, "Concept Distribution", table);
 		}

@@ -58,7 +58,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
             laOverallWeightedCoverage.Text = string.Empty;
         }
 
-        protected override ContextCoverageAnalyser Analyser => m_ana;
+        protected override Analyser Analyser => m_ana;
 
         protected override string GetSecondaryParametersText()
             => string.Join("; ", $"β: {DataConversion.DecimalToText(nudBeta.Value)}");
@@ -94,12 +94,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
             // Without an embedded context this tree is only cleared, so it shows empty.
             // BeginUpdate and EndUpdate still stay paired.
-            if (Analyser.Dataset.EmbeddedContext is not null)
+            if (m_ana.Dataset.EmbeddedContext is not null)
             {
                 // Themes are ordered by DependencySortKey so a parent theme's node is appended
                 // before its children look it up. If a parent theme is not itself a linked key,
                 // the lookup yields null and the child goes to the root.
-                foreach (var th_kvp in (from kvp in Analyser.PropositionsOfLinkedThemes
+                foreach (var th_kvp in (from kvp in m_ana.PropositionsOfLinkedThemes
                                         orderby kvp.Key.DependencySortKey
                                         select kvp))
                 {
@@ -120,18 +120,18 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
             tlPositions.BeginUpdate();
             tlPositions.ClearNodes();
 
-            if (Analyser.Dataset.EmbeddedContext is not null)
+            if (m_ana.Dataset.EmbeddedContext is not null)
             {
                 // Every theme of the embedded context gets a node here, linked or not. Each serves
                 // as the parent for the linked positions it owns.
-                foreach (var th in (from _th in Analyser.Dataset.EmbeddedContext.Themes
+                foreach (var th in (from _th in m_ana.Dataset.EmbeddedContext.Themes
                                     orderby _th.DependencySortKey
                                     select _th))
                 {
                     var tlnThParent = tlPositions.FindNodes(tln => tln.Tag is Theme _th && _th == th.ParentTheme).FirstOrDefault();
                     var tlnTh = AppendContextElementKindNode(tlPositions, th, tlnThParent);
 
-                    foreach (var po_kvp in from kvp in Analyser.PropositionsOfLinkedPositions
+                    foreach (var po_kvp in from kvp in m_ana.PropositionsOfLinkedPositions
                                            where kvp.Key.OwnerTheme == th
                                            select kvp)
                     {
@@ -150,9 +150,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
             tlAgents.BeginUpdate();
             tlAgents.ClearNodes();
 
-            if (Analyser.Dataset.EmbeddedContext is not null)
+            if (m_ana.Dataset.EmbeddedContext is not null)
             {
-                foreach (var th in (from _th in Analyser.Dataset.EmbeddedContext.Themes
+                foreach (var th in (from _th in m_ana.Dataset.EmbeddedContext.Themes
                                     orderby _th.DependencySortKey
                                     select _th))
                 {
@@ -162,7 +162,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
                     // Agents are matched to a theme through the OwnerTheme of their root ancestor,
                     // compared by Identifier. They are sorted so a parent agent's node exists
                     // before its children.
-                    foreach (var ag_kvp in from kvp in Analyser.SpeakersOfLinkedAgents
+                    foreach (var ag_kvp in from kvp in m_ana.SpeakersOfLinkedAgents
                                            where kvp.Key.RootAncestor.OwnerTheme?.Identifier == th.Identifier
                                            orderby kvp.Key.DependencySortKey
                                            select kvp)
@@ -189,7 +189,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         private TreeListNode AppendContextElementKindNode(TreeList tl, ContextElement cxe, TreeListNode tlnoParent)
         {
             // The count cell stays null, so structural theme rows show no element count.
-            var tln = tl.AppendNode(new object[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers), null }, tlnoParent);
+            var tln = tl.AppendNode(new object[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false), null }, tlnoParent);
 
             tln.Tag = cxe;
             // The image key is the runtime type name, which needs the lists loaded in the
@@ -202,7 +202,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         private TreeListNode AppendContextElementKindNode(TreeList tl, ContextElement cxe, IEnumerable<ArgumentationModelElement> armes, TreeListNode tlnoParent)
         {
             // armes is enumerated twice, once for the count and once for the child rows.
-            var tln = tl.AppendNode(new object[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers), armes.Count() }, tlnoParent);
+            var tln = tl.AppendNode(new object[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false), armes.Count() }, tlnoParent);
 
             tln.Tag = cxe;
             tln.StateImageIndex = imglsMain.Images.IndexOfKey(cxe.GetType().Name);
@@ -262,28 +262,28 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
         private void ExportContextCoverageData()
         {
-            var s = Analyser.ComposeCoverageTable(2);
+            var s = m_ana.ComposeCoverageTable(2);
 
             ServiceFacade.ExportSaveText(m_larm, "Context Coverage", s);
         }
 
         private void ExportPropositionsOfLinkedThemesData()
         {
-            var s = Analyser.ComposePropositionsOfLinkedThemesTable();
+            var s = m_ana.ComposePropositionsOfLinkedThemesTable();
 
             ServiceFacade.ExportSaveText(m_larm, "Propositions of Linked Themes", s);
         }
 
         private void ExportPropositionsOfLinkedPositionsData()
         {
-            var s = Analyser.ComposePropositionsOfLinkedPositionsTable();
+            var s = m_ana.ComposePropositionsOfLinkedPositionsTable();
 
             ServiceFacade.ExportSaveText(m_larm, "Propositions of Linked Positions", s);
         }
 
         private void ExportSpeakersOfLinkedAgentsData()
         {
-            var s = Analyser.ComposeSpeakersOfLinkedAgentsTable();
+            var s = m_ana.ComposeSpeakersOfLinkedAgentsTable();
 
             ServiceFacade.ExportSaveText(m_larm, "Speakers of Linked Agents", s);
         }

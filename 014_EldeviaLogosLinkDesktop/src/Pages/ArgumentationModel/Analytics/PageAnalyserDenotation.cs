@@ -1,6 +1,4 @@
-using DevExpress.Utils;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using Eldevia.Basics.WinForms;
 using Eldevia.LogosLink.ArgumentationEngine;
@@ -10,6 +8,7 @@ using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.Desktop.Controls;
 using Eldevia.LogosLink.Desktop.Properties;
 using Eldevia.LogosLink.OntologyEngine;
+using Denotation = Eldevia.LogosLink.ArgumentationEngine.Denotation;
 
 namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 {
@@ -70,7 +69,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
         //-----------------------------------------------
 
-        protected override DenotationAnalyser Analyser
+        protected override Analyser Analyser
         {
             get
             {
@@ -92,7 +91,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         {
             // Without results the trees are left as they are. They are neither cleared nor
             // rebuilt.
-            if (m_ana.Status != Common.AnalyserStatus.ResultsAvailable)
+            if (m_ana.Status != Common.AnalyserStatus.FinishedSuccess)
             {
                 return;
             }
@@ -331,19 +330,19 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
         private void ExportReferringDenotationsData()
         {
-            string csv = Analyser.ComposeReferringDenotationsTable();
+            string csv = m_ana.ComposeReferringDenotationsTable();
             ServiceFacade.ExportSaveText(m_larm, "Referring Denotations", csv);
         }
 
         private void ExportCategoryCountData()
         {
-            string csv = Analyser.ComposeCategoryCountsTable();
+            string csv = m_ana.ComposeCategoryCountsTable();
             ServiceFacade.ExportSaveText(m_larm, "Category Counts", csv);
         }
 
         private void ExportTermCountData()
         {
-            string csv = Analyser.ComposeTermCountsTable();
+            string csv = m_ana.ComposeTermCountsTable();
             ServiceFacade.ExportSaveText(m_larm, "Term Counts", csv);
         }
 

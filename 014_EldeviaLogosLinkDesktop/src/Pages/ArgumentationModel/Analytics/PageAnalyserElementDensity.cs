@@ -54,7 +54,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
             m_ana = new ElementDensityAnalyser(m_larm.ArgumentationModel);
         }
 
-        protected override ElementDensityAnalyser Analyser => m_ana;
+        protected override Common.Analyser Analyser => m_ana;
 
         /// <summary>
         /// Show results.
@@ -155,7 +155,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         {
             // The export takes its text from the analyser rather than from the tree, so collapsing
             // or resizing the tree does not change the exported table.
-            var strData = Analyser.ComposeDensitiesTable(2);
+            var strData = m_ana.ComposeDensitiesTable(2);
             ExportSaveText(m_larm, "Element Density", strData);
         }
 

@@ -1,5 +1,6 @@
 namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics;
 
+using Eldevia.Basics.DataTypes;
 using AA = Eldevia.LogosLink.Common.Analytics.LexicalCollocation;
 
 /// <summary>
@@ -34,7 +35,7 @@ internal class PageAnalyserLexicalCollocation : PageAnalyserArgumentationModel {
     #region Protected Properties
 
     /// <inheritdoc/>
-    protected override AA.LexicalCollocationAnalyser Analyser => m_ana;
+    protected override Common.Analyser Analyser => m_ana;
 
     #endregion
 
@@ -48,7 +49,7 @@ internal class PageAnalyserLexicalCollocation : PageAnalyserArgumentationModel {
         m_betSortBy.AllItems[SortBy.Minimum].Text = "Minimum Distance";
         m_betSortBy.AllItems[SortBy.Average].Text = "Average Distance";
         m_betSortBy.AllItems[SortBy.Maximum].Text = "Maximum Distance";
-        UiUtils.LoadDropDownMenuEnum(tsddbuSortBy, m_betSortBy, 1);
+        UiUtils.LoadDropDownMenuEnum(tsddbuSortBy, m_betSortBy, [1]);
         new Managers.CheckItemSetManagerToolStrip<SortBy>(
             tsddbuSortBy,
             () => m_sb,
@@ -117,7 +118,7 @@ internal class PageAnalyserLexicalCollocation : PageAnalyserArgumentationModel {
         // results.
         RefreshUI();
         // Until an analysis completes, the counts and the chart keep whatever they last showed.
-        if (m_ana.Status != AnalyserStatus.CompletedOk) {
+        if (m_ana.Status != Common.AnalyserStatus.FinishedSuccess) {
             return;
         }
         laFocusWordOccurrenceCount.Text = Basics.DataProcessing.DataConversion.Int32ToTextCount(m_ana.FocusWordOccurrenceCount);
@@ -162,7 +163,7 @@ internal class PageAnalyserLexicalCollocation : PageAnalyserArgumentationModel {
     };
 
     private void ExportCollocationsData() {
-        var tx = Analyser.ComposeCollocationsTable(2);
+        var tx = m_ana.ComposeCollocationsTable(2);
         ServiceFacade.ExportSaveText(m_larm, "Lexical Collocations", tx);
     }
 
@@ -295,7 +296,6 @@ internal class PageAnalyserLexicalCollocation : PageAnalyserArgumentationModel {
         // 
         this.txFocusWord.Location = new System.Drawing.Point(3, 0);
         this.txFocusWord.Name = "txFocusWord";
-        this.txFocusWord.PlaceholderText = "Focus word";
         this.txFocusWord.Size = new System.Drawing.Size(150, 23);
         this.txFocusWord.TabIndex = 0;
         this.txFocusWord.TextChanged += new System.EventHandler(this.txFocusWord_TextChanged);

@@ -22,7 +22,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
         protected override string GetBaseImageName() => "Collocation";
 
-        protected override LexicalSemanticCollocationAnalyser Analyser => m_ana;
+        protected override Common.Analyser Analyser => m_ana;
 
 
         // ?????? INTERNAL INTERFACE ????????????????????????????????????????????????????????????????????????????????????????????????
@@ -66,7 +66,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         internal protected override void ShowData() {
             RefreshUI();
             // Unless the analysis is Valid, the counts and chart are left as they are.
-            if (m_ana.Status != Common.AnalyserStatus.Valid) 
+            if (m_ana.Status != Common.AnalyserStatus.FinishedSuccess) 
                 return;
             laFocusWordOccurrenceCount.Text = DataConversion.Int32ToTextCount(m_ana.FocusWordOccurrenceCount);
             laCollocationCount.Text = DataConversion.Int32ToTextCount(m_ana.CollocationCount);
@@ -164,7 +164,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         private void ExportCollocationsData() {
             // The data export is composed by the analyser, not taken from the chart, so it does
             // not follow the chart's sort.
-            string BodyContent = Analyser.ComposeCollocationsTable(Common.TabularTextComposer.ExportFormat.Rtf);
+            string BodyContent = m_ana.ComposeCollocationsTable(2);
             ServiceFacade.ExportSaveText(m_larm, "Lexical/Semantic Collocations", BodyContent);
         }
         
@@ -399,7 +399,6 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
             // 
             txFocusWord.Location = new System.Drawing.Point(3, 0);
             txFocusWord.Name = "txFocusWord";
-            txFocusWord.PlaceholderText = "Focus word";
             txFocusWord.Size = new System.Drawing.Size(150, 23);
             txFocusWord.TabIndex = 0;
             txFocusWord.TextChanged += txFocusWord_TextChanged;

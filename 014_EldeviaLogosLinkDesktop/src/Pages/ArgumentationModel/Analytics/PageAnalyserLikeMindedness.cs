@@ -73,7 +73,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			// replaces the 200 x 200 sizes set in the designer.
 			var ds = new DpiScaler(0, DeviceDpi);
 
-			var sz = (km_szChart * Convert.ToSingle(ds.TransformScaling)).ToSize();
+			var sz = new SizeF(km_szChart.Width * Convert.ToSingle(ds.TransformScaling), km_szChart.Height * Convert.ToSingle(ds.TransformScaling)).ToSize();
 
 			hmSpeakersPairCommonAdherences.Size = sz;
 			hmSpeakersPairAgreementFactor.Size = sz;
@@ -98,7 +98,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			laInterAgentAgreementFactorDispersion.Text = String.Empty;
 			}
 
-		protected override LikeMindednessAnalyser Analyser
+		protected override Analyser Analyser
 			{
 			get
 				{
@@ -112,7 +112,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			// Every statement below reads analyser results, so they run only when Status is
 			// ResultOk. Otherwise the method stops after RefreshUI, and labels and charts are left
 			// as they are.
-			if (Analyser.Status != AnalyserStatus.ResultOk)
+			if (m_ana.Status != AnalyserStatus.FinishedSuccess)
 				{
 				return;
 				}
@@ -425,7 +425,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			strLabels.AddRange(from sp in sorted_speakers
 			                   select m_larm.ArgumentationModelElementToDisplay(sp));
 
-			labels = new ImmutableIndexList<string>(strLabels);
+			labels = strLabels.AsReadOnly();
 
 			int iSpeaker1 = 0;
 			foreach (var speaker1 in sorted_speakers)
@@ -438,8 +438,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 					// Pairs with no record become NaN rather than 0, so a missing pair never reads
 					// as zero like-mindedness. Values are rounded to four decimals to match the
 					// 0.00% cell labels: 0.123456 becomes 0.1235 and shows as 12.35%.
-					values_cmn_adherences[iSpeaker1, iSpeaker2] = record is null ? Double.NaN : Double.Round(record.CommonAdherencesRelative, 4);
-					values_agree_factor[iSpeaker1, iSpeaker2] = record is null ? Double.NaN : Double.Round(record.AgreementFactor, 4);
+					values_cmn_adherences[iSpeaker1, iSpeaker2] = record is null ? Double.NaN : Math.Round(record.CommonAdherencesRelative, 4);
+					values_agree_factor[iSpeaker1, iSpeaker2] = record is null ? Double.NaN : Math.Round(record.AgreementFactor, 4);
 
 					iSpeaker2++;
 					}
@@ -471,7 +471,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			                                                 true)
 			                  );
 
-			labels = new ImmutableIndexList<string>(strLabels);
+			labels = strLabels.AsReadOnly();
 
 			int iAgent1 = 0;
 			foreach (var agent1 in sorted_agents)
@@ -481,8 +481,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 					{
 					var record = upsetData[agent1, agent2];
 
-					values_cmn_adherences[iAgent1, iAgent2] = record is null ? Double.NaN : Double.Round(record.CommonAdherencesRelative, 4);
-					values_agree_factor[iAgent1, iAgent2] = record is null ? Double.NaN : Double.Round(record.AgreementFactor, 4);
+					values_cmn_adherences[iAgent1, iAgent2] = record is null ? Double.NaN : Math.Round(record.CommonAdherencesRelative, 4);
+					values_agree_factor[iAgent1, iAgent2] = record is null ? Double.NaN : Math.Round(record.AgreementFactor, 4);
 
 					iAgent2++;
 					}
@@ -550,21 +550,21 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
 		private void ExportSpeakerPositionAdherencesData()
 			{
-			string strText = Analyser.ComposeSpeakerPositionAdherencesTable();
+			string strText = m_ana.ComposeSpeakerPositionAdherencesTable();
 
 			ServiceFacade.ExportSaveText(m_larm, "Like-Mindedness, Speaker Position Adherences", strText);
 			}
 
 		private void ExportSpeakerPairLikeMindednessData()
 			{
-			string strText = Analyser.ComposeSpeakerPairLikeMindednessTable(2);
+			string strText = m_ana.ComposeSpeakerPairLikeMindednessTable(2);
 
 			ServiceFacade.ExportSaveText(m_larm, "Like-Mindedness, Speaker Pairs", strText);
 			}
 
 		private void ExportSpeakerBySpeakerLikeMindednessData()
 			{
-			string strText = Analyser.ComposeSpeakerAverageLikeMindednessTable(2);
+			string strText = m_ana.ComposeSpeakerAverageLikeMindednessTable(2);
 
 			ServiceFacade.ExportSaveText(m_larm, "Like-Mindedness, By Speaker", strText);
 			}
@@ -586,28 +586,28 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
 		private void ExportAgentPositionAdherencesData()
 			{
-			string strText = Analyser.ComposeLinkedAgentPositionAdherencesTable();
+			string strText = m_ana.ComposeLinkedAgentPositionAdherencesTable();
 
 			ServiceFacade.ExportSaveText(m_larm, "Like-Mindedness, Linked Agent Position Adherences", strText);
 			}
 
 		private void ExportAgentPairLikeMindednessData()
 			{
-			string strText = Analyser.ComposeLinkedAgentPairLikeMindednessTable(2);
+			string strText = m_ana.ComposeLinkedAgentPairLikeMindednessTable(2);
 
 			ServiceFacade.ExportSaveText(m_larm, "Like-Mindedness, Linked Agent Pairs", strText);
 			}
 
 		private void ExportAgentByAgentLikeMindednessData()
 			{
-			string strText = Analyser.ComposeLinkedAgentAverageLikeMindednessTable(2);
+			string strText = m_ana.ComposeLinkedAgentAverageLikeMindednessTable(2);
 
 			ServiceFacade.ExportSaveText(m_larm, "Like-Mindedness, By Linked Agent", strText);
 			}
 
 		private void ExportIntraAgentSpeakerLikeMindednessData()
 			{
-			string strText = Analyser.ComposeIntraAgentSpeakerLikeMindednessTable(2);
+			string strText = m_ana.ComposeIntraAgentSpeakerLikeMindednessTable(2);
 
 			ServiceFacade.ExportSaveText(m_larm, "Like-Mindedness, Intra-Agent Speaker Average", strText);
 			}

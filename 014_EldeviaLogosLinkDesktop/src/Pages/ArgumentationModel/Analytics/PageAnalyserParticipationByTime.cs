@@ -48,7 +48,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics {
 			// The 600×500 base size is scaled by the factor for this control's DPI. A factor of
 			// 1.5 gives 900×750.
 			DpiScaler dpi = new DpiScaler(0,this.DeviceDpi);
-			Size szNew = (PageAnalyserParticipationByTime.km_szChart*Convert.ToSingle(dpi.TransformScaling)).ToSize();
+			Size szNew = new SizeF(PageAnalyserParticipationByTime.km_szChart.Width * Convert.ToSingle(dpi.TransformScaling), PageAnalyserParticipationByTime.km_szChart.Height * Convert.ToSingle(dpi.TransformScaling)).ToSize();
 
 			this.chaLocutions.Size=this.chaCounts.Size=this.chaTimes.Size=this.chaSpeed.Size=szNew;
 
@@ -62,7 +62,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics {
 
 		protected override string GetBaseImageName() { return "Participation"; }
 
-		protected override ParticipationByTimeAnalyser Analyser => this.m_ana;
+		protected override Common.Analyser Analyser => this.m_ana;
 
 		/// <summary>
 		/// Rebuilds all four charts from the analyser's current blocks. It may run repeatedly, so
@@ -167,7 +167,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics {
 			foreach(KeyValuePair<TimeBlock,(BlockResults block,IReadOnlyDictionary<Speaker,SpeakerResultsByTime> speakers)> kvpTimeCur in this.m_ana.SpeakerParticipation) {
 				// Points sit at the block's midpoint. A 30 s block starting at 1:00 is plotted at
 				// 1:15.
-				TimeSpan spMid = kvpTimeCur.Key.Start+this.m_ana.TimeBlockDuration/2;
+				TimeSpan spMid = kvpTimeCur.Key.Start+new TimeSpan(this.m_ana.TimeBlockDuration.Ticks/2);
 
 				seSpeakerCount.Points.Add(new SeriesPoint(spMid,kvpTimeCur.Value.block.SpeakerCount));
 				seLocutionCount.Points.Add(new SeriesPoint(spMid,kvpTimeCur.Value.block.LocutionCount));
@@ -209,7 +209,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics {
 			tsTimes.GridSpacing=this.m_ana.TimeBlockDuration.TotalSeconds;
 
 			foreach(KeyValuePair<TimeBlock,(BlockResults block,IReadOnlyDictionary<Speaker,SpeakerResultsByTime> speakers)> kvpTimeCur in this.m_ana.SpeakerParticipation) {
-				TimeSpan spMid = kvpTimeCur.Key.Start+this.m_ana.TimeBlockDuration/2;
+				TimeSpan spMid = kvpTimeCur.Key.Start+new TimeSpan(this.m_ana.TimeBlockDuration.Ticks/2);
 
 				foreach(KeyValuePair<Speaker,Series> kvpSpeakerSeries in dicTimesSeries) {
 					kvpSpeakerSeries.Value.Points.Add(new SeriesPoint(spMid,kvpTimeCur.Value.speakers[kvpSpeakerSeries.Key].SpeakingTime.TotalSeconds));
@@ -247,7 +247,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics {
 			tsSpeed.GridSpacing=this.m_ana.TimeBlockDuration.TotalSeconds;
 
 			foreach(KeyValuePair<TimeBlock,(BlockResults block,IReadOnlyDictionary<Speaker,SpeakerResultsByTime> speakers)> kvpTimeCur in this.m_ana.SpeakerParticipation) {
-				TimeSpan spMid = kvpTimeCur.Key.Start+this.m_ana.TimeBlockDuration/2;
+				TimeSpan spMid = kvpTimeCur.Key.Start+new TimeSpan(this.m_ana.TimeBlockDuration.Ticks/2);
 
 				seSpeed.Points.Add(new SeriesPoint(spMid,kvpTimeCur.Value.block.AverageUtteranceSpeed));
 
@@ -273,7 +273,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics {
 		#endregion
 
 		private void ExportSpeakerParticipationData() {
-			string stbCsv = this.Analyser.ComposeSpeakerParticipationTable(2);
+			string stbCsv = this.m_ana.ComposeSpeakerParticipationTable(2);
 
 			ServiceFacade.ExportSaveText(this.m_larm,"Speaker Participation by Time",stbCsv);
 		}

@@ -47,7 +47,7 @@ internal class PageAnalyserParticipationByUnit : PageAnalyserArgumentationModel
         AddExportCommand("Speaker Utterance Speed Chart", null, ExportSpeakerUtteranceSpeedChart);
         var dpiscaler = new DpiScaler(ItemScaling.None, DeviceDpi);
         // A factor of 1.5 turns 600 × 500 into 900 × 750.
-        var szChart_actual = (km_szChart * System.Convert.ToSingle(dpiscaler.TransformScaling)).ToSize();
+        var szChart_actual = new SizeF(km_szChart.Width * System.Convert.ToSingle(dpiscaler.TransformScaling), km_szChart.Height * System.Convert.ToSingle(dpiscaler.TransformScaling)).ToSize();
         chaLocutions.Size = szChart_actual;
         chaCounts.Size = szChart_actual;
         chaUnits.Size = szChart_actual;
@@ -57,15 +57,15 @@ internal class PageAnalyserParticipationByUnit : PageAnalyserArgumentationModel
         // handlers write into m_ana.
         m_ana = new ParticipationByUnitAnalyser(m_larm.ArgumentationModel);
 
-        // None is kept out of the choices, so the handler's cast never sees it.
-        ecbUnit.SetUp(BetterEnums.ParticipationUnitTypeEnum, bei => bei.Value != ParticipationUnitType.None);
+        // Unknown is kept out of the choices, so the handler's cast never sees it.
+        ecbUnit.SetUp(BetterEnums.ParticipationUnitTypeEnum, bei => bei.Value != ParticipationUnitType.Unknown);
         ecbUnit.SelectedEnumItem = m_ana.UnitType;
         nudUnitBlockLength.Value = m_ana.UnitBlockLength;
     }
 
     protected override string GetBaseImageName() => "Participation";
 
-    protected override ParticipationByUnitAnalyser Analyser => m_ana;
+    protected override Common.Analyser Analyser => m_ana;
 
     // Shows all our output data in its charts.
     protected internal override void ShowData() {
@@ -227,10 +227,10 @@ internal class PageAnalyserParticipationByUnit : PageAnalyserArgumentationModel
     }
 
     /// <summary>
-    /// Exports the participation table as JSON text.
+    /// Exports the participation table as text.
     /// </summary>
     private void ExportSpeakerParticipationData() {
-        var str = Analyser.ComposeSpeakerParticipationTable(ESpeakerParticipationByUnitOutputFormat.Json);
+        var str = m_ana.ComposeSpeakerParticipationTable(2);
         ServiceFacade.ExportSaveText(m_larm, "Speaker Participation by Units", str);
     }
 

@@ -4,22 +4,19 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using DevExpress.XtraCharts;
 using DevExpress.Drawing;
-using DevExpress.Charts.Native;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
-using DevExpress.XtraEditors;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.ArgumentationEngine.Analytics.PositionAdherence;
 using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.Desktop.Controls;
-using Eldevia.LogosLink.Desktop.UserInterface;
 using Eldevia.LogosLink.Desktop.Properties;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraTreeList.Columns;
 using Eldevia.Basics.DataTypes;
 using Eldevia.LogosLink.Common;
+using BetterEnums = Eldevia.LogosLink.ContextEngine.BetterEnums;
 
 namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 {
@@ -102,7 +99,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         /// <summary>
         /// Lets this page return the analyser it uses.
         /// </summary>
-        protected override PositionAdherenceAnalyser Analyser
+        protected override Analyser Analyser
         {
             get
             {
@@ -132,7 +129,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         {
             // Nothing is shown, and old results stay in place, unless the analyser holds valid
             // data.
-            if ((Analyser == null) || (Analyser.Status != AnalyserStatus.ValidData))
+            if ((m_ana == null) || (m_ana.Status != AnalyserStatus.FinishedSuccess))
                 return;
 
             //
@@ -145,7 +142,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
             // 1) It allows us to add nodes for themes. Which in turns allows us to assign node specific images.
             // 2) Our data is already available in collections that we can iterate over while appending.
             //    We don't need to create an intermediate tabular data structure.
-            foreach (var th in Analyser.Dataset.EmbeddedContext.Themes.OrderBy((th) => th.DependencySortKey))
+            foreach (var th in m_ana.Dataset.EmbeddedContext.Themes.OrderBy((th) => th.DependencySortKey))
             {
                 // Themes are ordered by DependencySortKey, so a parent theme's node is appended
                 // before its children. If no parent node is found, null makes the theme a root
@@ -153,7 +150,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
                 TreeListNode tlnoTheme = tlPositions.FindNodes((tlno) => tlno.Tag is Theme theTl && theTl == th.ParentTheme).FirstOrDefault();
                 var tlnoThemeInTl = AppendContextElementKindNode(tlPositions, th, tlnoTheme);
 
-                foreach (var kvp in Analyser.PositionAdherenceResults.Where((kvp) => kvp.Key.OwnerTheme == th).OrderBy((kvp) => kvp.Key.Id))
+                foreach (var kvp in m_ana.PositionAdherenceResults.Where((kvp) => kvp.Key.OwnerTheme == th).OrderBy((kvp) => kvp.Key.Id))
                 {
                     AppendContextElementKindNode(tlPositions, kvp.Key, kvp.Value, tlnoThemeInTl);
                 }
@@ -177,16 +174,16 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
             using var graAxis = chaAgents.CreateGraphics();
 
             // But first, for the big range of intensity values of a chart element that are in the current analysis result:
-            if (Analyser.PositionAdherenceResultsByAgent.Count > 0)
+            if (m_ana.PositionAdherenceResultsByAgent.Count > 0)
             {
-                _ = Analyser.PositionAdherenceResultsByAgent.Max((kvp) => Math.Max(kvp.Value.SupportIntensity, kvp.Value.OppositionIntensity));
+                _ = m_ana.PositionAdherenceResultsByAgent.Max((kvp) => Math.Max(kvp.Value.SupportIntensity, kvp.Value.OppositionIntensity));
             }
 
             // Prepare chart controls
             chaAgents.Series.Where((se) => se.Tag != null).ToList().ForEach((se) => chaAgents.Series.Remove((Series)se));    // Remove all agent series added at runtime (keep designer added ones).
 
             PaletteEntry[] ape = chaAgents.GetPaletteEntries(m_larm.ArgumentationModel.EmbeddedContext.Agents.Count);
-            var dicCxeXCxeResults = Analyser.PositionAdherenceResultsByAgent.Rows;
+            var dicCxeXCxeResults = m_ana.PositionAdherenceResultsByAgent.Rows;
 
             // For an empty result there are no agent series to show:
             if (dicCxeXCxeResults.Count == 0)
@@ -293,7 +290,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
             }
 
             // Set up a structure with positions X agents as rows X columns, sorted by position:
-            var dicPositionCols = Analyser.PositionAdherenceResultsByAgent.Columns;
+            var dicPositionCols = m_ana.PositionAdherenceResultsByAgent.Columns;
             // Positions are sorted according to the view setting, which gives the order in which
             // their points are added.
             var dicPositionXAgentResults = UiUtils.SortPositions(dicPositionCols.Keys, ServiceFacade.AppSettings.Settings.DefaultContext.ViewBy).Select((po) => new KeyValuePair<Position, IReadOnlyDictionary<Agent, PositionAdherenceRecord>>(po, dicPositionCols[po])).ToDictionary();
@@ -353,7 +350,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
             }
 
             // For each position add the manually entered adherence degree of each agent to the agent's manual series.
-            foreach (var pos in Analyser.Dataset.EmbeddedContext.Positions)
+            foreach (var pos in m_ana.Dataset.EmbeddedContext.Positions)
             {
                 string strPosition = UiUtils.PositionToDisplay(pos, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers);
                 strPosition = UiUtils.WrapTextLine(strPosition, km_iMaxLabelWidth, graAxis, fontAxis);
@@ -546,7 +543,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         /// </summary>
         private void ExportPositionAdherenceData()
         {
-            var strExportText = Analyser.ComposePositionAdherenceTable(2);
+            var strExportText = m_ana.ComposePositionAdherenceTable(2);
             ServiceFacade.ExportSaveText(m_larm, "Position Adherence", strExportText);
         }
 
@@ -555,7 +552,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         /// </summary>
         private void ExportPositionDegreeAdherenceData()
         {
-            var strExportText = Analyser.ComposePositionDegreeAdherenceTable(2);
+            var strExportText = m_ana.ComposePositionDegreeAdherenceTable(2);
             ServiceFacade.ExportSaveText(m_larm, "Position/Degree Adherence", strExportText);
         }
 
@@ -564,7 +561,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         /// </summary>
         private void ExportPositionAdherenceByAgentData()
         {
-            var strExportText = Analyser.ComposePositionAdherenceByAgentTable(2);
+            var strExportText = m_ana.ComposePositionAdherenceByAgentTable(2);
             ServiceFacade.ExportSaveText(m_larm, "Position Adherence, by Agent", strExportText);
         }
 
@@ -573,7 +570,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         /// </summary>
         private void ExportPositionDegreeAdherenceByAgentData()
         {
-            var strExportText = Analyser.ComposePositionDegreeAdherenceByAgentTable(2);
+            var strExportText = m_ana.ComposePositionDegreeAdherenceByAgentTable(2);
             ServiceFacade.ExportSaveText(m_larm, "Position/Degree Adherence, by Agent", strExportText);
         }
 

@@ -1,3 +1,4 @@
+using Eldevia.Basics.DataTypes;
 using Eldevia.Basics.WinForms;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.ArgumentationEngine.Analytics.PositionReasoning;
@@ -54,13 +55,13 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			itpkAgent.SelectedItem = m_ana.Agent;
 		}
 
-		protected override PositionReasoningAnalyser? Analyser => m_ana;
+		protected override Analyser Analyser => m_ana;
 
 		protected internal override void ShowData()
 		{
 			// Until the analysis completes, the tree is left untouched, so earlier results stay
 			// visible.
-			if (Analyser == null || Analyser.Status != AnalyserStatus.Completed) { return; }
+			if (m_ana == null || m_ana.Status != AnalyserStatus.FinishedSuccess) { return; }
 
 			// BeginUpdate and EndUpdate must stay paired so the tree redraws once after the
 			// rebuild.
@@ -70,11 +71,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			// Themes are appended in dependency order because a theme's parent node is looked up
 			// among nodes already in the tree. When no node is tagged with the parent theme, the
 			// theme goes at the root.
-			foreach (Theme th in Analyser.Dataset.EmbeddedContext.Themes.OrderBy(th => th.DependencySortKey))
+			foreach (Theme th in m_ana.Dataset.EmbeddedContext.Themes.OrderBy(th => th.DependencySortKey))
 			{
 				TreeListNode thn = AppendContextElementKindNode(th, tlMain.FindNodes(tlno => tlno.Tag is Theme g && g == th.ParentTheme).FirstOrDefault());
 
-				foreach (KeyValuePair<Position, DataTree<PositionReasoningRecord>> kvp in Analyser.PositionReasoningResults.Where(kvp => kvp.Key.OwnerTheme == th).OrderBy(kvp => kvp.Key.Id))
+				foreach (KeyValuePair<Position, Tree<PositionReasoningRecord>> kvp in m_ana.PositionReasoningResults.Where(kvp => kvp.Key.OwnerTheme == th).OrderBy(kvp => kvp.Key.Id))
 				{
 					TreeListNode posn = AppendContextElementKindNode(kvp.Key, thn);
 
@@ -90,9 +91,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 		private TreeListNode AppendContextElementKindNode(ContextElement cxe, TreeListNode tlnoParent)
 		{
 			TreeListNode posn = tlMain.AppendNode(
-				[
+				new object[] {
 					UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false),
-				],
+				},
 				tlnoParent);
 			posn.Tag = cxe;
 			// Context element icons are keyed by the element's runtime type name.
@@ -101,19 +102,19 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			return posn;
 		}
 
-		private void AppendPropositionNodes(DataTree<PositionReasoningRecord> treRecords, TreeListNode tlnoParent)
+		private void AppendPropositionNodes(Tree<PositionReasoningRecord> treRecords, TreeListNode tlnoParent)
 		{
-			foreach (DataTreeNode<PositionReasoningRecord> treno in treRecords.RootNodes)
+			foreach (TreeNode<PositionReasoningRecord> treno in treRecords.RootNodes)
 			{
 				// Root records must be primary ones; any other record type here throws
 				// InvalidCastException.
 				PrimaryPositionReasoningRecord rec = (PrimaryPositionReasoningRecord)treno.Content;
 				TreeListNode tlnoProp = tlMain.AppendNode(
-					[
+					new object[] {
 						treno.Content.Relationship + " from " + m_larm.ArgumentationModelElementToDisplay(treno.Content.Proposition),
 						treno.Content.Cogency,
 						treno.Content.RelativeCogency
-					],
+					},
 					tlnoParent);
 				tlnoProp.Tag = treno.Content;
 				// The image key is a prefix plus the adherence degree. IndexOfKey gives -1 for a
@@ -124,19 +125,19 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			}
 		}
 
-		private void AppendPropositionNodes_Secondary(IReadOnlyList<DataTreeNode<PositionReasoningRecord>> trenosRecords, TreeListNode tlnoParent)
+		private void AppendPropositionNodes_Secondary(IReadOnlyList<TreeNode<PositionReasoningRecord>> trenosRecords, TreeListNode tlnoParent)
 		{
-			foreach (DataTreeNode<PositionReasoningRecord> treno in trenosRecords)
+			foreach (TreeNode<PositionReasoningRecord> treno in trenosRecords)
 			{
 				// Below the roots, every record at any depth must be secondary, since this method
 				// recurses into the children.
 				SecondaryPositionReasoningRecord rec = (SecondaryPositionReasoningRecord)treno.Content;
 				TreeListNode tlnoProp = tlMain.AppendNode(
-					[
+					new object[] {
 						treno.Content.Relationship + " " + rec.ArgumentationRelation.Key + " from " + m_larm.ArgumentationModelElementToDisplay(rec.Proposition),
 						treno.Content.Cogency,
 						treno.Content.RelativeCogency
-					],
+					},
 					tlnoParent);
 				tlnoProp.Tag = treno.Content;
 				tlnoProp.StateImageIndex = imglsMain.Images.IndexOfKey(rec.ArgumentationRelation.GetType().Name);
@@ -180,7 +181,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
 		private void ExportPositionReasoningData()
 		{
-			string content = Analyser.ComposePositionReasoningTable(2);
+			string content = m_ana.ComposePositionReasoningTable(2);
 			ServiceFacade.ExportSaveText(m_larm, "Position Reasoning", content);
 		}
 

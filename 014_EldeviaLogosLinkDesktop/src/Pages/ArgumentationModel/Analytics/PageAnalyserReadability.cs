@@ -24,7 +24,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			m_ana = new ReadabilityAnalyser(m_larm.ArgumentationModel.TextContent);
 		}
 
-		protected override ReadabilityAnalyser? Analyser => m_ana;
+		protected override Common.Analyser Analyser => m_ana;
 
 		protected internal override void ShowData()
 		{

@@ -1,7 +1,6 @@
 using DevExpress.XtraCharts.Heatmap;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.DataTypes;
-using Eldevia.Basics.WinForms.Controls.Utilities;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.ArgumentationEngine.Analytics.SemanticCollocation;
 using Eldevia.LogosLink.Common;
@@ -60,13 +59,13 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			UiUtils.LoadDropDownMenuEnum(tsddbuSortBy, m_betSortBy, [1]);
 			CheckItemSetManagerToolStrip<SortBy> ismtsddSortBy = new(tsddbuSortBy, () => m_sb, SetSortBy);
 
-			SetUp(larm, "Semantic Collocation Analytics");
+			SetUp(larm, "Semantic Collocation Analytics", false, false);
 			UiUtils.SetUp(hmAll, true);
 
-			AddExportCommand("Collocations Data", ExportCollocationsData);
+			AddExportCommand("Collocations Data", null, ExportCollocationsData);
 			AddExportSeparator();
-			AddExportCommand("All Collocations Chart", ExportAllCollocationsChart);
-			AddExportCommand("Selected Collocations Chart", ExportSelectedCollocationsChart);
+			AddExportCommand("All Collocations Chart", null, ExportAllCollocationsChart);
+			AddExportCommand("Selected Collocations Chart", null, ExportSelectedCollocationsChart);
 
 			m_ana = new SemanticCollocationAnalyser(m_larm.ArgumentationModel);
 
@@ -88,7 +87,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			// Concept picker
 			if (m_larm.ArgumentationModel.EmbeddedOntology != null)
 			{
-				conpkFocus.SetUp(larm, larm.ArgumentationModelWindow.ConceptFilter, false);
+				conpkFocus.SetUp(larm, larm.ArgumentationModelWindow.ConceptFilter, false, null);
 			}
 
 			// These controls have change handlers wired, so loading the analyser's values here can
@@ -106,7 +105,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
 		protected override string GetBaseImageName() => "Collocation";
 
-		protected override SemanticCollocationAnalyser Analyser => m_ana;
+		protected override Analyser Analyser => m_ana;
 
 		#region Methods
 
@@ -133,7 +132,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			string[] parameterTexts =
 			{
 				itpkSpeaker.SelectedItem == null ? itpkSpeaker.Properties.NullText : m_larm.ArgumentationModelElementToDisplay((Speaker)itpkSpeaker.SelectedItem),
-				itpkAgent.SelectedItem == null ? itpkAgent.Properties.NullText : UiUtils.AgentToDisplay((Agent)itpkAgent.SelectedItem, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers)
+				itpkAgent.SelectedItem == null ? itpkAgent.Properties.NullText : UiUtils.AgentToDisplay((Agent)itpkAgent.SelectedItem, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false)
 			};
 			return string.Join("; ", parameterTexts);
 		}
@@ -143,7 +142,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			RefreshUI();
 			// RefreshUI has already run, so labels and patterns follow the current settings even
 			// when there are no results to draw.
-			if (m_ana.Status != AnalyserStatus.Succeeded)
+			if (m_ana.Status != AnalyserStatus.FinishedSuccess)
 			{
 				return;
 			}
@@ -182,7 +181,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			serAverage.Points.Clear();
 			foreach (KeyValuePair<Concept, CollocationDistanceRecord> kvp in SortResults(dic))
 			{
-				string conLabel = UiUtils.OntologyElementToDisplay(kvp.Key, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers, true).TruncateText(km_iMaxLabelLength);
+				string conLabel = DataConversion.TruncateText(UiUtils.OntologyElementToDisplay(kvp.Key, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers, true), km_iMaxLabelLength);
 				serMinMax.Points.AddRangePoint(conLabel, kvp.Value.MinimumDistance, kvp.Value.MaximumDistance);
 				// The bubble is placed at the average distance, and its size is the collocation
 				// count.
@@ -229,7 +228,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
 			IEnumerable<Concept> chosenConcepts = UiUtils.SortConcepts(upsetData.Keys, ServiceFacade.AppSettings.Settings.DefaultOntology.ViewBy);
 			List<string> allLabels = new();
-			allLabels.AddRange(chosenConcepts.Select(con => UiUtils.OntologyElementToDisplay(con, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers, true).TruncateText(km_iMaxLabelLength)));
+			allLabels.AddRange(chosenConcepts.Select(con => DataConversion.TruncateText(UiUtils.OntologyElementToDisplay(con, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers, true), km_iMaxLabelLength)));
 			IReadOnlyList<string> allArguments = allLabels;
 
 			int y = 0;
@@ -290,7 +289,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
 		private void ExportCollocationsData()
 		{
-			string strPath = Analyser.ComposeCollocationsTable(2);
+			string strPath = m_ana.ComposeCollocationsTable(2);
 			ServiceFacade.ExportSaveText(m_larm, "Semantic Collocations", strPath);
 		}
 

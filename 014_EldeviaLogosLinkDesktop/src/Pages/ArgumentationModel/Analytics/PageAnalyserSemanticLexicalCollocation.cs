@@ -88,7 +88,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
             if (larm.ArgumentationModel.EmbeddedOntology is not null)
             {
-                conpkFocus.SetUp(larm, larm.ArgumentationModelWindow.ConceptFilter);
+                conpkFocus.SetUp(larm, larm.ArgumentationModelWindow.ConceptFilter, false, null);
             }
 
             itpkSpeaker.SetUp(
@@ -131,7 +131,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
         protected override string GetBaseImageName() => "Collocation";
 
-        protected override SemanticLexicalCollocationAnalyser Analyser => m_ana;
+        protected override Analyser Analyser => m_ana;
 
         void SetSortBy(SortBy sb)
         {
@@ -173,7 +173,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
             // Results exist only after a run. Before that, the chart and counts stay as they were,
             // and SetUp leaves the counts blank.
-            if (m_ana.Status != AnalyserStatus.Analysed)
+            if (m_ana.Status != AnalyserStatus.FinishedSuccess)
             {
                 return;
             }
@@ -237,7 +237,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         // Events -------------------------------------------------------------
         void ExportCollocationsData()
         {
-            string s = Analyser.ComposeCollocationsTable(2);
+            string s = m_ana.ComposeCollocationsTable(2);
             ServiceFacade.ExportSaveText(m_larm, "Semantic/Lexical Collocations", s);
         }
 

@@ -56,7 +56,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
 		//-------------------------------------------
 
-		protected override WordFrequencyAnalyser Analyser => m_ana;
+		protected override Analyser Analyser => m_ana;
 
 		//-------------------------------------------
 
@@ -74,7 +74,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 		protected internal override void ShowData()
 		{
 			// While the analysis is not Done, the labels and chart keep their previous contents.
-			if (m_ana.Status != AnalyserStatus.Done)
+			if (m_ana.Status != AnalyserStatus.FinishedSuccess)
 			{
 				return;
 			}
@@ -114,7 +114,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 
 		private void ExportFrequenciesData()
 		{
-			string content = Analyser.ComposeFrequenciesTable(2);
+			string content = m_ana.ComposeFrequenciesTable(2);
 			ServiceFacade.ExportSaveText(m_larm, "Word Frequencies", content);
 		}
 

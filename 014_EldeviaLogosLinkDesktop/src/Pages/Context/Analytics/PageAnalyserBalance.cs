@@ -22,7 +22,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context.Analytics
             // Scales the base chart size to the control's DPI; at 1.5 scaling, 400x300 becomes
             // 600x450. This replaces the designer's 200x200.
             var scaler = new Eldevia.Basics.WinForms.DpiScaler(0, DeviceDpi);
-            Size szChart = (km_szChart * Convert.ToSingle(scaler.TransformScaling)).ToSize();
+            Size szChart = new SizeF(km_szChart.Width * Convert.ToSingle(scaler.TransformScaling), km_szChart.Height * Convert.ToSingle(scaler.TransformScaling)).ToSize();
             chaThemeAspects.Size = szChart;
             chaThemeOverall.Size = szChart;
             chaAspectOverall.Size = szChart;
@@ -30,7 +30,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context.Analytics
             m_ana = new BalanceAnalyser(m_lcx.Context);
         }
 
-        protected override BalanceAnalyser Analyser => m_ana;
+        protected override Common.Analyser Analyser => m_ana;
 
         protected internal override void ShowData()
         {
@@ -94,7 +94,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context.Analytics
 
         private void ExportBalanceData()
         {
-            string strFile = Analyser.ComposeBalanceByThemeResultsTable(2);
+            string strFile = m_ana.ComposeBalanceByThemeResultsTable(2);
             ServiceFacade.ExportSaveText(m_lcx, "Balance Data", strFile);
         }
 

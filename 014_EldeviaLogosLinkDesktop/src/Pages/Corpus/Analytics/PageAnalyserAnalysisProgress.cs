@@ -193,7 +193,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         /// <summary>
         /// Hands m_ana to the base page. It is null before SetUp.
         /// </summary>
-        protected override AnalysisProgressAnalyser Analyser => m_ana;
+        protected override Analyser Analyser => m_ana;
 
         protected internal override void RefreshUI()
         {
@@ -225,7 +225,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             base.ShowData();
             // Until the analyser has finished, the lists, tables and charts keep whatever they
             // showed before.
-            if (m_ana.Status != AnalyserStatus.Done)
+            if (m_ana.Status != AnalyserStatus.FinishedSuccess)
                 return;
 
             // Passes the done, pending and total document counts. The total is

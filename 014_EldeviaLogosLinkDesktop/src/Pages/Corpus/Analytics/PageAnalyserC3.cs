@@ -6,7 +6,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
     internal partial class PageAnalyserC3: PageAnalyserCorpus
     {
         private C3Analyser m_ana;
-        private Context m_cxCurrent;
+        private ContextEngine.Context m_cxCurrent;
 
         private static System.Drawing.Size km_szChart = new System.Drawing.Size(600, 500);
 
@@ -39,7 +39,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             // The 600×500 base size is multiplied by the DPI scaling factor and rounded to whole
             // pixels. At a factor of 1.5 this gives 900×750. All six charts get the same size,
             // which replaces the designer's 200×200.
-            System.Drawing.Size szChart = (km_szChart * Convert.ToSingle(ds.TransformScaling)).ToSize();
+            System.Drawing.Size szChart = new SizeF(km_szChart.Width * Convert.ToSingle(ds.TransformScaling), km_szChart.Height * Convert.ToSingle(ds.TransformScaling)).ToSize();
             chaThemeCentralityCogency.Size = szChart;
             chaThemeCentralityContentiousness.Size = szChart;
             chaThemeCogencyContentiousness.Size = szChart;
@@ -67,7 +67,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             ReloadEnvironmentInfo();
         }
 
-        protected override C3Analyser Analyser => m_ana;
+        protected override Common.Analyser Analyser => m_ana;
 
         protected override void ReloadEnvironmentInfo()
         {
@@ -101,21 +101,21 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             base.ShowData();
             // If the last run did not complete, the labels and charts keep whatever they showed
             // before; nothing is cleared.
-            if (m_ana.Status != Common.AnalyserStatus.LastRunCompleted)
+            if (m_ana.Status != Common.AnalyserStatus.FinishedSuccess)
                 return;
             laArgumentationModelCount.Text = Eldevia.Basics.DataProcessing.DataConversion.Int32ToTextCount(m_ana.ArgumentationModelCount);
             laThemeCentralityCogencyCorrelation.Text = Eldevia.Basics.DataProcessing.DataConversion.DoubleToText(m_ana.ThemeCentralityCogencyCorrelation, 4);
             laThemeCentralityContentiousnessCorrelation.Text = Eldevia.Basics.DataProcessing.DataConversion.DoubleToText(m_ana.ThemeCentralityContentiousnessCorrelation, 4);
             laThemeCogencyContentiousnessCorrelation.Text = Eldevia.Basics.DataProcessing.DataConversion.DoubleToText(m_ana.ThemeCogencyContentiousnessCorrelation, 4);
-            PrepareAndAddThemePoints(chaThemeCentralityCogency, Analyser.ThemeCentralityCogencyResults);
-            PrepareAndAddThemePoints(chaThemeCentralityContentiousness, Analyser.ThemeCentralityContentiousnessResults);
-            PrepareAndAddThemePoints(chaThemeCogencyContentiousness, Analyser.ThemeCogencyContentiousnessResults);
+            PrepareAndAddThemePoints(chaThemeCentralityCogency, m_ana.ThemeCentralityCogencyResults);
+            PrepareAndAddThemePoints(chaThemeCentralityContentiousness, m_ana.ThemeCentralityContentiousnessResults);
+            PrepareAndAddThemePoints(chaThemeCogencyContentiousness, m_ana.ThemeCogencyContentiousnessResults);
             laPositionCentralityCogencyCorrelation.Text = Eldevia.Basics.DataProcessing.DataConversion.DoubleToText(m_ana.PositionCentralityCogencyCorrelation, 4);
             laPositionCentralityContentiousnessCorrelation.Text = Eldevia.Basics.DataProcessing.DataConversion.DoubleToText(m_ana.PositionCentralityContentiousnessCorrelation, 4);
             laPositionCogencyContentiousnessCorrelation.Text = Eldevia.Basics.DataProcessing.DataConversion.DoubleToText(m_ana.PositionCogencyContentiousnessCorrelation, 4);
-            PrepareAndAddPositionPoints(chaPositionCentralityCogency, Analyser.PositionCentralityCogencyResults);
-            PrepareAndAddPositionPoints(chaPositionCentralityContentiousness, Analyser.PositionCentralityContentiousnessResults);
-            PrepareAndAddPositionPoints(chaPositionCogencyContentiousness, Analyser.PositionCogencyContentiousnessResults);
+            PrepareAndAddPositionPoints(chaPositionCentralityCogency, m_ana.PositionCentralityCogencyResults);
+            PrepareAndAddPositionPoints(chaPositionCentralityContentiousness, m_ana.PositionCentralityContentiousnessResults);
+            PrepareAndAddPositionPoints(chaPositionCogencyContentiousness, m_ana.PositionCogencyContentiousnessResults);
         }
 
         /// <summary>
@@ -178,19 +178,19 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
         private void ExportThemeCentralityCogencyData()
         {
-            string strContent = Analyser.ComposeThemeCentralityCogencyTable(2);
+            string strContent = m_ana.ComposeThemeCentralityCogencyTable(2);
             ServiceFacade.ExportSaveText(m_lcor, "Theme Centrality-Cogency", strContent);
         }
 
         private void ExportThemeCentralityContentiousnessData()
         {
-            string strContent = Analyser.ComposeThemeCentralityContentiousnessTable(2);
+            string strContent = m_ana.ComposeThemeCentralityContentiousnessTable(2);
             ServiceFacade.ExportSaveText(m_lcor, "Theme Centrality-Contentiousness", strContent);
         }
 
         private void ExportThemeCogencyContentiousnessData()
         {
-            string strContent = Analyser.ComposeThemeCogencyContentiousnessTable(2);
+            string strContent = m_ana.ComposeThemeCogencyContentiousnessTable(2);
             ServiceFacade.ExportSaveText(m_lcor, "Theme Cogency-Contentiousness", strContent);
         }
 
@@ -211,19 +211,19 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
         private void ExportPositionCentralityCogencyData()
         {
-            string strContent = Analyser.ComposePositionCentralityCogencyTable(2);
+            string strContent = m_ana.ComposePositionCentralityCogencyTable(2);
             ServiceFacade.ExportSaveText(m_lcor, "Position Centrality-Cogency", strContent);
         }
 
         private void ExportPositionCentralityContentiousnessData()
         {
-            string strContent = Analyser.ComposePositionCentralityContentiousnessTable(2);
+            string strContent = m_ana.ComposePositionCentralityContentiousnessTable(2);
             ServiceFacade.ExportSaveText(m_lcor, "Position Centrality-Contentiousness", strContent);
         }
 
         private void ExportPositionCogencyContentiousnessData()
         {
-            string strContent = Analyser.ComposePositionCogencyContentiousnessTable(2);
+            string strContent = m_ana.ComposePositionCogencyContentiousnessTable(2);
             ServiceFacade.ExportSaveText(m_lcor, "Position Cogency-Contentiousness", strContent);
         }
 

@@ -17,7 +17,7 @@ internal partial class PageAnalyserCanonicity : PageAnalyserCorpus
     /// <summary>
     /// This holds the reference context the agent picker was last built from.
     /// </summary>
-    private Context m_cxCurrent;
+    private ContextEngine.Context m_cxCurrent;
 
     // ********************
     public PageAnalyserCanonicity()
@@ -57,7 +57,7 @@ internal partial class PageAnalyserCanonicity : PageAnalyserCorpus
     }   //  SetUp()
 
     // ------------
-    protected override CanonicityAnalyser Analyser => m_ana;
+    protected override Common.Analyser Analyser => m_ana;
 
     // ------------
     protected override void ReloadEnvironmentInfo()
@@ -95,7 +95,7 @@ internal partial class PageAnalyserCanonicity : PageAnalyserCorpus
 
         // Until the analysis finishes successfully, the labels and trees keep whatever they showed
         // before.
-        if (Analyser.Status != Common.AnalyserStatus.FinishedOk)
+        if (m_ana.Status != Common.AnalyserStatus.FinishedSuccess)
             return;
 
         // Overall canonicity
@@ -113,7 +113,7 @@ internal partial class PageAnalyserCanonicity : PageAnalyserCorpus
         // Sorting by DependencySortKey appends each parent theme before its children, so the
         // FindNodes lookup below can find it. If the parent is not in the tree, FirstOrDefault
         // yields null and the theme is added as a root node.
-        foreach(var kvp in Analyser.LinkedThemeCanonicities
+        foreach(var kvp in m_ana.LinkedThemeCanonicities
             .OrderBy(kvp => kvp.Key.DependencySortKey))
         {
             var thParent = kvp.Key.ParentTheme;
@@ -134,11 +134,11 @@ internal partial class PageAnalyserCanonicity : PageAnalyserCorpus
         tlPositions.BeginUpdate();
         tlPositions.ClearNodes();
 
-        if (Analyser.ReferenceContext != null)
+        if (m_ana.ReferenceContext != null)
         {
             // Every reference theme gets a node, even one with no linked positions, so positions
             // keep their theme hierarchy. Theme nodes here carry no canonicity value.
-            foreach(var th in Analyser.ReferenceContext.Themes
+            foreach(var th in m_ana.ReferenceContext.Themes
                 .OrderBy(th => th.DependencySortKey))
             {
                 var tlnoParent = tlPositions
@@ -148,7 +148,7 @@ internal partial class PageAnalyserCanonicity : PageAnalyserCorpus
                 var tlnoTheme = AppendContextElementKindNode(tlPositions, th, tlnoParent);
 
                 // Position nodes
-                foreach(var kvp in Analyser.LinkedPositionCanonicities
+                foreach(var kvp in m_ana.LinkedPositionCanonicities
                     .Where(kvp => kvp.Key.OwnerTheme == th))
                 {
                     AppendContextElementKindNode(tlPositions, kvp.Key, kvp.Value, tlnoTheme);
@@ -241,14 +241,14 @@ internal partial class PageAnalyserCanonicity : PageAnalyserCorpus
     // ------------
     private void ExportThemeCanonicityData()
     {
-        var sText = Analyser.ComposeLinkedThemeCentralitiesTable(2);
+        var sText = m_ana.ComposeLinkedThemeCentralitiesTable(2);
         ServiceFacade.ExportSaveText(m_lcor, "Theme Canonicity", sText);
     }   //  ExportThemeCanonicityData()
 
     // ------------
     private void ExportPositionCanonicityData()
     {
-        var sText = Analyser.ComposeLinkedPositionCentralitiesTable(2);
+        var sText = m_ana.ComposeLinkedPositionCentralitiesTable(2);
         ServiceFacade.ExportSaveText(m_lcor, "Position Canonicity", sText);
     }   //  ExportPositionCanonicityData()
 

@@ -35,7 +35,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         /// The reference context the agent picker was last set up for, used to avoid rebuilding it
         /// on every reload.
         /// </summary>
-        private Context? m_cxCurrent = null;
+        private ContextEngine.Context? m_cxCurrent = null;
 
 
         public PageAnalyserCentrality()
@@ -81,15 +81,15 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             SetUp(lcor, "Centrality Analytics", false, false);
 
             // Create Export menu items group and commands
-            var mitgOntologies = AddExportCommandGroup("Ontologies");
+            var mitgOntologies = AddExportCommandGroup("Ontologies", null);
             AddExportCommand("Entity Centrality Data", null, ExportOntologiesEntityCentralityData, mitgOntologies);
             AddExportCommand("Linked Theme Centrality Data", null, ExportOntologiesThemeCentralityData, mitgOntologies);
             AddExportCommand("Linked Position Centrality Data", null, ExportOntologiesPositionCentralityData, mitgOntologies);
             AddExportCommand("Linked Agent Centrality Data", null, ExportOntologiesAgentCentralityData, mitgOntologies);
-            var mitgArgumentationModels = AddExportCommandGroup("Argumentation Models");
+            var mitgArgumentationModels = AddExportCommandGroup("Argumentation Models", null);
             AddExportCommand("Linked Theme Centrality Data", null, ExportArgumentationModelsThemeCentralityData, mitgArgumentationModels);
             AddExportCommand("Linked Position Centrality Data", null, ExportArgumentationModelsPositionCentralityData, mitgArgumentationModels);
-            var mitgAggregated = AddExportCommandGroup("Aggregated");
+            var mitgAggregated = AddExportCommandGroup("Aggregated", null);
             AddExportCommand("Linked Theme Centrality Data", null, ExportAggregatedThemeCentralityData, mitgAggregated);
             AddExportCommand("Linked Position Centrality Data", null, ExportAggregatedPositionCentralityData, mitgAggregated);
 
@@ -98,8 +98,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
                                                     kvp => kvp.Key.GetType().Name);
             // The Key column displays Key but sorts by Id.
             lvOntologiesEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityKey, kvp => kvp.Key.Key, kvp => kvp.Key.Id, true);
-            lvOntologiesEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityIdentifier, kvp => kvp.Key.Identifier, sortFunc: null, true);
-            lvOntologiesEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityName, kvp => kvp.Key.Name, sortFunc: null, true);
+            lvOntologiesEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityIdentifier, kvp => kvp.Key.Identifier, funcSortBy: null, true);
+            lvOntologiesEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityName, kvp => kvp.Key.Name, funcSortBy: null, true);
             // The text is a two-decimal percentage, but sorting uses the raw double. A text sort
             // would put "10.00%" before "9.00%".
             lvOntologiesEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntitySuperAndSubRelative, kvp => DataConversion.DoubleToTextPercent(kvp.Value.SuperAndSubTypeCentrality, 2),
@@ -118,7 +118,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             ReloadEnvironmentInfo();
         }
 
-        protected override CentralityAnalyser? Analyser => m_ana;
+        protected override Analyser? Analyser => m_ana;
 
         protected override void ReloadEnvironmentInfo()
         {
@@ -149,26 +149,26 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
             // Until the analysis has completed, the lists keep whatever they showed before. The
             // count labels stay empty on first load.
-            if (Analyser!.Status != AnalyserStatus.Completed)
+            if (Analyser!.Status != AnalyserStatus.FinishedSuccess)
                 return;
 
             // Calculate and show the ontologies
             laOntologyCount.Text = DataConversion.Int32ToTextCount(m_ana.OntologyCount);
             lvOntologiesEntities.BeginUpdate();
             lvOntologiesEntities.ClearEntities();
-            lvOntologiesEntities.AddEntities(Analyser.OntologyEntityCentralities);
+            lvOntologiesEntities.AddEntities(m_ana.OntologyEntityCentralities);
             // Descending overall centrality puts the most central entities first.
-            lvOntologiesEntities.SortBy(chEntityOverallRelative, sortReverse: true);
+            lvOntologiesEntities.SortBy(chEntityOverallRelative, bIsSortingDescending: true);
             lvOntologiesEntities.EndUpdate();
             tlOntologiesThemes.BeginUpdate();
             tlOntologiesThemes.ClearNodes();
-            if (Analyser.ReferenceContext is not null)
+            if (m_ana.ReferenceContext is not null)
             {
                 // Themes are appended in DependencySortKey order so that a parent's node already
                 // exists when its children are added. The parent is found by searching the nodes
                 // added so far, so a child whose parent theme has no entry here, or comes later,
                 // gets null from FirstOrDefault and is added at the root.
-                foreach (var kvp in Analyser.OntologyLinkedThemeCentralities.OrderBy(kvp => kvp.Key.DependencySortKey))
+                foreach (var kvp in m_ana.OntologyLinkedThemeCentralities.OrderBy(kvp => kvp.Key.DependencySortKey))
                 {
                     if (kvp.Key.ParentTheme is Theme thParent)
                     {
@@ -190,19 +190,19 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             tlOntologiesThemes.EndUpdate();
             tlOntologiesPositions.BeginUpdate();
             tlOntologiesPositions.ClearNodes();
-            if (Analyser.ReferenceContext is not null)
+            if (m_ana.ReferenceContext is not null)
             {
                 // Every theme of the reference context gets a node, even one without positions, so
                 // positions can hang under their owner theme. Theme nodes carry no centrality
                 // value. A position whose OwnerTheme is not in ReferenceContext.Themes is never
                 // shown.
-                foreach (var th in Analyser.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
+                foreach (var th in m_ana.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
                 {
                     // A top-level theme has a null ParentTheme, which never equals a node's Theme
                     // tag, so the lookup yields null and the theme becomes a root node.
                     var tlnoThemeParent = tlOntologiesPositions.FindNodes(tlno => tlno.Tag is Theme ththis && ththis == th.ParentTheme).FirstOrDefault();
                     var tlnoTheme = AppendContextElementKindNode(tlOntologiesPositions, th, tlnoThemeParent);
-                    foreach (var kvp in Analyser.OntologyLinkedPositionCentralities.Where(kvp => kvp.Key.OwnerTheme == th))
+                    foreach (var kvp in m_ana.OntologyLinkedPositionCentralities.Where(kvp => kvp.Key.OwnerTheme == th))
                         AppendContextElementKindNode(tlOntologiesPositions, kvp.Key, kvp.Value, tlnoTheme);
                 }
                 tlOntologiesPositions.ExpandAll();
@@ -211,15 +211,15 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             tlOntologiesPositions.EndUpdate();
             tlOntologiesAgents.BeginUpdate();
             tlOntologiesAgents.ClearNodes();
-            if (Analyser.ReferenceContext is not null)
+            if (m_ana.ReferenceContext is not null)
             {
-                foreach (var th in Analyser.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
+                foreach (var th in m_ana.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
                 {
                     var tlnoThemeParent = tlOntologiesAgents.FindNodes(tlno => tlno.Tag is Theme ththis && ththis == th.ParentTheme).FirstOrDefault();
                     var tlnoTheme = AppendContextElementKindNode(tlOntologiesAgents, th, tlnoThemeParent);
                     // Agents are grouped under the owner theme of their root ancestor, so nested
                     // agents land in the same theme branch as their top-level agent.
-                    foreach (var kvp in Analyser.OntologyLinkedAgentCentralities.Where(kvp => kvp.Key.RootAncestor.OwnerTheme == th))
+                    foreach (var kvp in m_ana.OntologyLinkedAgentCentralities.Where(kvp => kvp.Key.RootAncestor.OwnerTheme == th))
                     {
                         if (kvp.Key.ParentAgent is Agent agParent)
                         {
@@ -245,9 +245,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             laArgumentationModelCount.Text = DataConversion.Int32ToTextCount(m_ana.ArgumentationModelCount);
             tlArgumentationModelsThemes.BeginUpdate();
             tlArgumentationModelsThemes.ClearNodes();
-            if (Analyser.ReferenceContext is not null)
+            if (m_ana.ReferenceContext is not null)
             {
-                foreach (var kvp in Analyser.ArgumentationModelLinkedThemeCentralities.OrderBy(kvp => kvp.Key.DependencySortKey))
+                foreach (var kvp in m_ana.ArgumentationModelLinkedThemeCentralities.OrderBy(kvp => kvp.Key.DependencySortKey))
                 {
                     if (kvp.Key.ParentTheme is Theme thParent)
                     {
@@ -267,13 +267,13 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             tlArgumentationModelsThemes.EndUpdate();
             tlArgumentationModelsPositions.BeginUpdate();
             tlArgumentationModelsPositions.ClearNodes();
-            if (Analyser.ReferenceContext is not null)
+            if (m_ana.ReferenceContext is not null)
             {
-                foreach (var th in Analyser.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
+                foreach (var th in m_ana.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
                 {
                     var tlnoThemeParent = tlArgumentationModelsPositions.FindNodes(tlno => tlno.Tag is Theme ththis && ththis == th.ParentTheme).FirstOrDefault();
                     var tlnoTheme = AppendContextElementKindNode(tlArgumentationModelsPositions, th, tlnoThemeParent);
-                    foreach (var kvp in Analyser.ArgumentationModelLinkedPositionCentralities.Where(kvp => kvp.Key.OwnerTheme == th))
+                    foreach (var kvp in m_ana.ArgumentationModelLinkedPositionCentralities.Where(kvp => kvp.Key.OwnerTheme == th))
                         AppendContextElementKindNode(tlArgumentationModelsPositions, kvp.Key, kvp.Value, tlnoTheme);
                 }
                 tlArgumentationModelsPositions.ExpandAll();
@@ -284,9 +284,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             // Calculate and show the aggregated
             tlAggregatedThemes.BeginUpdate();
             tlAggregatedThemes.ClearNodes();
-            if (Analyser.ReferenceContext is not null)
+            if (m_ana.ReferenceContext is not null)
             {
-                foreach (var kvp in Analyser.AggregatedLinkedThemeCentralities.OrderBy(kvp => kvp.Key.DependencySortKey))
+                foreach (var kvp in m_ana.AggregatedLinkedThemeCentralities.OrderBy(kvp => kvp.Key.DependencySortKey))
                 {
                     if (kvp.Key.ParentTheme is Theme thParent)
                     {
@@ -306,13 +306,13 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             tlAggregatedThemes.EndUpdate();
             tlAggregatedPositions.BeginUpdate();
             tlAggregatedPositions.ClearNodes();
-            if (Analyser.ReferenceContext is not null)
+            if (m_ana.ReferenceContext is not null)
             {
-                foreach (var th in Analyser.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
+                foreach (var th in m_ana.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
                 {
                     var tlnoThemeParent = tlAggregatedPositions.FindNodes(tlno => tlno.Tag is Theme ththis && ththis == th.ParentTheme).FirstOrDefault();
                     var tlnoTheme = AppendContextElementKindNode(tlAggregatedPositions, th, tlnoThemeParent);
-                    foreach (var kvp in Analyser.AggregatedLinkedPositionCentralities.Where(kvp => kvp.Key.OwnerTheme == th))
+                    foreach (var kvp in m_ana.AggregatedLinkedPositionCentralities.Where(kvp => kvp.Key.OwnerTheme == th))
                         AppendContextElementKindNode(tlAggregatedPositions, kvp.Key, kvp.Value, tlnoTheme);
                 }
                 tlAggregatedPositions.ExpandAll();
@@ -442,49 +442,49 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         {
             // Export commands are registered in SetUp, so the analyser exists by the time any of
             // these handlers runs.
-            var sTable = Analyser!.ComposeOntologyEntityCentralitiesTable(2);
+            var sTable = m_ana!.ComposeOntologyEntityCentralitiesTable(2);
             ServiceFacade.ExportSaveText(m_lcor!, "Ontology Entity Centrality", sTable);
         }
 
         private void ExportOntologiesThemeCentralityData()
         {
-            var sTable = Analyser!.ComposeOntologyLinkedThemeCentralitiesTable(2);
+            var sTable = m_ana!.ComposeOntologyLinkedThemeCentralitiesTable(2);
             ServiceFacade.ExportSaveText(m_lcor!, "Ontology Theme Centrality", sTable);
         }
 
         private void ExportOntologiesPositionCentralityData()
         {
-            var sTable = Analyser!.ComposeOntologyLinkedPositionCentralitiesTable(2);
+            var sTable = m_ana!.ComposeOntologyLinkedPositionCentralitiesTable(2);
             ServiceFacade.ExportSaveText(m_lcor!, "Ontology Position Centrality", sTable);
         }
 
         private void ExportOntologiesAgentCentralityData()
         {
-            var sTable = Analyser!.ComposeOntologyLinkedAgentCentralitiesTable(2);
+            var sTable = m_ana!.ComposeOntologyLinkedAgentCentralitiesTable(2);
             ServiceFacade.ExportSaveText(m_lcor!, "Ontology Agent Centrality", sTable);
         }
 
         private void ExportArgumentationModelsThemeCentralityData()
         {
-            var sTable = Analyser!.ComposeArgumentationModelLinkedThemeCentralitiesTable(2);
+            var sTable = m_ana!.ComposeArgumentationModelLinkedThemeCentralitiesTable(2);
             ServiceFacade.ExportSaveText(m_lcor!, "Argumentation Model Theme Centrality", sTable);
         }
 
         private void ExportArgumentationModelsPositionCentralityData()
         {
-            var sTable = Analyser!.ComposeArgumentationModelLinkedPositionCentralitiesTable(2);
+            var sTable = m_ana!.ComposeArgumentationModelLinkedPositionCentralitiesTable(2);
             ServiceFacade.ExportSaveText(m_lcor!, "Argumentation Model Position Centrality", sTable);
         }
 
         private void ExportAggregatedThemeCentralityData()
         {
-            var sTable = Analyser!.ComposeAggregatedLinkedThemeCentralitiesTable(2);
+            var sTable = m_ana!.ComposeAggregatedLinkedThemeCentralitiesTable(2);
             ServiceFacade.ExportSaveText(m_lcor!, "Aggregated Theme Centrality", sTable);
         }
 
         private void ExportAggregatedPositionCentralityData()
         {
-            var sTable = Analyser!.ComposeAggregatedLinkedPositionCentralitiesTable(2);
+            var sTable = m_ana!.ComposeAggregatedLinkedPositionCentralitiesTable(2);
             ServiceFacade.ExportSaveText(m_lcor!, "Aggregated Position Centrality", sTable);
         }
 

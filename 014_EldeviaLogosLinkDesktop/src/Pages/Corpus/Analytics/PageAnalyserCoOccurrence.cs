@@ -3,7 +3,6 @@ using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence;
 using Eldevia.LogosLink.ContextEngine;
-using Eldevia.LogosLink.ContextEngine.Analytics.CoOccurrence;
 using Eldevia.LogosLink.OntologyEngine;
 using DevExpress.XtraCharts;
 using DevExpress.XtraCharts.Heatmap;
@@ -39,7 +38,7 @@ protected override string GetBaseImageName()
 return "CoOccurrence";
 }
 
-protected override CoOccurrenceAnalyser Analyser => m_ana;
+protected override Analyser Analyser => m_ana;
 
 internal override void ProcessDpiScaling(DpiScaler dpisc)
 {
@@ -236,19 +235,19 @@ if (typeof(TColumn).IsAssignableTo(typeof(CorpusElement)))
     // the fill loop below.
     if (!bTranspose)
         { columns = new List<string>(
-            columnsSorted.Select(e=>m_lcor.CorpusElementToDisplay((CorpusElement)e))); }
+            columnsSorted.Select(e=>m_lcor.CorpusElementToDisplay((CorpusElement)(object)e))); }
     else
         { rows = new List<string>(
-            columnsSorted.Select(e=>m_lcor.CorpusElementToDisplay((CorpusElement)e))); }
+            columnsSorted.Select(e=>m_lcor.CorpusElementToDisplay((CorpusElement)(object)e))); }
     }
 else if (typeof(TColumn).IsAssignableTo(typeof(ContextElement)))
     {
     if (!bTranspose)
         { columns = new List<string>(columnsSorted.Select(e=>UiUtils.ContextElementToDisplay(
-            (ContextElement)e, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true))); }
+            (ContextElement)(object)e, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true))); }
     else
         { rows = new List<string>(columnsSorted.Select(e=>UiUtils.ContextElementToDisplay(
-            (ContextElement)e, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true))); }
+            (ContextElement)(object)e, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true))); }
     }
 else
     { 
@@ -260,19 +259,19 @@ if (typeof(TRow).IsAssignableTo(typeof(CorpusElement)))
     { 
     if (!bTranspose)
         { rows = new List<string>(
-            rowsSorted.Select(e=>m_lcor.CorpusElementToDisplay((CorpusElement)e))); }
+            rowsSorted.Select(e=>m_lcor.CorpusElementToDisplay((CorpusElement)(object)e))); }
     else
         { columns = new List<string>(
-            rowsSorted.Select(e=>m_lcor.CorpusElementToDisplay((CorpusElement)e))); }
+            rowsSorted.Select(e=>m_lcor.CorpusElementToDisplay((CorpusElement)(object)e))); }
     }
 else if (typeof(TRow).IsAssignableTo(typeof(ContextElement)))
     {
     if (!bTranspose)
         { rows = new List<string>(rowsSorted.Select(e=>UiUtils.ContextElementToDisplay(
-            (ContextElement)e, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true))); }
+            (ContextElement)(object)e, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true))); }
     else
         { columns = new List<string>(rowsSorted.Select(e=>UiUtils.ContextElementToDisplay(
-            (ContextElement)e, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true))); }
+            (ContextElement)(object)e, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true))); }
     }
 else
     { 

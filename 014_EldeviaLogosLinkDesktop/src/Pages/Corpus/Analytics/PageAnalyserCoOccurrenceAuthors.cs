@@ -11,6 +11,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
     /// </summary>
     internal class PageAnalyserCoOccurrenceAuthors : PageAnalyserCoOccurrence
     {
+        private new Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence.CoOccurrenceAnalyser Analyser => (Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence.CoOccurrenceAnalyser)base.Analyser;
         #region Construction and Destruction
 
         public PageAnalyserCoOccurrenceAuthors()
@@ -52,7 +53,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             // km_szChart is multiplied by the DPI factor and then truncated by ToSize, not
             // rounded. For example, 333x333 at a factor of 1.5 gives 499.5x499.5, which becomes
             // 499x499.
-            Size csz = (km_szChart * Convert.ToSingle(ds.TransformScaling)).ToSize();
+            Size csz = new SizeF(km_szChart.Width * Convert.ToSingle(ds.TransformScaling), km_szChart.Height * Convert.ToSingle(ds.TransformScaling)).ToSize();
 
             // These sizes replace the designer's 200x200. This works only because the constructor
             // has already run InitializeComponent.
@@ -73,7 +74,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
             // The heatmaps and the heterogeneity summary are filled only after a successful
             // analysis. In every other case, only what base.ShowData shows is displayed.
-            if (Analyser == null || Analyser.Status != AnalyserStatus.Succeded)
+            if (Analyser == null || Analyser.Status != AnalyserStatus.FinishedSuccess)
                 return;
 
             //The co-occurrence charts

@@ -1,7 +1,6 @@
 using DevExpress.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraCharts.Heatmap;
-using Eldevia.Basics.StringProcessing;
 using Eldevia.Basics.WinForms;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ContextEngine;
@@ -9,6 +8,7 @@ using Eldevia.LogosLink.CorpusEngine;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Label = Eldevia.LogosLink.CorpusEngine.Label;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 {
@@ -18,6 +18,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
     /// </summary>
     internal class PageAnalyserCoOccurrenceFolders : PageAnalyserCoOccurrence
     {
+        private new Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence.CoOccurrenceAnalyser Analyser => (Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence.CoOccurrenceAnalyser)base.Analyser;
         private System.ComponentModel.IContainer components;
         private FlowLayoutPanel flpMain;
         private HeatmapControl hmFoldersLabels;
@@ -86,7 +87,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             // the heatmaps keep their apparent size on high-DPI screens. With a factor of 1.5, a
             // 400×300 size becomes 600×450. This replaces the 200×200 sizes set in
             // InitializeComponent.
-            var sz = (km_szChart * Convert.ToSingle(tfrm.TransformScaling)).ToSize();
+            var sz = new SizeF(km_szChart.Width * Convert.ToSingle(tfrm.TransformScaling), km_szChart.Height * Convert.ToSingle(tfrm.TransformScaling)).ToSize();
             hmFoldersLabels.Size = sz;
             hmFoldersTopics.Size = sz;
             hmFoldersAuthors.Size = sz;
@@ -99,13 +100,13 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             base.ShowData();
 
             // Heatmaps are filled only when an analyser exists and has completed.
-            if ((Analyser!=null) && (Analyser.Status==AnalyserStatus.Completed))
+            if ((Analyser!=null) && (Analyser.Status==AnalyserStatus.FinishedSuccess))
             {
-                ShowResults_CoOccurrences<Folder,Label>(hmFoldersLabels, Analyser.FolderLabelCoOccurrences);
-                ShowResults_CoOccurrences<Folder, Topic>(hmFoldersTopics, Analyser.FolderTopicCoOccurrences);
-                ShowResults_CoOccurrences<Folder, Author>(hmFoldersAuthors, Analyser.FolderAuthorCoOccurrences);
-                ShowResults_CoOccurrences<Folder, Theme>(hmFoldersLinkedThemes, Analyser.FolderLinkedThemeCoOccurrences);
-                ShowResults_CoOccurrences<Folder, Agent>(hmFoldersLinkedAgents, Analyser.FolderLinkedAgentCoOccurrences);
+                ShowResults_CoOccurrences<Folder, Label>(hmFoldersLabels, Analyser.FolderLabelCoOccurrences, false);
+                ShowResults_CoOccurrences<Folder, Topic>(hmFoldersTopics, Analyser.FolderTopicCoOccurrences, false);
+                ShowResults_CoOccurrences<Folder, Author>(hmFoldersAuthors, Analyser.FolderAuthorCoOccurrences, false);
+                ShowResults_CoOccurrences<Folder, Theme>(hmFoldersLinkedThemes, Analyser.FolderLinkedThemeCoOccurrences, false);
+                ShowResults_CoOccurrences<Folder, Agent>(hmFoldersLinkedAgents, Analyser.FolderLinkedAgentCoOccurrences, false);
                 ShowResults_HeterogeneitiesCorpus<Folder>(Analyser.FolderHeterogeneities,
                     double.NaN,
                     Analyser.FolderLabelHeterogeneity,

@@ -5,6 +5,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 {
     internal partial class PageAnalyserCoOccurrenceLabels : PageAnalyserCoOccurrence
     {
+        private new Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence.CoOccurrenceAnalyser Analyser => (Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence.CoOccurrenceAnalyser)base.Analyser;
         /// <summary>
         /// Builds the controls only; results arrive later through SetUp and ShowData.
         /// </summary>
@@ -53,7 +54,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             var dpi_scaler = new Basics.WinForms.DpiScaler(0, base.DeviceDpi);
             // The DPI-scaled default overrides the 200×200 designer sizes; with a factor of 1.5, a
             // 400×300 base size becomes 600×450, and SizeF.ToSize truncates any fractional pixels.
-            var sizeChart = (km_szChart * Convert.ToSingle(dpi_scaler.TransformScaling)).ToSize();
+            var sizeChart = new SizeF(km_szChart.Width * Convert.ToSingle(dpi_scaler.TransformScaling), km_szChart.Height * Convert.ToSingle(dpi_scaler.TransformScaling)).ToSize();
             this.hmLabelsFolders.Size = sizeChart;
             this.hmLabelsLabels.Size = sizeChart;
             this.hmLabelsTopics.Size = sizeChart;
@@ -67,7 +68,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             base.ShowData();
             // base.ShowData always runs, but the heatmaps are filled only once an analyser exists
             // and has reached Complete.
-            if (this.Analyser == null || this.Analyser.Status != AnalyserStatus.Complete)
+            if (this.Analyser == null || this.Analyser.Status != AnalyserStatus.FinishedSuccess)
                 return;
 
             // Show results.

@@ -13,6 +13,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 {
 	internal partial class PageAnalyserCoOccurrenceLinkedAgents:  PageAnalyserCoOccurrence
 	{
+		private new Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence.CoOccurrenceAnalyser Analyser => (Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence.CoOccurrenceAnalyser)base.Analyser;
 		#region Construction and set-up
 
 		public PageAnalyserCoOccurrenceLinkedAgents()
@@ -55,7 +56,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			// The designer's 200×200 chart size is replaced here by the shared base size scaled to
 			// this control's DPI. All five heatmaps get the same size, so they line up in the flow
 			// panel.
-			System.Drawing.Size szChart = (PageAnalyserCoOccurrence.km_szChart * System.Convert.ToSingle(dpiScaler.TransformScaling)).ToSize();
+			System.Drawing.Size szChart = new SizeF(PageAnalyserCoOccurrence.km_szChart.Width * System.Convert.ToSingle(dpiScaler.TransformScaling), PageAnalyserCoOccurrence.km_szChart.Height * System.Convert.ToSingle(dpiScaler.TransformScaling)).ToSize();
 			hmLinkedAgentsFolders.Size = szChart;
 			hmLinkedAgentsLabels.Size = szChart;
 			hmLinkedAgentsTopics.Size = szChart;
@@ -72,7 +73,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 			// base.ShowData runs first in every case. The heatmaps are filled only once analysis
 			// has finished, so earlier calls leave them as they were.
-			if(Analyser == null || Analyser.Status != AnalyserStatus.Analysed)
+			if(Analyser == null || Analyser.Status != AnalyserStatus.FinishedSuccess)
 				return;
 
 			ShowResults_CoOccurrences(hmLinkedAgentsFolders, Analyser.FolderLinkedAgentCoOccurrences, true);
@@ -83,7 +84,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			// agents.
 			ShowResults_CoOccurrences(hmLinkedAgentsLinkedAgents, Analyser.LinkedAgentLinkedAgentCoOccurrences, false);
 
-			ShowResults_HeterogeneitiesLinked(Analyser.LinkedAgentHeterogeneities, Analyser.FolderLinkedAgentHeterogeneity, Analyser.LabelLinkedAgentHeterogeneity, Analyser.TopicLinkedAgentHeterogeneity);
+			ShowResults_HeterogeneitiesLinked(Analyser.LinkedAgentHeterogeneities, Analyser.FolderLinkedAgentHeterogeneity, Analyser.LabelLinkedAgentHeterogeneity, Analyser.TopicLinkedAgentHeterogeneity, double.NaN);
 		}
 		#endregion
 

@@ -10,6 +10,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 {
     partial class PageAnalyserCoOccurrenceLinkedThemes : PageAnalyserCoOccurrence
     {
+        private new Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence.CoOccurrenceAnalyser Analyser => (Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence.CoOccurrenceAnalyser)base.Analyser;
         public PageAnalyserCoOccurrenceLinkedThemes()
         {
             InitializeComponent();
@@ -43,7 +44,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             // The designer's 200×200 sizes are replaced here by km_szChart scaled to the control's
             // DPI. ToSize truncates, so a factor of 1.25 on a width of 201 gives 251.
             DpiScaler dpis = new DpiScaler(0, this.DeviceDpi);
-            Size szChart = (km_szChart * Convert.ToSingle(dpis.TransformScaling)).ToSize();
+            Size szChart = new SizeF(km_szChart.Width * Convert.ToSingle(dpis.TransformScaling), km_szChart.Height * Convert.ToSingle(dpis.TransformScaling)).ToSize();
             hmLinkedThemesFolders.Size = szChart;
             hmLinkedThemesLabels.Size = szChart;
             hmLinkedThemesAuthors.Size = szChart;
@@ -56,7 +57,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             base.ShowData();
             // The base display always runs first, but the heatmaps are filled only once the
             // analyser exists and reports Finished, so partial or missing results are never drawn.
-            if (this.Analyser != null && this.Analyser.Status == Common.AnalyserStatus.Finished)
+            if (this.Analyser != null && this.Analyser.Status == Common.AnalyserStatus.FinishedSuccess)
             {
                 // The flag is true for the folder, label and author charts and false for the
                 // linked-theme and linked-agent charts; keep it paired with its chart.

@@ -11,6 +11,7 @@ using DevExpress.XtraCharts.Heatmap;
 
 internal partial class PageAnalyserCoOccurrenceTopics : PageAnalyserCoOccurrence
     {
+    private new Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence.CoOccurrenceAnalyser Analyser => (Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence.CoOccurrenceAnalyser)base.Analyser;
     public PageAnalyserCoOccurrenceTopics()
         {
         InitializeComponent();
@@ -52,7 +53,7 @@ internal partial class PageAnalyserCoOccurrenceTopics : PageAnalyserCoOccurrence
         Eldevia.Basics.WinForms.DpiScaler ds = new (0/*Transform is applied on WinForms objects*/, DeviceDpi);
         // All five heatmaps share one DPI-scaled size. ToSize truncates, so a scaling of 1.5 on
         // 301×301 gives 451×451.
-        System.Drawing.Size size = (System.Convert.ToSingle (ds.TransformScaling) * km_szChart).ToSize ();
+        System.Drawing.Size size = new SizeF(km_szChart.Width * System.Convert.ToSingle (ds.TransformScaling), km_szChart.Height * System.Convert.ToSingle (ds.TransformScaling)).ToSize();
         this.hmTopicsFolders.Size = size;
         this.hmTopicsLabels.Size = size;
         this.hmTopicsTopics.Size = size;
@@ -64,7 +65,7 @@ internal partial class PageAnalyserCoOccurrenceTopics : PageAnalyserCoOccurrence
         {
         base.ShowData ();
         // Charts are filled only when an analyser exists and reports results.
-        if (this.Analyser is not null && this.Analyser.Status == AnalyserStatus.ResultsAvailable)
+        if (this.Analyser is not null && this.Analyser.Status == AnalyserStatus.FinishedSuccess)
             {
             ShowResults_CoOccurrences (this.hmTopicsFolders, this.Analyser.FolderTopicCoOccurrences, true);
             ShowResults_CoOccurrences (this.hmTopicsLabels, this.Analyser.LabelTopicCoOccurrences, true);

@@ -3,7 +3,7 @@ using Eldevia.Basics.DataTypes;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.ArgumentationEngine;
-using Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
+using static Eldevia.LogosLink.ArgumentationEngine.BetterEnums;
 using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.CorpusEngine;
@@ -19,6 +19,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Eldevia.LogosLink.CorpusEngine.Analytics.ConceptDistribution;
+using Label = System.Windows.Forms.Label;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 {
@@ -33,7 +34,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 		private readonly BetterImageList m_bimglsMain;
 		private ConceptDistributionAnalyser m_ana;
-		private Context m_cxCurrent;
+		private ContextEngine.Context m_cxCurrent;
 
 		private IContainer components;
 		private TabControl tabMain;
@@ -101,31 +102,31 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 				);
 
 			// A null reference shows "(unknown)" and sorts with id 0.
-			this.lvArgumentationSituation.SetColumnDetails(
+			this.lvArgumentationSituation.SetColumnDetails<KeyValuePair<ConceptReference, ConceptDistributionRecord>>(
 				this.chConceptKey,
 				kvp => kvp.Key.IsNull ? "(unknown)" : kvp.Key.BaseConcept.Key,
 				kvp => kvp.Key.BaseConcept?.Id ?? 0);
 
-			this.lvArgumentationSituation.SetColumnDetails(
+			this.lvArgumentationSituation.SetColumnDetails<KeyValuePair<ConceptReference, ConceptDistributionRecord>>(
 				this.chConceptIdentifier,
 				kvp => kvp.Key.IsNull ? "" : kvp.Key.BaseConcept.Identifier,
 				null,
 				ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers,
 				false);
 
-			this.lvArgumentationSituation.SetColumnDetails(
+			this.lvArgumentationSituation.SetColumnDetails<KeyValuePair<ConceptReference, ConceptDistributionRecord>>(
 				this.chConceptText,
 				kvp => kvp.Key.IsNull ? "" : kvp.Key.BaseConcept.SimpleText);
 
-			this.lvArgumentationSituation.SetColumnDetails(
+			this.lvArgumentationSituation.SetColumnDetails<KeyValuePair<ConceptReference, ConceptDistributionRecord>>(
 				this.chConceptAbstraction,
 				kvp => kvp.Key.IsNull ? "" : kvp.Key.AbstractionPathText);
 
-			this.lvArgumentationSituation.SetColumnDetails(
+			this.lvArgumentationSituation.SetColumnDetails<KeyValuePair<ConceptReference, ConceptDistributionRecord>>(
 				this.chAgents,
 				kvp => this.GetAgentsText(kvp.Value));
 
-			this.lvArgumentationSituation.SetColumnDetails(
+			this.lvArgumentationSituation.SetColumnDetails<KeyValuePair<ConceptReference, ConceptDistributionRecord>>(
 				this.chArgumentationRoles,
 				kvp => this.GetArgumentationRolesText(kvp.Value),
 				null,
@@ -159,7 +160,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 		#region Properties
 
-		protected override ConceptDistributionAnalyser Analyser
+		protected override Analyser Analyser
 		{
 			get { return this.m_ana; }
 		}
@@ -213,7 +214,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			return cdr.AgentFrequencies
 				.OrderByDescending(kvp => kvp.Value.Item1)
 				.ThenBy(kvp => kvp.Key)
-				.Select(kvp => UiUtils.ContextElementToDisplay(kvp.Key, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers)
+				.Select(kvp => UiUtils.ContextElementToDisplay(kvp.Key, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true)
 				+ ": " + DataConversion.DoubleToTextPercent(kvp.Value.Item2))
 				.MakeList(" / ", false);
 		}
@@ -228,7 +229,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			return cdr.ArgumentationRoleFrequencies
 				.OrderByDescending(kvp => kvp.Value.Item1)
 				.ThenBy(kvp => kvp.Key)
-				.Select(kvp => kvp.Key.GetFlagText()
+				.Select(kvp => ArgumentationRoleEnum.GetFlagText(kvp.Key, false)
 				+ ": " + DataConversion.DoubleToTextPercent(kvp.Value.Item2))
 				.MakeList(" / ", false);
 		}
@@ -289,7 +290,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 				if (!showEmpty && cdr.Points.Count == 0) continue;
 
-				string conceptText = UiUtils.ConceptReferenceToDisplay(conr, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers);
+				string conceptText = UiUtils.ConceptReferenceToDisplay(conr, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers, true);
 
 				foreach (var pt in cdr.Points)
 				{
@@ -371,40 +372,36 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			{
 				if (!showTypes)
 				{
-					if (conr.Type == ConceptType.Category) continue;
-					if (conr.Type == ConceptType.Feature) continue;
-					if (conr.Type == ConceptType.Facet) continue;
-					if (conr.Type == ConceptType.Association) continue;
+					if (conr.BaseConcept is Category) continue;
+					if (conr.BaseConcept is Feature) continue;
+					if (conr.BaseConcept is Association) continue;
 				}
 
 				if (!showInstances)
 				{
-					if (conr.Type == ConceptType.Individual) continue;
-					if (conr.Type == ConceptType.Atom) continue;
-					if (conr.Type == ConceptType.LinkantAtom) continue;
-					if (conr.Type == ConceptType.Thema) continue;
+					if (conr.BaseConcept is Atom) continue;
+					if (conr.BaseConcept is Link) continue;
+					if (conr.BaseConcept is Facet) continue;
 				}
 
 				if (!showNonEntities)
 				{
-					if (conr.Type == ConceptType.Feature) continue;
-					if (conr.Type == ConceptType.Facet) continue;
-					if (conr.Type == ConceptType.Atom) continue;
-					if (conr.Type == ConceptType.LinkantAtom) continue;
-					if (conr.Type == ConceptType.Association) continue;
-					if (conr.Type == ConceptType.Thema) continue;
+					if (conr.BaseConcept is Feature) continue;
+					if (conr.BaseConcept is Facet) continue;
+					if (conr.BaseConcept is Link) continue;
+					if (conr.BaseConcept is Association) continue;
 				}
 
 				ret.Add(conr);
 			}
 
-			foreach (var con in this.Analyser.ReferenceOntology.Concepts)
+			foreach (var con in this.m_ana.ReferenceOntology.Concepts)
 			{
 				if (!showTypes && (con is Category || con is Feature || con is Association)) continue;
 				if (!showInstances && (con is Atom || con is Facet || con is Link)) continue;
 				if (!showNonEntities && (con is Feature || con is Facet || con is Association || con is Link)) continue;
 
-				var conr = this.Analyser.ReferenceOntology.GetConceptReferenceFor(con);
+				var conr = this.m_ana.ReferenceOntology.GetConceptReferenceFor(con, true);
 				if (!ret.Contains(conr)) ret.Add(conr);
 			}
 
@@ -427,7 +424,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 		private void ExportConceptDistributionData()
 		{
-			string ret = this.Analyser.ComposeConceptDistributionTable();
+			string ret = this.m_ana.ComposeConceptDistributionTable();
 			ServiceFacade.ExportSaveText(this.m_lcor, "Concept Distribution", ret);
 		}
 

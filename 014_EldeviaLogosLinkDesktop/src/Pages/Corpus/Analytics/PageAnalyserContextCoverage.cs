@@ -72,7 +72,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         /// <summary>
         /// Null until SetUp has run.
         /// </summary>
-        protected override ContextCoverageAnalyser Analyser
+        protected override Analyser Analyser
         {
             get { return m_ana; }
         }
@@ -90,7 +90,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         {
             base.ShowData();
             // Before completion, the labels and trees keep their previous or empty state.
-            if (m_ana.Status != AnalyserStatus.Completed)
+            if (m_ana.Status != AnalyserStatus.FinishedSuccess)
                 return;
 
             // Corpus overall values are shown as percentages with 2 decimals. The model tabs below
@@ -116,11 +116,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             tlThemes.BeginUpdate();
             tlThemes.ClearNodes();
             // Without an embedded context, the tree stays empty after clearing.
-            if (Analyser.Dataset.EmbeddedContext != null)
+            if (m_ana.Dataset.EmbeddedContext != null)
             {
                 // Ordering by DependencySortKey appends each parent theme before its children. The
                 // FindNodes lookup below only sees nodes that are already appended.
-                foreach (KeyValuePair<Theme, IEnumerable<Topic>> kvpTheme in Analyser.TopicsOfLinkedThemes.OrderBy(kvp => kvp.Key.DependencySortKey))
+                foreach (KeyValuePair<Theme, IEnumerable<Topic>> kvpTheme in m_ana.TopicsOfLinkedThemes.OrderBy(kvp => kvp.Key.DependencySortKey))
                 {
                     Theme thParent = kvpTheme.Key.ParentTheme;
                     // The cast resolves == on the static type Item. If the parent is null or not
@@ -135,18 +135,18 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
             tlAgents.BeginUpdate();
             tlAgents.ClearNodes();
-            if (Analyser.Dataset.EmbeddedContext != null)
+            if (m_ana.Dataset.EmbeddedContext != null)
             {
                 // Every theme of the embedded context gets a node here, not only linked ones.
                 // Themes are ordered parents first, for the parent lookup.
-                foreach (Theme th in Analyser.Dataset.EmbeddedContext.Themes.OrderBy(thm => thm.DependencySortKey))
+                foreach (Theme th in m_ana.Dataset.EmbeddedContext.Themes.OrderBy(thm => thm.DependencySortKey))
                 {
                     TreeListNode tlnoThemeParent = tlAgents.FindNodes(tlno => tlno.Tag is Theme thTag && (Item)thTag == th.ParentTheme).FirstOrDefault();
                     TreeListNode tlnoTheme = AppendContextElementKindNode(tlAgents, th, tlnoThemeParent);
                     // Agents are grouped under the theme that owns their root ancestor, matched by
                     // Identifier rather than by reference. They are sorted so that parent agents
                     // are appended before their children.
-                    foreach (KeyValuePair<Agent, IEnumerable<Author>> kvpAgent in Analyser.AuthorsOfLinkedAgents
+                    foreach (KeyValuePair<Agent, IEnumerable<Author>> kvpAgent in m_ana.AuthorsOfLinkedAgents
                         .Where(kvp => kvp.Key.RootAncestor.OwnerTheme?.Identifier == th.Identifier)
                         .OrderBy(kvp => kvp.Key.DependencySortKey))
                     {
@@ -318,43 +318,43 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
         private void ExportCorpusContextCoverageData()
         {
-            string strTable = Analyser.ComposeCorpusCoverageTable(2);
+            string strTable = m_ana.ComposeCorpusCoverageTable(2);
             ServiceFacade.ExportSaveText(m_lcor, "Corpus Context Coverage", strTable);
         }
 
         private void ExportTopicsOfLinkedThemesData()
         {
-            string strTable = Analyser.ComposeTopicsOfLinkedThemesTable();
+            string strTable = m_ana.ComposeTopicsOfLinkedThemesTable();
             ServiceFacade.ExportSaveText(m_lcor, "Topics of Linked Themes", strTable);
         }
 
         private void ExportAuthorsOfLinkedAgentsData()
         {
-            string strTable = Analyser.ComposeAuthorsOfLinkedAgentsTable();
+            string strTable = m_ana.ComposeAuthorsOfLinkedAgentsTable();
             ServiceFacade.ExportSaveText(m_lcor, "Authors of Linked Agents", strTable);
         }
 
         private void ExportOntologyContextCoverageData()
         {
-            string strTable = Analyser.ComposeOntologyCoverageTable(2);
+            string strTable = m_ana.ComposeOntologyCoverageTable(2);
             ServiceFacade.ExportSaveText(m_lcor, "Ontology Context Coverage", strTable);
         }
 
         private void ExportArgumentationModelContextCoverageData()
         {
-            string strTable = Analyser.ComposeArgumentationModelCoverageTable(2);
+            string strTable = m_ana.ComposeArgumentationModelCoverageTable(2);
             ServiceFacade.ExportSaveText(m_lcor, "Argumentation Model Context Coverage", strTable);
         }
 
         private void ExportAgencyModelContextCoverageData()
         {
-            string strTable = Analyser.ComposeAgencyModelCoverageTable(2);
+            string strTable = m_ana.ComposeAgencyModelCoverageTable(2);
             ServiceFacade.ExportSaveText(m_lcor, "Agency Model Context Coverage", strTable);
         }
 
         private void ExportAggregatedContextCoverageData()
         {
-            string strTable = Analyser.ComposeAggregatedCoverageTable(2);
+            string strTable = m_ana.ComposeAggregatedCoverageTable(2);
             ServiceFacade.ExportSaveText(m_lcor, "Aggregated Context Coverage", strTable);
         }
 

@@ -46,13 +46,29 @@ internal partial class PageAnalyserCorpus : PageAnalyser
         {
         base.RePrepare();
         // The toolbar info is reloaded only while results are not available.
-        if (this.Analyser.Status != AnalyserStatus.ResultsAvailable)
+        if (this.Analyser.Status != AnalyserStatus.FinishedSuccess)
             {
             ReloadEnvironmentInfo() ;
             }
         } // method
     
 	protected override LoadedDataset LoadedDataset => m_lcor;
+
+	/// <summary>
+	/// The DPI of the display the page is on. Mono's Windows Forms has no Control.DeviceDpi;
+	/// there the page's graphics give it.
+	/// </summary>
+	protected new int DeviceDpi
+		{
+		get
+			{
+			if (typeof(Control).GetProperty(nameof(DeviceDpi))?.GetValue(this) is int iDpi)
+				return iDpi;
+
+			using Graphics g = CreateGraphics();
+			return Convert.ToInt32(g.DpiX);
+			} // get
+		} // property
     
 	protected virtual void ReloadEnvironmentInfo ()
 		{

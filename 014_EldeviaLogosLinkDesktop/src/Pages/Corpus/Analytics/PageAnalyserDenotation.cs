@@ -76,7 +76,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         /// </summary>
         private readonly BetterImageList m_bimglsMain;
         DenotationAnalyser m_ana;
-        Context m_cxCurrent = null;
+        ContextEngine.Context m_cxCurrent = null;
 
         #endregion
 
@@ -279,7 +279,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             }
         }
 
-        protected override DenotationAnalyser Analyser => m_ana;
+        protected override Analyser Analyser => m_ana;
 
         #endregion
 
@@ -306,7 +306,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
             // Results are read only once the analyser has finalized. Before that the views keep
             // their previous content.
-            if (m_ana.Status != Common.AnalyserStatus.Finalized)
+            if (m_ana.Status != Common.AnalyserStatus.FinishedSuccess)
                 return;
 
             // display options
@@ -375,45 +375,37 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             var hshConrsToDisplay = new HashSet<ConceptReference>();
 
             { // analysed concept referenced
-                // This part filters on the reference's OntimeType, while the loop below filters on
-                // the concept's runtime class. Each list must be kept in step with its own filter.
+                // This part filters on the referenced concept's runtime class, like the loop below.
+                // The two lists must be kept in step.
                 foreach (var conr in conrs)
                 {
                     if (!vop.ShowTypes)
                     {
-                        if (conr.Type == OntimeType.Category)
+                        if (conr.BaseConcept is Category)
                             continue;
-                        if (conr.Type == OntimeType.Feature)
+                        if (conr.BaseConcept is Feature)
                             continue;
-                        if (conr.Type == OntimeType.Association)
-                            continue;
-                        if (conr.Type == OntimeType.Instantiation)
+                        if (conr.BaseConcept is Association)
                             continue;
                     }
                     if (!vop.ShowInstances)
                     {
-                        if (conr.Type == OntimeType.Atom)
+                        if (conr.BaseConcept is Atom)
                             continue;
-                        if (conr.Type == OntimeType.Facet)
+                        if (conr.BaseConcept is Facet)
                             continue;
-                        if (conr.Type == OntimeType.Link)
-                            continue;
-                        if (conr.Type == OntimeType.Deposition)
+                        if (conr.BaseConcept is Link)
                             continue;
                     }
                     if (!vop.ShowNonEntities)
                     {
-                        if (conr.Type == OntimeType.Feature)
+                        if (conr.BaseConcept is Feature)
                             continue;
-                        if (conr.Type == OntimeType.Association)
+                        if (conr.BaseConcept is Association)
                             continue;
-                        if (conr.Type == OntimeType.Facet)
+                        if (conr.BaseConcept is Facet)
                             continue;
-                        if (conr.Type == OntimeType.Link)
-                            continue;
-                        if (conr.Type == OntimeType.Instantiation)
-                            continue;
-                        if (conr.Type == OntimeType.Deposition)
+                        if (conr.BaseConcept is Link)
                             continue;
                     }
                     hshConrsToDisplay.Add(conr);
@@ -424,7 +416,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
                 // Every ontology concept that passes the filters is added, whether or not it was
                 // denoted. The concept and by-document views still skip those without a data
                 // entry.
-                foreach (var co in Analyser.ReferenceOntology.Concepts)
+                foreach (var co in m_ana.ReferenceOntology.Concepts)
                 {
                     if (!vop.ShowTypes && (co is Category || co is Feature || co is Association))
                         continue;
@@ -435,7 +427,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
                     if (!vop.ShowNonEntities && (co is Feature || co is Facet || co is Association || co is Link))
                         continue;
 
-                    ConceptReference conr = Analyser.ReferenceOntology.GetConceptReferenceFor(co, true);
+                    ConceptReference conr = m_ana.ReferenceOntology.GetConceptReferenceFor(co, true);
 
                     // ConceptReference equality decides whether an ontology concept is already
                     // present from the analysis, so no reference is listed twice.
@@ -495,7 +487,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
                 if (!vop.ShowEmpty && nDenotationCountOverall == 0)
                     continue;
 
-                var tlnoParent = tl.AppendNode(new object[] { UiUtils.ConceptReferenceToDisplay(conr, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers), nDenotationCountOverall }, null);
+                var tlnoParent = tl.AppendNode(new object[] { UiUtils.ConceptReferenceToDisplay(conr, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers, true), nDenotationCountOverall }, null);
                 tlnoParent.Tag = conr;
                 // Image keys must match names loaded into the image list in the constructor
                 // ("Default" or the type name). An unknown key gives index -1, and the node shows
@@ -529,7 +521,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             tl.BeginUpdate();
             tl.ClearNodes();
 
-            foreach (var root in Analyser.ReferenceOntology.RootCategories.SortOntologyElements(ServiceFacade.AppSettings.Settings.DefaultOntology.ViewBy).Cast<Category>())
+            foreach (var root in UiUtils.SortOntologyElements(m_ana.ReferenceOntology.RootCategories, ServiceFacade.AppSettings.Settings.DefaultOntology.ViewBy).Cast<Category>())
             {
                 ShowResults_Category(root, dicData, tl, null, vop);
             }
@@ -570,7 +562,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             tlnoCategory.Tag = ca;
             tlnoCategory.StateImageIndex = imglsMain.Images.IndexOfKey("Category");
 
-            foreach (var saub in ca.SubTypes.SortOntologyElements(ServiceFacade.AppSettings.Settings.DefaultOntology.ViewBy).Cast<Category>())
+            foreach (var saub in UiUtils.SortOntologyElements(ca.SubTypes, ServiceFacade.AppSettings.Settings.DefaultOntology.ViewBy).Cast<Category>())
             {
                 ShowResults_Category(saub, dicData, tl, tlnoCategory, vop);
             }
@@ -594,7 +586,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
                 if (!vop.ShowEmpty && dicConceptDenotationCounts.Count == 0)
                     continue;
 
-                var tlnoConcept = tl.AppendNode(new object[] { UiUtils.ConceptReferenceToDisplay(conr, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers) }, null);
+                var tlnoConcept = tl.AppendNode(new object[] { UiUtils.ConceptReferenceToDisplay(conr, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers, true) }, null);
                 tlnoConcept.Tag = conr;
                 tlnoConcept.StateImageIndex = imglsMain.Images.IndexOfKey(conr.IsNull ? "Default" : conr.Type.ToString());
 
@@ -739,71 +731,71 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
         private void ExportOntologyConceptCountDataOverall()
         {
-            string sTable = Analyser.ComposeOntologyConceptCountsOverallTable();
+            string sTable = m_ana.ComposeOntologyConceptCountsOverallTable();
             ServiceFacade.ExportSaveText(m_lcor, "Ontology Concept Counts Overall", sTable);
         }
 
         private void ExportOntologyConceptCountDataByDocument()
         {
-            string sTable = Analyser.ComposeOntologyConceptCountsByDocumentTable();
+            string sTable = m_ana.ComposeOntologyConceptCountsByDocumentTable();
             ServiceFacade.ExportSaveText(m_lcor, "Ontology Concept Counts by Document", sTable);
         }
 
         private void ExportOntologyCategoryCountData()
         {
-            string sTable = Analyser.ComposeOntologyCategoryCountsTable();
+            string sTable = m_ana.ComposeOntologyCategoryCountsTable();
             ServiceFacade.ExportSaveText(m_lcor, "Ontology Category Counts", sTable);
         }
         private void ExportOntologyTermCountData()
         {
-            string sTable = Analyser.ComposeOntologyTermCountsTable();
+            string sTable = m_ana.ComposeOntologyTermCountsTable();
             ServiceFacade.ExportSaveText(m_lcor, "Ontology Term Counts", sTable);
         }
 
         private void ExportArgumentationModelConceptCountDataOverall()
         {
-            string sTable = Analyser.ComposeArgumentationModelConceptCountsOverallTable();
+            string sTable = m_ana.ComposeArgumentationModelConceptCountsOverallTable();
             ServiceFacade.ExportSaveText(m_lcor, "Argumentation Model Concept Counts Overall", sTable);
         }
 
         private void ExportArgumentationModelConceptCountDataByDocument()
         {
-            string sTable = Analyser.ComposeArgumentationModelConceptCountsByDocumentTable();
+            string sTable = m_ana.ComposeArgumentationModelConceptCountsByDocumentTable();
             ServiceFacade.ExportSaveText(m_lcor, "Argumentation Model Concept Counts by Document", sTable);
         }
 
         private void ExportArgumentationModelCategoryCountData()
         {
-            string sTable = Analyser.ComposeArgumentationModelCategoryCountsTable();
+            string sTable = m_ana.ComposeArgumentationModelCategoryCountsTable();
             ServiceFacade.ExportSaveText(m_lcor, "Argumentation Model Category Counts", sTable);
         }
         private void ExportArgumentationModelTermCountData()
         {
-            string sTable = Analyser.ComposeArgumentationModelTermCountsTable();
+            string sTable = m_ana.ComposeArgumentationModelTermCountsTable();
             ServiceFacade.ExportSaveText(m_lcor, "Argumentation Model Term Counts", sTable);
         }
 
         private void ExportAggregatedConceptCountDataOverall()
         {
-            string sTable = Analyser.ComposeAggregatedConceptCountsOverallTable();
+            string sTable = m_ana.ComposeAggregatedConceptCountsOverallTable();
             ServiceFacade.ExportSaveText(m_lcor, "Aggregated Concept Counts Overall", sTable);
         }
 
         private void ExportAggregatedConceptCountDataByDocument()
         {
-            string sTable = Analyser.ComposeAggregatedConceptCountsByDocumentTable();
+            string sTable = m_ana.ComposeAggregatedConceptCountsByDocumentTable();
             ServiceFacade.ExportSaveText(m_lcor, "Aggregated Concept Counts by Document", sTable);
         }
 
         private void ExportAggregatedCategoryCountData()
         {
-            string sTable = Analyser.ComposeAggregatedCategoryCountsTable();
+            string sTable = m_ana.ComposeAggregatedCategoryCountsTable();
             ServiceFacade.ExportSaveText(m_lcor, "Aggregated Category Counts", sTable);
         }
 
         private void ExportAggregatedTermCountData()
         {
-            string sTable = Analyser.ComposeAggregatedTermCountsTable();
+            string sTable = m_ana.ComposeAggregatedTermCountsTable();
             ServiceFacade.ExportSaveText(m_lcor, "Aggregated Term Counts", sTable);
         }
         #endregion

@@ -24,7 +24,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 		internal override void SetUp(LoadedCorpus lcor)
 		{
-			this.SetUp(lcor, "Element Density Analytics", tapCalculation: false, tapRepresentation: false);
+			this.SetUp(lcor, "Element Density Analytics", bAllowChartResize: false, bAllowChartToggleValues: false);
 			this.AddExportCommand("Ontology Element Density Data", null, this.ExportOntologiesElementDensityData);
 			this.AddExportCommand("Argumentation Model Element Density Data", null, this.ExportArgumentationModelsElementDensityData);
 			this.AddExportCommand("Agency Model Element Density Data", null, this.ExportAgencyModelsElementDensityData);
@@ -43,7 +43,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 		/// Returns the same instance that SetUp created, so the display and export code read the
 		/// same results.
 		/// </summary>
-		protected override ElementDensityAnalyser Analyser
+		protected override Analyser Analyser
 		{
 			get { return m_ana; }
 		}
@@ -53,7 +53,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			base.ShowData();
 			// Until the analysis has completed, the tables and count labels are left as they were;
 			// nothing is cleared here.
-			if (m_ana.Status != AnalyserStatus.Completed)
+			if (m_ana.Status != AnalyserStatus.FinishedSuccess)
 				return;
 
 			//ontologies
@@ -87,7 +87,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			AppendElementKindNode(this.tlOntologies, "Denotation", m_ana.OntologyDenotationDensity, tlnoEle);
 			// Linked context rows exist only when a reference context is set. They form a second
 			// root beside the element tree, not a branch of it.
-			if (this.Analyser.ReferenceContext is not null)
+			if (this.m_ana.ReferenceContext is not null)
 			{
 				// tlnoEle is reused as the parent for the linked group; the element tree above is
 				// already complete, so overwriting it is harmless.
@@ -136,7 +136,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			AppendElementKindNode(this.tlArgumentationModels, "Agreeing", m_ana.ArgumentationModelAgreeingDensity, tlnoTai);
 			AppendElementKindNode(this.tlArgumentationModels, "Disagreeing", m_ana.ArgumentationModelDisagreeingDensity, tlnoTai);
 			AppendElementKindNode(this.tlArgumentationModels, "Restating", m_ana.ArgumentationModelRestatingDensity, tlnoTai);
-			if (this.Analyser.ReferenceContext is not null)
+			if (this.m_ana.ReferenceContext is not null)
 			{
 				tlnoEle = AppendElementKindNode(this.tlArgumentationModels, "Linked Context Element", m_ana.ArgumentationModelLinkedContextElementDensity, null);
 				AppendElementKindNode(this.tlArgumentationModels, "Theme", m_ana.ArgumentationModelLinkedThemeDensity, tlnoEle);
@@ -155,7 +155,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			AppendElementKindNode(this.tlAgencyModels, "Speaker", m_ana.AgencyModelSpeakerDensity, tlnoEle);
 			AppendElementKindNode(this.tlAgencyModels, "Entity", m_ana.AgencyModelEntityDensity, tlnoEle);
 			AppendElementKindNode(this.tlAgencyModels, "Response", m_ana.AgencyModelResponseDensity, tlnoEle);
-			if (this.Analyser.ReferenceContext is not null)
+			if (this.m_ana.ReferenceContext is not null)
 			{
 				tlnoEle = AppendElementKindNode(this.tlAgencyModels, "Linked Context Element", m_ana.AgencyModelLinkedContextElementDensity, null);
 				AppendElementKindNode(this.tlAgencyModels, "Position", m_ana.AgencyModelLinkedPositionDensity, tlnoEle);
@@ -171,7 +171,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			// The aggregate has a single element row with no breakdown by kind, so its return
 			// value is not needed as a parent.
 			AppendElementKindNode(this.tlAggregated, "Element", m_ana.AggregatedElementDensity, null);
-			if (this.Analyser.ReferenceContext is not null)
+			if (this.m_ana.ReferenceContext is not null)
 			{
 				tlnoEle = AppendElementKindNode(this.tlAggregated, "Linked Context Element", m_ana.AggregatedLinkedContextElementDensity, null);
 				AppendElementKindNode(this.tlAggregated, "Theme", m_ana.AggregatedLinkedThemeDensity, tlnoEle);
@@ -201,25 +201,25 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 		/// </summary>
 		private void ExportOntologiesElementDensityData()
 		{
-			var strTable = this.Analyser.ComposeOntologyDensitiesTable(2);
+			var strTable = this.m_ana.ComposeOntologyDensitiesTable(2);
 			ServiceFacade.ExportSaveText(m_lcor, "Ontologies Element Density", strTable);
 		}
 
 		private void ExportArgumentationModelsElementDensityData()
 		{
-			var strTable = this.Analyser.ComposeArgumentationModelDensitiesTable(2);
+			var strTable = this.m_ana.ComposeArgumentationModelDensitiesTable(2);
 			ServiceFacade.ExportSaveText(m_lcor, "Argumentation Model Element Density", strTable);
 		}
 
 		private void ExportAgencyModelsElementDensityData()
 		{
-			var strTable = this.Analyser.ComposeAgencyModelDensitiesTable(2);
+			var strTable = this.m_ana.ComposeAgencyModelDensitiesTable(2);
 			ServiceFacade.ExportSaveText(m_lcor, "Agency Model Element Density", strTable);
 		}
 
 		private void ExportAggregatedElementDensityData()
 		{
-			var strTable = this.Analyser.ComposeAggregatedDensitiesTable(2);
+			var strTable = this.m_ana.ComposeAggregatedDensitiesTable(2);
 			ServiceFacade.ExportSaveText(m_lcor, "Aggregated Element Density", strTable);
 		}
 		#endregion

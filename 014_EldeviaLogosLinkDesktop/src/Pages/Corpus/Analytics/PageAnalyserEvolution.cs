@@ -24,7 +24,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
     internal override void SetUp(LoadedCorpus lcor)
     {
-      SetUp(lcor, "Evolution Analytics", x_blnUsagePropertiesSuppressed: true, x_blnIsDateSupressed: true);
+      SetUp(lcor, "Evolution Analytics", bAllowChartResize: true, bAllowChartToggleValues: true);
       AddExportCommand("Counts Data", null, ExportCountsData);
       AddExportCommand("Folders Data", null, ExportFoldersData);
       AddExportCommand("Labels Data", null, ExportLabelsData);
@@ -38,7 +38,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
       AddExportCommand("Authors Chart", null, ExportAuthorsChart);
 
       var vscal = new Eldevia.Basics.WinForms.DpiScaler(0, this.DeviceDpi);
-      var szScaled = (km_szChart * Convert.ToSingle(vscal.TransformScaling)).ToSize();
+      var szScaled = new SizeF(km_szChart.Width * Convert.ToSingle(vscal.TransformScaling), km_szChart.Height * Convert.ToSingle(vscal.TransformScaling)).ToSize();
       chaCounts.Size = szScaled;
       chaLabels.Size = szScaled;
       chaFolders.Size = szScaled;
@@ -72,7 +72,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
       return "CorpusEvolution";
     }
 
-    protected override EvolutionAnalyser Analyser
+    protected override Common.Analyser Analyser
     {
       get
       {
@@ -85,7 +85,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
       base.ShowData();
       // Charts are left untouched until the analysis has completed, so selection changes during
       // setup or while analysing do nothing here.
-      if (m_ana.Status != Eldevia.LogosLink.Common.AnalyserStatus.Completed)
+      if (m_ana.Status != Eldevia.LogosLink.Common.AnalyserStatus.FinishedSuccess)
         return;
 
       // Example: picking "all" yields int.MaxValue, so the limit test in ShowResults_X is never
@@ -251,31 +251,31 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
     void ExportCountsData()
     {
-      var ostr = Analyser.ComposeCountsTable();
+      var ostr = m_ana.ComposeCountsTable();
       ServiceFacade.ExportSaveText(m_lcor, "Corpus Evolution Counts", ostr);
     }
 
     void ExportFoldersData()
     {
-      var ostr = Analyser.ComposeFolderUsesTable();
+      var ostr = m_ana.ComposeFolderUsesTable();
       ServiceFacade.ExportSaveText(m_lcor, "Corpus Evolution Folders", ostr);
     }
 
     void ExportLabelsData()
     {
-      var ostr = Analyser.ComposeLabelUsesTable();
+      var ostr = m_ana.ComposeLabelUsesTable();
       ServiceFacade.ExportSaveText(m_lcor, "Corpus Evolution Labels", ostr);
     }
 
     void ExportTopicsData()
     {
-      var ostr = Analyser.ComposeTopicUsesTable();
+      var ostr = m_ana.ComposeTopicUsesTable();
       ServiceFacade.ExportSaveText(m_lcor, "Corpus Evolution Topics", ostr);
     }
 
     void ExportAuthorsData()
     {
-      var ostr = Analyser.ComposeAuthorUsesTable();
+      var ostr = m_ana.ComposeAuthorUsesTable();
       ServiceFacade.ExportSaveText(m_lcor, "Corpus Evolution Authors", ostr);
     }
 

@@ -26,15 +26,14 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
     internal override void SetUp(LoadedCorpus lcor)
     {
       SetUp(lcor, "Intertextuality Analytics", false, false);
-      // Scrolling is enabled on every heatmap because the matrix grows with the square of the
-      // document count.
-      UiUtils.SetUp(hmLabelRelatedness, fbEnableScrolling: true);
-      UiUtils.SetUp(hmTopicRelatedness, fbEnableScrolling: true);
-      UiUtils.SetUp(hmAuthorRelatedness, fbEnableScrolling: true);
-      UiUtils.SetUp(hmDenotationRelatedness, fbEnableScrolling: true);
-      UiUtils.SetUp(hmOverallRelatedness, fbEnableScrolling: true);
-      UiUtils.SetUp(hmReferenceIntensity, fbEnableScrolling: true);
-      UiUtils.SetUp(hmIntertextualityFactor, fbEnableScrolling: true);
+      // Every heatmap shows its axis titles.
+      UiUtils.SetUp(hmLabelRelatedness, true);
+      UiUtils.SetUp(hmTopicRelatedness, true);
+      UiUtils.SetUp(hmAuthorRelatedness, true);
+      UiUtils.SetUp(hmDenotationRelatedness, true);
+      UiUtils.SetUp(hmOverallRelatedness, true);
+      UiUtils.SetUp(hmReferenceIntensity, true);
+      UiUtils.SetUp(hmIntertextualityFactor, true);
       // The export menu lists the data table first, then a separator, then the charts in tab
       // order.
       AddExportCommand("Intertextuality Data", null, ExportIntertextualityData);
@@ -54,13 +53,13 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
     /// <summary>
     /// This stays null until SetUp runs, which is why ShowData checks for null.
     /// </summary>
-    protected override IntertextualityAnalyser Analyser => m_ana;
+    protected override Analyser Analyser => m_ana;
 
     protected internal override void ShowData()
     {
       base.ShowData();
       // Without an available analyser, the heatmaps keep whatever data they had before.
-      if (Analyser is null || Analyser.Status != AnalyserStatus.Available)
+      if (Analyser is null || Analyser.Status != AnalyserStatus.FinishedSuccess)
         return;
       // Extract data into arrays
       (IReadOnlyList<string> argsX, IReadOnlyList<string> argsY,
@@ -169,7 +168,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
     private void ExportIntertextualityData()
     {
       // Generate intertextuality metrics table.
-      string s = Analyser.ComposeIntertextualityMetricsTable(2);
+      string s = m_ana.ComposeIntertextualityMetricsTable(2);
       // Export data.
       ServiceFacade.ExportSaveText(m_lcor, "Intertextuality Data", s);
     } // ExportIntertextualityData()

@@ -101,7 +101,6 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             // 
             this.txFocusWord.Location = new System.Drawing.Point(3, -1);
             this.txFocusWord.Name = "txFocusWord";
-            this.txFocusWord.PlaceholderText = "Focus word";
             this.txFocusWord.Size = new System.Drawing.Size(150, 23);
             this.txFocusWord.TabIndex = 0;
             this.txFocusWord.TextChanged += new System.EventHandler(this.txFocusWord_TextChanged);

@@ -7,7 +7,6 @@ using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.CorpusEngine.Analytics;
 using Eldevia.LogosLink.CorpusEngine.Analytics.LexicalCollocation;
 using Eldevia.LogosLink.Desktop.Managers;
-using Eldevia.Msc.Basics.WinForms.Controls;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,7 +65,7 @@ internal partial class PageAnalyserLexicalCollocation : PageAnalyserCorpus
     }
 
     protected override string GetBaseImageName() => "Collocation";
-    protected override LexicalCollocationAnalyser Analyser => m_ana;
+    protected override Analyser Analyser => m_ana;
 
     private void SetSortBy(SortBy sb)
     {
@@ -95,7 +94,7 @@ internal partial class PageAnalyserLexicalCollocation : PageAnalyserCorpus
         RefreshUI();
 
         // Counts and chart are only refreshed from an executed analysis.
-        if (m_ana.Status != AnalyserStatus.Executed)
+        if (m_ana.Status != AnalyserStatus.FinishedSuccess)
         {
             return;
         }
@@ -164,7 +163,7 @@ internal partial class PageAnalyserLexicalCollocation : PageAnalyserCorpus
 
     private void ExportCollocationsData()
     {
-        var txt = Analyser.ComposeCollocationsTable(2);
+        var txt = m_ana.ComposeCollocationsTable(2);
         ServiceFacade.ExportSaveText(m_lcor, "Lexical Collocations", txt);
     }
 

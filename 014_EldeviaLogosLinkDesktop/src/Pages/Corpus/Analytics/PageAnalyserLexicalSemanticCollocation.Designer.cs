@@ -609,7 +609,6 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             // 
             txFocusWord.Location = new System.Drawing.Point(3, 0);
             txFocusWord.Name = "txFocusWord";
-            txFocusWord.PlaceholderText = "Focus word";
             txFocusWord.Size = new System.Drawing.Size(150, 23);
             txFocusWord.TabIndex = 3;
             txFocusWord.TextChanged += txFocusWord_TextChanged;

@@ -1,50 +1,13 @@
 using DevExpress.XtraCharts;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.DataTypes;
-using Eldevia.Basics.DataTypes.Matrices;
-using Eldevia.Basics.DataTypes.Serialization;
-using Eldevia.Basics.Infrastructure.Reflection;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Analytics.LexicalSemanticCollocation;
-using Eldevia.LogosLink.CorpusEngine.Artifacts;
-using Eldevia.LogosLink.CorpusEngine.Digestion;
-using Eldevia.LogosLink.CorpusEngine.Dss13Importers;
-using Eldevia.LogosLink.CorpusEngine.Dss13SpecModels;
-using Eldevia.LogosLink.CorpusEngine.RefinedModel;
-using Eldevia.LogosLink.CorpusEngine.RefinedModelUtils;
-using Eldevia.LogosLink.CorpusEngine.TemporaryModel;
-using Eldevia.LogosLink.CorpusEngine.TemporaryModelUtils;
-using Eldevia.LogosLink.CorpusEngine.UI;
-using Eldevia.LogosLink.Desktop.Components;
-using Eldevia.LogosLink.Desktop.Components.Diagrams;
-using Eldevia.LogosLink.Desktop.Components.Diagrams.EntityGraphs;
-using Eldevia.LogosLink.Desktop.Configurations;
 using Eldevia.LogosLink.Desktop.Controls;
-using Eldevia.LogosLink.Desktop.Controls.UiActions;
-using Eldevia.LogosLink.Desktop.Controls.UiActions.BusinessItems;
-using Eldevia.LogosLink.Desktop.Controls.UiActions.Navigation;
-using Eldevia.LogosLink.Desktop.Coordination.Messaging;
-using Eldevia.LogosLink.Desktop.Diagrams;
-using Eldevia.LogosLink.Desktop.Diagrams.EntityGraphs;
 using Eldevia.LogosLink.Desktop.Managers;
-using Eldevia.LogosLink.Desktop.Pages.AppSettings;
-using Eldevia.LogosLink.Desktop.Pages.Configurations;
-using Eldevia.LogosLink.Desktop.Pages.Corpus.Agencies;
 using Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics;
-using Eldevia.LogosLink.Desktop.Pages.Corpus.Annotations;
-using Eldevia.LogosLink.Desktop.Pages.Corpus.Argumentation;
-using Eldevia.LogosLink.Desktop.Pages.Corpus.Assemblies.Graphs;
-using Eldevia.LogosLink.Desktop.Pages.Corpus.Assemblies.Inspectors;
-using Eldevia.LogosLink.Desktop.Pages.Corpus.Context;
-using Eldevia.LogosLink.Desktop.Pages.Corpus.Corpora;
-using Eldevia.LogosLink.Desktop.Pages.Corpus.Derivations.Comparators;
-using Eldevia.LogosLink.Desktop.Pages.Corpus.Derivations.Reviewers;
-using Eldevia.LogosLink.Desktop.Pages.Corpus.Derivations.Scripters;
-using Eldevia.LogosLink.Desktop.Pages.Corpus.Views.Line;
-using Eldevia.LogosLink.Desktop.Pages.DevTests;
-using Eldevia.LogosLink.Desktop.Pages.Welcome;
 using Eldevia.LogosLink.Desktop.Properties;
 using Eldevia.LogosLink.OntologyEngine;
 using Eldevia.LogosLink.TeamEngine;
@@ -92,7 +55,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             m_betSortBy.AllItems[SortBy.Minimum]!.Text = "Minimum Distance";
             m_betSortBy.AllItems[SortBy.Average]!.Text = "Average Distance";
             m_betSortBy.AllItems[SortBy.Maximum]!.Text = "Maximum Distance";
-            UiUtils.LoadDropDownMenuEnum(tsddbuSortBy, m_betSortBy);
+            UiUtils.LoadDropDownMenuEnum(tsddbuSortBy, m_betSortBy, []);
             // The manager reads the current choice through the lambda and reports a new pick to
             // SetSortBy.
             new CheckItemSetManagerToolStrip<SortBy>(tsddbuSortBy,
@@ -144,7 +107,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         /// <summary>
         /// Gets the analyser.
         /// </summary>
-        protected override LexicalSemanticCollocationAnalyser Analyser
+        protected override Analyser Analyser
         {
             get { return m_ana!; }
         }
@@ -218,7 +181,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
             // Before analysis is engaged, the count labels keep their last text, which is empty
             // after SetUp, and the charts are left untouched.
-            if (Analyser.Status != AnalyserStatus.AnalysisEngaged)
+            if (Analyser.Status != AnalyserStatus.FinishedSuccess)
             {
                 return;
             }
@@ -365,7 +328,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
         private void ExportOntologyCollocationsData()
         {
-            string sText = Analyser.ComposeOntologyCollocationsTable(2);
+            string sText = m_ana.ComposeOntologyCollocationsTable(2);
             ServiceFacade.ExportSaveText(m_lcor!, "Ontology Lexical/Semantic Collocations", sText);
         }
 
@@ -377,7 +340,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
         private void ExportArgumentationModelCollocationsData()
         {
-            string sText = Analyser.ComposeArgumentationModelCollocationsTable(2);
+            string sText = m_ana.ComposeArgumentationModelCollocationsTable(2);
             ServiceFacade.ExportSaveText(m_lcor!, "Argumentation Model Lexical/Semantic Collocations", sText);
         }
 
@@ -389,7 +352,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
         private void ExportAggregatedCollocationsData()
         {
-            string sText = Analyser.ComposeAggregatedCollocationsTable(2);
+            string sText = m_ana.ComposeAggregatedCollocationsTable(2);
             ServiceFacade.ExportSaveText(m_lcor!, "Aggregated Lexical/Semantic Collocations", sText);
         }
 

@@ -56,7 +56,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 			// Compute the DPI-scaled size factor.
 			var xfor = new Eldevia.Basics.WinForms.DpiScaler(0, DeviceDpi);
-			var szChart = (km_szChart * Convert.ToSingle(xfor.TransformScaling)).ToSize();
+			var szChart = new SizeF(km_szChart.Width * Convert.ToSingle(xfor.TransformScaling), km_szChart.Height * Convert.ToSingle(xfor.TransformScaling)).ToSize();
 			hmPairCommonReference.Size = szChart;
 			hmPairCoreferenceFactor.Size = szChart;
 			chaByAgent.Size = szChart;
@@ -69,12 +69,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			this.laInterAgentCoreferenceFactor.Text = string.Empty;
 			this.laInterAgentCoreferenceFactorDispersion.Text = string.Empty;
 		}
-		protected override Eldevia.LogosLink.CorpusEngine.Analytics.LikeAboutness.LikeAboutnessAnalyser Analyser => m_ana;
+		protected override Common.Analyser Analyser => m_ana;
 		protected internal override void ShowData()
 		{
 			RefreshUI();
 
-			if (m_ana.Status != Eldevia.LogosLink.Common.AnalyserStatus.ShowableData)
+			if (m_ana.Status != Eldevia.LogosLink.Common.AnalyserStatus.FinishedSuccess)
 				return;
 
 			this.laArgumentationModelCount.Text = Eldevia.Basics.DataProcessing.DataConversion.Int32ToTextCount(m_ana.ArgumentationModelCount);
@@ -120,7 +120,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			seCoreferenceFactorDispersion.Points.Clear();
 			foreach (var mi in listRecords)
 			{
-				string strAgent = UiUtils.AgentToDisplay(mi.Key, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, useSubstitution: true);
+				string strAgent = UiUtils.AgentToDisplay(mi.Key, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, bShowContext: true);
 				Eldevia.LogosLink.CorpusEngine.Analytics.LikeAboutness.LikeAboutnessSetDispersionRecord recDispersion = m_ana.LinkedAgentLikeAboutnessDispersion[mi.Key];
 
 				seMainCommonReference.Points.AddPoint(strAgent, mi.Value.CommonReferenceRelative);
@@ -150,7 +150,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			seIntraCoreferenceFactorDispersion.Points.Clear();
 			foreach (var mi in colIntraAgents)
 			{
-				string strAgent = UiUtils.AgentToDisplay(mi.Key, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, useSubstitution: true);
+				string strAgent = UiUtils.AgentToDisplay(mi.Key, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, bShowContext: true);
 				Eldevia.LogosLink.CorpusEngine.Analytics.LikeAboutness.LikeAboutnessSetDispersionRecord recDispersion = m_ana.IntraAgentSpeakerLikeAboutnessDispersion[mi.Key];
 
 				seIntraMainCommonReference.Points.AddPoint(strAgent, mi.Value.CommonReferenceRelative);
@@ -171,7 +171,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 			var sortedAgents = UiUtils.SortAgents(upsetData.Keys, ServiceFacade.AppSettings.Settings.DefaultContext.ViewBy);
 			var listAgents = new List<string>();
-			listAgents.AddRange(sortedAgents.Select(ag => UiUtils.AgentToDisplay(ag, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, useSubstitution: true)));
+			listAgents.AddRange(sortedAgents.Select(ag => UiUtils.AgentToDisplay(ag, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, bShowContext: true)));
 			IReadOnlyList<string> listComboAgents = new ReadOnlyCollection<string>(listAgents);
 
 			int n0 = 0;
@@ -220,22 +220,22 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 		private void ExportAgentReferencedConceptsData()
 		{
-			string strText = Analyser.ComposeLinkedAgentReferencedConceptsTable();
+			string strText = m_ana.ComposeLinkedAgentReferencedConceptsTable();
 			ServiceFacade.ExportSaveText(m_lcor, "Like-Aboutness, Linked Agent Referenced Concepts", strText);
 		}
 		private void ExportAgentPairLikeAboutnessData()
 		{
-			string strText = Analyser.ComposeLinkedAgentPairLikeAboutnessTable(2);
+			string strText = m_ana.ComposeLinkedAgentPairLikeAboutnessTable(2);
 			ServiceFacade.ExportSaveText(m_lcor, "Like-Aboutness, Linked Agent Pairs", strText);
 		}
 		private void ExportAgentByAgentLikeAboutnessData()
 		{
-			string strText = Analyser.ComposeLinkedAgentAverageLikeAboutnessTable(2);
+			string strText = m_ana.ComposeLinkedAgentAverageLikeAboutnessTable(2);
 			ServiceFacade.ExportSaveText(m_lcor, "Like-Aboutness, by Linked Agent", strText);
 		}
 		private void ExportIntraAgentSpeakerLikeAboutnessData()
 		{
-			string strText = Analyser.ComposeIntraAgentSpeakerLikeAboutnessTable(2);
+			string strText = m_ana.ComposeIntraAgentSpeakerLikeAboutnessTable(2);
 			ServiceFacade.ExportSaveText(m_lcor, "Like-Aboutness, Intra-Agent Speaker Average", strText);
 		}
 		private void ExportAgentPairCommonReferenceChart()

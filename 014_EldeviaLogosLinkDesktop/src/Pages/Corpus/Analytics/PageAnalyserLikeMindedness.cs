@@ -10,24 +10,12 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.DataTypes;
-using Eldevia.Basics.Graphics;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
-using Eldevia.Basics.WinForms.Controls.UserInterface;
-using Eldevia.Basics.WinForms.Controls.UserInterface.BusinessRules;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Analytics.LikeMindedness;
-using Eldevia.LogosLink.Desktop.Pages.Common;
-using Eldevia.LogosLink.ContextEngine.UserInterface;
-using Eldevia.LogosLink.OntologyEngine.UserInterface.DevExpress.Display;
-using Eldevia.LogosLink.OntologyEngine.UserInterface;
-using CReportsEngine = Eldevia.LogosLink.CorpusEngine.Reports;
-using CreationGui = Eldevia.LogosLink.CorpusEngine.UserInterface.DevExpress.Creation;
-using RenderingUi = Eldevia.LogosLink.Desktop.Pages.Common.DevExpress.Rendering;
-using CUiCommonDx = Eldevia.LogosLink.CorpusEngine.UserInterface.DevExpress.Common;
-using Eldevia.LogosLink.CorpusEngine.UserInterface.Filtering;
 using Eldevia.CustomProperties.Engine;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
@@ -116,94 +104,94 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			// There is one export group per tab. Each group lists the four data tables, then a
 			// separator, then the four charts, in the same order for every view.
 			ToolStripMenuItem tsiArgumentationModelGroup
-				= AddExportCommandGroup(Text: "Argumentation Models");
-			AddExportCommand(Text: "Agent Position Adherences Data",
-				Action: this.ExportArgumentationModelAgentPositionAdherencesData,
-				Group: tsiArgumentationModelGroup);
-			AddExportCommand(Text: "Agent Pair Data",
-				Action: this.ExportArgumentationModelAgentPairLikeMindednessData,
-				Group: tsiArgumentationModelGroup);
-			AddExportCommand(Text: "By Agent Data",
-				Action: this.ExportArgumentationModelAgentByAgentLikeMindednessData,
-				Group: tsiArgumentationModelGroup);
-			AddExportCommand(Text: "Intra-Agent Data",
-				Action: this.ExportArgumentationModelIntraAgentSpeakerLikeMindednessData,
-				Group: tsiArgumentationModelGroup);
+				= AddExportCommandGroup(strText: "Argumentation Models", img: null);
+			AddExportCommand(strText: "Agent Position Adherences Data", img: null,
+				ac: this.ExportArgumentationModelAgentPositionAdherencesData,
+				tsmiParent: tsiArgumentationModelGroup);
+			AddExportCommand(strText: "Agent Pair Data", img: null,
+				ac: this.ExportArgumentationModelAgentPairLikeMindednessData,
+				tsmiParent: tsiArgumentationModelGroup);
+			AddExportCommand(strText: "By Agent Data", img: null,
+				ac: this.ExportArgumentationModelAgentByAgentLikeMindednessData,
+				tsmiParent: tsiArgumentationModelGroup);
+			AddExportCommand(strText: "Intra-Agent Data", img: null,
+				ac: this.ExportArgumentationModelIntraAgentSpeakerLikeMindednessData,
+				tsmiParent: tsiArgumentationModelGroup);
 			AddExportSeparator(tsiArgumentationModelGroup);
-			AddExportCommand(Text: "Agent Pair Common Adherences Chart",
-				Action: this.ExportArgumentationModelAgentPairCommonAdherencesChart,
-				Group: tsiArgumentationModelGroup);
-			AddExportCommand(Text: "Agent Pair Agreement Factor Chart",
-				Action: this.ExportArgumentationModelAgentPairAgreementFactorChart,
-				Group: tsiArgumentationModelGroup);
-			AddExportCommand(Text: "By Agent Chart",
-				Action: this.ExportArgumentationModelAgentByAgentChart,
-				Group: tsiArgumentationModelGroup);
-			AddExportCommand(Text: "Intra-Agent Chart",
-				Action: this.ExportArgumentationModelIntraAgentSpeakerLikeMindednessChart,
-				Group: tsiArgumentationModelGroup);
+			AddExportCommand(strText: "Agent Pair Common Adherences Chart", img: null,
+				ac: this.ExportArgumentationModelAgentPairCommonAdherencesChart,
+				tsmiParent: tsiArgumentationModelGroup);
+			AddExportCommand(strText: "Agent Pair Agreement Factor Chart", img: null,
+				ac: this.ExportArgumentationModelAgentPairAgreementFactorChart,
+				tsmiParent: tsiArgumentationModelGroup);
+			AddExportCommand(strText: "By Agent Chart", img: null,
+				ac: this.ExportArgumentationModelAgentByAgentChart,
+				tsmiParent: tsiArgumentationModelGroup);
+			AddExportCommand(strText: "Intra-Agent Chart", img: null,
+				ac: this.ExportArgumentationModelIntraAgentSpeakerLikeMindednessChart,
+				tsmiParent: tsiArgumentationModelGroup);
 
 			ToolStripMenuItem tsiAgencyModelGroup
-				= AddExportCommandGroup(Text: "Agency Models");
-			AddExportCommand(Text: "Agent Position Adherences Data",
-				Action: this.ExportAgencyModelAgentPositionAdherencesData,
-				Group: tsiAgencyModelGroup);
-			AddExportCommand(Text: "Agent Pair Data",
-				Action: this.ExportAgencyModelAgentPairLikeMindednessData,
-				Group: tsiAgencyModelGroup);
-			AddExportCommand(Text: "By Agent Data",
-				Action: this.ExportAgencyModelAgentByAgentLikeMindednessData,
-				Group: tsiAgencyModelGroup);
-			AddExportCommand(Text: "Intra-Agent Data",
-				Action: this.ExportAgencyModelIntraAgentSpeakerLikeMindednessData,
-				Group: tsiAgencyModelGroup);
+				= AddExportCommandGroup(strText: "Agency Models", img: null);
+			AddExportCommand(strText: "Agent Position Adherences Data", img: null,
+				ac: this.ExportAgencyModelAgentPositionAdherencesData,
+				tsmiParent: tsiAgencyModelGroup);
+			AddExportCommand(strText: "Agent Pair Data", img: null,
+				ac: this.ExportAgencyModelAgentPairLikeMindednessData,
+				tsmiParent: tsiAgencyModelGroup);
+			AddExportCommand(strText: "By Agent Data", img: null,
+				ac: this.ExportAgencyModelAgentByAgentLikeMindednessData,
+				tsmiParent: tsiAgencyModelGroup);
+			AddExportCommand(strText: "Intra-Agent Data", img: null,
+				ac: this.ExportAgencyModelIntraAgentSpeakerLikeMindednessData,
+				tsmiParent: tsiAgencyModelGroup);
 			AddExportSeparator(tsiAgencyModelGroup);
-			AddExportCommand(Text: "Agent Pair Common Adherences Chart",
-				Action: this.ExportAgencyModelAgentPairCommonAdherencesChart,
-				Group: tsiAgencyModelGroup);
-			AddExportCommand(Text: "Agent Pair Agreement Factor Chart",
-				Action: this.ExportAgencyModelAgentPairAgreementFactorChart,
-				Group: tsiAgencyModelGroup);
-			AddExportCommand(Text: "By Agent Chart",
-				Action: this.ExportAgencyModelAgentByAgentChart,
-				Group: tsiAgencyModelGroup);
-			AddExportCommand(Text: "Intra-Agent Chart",
-				Action: this.ExportAgencyModelIntraAgentSpeakerLikeMindednessChart,
-				Group: tsiAgencyModelGroup);
+			AddExportCommand(strText: "Agent Pair Common Adherences Chart", img: null,
+				ac: this.ExportAgencyModelAgentPairCommonAdherencesChart,
+				tsmiParent: tsiAgencyModelGroup);
+			AddExportCommand(strText: "Agent Pair Agreement Factor Chart", img: null,
+				ac: this.ExportAgencyModelAgentPairAgreementFactorChart,
+				tsmiParent: tsiAgencyModelGroup);
+			AddExportCommand(strText: "By Agent Chart", img: null,
+				ac: this.ExportAgencyModelAgentByAgentChart,
+				tsmiParent: tsiAgencyModelGroup);
+			AddExportCommand(strText: "Intra-Agent Chart", img: null,
+				ac: this.ExportAgencyModelIntraAgentSpeakerLikeMindednessChart,
+				tsmiParent: tsiAgencyModelGroup);
 
 			ToolStripMenuItem tsiAggregatedGroup
-				= AddExportCommandGroup(Text: "Aggregated");
-			AddExportCommand(Text: "Agent Position Adherences Data",
-				Action: this.ExportAggregatedAgentPositionAdherencesData,
-				Group: tsiAggregatedGroup);
-			AddExportCommand(Text: "Agent Pair Data",
-				Action: this.ExportAggregatedAgentPairLikeMindednessData,
-				Group: tsiAggregatedGroup);
-			AddExportCommand(Text: "By Agent Data",
-				Action: this.ExportAggregatedAgentByAgentLikeMindednessData,
-				Group: tsiAggregatedGroup);
-			AddExportCommand(Text: "Intra-Agent Data",
-				Action: this.ExportAggregatedIntraAgentSpeakerLikeMindednessData,
-				Group: tsiAggregatedGroup);
+				= AddExportCommandGroup(strText: "Aggregated", img: null);
+			AddExportCommand(strText: "Agent Position Adherences Data", img: null,
+				ac: this.ExportAggregatedAgentPositionAdherencesData,
+				tsmiParent: tsiAggregatedGroup);
+			AddExportCommand(strText: "Agent Pair Data", img: null,
+				ac: this.ExportAggregatedAgentPairLikeMindednessData,
+				tsmiParent: tsiAggregatedGroup);
+			AddExportCommand(strText: "By Agent Data", img: null,
+				ac: this.ExportAggregatedAgentByAgentLikeMindednessData,
+				tsmiParent: tsiAggregatedGroup);
+			AddExportCommand(strText: "Intra-Agent Data", img: null,
+				ac: this.ExportAggregatedIntraAgentSpeakerLikeMindednessData,
+				tsmiParent: tsiAggregatedGroup);
 			AddExportSeparator(tsiAggregatedGroup);
-			AddExportCommand(Text: "Agent Pair Common Adherences Chart",
-				Action: this.ExportAggregatedAgentPairCommonAdherencesChart,
-				Group: tsiAggregatedGroup);
-			AddExportCommand(Text: "Agent Pair Agreement Factor Chart",
-				Action: this.ExportAggregatedAgentPairAgreementFactorChart,
-				Group: tsiAggregatedGroup);
-			AddExportCommand(Text: "By Agent Chart",
-				Action: this.ExportAggregatedAgentByAgentChart,
-				Group: tsiAggregatedGroup);
-			AddExportCommand(Text: "Intra-Agent Chart",
-				Action: this.ExportAggregatedIntraAgentSpeakerLikeMindednessChart,
-				Group: tsiAggregatedGroup);
+			AddExportCommand(strText: "Agent Pair Common Adherences Chart", img: null,
+				ac: this.ExportAggregatedAgentPairCommonAdherencesChart,
+				tsmiParent: tsiAggregatedGroup);
+			AddExportCommand(strText: "Agent Pair Agreement Factor Chart", img: null,
+				ac: this.ExportAggregatedAgentPairAgreementFactorChart,
+				tsmiParent: tsiAggregatedGroup);
+			AddExportCommand(strText: "By Agent Chart", img: null,
+				ac: this.ExportAggregatedAgentByAgentChart,
+				tsmiParent: tsiAggregatedGroup);
+			AddExportCommand(strText: "Intra-Agent Chart", img: null,
+				ac: this.ExportAggregatedIntraAgentSpeakerLikeMindednessChart,
+				tsmiParent: tsiAggregatedGroup);
 
 			// Charts are sized in code from km_szChart scaled to the device DPI, not from the
 			// designer size of 200 by 200. At a scaling of 1.5, 400 by 300 becomes 600 by 450.
 			// ToSize truncates any fraction.
 			DpiScaler dpiScaler = new(0, DeviceDpi);
-			Size szChart = (km_szChart * Convert.ToSingle(dpiScaler.TransformScaling)).ToSize();
+			Size szChart = new SizeF(km_szChart.Width * Convert.ToSingle(dpiScaler.TransformScaling), km_szChart.Height * Convert.ToSingle(dpiScaler.TransformScaling)).ToSize();
 			hmArgumentationModelsPairCommonAdherences.Size = szChart;
 			hmArgumentationModelsPairAgreementFactor.Size = szChart;
 			chaArgumentationModelsByAgent.Size = szChart;
@@ -242,7 +230,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 		/// The override narrows the analyser to the like-mindedness type, so the export methods can
 		/// call its table composers directly.
 		/// </summary>
-		protected override LikeMindednessAnalyser Analyser => m_ana;
+		protected override Analyser Analyser => m_ana;
 
 		protected internal override void ShowData()
 		{
@@ -252,7 +240,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 			// Until the analyser has computed, the labels keep their previous text, which is empty
 			// after SetUp, and no chart is touched.
-			if (m_ana.Status != AnalyserStatus.Computed)
+			if (m_ana.Status != AnalyserStatus.FinishedSuccess)
 				return;
 
 			laArgumentationModelCount.Text
@@ -412,8 +400,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 				// the same on every chart of the tab.
 				string strDisplay = UiUtils.AgentToDisplay(
 					ag: kvp.Key,
-					displayByName: ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers,
-					displayFullNameOnEmpty: true);
+					bShowIdentifiers: ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers,
+					bShowContext: true);
 				// The dispersion dictionary must contain every agent of the averages dictionary. A
 				// missing agent makes this lookup throw, and the chart is left partly filled.
 				var lmsdrLikeMindednessDispersion = dicLinkedAgentLikeMindednessDispersion[kvp.Key];
@@ -472,8 +460,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			{
 				string strDisplay = UiUtils.AgentToDisplay(
 					ag: kvp.Key,
-					displayByName: ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers,
-					displayFullNameOnEmpty: true);
+					bShowIdentifiers: ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers,
+					bShowContext: true);
 				// As in the by-agent chart, every agent of the intra-agent averages must have a
 				// dispersion entry, or this lookup throws.
 				var lmsdrLikeMindednessDispersion = dicIntraAgentSpeakerLikeMindednessDispersion[kvp.Key];
@@ -541,8 +529,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			liwstrAgentDisplaysForLabels.AddRange(agentsViewSource.Select(
 				(ag) => UiUtils.AgentToDisplay(
 					ag: ag,
-					displayByName: ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers,
-					displayFullNameOnEmpty: true
+					bShowIdentifiers: ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers,
+					bShowContext: true
 					)));
 			cols = new ReadOnlyCollection<string>(liwstrAgentDisplaysForLabels);
 			int iRow = 0;
@@ -557,9 +545,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 					// shows no value in that cell.
 					LikeMindednessRecord? lim = upsetData[agY, agX];
 					valuesCommonAdherences[iRow, iCol]
-						= lim== null ? double.NaN : double.Round(lim.CommonAdherencesRelative, 4);
+						= lim== null ? double.NaN : Math.Round(lim.CommonAdherencesRelative, 4);
 					valuesAgreementFactor[iRow, iCol]
-						= lim == null ? double.NaN : double.Round(lim.AgreementFactor, 4);
+						= lim == null ? double.NaN : Math.Round(lim.AgreementFactor, 4);
 					iCol++;
 				}
 				iRow++;
@@ -630,28 +618,28 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 		{
 			// The position adherences table is composed without the numeric argument that the
 			// other tables take.
-			string strTable = Analyser.ComposeArgumentationModelLinkedAgentPositionAdherencesTable();
+			string strTable = m_ana.ComposeArgumentationModelLinkedAgentPositionAdherencesTable();
 			ServiceFacade.ExportSaveText(m_lcor,
 				"Like-Mindedness, Argumentation Model Linked Agent Position Adherences", strTable);
 		}
 
 		private void ExportArgumentationModelAgentPairLikeMindednessData()
 		{
-			string strTable = Analyser.ComposeArgumentationModelLinkedAgentPairLikeMindednessTable(2);
+			string strTable = m_ana.ComposeArgumentationModelLinkedAgentPairLikeMindednessTable(2);
 			ServiceFacade.ExportSaveText(m_lcor,
 				"Like-Mindedness, Argumentation Model Linked Agent Pairs", strTable);
 		}
 
 		private void ExportArgumentationModelAgentByAgentLikeMindednessData()
 		{
-			string strTable = Analyser.ComposeArgumentationModelLinkedAgentAverageLikeMindednessTable(2);
+			string strTable = m_ana.ComposeArgumentationModelLinkedAgentAverageLikeMindednessTable(2);
 			ServiceFacade.ExportSaveText(m_lcor,
 				"Like-Mindedness, Argumentation Model by Linked Agent", strTable);
 		}
 
 		private void ExportArgumentationModelIntraAgentSpeakerLikeMindednessData()
 		{
-			string strTable = Analyser.ComposeArgumentationModelIntraAgentSpeakerLikeMindednessTable(2);
+			string strTable = m_ana.ComposeArgumentationModelIntraAgentSpeakerLikeMindednessTable(2);
 			ServiceFacade.ExportSaveText(m_lcor,
 				"Like-Mindedness, Argumentation Model Intra-Agent Speaker Average", strTable);
 		}
@@ -689,28 +677,28 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 		////////////////////////////////////////////////////////////////////////////////
 		private void ExportAgencyModelAgentPositionAdherencesData()
 		{
-			string strTable = Analyser.ComposeAgencyModelLinkedAgentPositionAdherencesTable();
+			string strTable = m_ana.ComposeAgencyModelLinkedAgentPositionAdherencesTable();
 			ServiceFacade.ExportSaveText(m_lcor,
 				"Like-Mindedness, Agency Model Linked Agent Position Adherences", strTable);
 		}
 
 		private void ExportAgencyModelAgentPairLikeMindednessData()
 		{
-			string strTable = Analyser.ComposeAgencyModelLinkedAgentPairLikeMindednessTable(2);
+			string strTable = m_ana.ComposeAgencyModelLinkedAgentPairLikeMindednessTable(2);
 			ServiceFacade.ExportSaveText(m_lcor,
 				"Like-Mindedness, Agency Model Linked Agent Pairs", strTable);
 		}
 
 		private void ExportAgencyModelAgentByAgentLikeMindednessData()
 		{
-			string strTable = Analyser.ComposeAgencyModelLinkedAgentAverageLikeMindednessTable(2);
+			string strTable = m_ana.ComposeAgencyModelLinkedAgentAverageLikeMindednessTable(2);
 			ServiceFacade.ExportSaveText(m_lcor,
 				"Like-Mindedness, Agency Model by Linked Agent", strTable);
 		}
 
 		private void ExportAgencyModelIntraAgentSpeakerLikeMindednessData()
 		{
-			string strTable = Analyser.ComposeAgencyModelIntraAgentSpeakerLikeMindednessTable(2);
+			string strTable = m_ana.ComposeAgencyModelIntraAgentSpeakerLikeMindednessTable(2);
 			ServiceFacade.ExportSaveText(m_lcor,
 				"Like-Mindedness, Agency Model Intra-Agent Speaker Average", strTable);
 		}
@@ -746,28 +734,28 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 		////////////////////////////////////////////////////////////////////////////////
 		private void ExportAggregatedAgentPositionAdherencesData()
 		{
-			string strTable = Analyser.ComposeAggregatedLinkedAgentPositionAdherencesTable();
+			string strTable = m_ana.ComposeAggregatedLinkedAgentPositionAdherencesTable();
 			ServiceFacade.ExportSaveText(m_lcor,
 				"Like-Mindedness, Aggregated Linked Agent Position Adherences", strTable);
 		}
 
 		private void ExportAggregatedAgentPairLikeMindednessData()
 		{
-			string strTable = Analyser.ComposeAggregatedLinkedAgentPairLikeMindednessTable(2);
+			string strTable = m_ana.ComposeAggregatedLinkedAgentPairLikeMindednessTable(2);
 			ServiceFacade.ExportSaveText(m_lcor,
 				"Like-Mindedness, Aggregated Linked Agent Pairs", strTable);
 		}
 
 		private void ExportAggregatedAgentByAgentLikeMindednessData()
 		{
-			string strTable = Analyser.ComposeAggregatedLinkedAgentAverageLikeMindednessTable(2);
+			string strTable = m_ana.ComposeAggregatedLinkedAgentAverageLikeMindednessTable(2);
 			ServiceFacade.ExportSaveText(m_lcor,
 				"Like-Mindedness, Aggregated by Linked Agent", strTable);
 		}
 
 		private void ExportAggregatedIntraAgentSpeakerLikeMindednessData()
 		{
-			string strTable = Analyser.ComposeAggregatedIntraAgentSpeakerLikeMindednessTable(2);
+			string strTable = m_ana.ComposeAggregatedIntraAgentSpeakerLikeMindednessTable(2);
 			ServiceFacade.ExportSaveText(m_lcor,
 				"Like-Mindedness, Aggregated Intra-Agent Speaker Average", strTable);
 		}

@@ -36,7 +36,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 		/// <summary>
 		/// Reference context the agent picker was last built for.
 		/// </summary>
-		private Context m_cxCurrent = null;
+		private ContextEngine.Context m_cxCurrent = null;
 
 		#endregion
 
@@ -77,7 +77,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			// ---
 			// Argumentation Models
 			// ---
-			toolStripItemCollection = AddExportCommandGroup("Argumentation Models");
+			toolStripItemCollection = AddExportCommandGroup("Argumentation Models", null);
 			AddExportCommand("Position Adherence Data", null, delegate { ExportArgumentationModelPositionAdherenceData(); }, toolStripItemCollection);
 			AddExportCommand("Position Adherence by Agent Data", null, delegate { ExportArgumentationModelPositionAdherenceByAgentData(); }, toolStripItemCollection);
 			AddExportCommand("Position/Degree Adherence Data", null, delegate { ExportArgumentationModelPositionDegreeAdherenceData(); }, toolStripItemCollection);
@@ -88,7 +88,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			// ---
 			// Agency Models
 			// ---
-			toolStripItemCollection = AddExportCommandGroup("Agency Models");
+			toolStripItemCollection = AddExportCommandGroup("Agency Models", null);
 			AddExportCommand("Position Adherence Data", null, delegate { ExportAgencyModelPositionAdherenceData(); }, toolStripItemCollection);
 			AddExportCommand("Position Adherence by Agent Data", null, delegate { ExportAgencyModelPositionAdherenceByAgentData(); }, toolStripItemCollection);
 			AddExportCommand("Position/Degree Adherence Data", null, delegate { ExportAgencyModelPositionDegreeAdherenceData(); }, toolStripItemCollection);
@@ -99,7 +99,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			// ---
 			// Aggregated
 			// ---
-			toolStripItemCollection = AddExportCommandGroup("Aggregated");
+			toolStripItemCollection = AddExportCommandGroup("Aggregated", null);
 			AddExportCommand("Position Adherence Data", null, delegate { ExportAggregatedPositionAdherenceData(); }, toolStripItemCollection);
 			AddExportCommand("Position Adherence by Agent Data", null, delegate { ExportAggregatedPositionAdherenceByAgentData(); }, toolStripItemCollection);
 			AddExportCommand("Position/Degree Adherence Data", null, delegate { ExportAggregatedPositionDegreeAdherenceData(); }, toolStripItemCollection);
@@ -129,7 +129,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 		#region Properties (1)
 
-		protected override PositionAdherenceAnalyser Analyser
+		protected override Common.Analyser Analyser
 		{
 			get
 			{
@@ -177,28 +177,28 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			// ===
 			// Check
 			// ===
-			if ((Analyser == null) || (Analyser.Status != Common.AnalyserStatus.Completed))
+			if ((Analyser == null) || (m_ana.Status != Common.AnalyserStatus.FinishedSuccess))
 				return;
 
 			// ===
 			// Argumentation models
 			// ===
-			laArgumentationModelCount.Text = DataConversion.Int32ToTextCount(Analyser.ArgumentationModelCount);
-			ShowResults_Tree(tlArgumentationModels, Analyser.ArgumentationModelPositionAdherenceResults);
-			ShowResults_Chart(chaArgumentationModels, Analyser.ArgumentationModelAgentPositionAdherenceResults);
+			laArgumentationModelCount.Text = DataConversion.Int32ToTextCount(m_ana.ArgumentationModelCount);
+			ShowResults_Tree(tlArgumentationModels, m_ana.ArgumentationModelPositionAdherenceResults);
+			ShowResults_Chart(chaArgumentationModels, m_ana.ArgumentationModelAgentPositionAdherenceResults);
 
 			// ===
 			// Agency models
 			// ===
-			laAgencyModelCount.Text = DataConversion.Int32ToTextCount(Analyser.AgencyModelCount);
-			ShowResults_Tree(tlAgencyModels, Analyser.AgencyModelPositionAdherenceResults);
-			ShowResults_Chart(chaAgencyModels, Analyser.AgencyModelAgentPositionAdherenceResults);
+			laAgencyModelCount.Text = DataConversion.Int32ToTextCount(m_ana.AgencyModelCount);
+			ShowResults_Tree(tlAgencyModels, m_ana.AgencyModelPositionAdherenceResults);
+			ShowResults_Chart(chaAgencyModels, m_ana.AgencyModelAgentPositionAdherenceResults);
 
 			// ===
 			// Aggregated
 			// ===
-			ShowResults_Tree(tlAggregated, Analyser.AggregatedPositionAdherenceResults);
-			ShowResults_Chart(chaAggregated, Analyser.AggregatedAgentPositionAdherenceResults);
+			ShowResults_Tree(tlAggregated, m_ana.AggregatedPositionAdherenceResults);
+			ShowResults_Chart(chaAggregated, m_ana.AggregatedAgentPositionAdherenceResults);
 		}
 
 		private void ShowResults_Tree(DevExpress.XtraTreeList.TreeList tl, IReadOnlyDictionary<Position, PositionAdherenceRecord> dicData)
@@ -213,7 +213,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			// ===
 			// For each theme...
 			// ===
-			foreach (Theme th in Analyser.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
+			foreach (Theme th in m_ana.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
 			{
 				// ---
 				// Theme
@@ -266,7 +266,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 				// ---
 				// Series
 				// ---
-				PaletteEntry[] pes = cha.GetPaletteEntries(Analyser.ReferenceContext.Agents.Count);
+				PaletteEntry[] pes = cha.GetPaletteEntries(m_ana.ReferenceContext.Agents.Count);
 
 				// This return must stay before the Min and Max calls below, which throw on an
 				// empty dictionary. An empty table leaves only the two template series in the
@@ -428,7 +428,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 				// Expected markers come from the agents' declared adherences over all positions of
 				// the reference context, not only those present in the table. Agents without a
 				// declared adherence for a position get no marker there.
-				foreach (var po in Analyser.ReferenceContext.Positions)
+				foreach (var po in m_ana.ReferenceContext.Positions)
 				{
 					// ---
 					// Position
@@ -463,7 +463,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 		private TreeListNode AppendContextElementKindNode(DevExpress.XtraTreeList.TreeList tl, ContextElement cxe, TreeListNode tlnoParent)
 		{
-			TreeListNode tlnoRecord = tl.AppendNode(new object[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers), null }, tlnoParent);
+			TreeListNode tlnoRecord = tl.AppendNode(new object[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true), null }, tlnoParent);
 			tlnoRecord.Tag = cxe;
 			// The image key is the runtime type name; with no image of that name, IndexOfKey gives
 			// -1 and the node shows no image.
@@ -475,7 +475,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 		{
 			Position po = cxe as Position;
 			// Values are positional and must follow the column order of the tree list.
-			TreeListNode tlnoRecord = tl.AppendNode(new object[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers), po == null ? string.Empty : BetterEnums.PositionPrevalenceEnum.AllItems[po.Prevalence].Text, po == null ? string.Empty : BetterEnums.PositionAcceptabilityEnum.AllItems[po.Acceptability].Text, par.OppositionIntensity, par.OppositionIntensityRelative, par.SupportIntensity, par.SupportIntensityRelative, par.OverallAdherenceIntensity, par.OverallAdherenceIntensityRelative, par.Contentiousness, par.Polarisation }, tlnoParent);
+			TreeListNode tlnoRecord = tl.AppendNode(new object[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true), po == null ? string.Empty : BetterEnums.PositionPrevalenceEnum.AllItems[po.Prevalence].Text, po == null ? string.Empty : BetterEnums.PositionAcceptabilityEnum.AllItems[po.Acceptability].Text, par.OppositionIntensity, par.OppositionIntensityRelative, par.SupportIntensity, par.SupportIntensityRelative, par.OverallAdherenceIntensity, par.OverallAdherenceIntensityRelative, par.Contentiousness, par.Polarisation }, tlnoParent);
 			tlnoRecord.Tag = cxe;
 			tlnoRecord.StateImageIndex = imglsMain.Images.IndexOfKey(cxe.GetType().Name);
 			return tlnoRecord;
@@ -542,7 +542,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			// Compose data
 			// ===
 			string sTableData = 
-Analyser.ComposeArgumentationModelPositionAdherenceTable(2);
+m_ana.ComposeArgumentationModelPositionAdherenceTable(2);
 
 			// ===
 			// Export
@@ -556,7 +556,7 @@ Analyser.ComposeArgumentationModelPositionAdherenceTable(2);
 			// Compose data
 			// ===
 			string sTableData = 
-Analyser.ComposeArgumentationModelPositionAdherenceByAgentTable(2);
+m_ana.ComposeArgumentationModelPositionAdherenceByAgentTable(2);
 
 			// ===
 			// Export
@@ -570,7 +570,7 @@ Analyser.ComposeArgumentationModelPositionAdherenceByAgentTable(2);
 			// Compose data
 			// ===
 			string sTableData = 
-Analyser.ComposeArgumentationModelPositionDegreeAdherenceTable(2);
+m_ana.ComposeArgumentationModelPositionDegreeAdherenceTable(2);
 
 			// ===
 			// Export
@@ -584,7 +584,7 @@ Analyser.ComposeArgumentationModelPositionDegreeAdherenceTable(2);
 			// Compose data
 			// ===
 			string sTableData = 
-Analyser.ComposeArgumentationModelPositionDegreeAdherenceByAgentTable(2);
+m_ana.ComposeArgumentationModelPositionDegreeAdherenceByAgentTable(2);
 
 			// ===
 			// Export
@@ -609,7 +609,7 @@ Analyser.ComposeArgumentationModelPositionDegreeAdherenceByAgentTable(2);
 			// Compose data
 			// ===
 			string sTableData = 
-Analyser.ComposeAgencyModelPositionAdherenceTable(2);
+m_ana.ComposeAgencyModelPositionAdherenceTable(2);
 
 			// ===
 			// Export
@@ -623,7 +623,7 @@ Analyser.ComposeAgencyModelPositionAdherenceTable(2);
 			// Compose data
 			// ===
 			string sTableData = 
-Analyser.ComposeAgencyModelPositionAdherenceByAgentTable(2);
+m_ana.ComposeAgencyModelPositionAdherenceByAgentTable(2);
 
 			// ===
 			// Export
@@ -637,7 +637,7 @@ Analyser.ComposeAgencyModelPositionAdherenceByAgentTable(2);
 			// Compose data
 			// ===
 			string sTableData = 
-Analyser.ComposeAgencyModelPositionDegreeAdherenceTable(2);
+m_ana.ComposeAgencyModelPositionDegreeAdherenceTable(2);
 
 			// ===
 			// Export
@@ -651,7 +651,7 @@ Analyser.ComposeAgencyModelPositionDegreeAdherenceTable(2);
 			// Compose data
 			// ===
 			string sTableData = 
-Analyser.ComposeAgencyModelPositionDegreeAdherenceByAgentTable(2);
+m_ana.ComposeAgencyModelPositionDegreeAdherenceByAgentTable(2);
 
 			// ===
 			// Export
@@ -676,7 +676,7 @@ Analyser.ComposeAgencyModelPositionDegreeAdherenceByAgentTable(2);
 			// Compose data
 			// ===
 			string sTableData = 
-Analyser.ComposeAggregatedPositionAdherenceTable(2);
+m_ana.ComposeAggregatedPositionAdherenceTable(2);
 
 			// ===
 			// Export
@@ -690,7 +690,7 @@ Analyser.ComposeAggregatedPositionAdherenceTable(2);
 			// Compose data
 			// ===
 			string sTableData = 
-Analyser.ComposeAggregatedPositionAdherenceByAgentTable(2);
+m_ana.ComposeAggregatedPositionAdherenceByAgentTable(2);
 
 			// ===
 			// Export
@@ -704,7 +704,7 @@ Analyser.ComposeAggregatedPositionAdherenceByAgentTable(2);
 			// Compose data
 			// ===
 			string sTableData = 
-Analyser.ComposeAggregatedPositionDegreeAdherenceTable(2);
+m_ana.ComposeAggregatedPositionDegreeAdherenceTable(2);
 
 			// ===
 			// Export
@@ -718,7 +718,7 @@ Analyser.ComposeAggregatedPositionDegreeAdherenceTable(2);
 			// Compose data
 			// ===
 			string sTableData = 
-Analyser.ComposeAggregatedPositionDegreeAdherenceByAgentTable(2);
+m_ana.ComposeAggregatedPositionDegreeAdherenceByAgentTable(2);
 
 			// ===
 			// Export

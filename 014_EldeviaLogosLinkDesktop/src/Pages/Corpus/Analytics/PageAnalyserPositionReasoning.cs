@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using Label = System.Windows.Forms.Label;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 {
@@ -44,7 +45,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			// Only this member gets a custom caption. Document keeps the caption BetterEnumType
 			// gives it.
 			m_betOrganiseBy.AllItems[OrganiseBy.AdherenceDegree].Text = "Adherence Degree";
-			UiUtils.LoadDropDownMenuEnum(tsddbuOrganiseBy, m_betOrganiseBy);
+			UiUtils.LoadDropDownMenuEnum(tsddbuOrganiseBy, m_betOrganiseBy, []);
 			// The manager reads m_ob to show the check mark and calls SetOrganiseBy when an item
 			// is picked.
 			new CheckItemSetManagerToolStrip<OrganiseBy>(tsddbuOrganiseBy, () => m_ob, SetOrganiseBy);
@@ -56,7 +57,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			ReloadEnvironmentInfo();
 		}
 
-		protected override PositionReasoningAnalyser Analyser => m_ana;
+		protected override Analyser Analyser => m_ana;
 
 		/// <summary>
 		/// Holders are created while the trees are built, so changing the grouping needs a full
@@ -97,23 +98,23 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			base.ShowData();
 			// Returns before the labels or trees are touched, so they are rebuilt only when
 			// results are ready.
-			if ((Analyser == null) || (Analyser.Status != Common.AnalyserStatus.ResultsReady))
+			if ((Analyser == null) || (Analyser.Status != Common.AnalyserStatus.FinishedSuccess))
 			{
 				return;
 			}
-			laArgumentationModelCount.Text = DataConversion.Int32ToTextCount(Analyser.ArgumentationModelCount);
+			laArgumentationModelCount.Text = DataConversion.Int32ToTextCount(m_ana.ArgumentationModelCount);
 			// Updates are batched between BeginUpdate and EndUpdate. ExpandAll runs before
 			// BestFitColumns so the nested rows are measured too.
 			tlArgumentationModels.BeginUpdate();
 			tlArgumentationModels.ClearNodes();
-			foreach (Theme th in Analyser.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
+			foreach (Theme th in m_ana.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
 			{
 				// A theme's parent is found only if its node was already appended, so this relies
 				// on the ordering placing a parent theme before its children. When no node is
 				// found, FirstOrDefault returns null and the theme is appended at the root.
 				TreeListNode tlnoParent = tlArgumentationModels.FindNodes(tlno => tlno.Tag is Theme g && g == th.ParentTheme).FirstOrDefault();
 				TreeListNode tlnoTheme = AppendContextElementKindNode(tlArgumentationModels, th, tlnoParent);
-				foreach (var kvp in Analyser.ArgumentationModelPositionReasoningResults.Where(kvp => kvp.Key.OwnerTheme == th).OrderBy(kvp => kvp.Key.Id))
+				foreach (var kvp in m_ana.ArgumentationModelPositionReasoningResults.Where(kvp => kvp.Key.OwnerTheme == th).OrderBy(kvp => kvp.Key.Id))
 				{
 					TreeListNode tlnoPosition = AppendContextElementKindNode(tlArgumentationModels, kvp.Key, tlnoTheme);
 					AppendPropositionNodes_Argumentation(tlArgumentationModels, kvp.Value, tlnoPosition);
@@ -140,14 +141,14 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			tlArgumentationModels.ExpandAll();
 			tlArgumentationModels.BestFitColumns();
 			tlArgumentationModels.EndUpdate();
-			laAgencyModelCount.Text = DataConversion.Int32ToTextCount(Analyser.AgencyModelCount);
+			laAgencyModelCount.Text = DataConversion.Int32ToTextCount(m_ana.AgencyModelCount);
 			tlAgencyModels.BeginUpdate();
 			tlAgencyModels.ClearNodes();
-			foreach (Theme th in Analyser.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
+			foreach (Theme th in m_ana.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
 			{
 				TreeListNode tlnoParent = tlAgencyModels.FindNodes(tlno => tlno.Tag is Theme g && g == th.ParentTheme).FirstOrDefault();
 				TreeListNode tlnoTheme = AppendContextElementKindNode(tlAgencyModels, th, tlnoParent);
-				foreach (var kvp in Analyser.AgencyModelPositionReasoningResults.Where(kvp => kvp.Key.OwnerTheme == th).OrderBy(kvp => kvp.Key.Id))
+				foreach (var kvp in m_ana.AgencyModelPositionReasoningResults.Where(kvp => kvp.Key.OwnerTheme == th).OrderBy(kvp => kvp.Key.Id))
 				{
 					TreeListNode tlnoPosition = AppendContextElementKindNode(tlAgencyModels, kvp.Key, tlnoTheme);
 					AppendResponsePartNodes_Agency(tlAgencyModels, kvp.Value, tlnoPosition);
@@ -158,11 +159,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			tlAgencyModels.EndUpdate();
 			tlAggregated.BeginUpdate();
 			tlAggregated.ClearNodes();
-			foreach (Theme th in Analyser.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
+			foreach (Theme th in m_ana.ReferenceContext.Themes.OrderBy(th => th.DependencySortKey))
 			{
 				TreeListNode tlnoParent = tlAggregated.FindNodes(tlno => tlno.Tag is Theme g && g == th.ParentTheme).FirstOrDefault();
 				TreeListNode tlnoTheme = AppendContextElementKindNode(tlAggregated, th, tlnoParent);
-				foreach (var kvp in Analyser.AggregatedPositionReasoningResults.Where(kvp => kvp.Key.OwnerTheme == th).OrderBy(kvp => kvp.Key.Id))
+				foreach (var kvp in m_ana.AggregatedPositionReasoningResults.Where(kvp => kvp.Key.OwnerTheme == th).OrderBy(kvp => kvp.Key.Id))
 				{
 					TreeListNode tlnoPosition = AppendContextElementKindNode(tlAggregated, kvp.Key, tlnoTheme);
 					AppendPropositionNodes_Aggregated(tlAggregated, kvp.Value, tlnoPosition);
@@ -837,19 +838,19 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 		private void ExportArgumentationModelPositionReasoningData()
 		{
-			string s = Analyser.ComposeArgumentationPositionReasoningTable(pbk: 2);
+			string s = m_ana.ComposeArgumentationPositionReasoningTable(pbk: 2);
 			ServiceFacade.ExportSaveText(m_lcor, "Argumentation Position Reasoning", s);
 		}
 
 		private void ExportAgencyModelPositionReasoningData()
 		{
-			string s = Analyser.ComposeAgencyPositionReasoningTable();
+			string s = m_ana.ComposeAgencyPositionReasoningTable();
 			ServiceFacade.ExportSaveText(m_lcor, "Agency Position Reasoning", s);
 		}
 
 		private void ExportAggregatedPositionReasoningData()
 		{
-			string s = Analyser.ComposeArgumentationPositionReasoningTable(pbk: 2);
+			string s = m_ana.ComposeArgumentationPositionReasoningTable(pbk: 2);
 			ServiceFacade.ExportSaveText(m_lcor, "Aggregated Position Reasoning", s);
 		}
 
@@ -863,17 +864,17 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 					break;
 				case ContextElement cxe:
 					// Elements open read-only whenever the corpus cannot be written.
-					RaiseExternalNavRequested(LoadedContext.FromEmbedded(cxe.Owner, readOnly: m_lcor.CanWrite == false), cxe);
+					RaiseExternalNavRequested(LoadedContext.FromEmbedded(cxe.Owner, bIsReadOnly: m_lcor.CanWrite == false), cxe);
 					break;
 				case ArgumentationModelElement arme:
 					CorpusEngine.Document docAp = GetSelectedDocumentIndirect();
 					// The model element is opened from the model file of the document behind the
 					// selected row, not through the element alone.
-					RaiseExternalNavRequested(LoadedArgumentationModel.FromStandAlone(arme.Owner, docAp.ArgumentationModelFile.FullPath, readOnly: m_lcor.CanWrite == false), arme);
+					RaiseExternalNavRequested(LoadedArgumentationModel.FromStandAlone(arme.Owner, docAp.ArgumentationModelFile.FullPath, docAp, bIsReadOnly: m_lcor.CanWrite == false), arme);
 					break;
 				case AgencyModelElement army:
 					CorpusEngine.Document docAy = GetSelectedDocumentIndirect();
-					RaiseExternalNavRequested(LoadedAgencyModel.FromStandAlone(army.Owner, docAy.AgencyModelFile.FullPath, readOnly: m_lcor.CanWrite == false), army);
+					RaiseExternalNavRequested(LoadedAgencyModel.FromStandAlone(army.Owner, docAy.AgencyModelFile.FullPath, docAy, bIsReadOnly: m_lcor.CanWrite == false), army);
 					break;
 				default:
 					throw ExceptionUtils.NewInvalidOperationException_UnexpectedType("element", elem);

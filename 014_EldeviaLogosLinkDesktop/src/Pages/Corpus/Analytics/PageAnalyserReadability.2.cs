@@ -8,7 +8,7 @@ internal partial class PageAnalyserReadability : PageAnalyserCorpus
     /// <summary>
     /// Hands the shared analytics page this page's readability analyser.
     /// </summary>
-    protected override add_LogosLinkReadabilityEngineNamespace.ReadabilityAnalyser
+    protected override Common.Analyser
         Analyser
     {
         get

@@ -8,7 +8,7 @@ using Eldevia.Basics.WinForms;
 using DevExpress.XtraCharts;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink.Common;
-using Eldevia.LogosLink.Common.BetterEnums;
+using static Eldevia.LogosLink.Common.BetterEnums;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Analytics.Readability;
 
@@ -23,14 +23,14 @@ internal partial class PageAnalyserReadability : PageAnalyserCorpus
 		base.ShowData();
 		// Nothing is filled when the analyser has no results, so lists and charts keep whatever
 		// the base class left.
-		if (m_ana.Status != AnalyserStatus.Available)
+		if (m_ana.Status != AnalyserStatus.FinishedSuccess)
 			return;
 
 		// A record is looked up for every active document before the LabelCount filter, so each
 		// active document needs an entry even if it is then dropped. Documents with no labels are
 		// left out of both the list and the charts.
-		var kvpsUniversal = m_lcor.SortCorpusElements(m_lcor.Dataset.ActiveDocuments).Cast<Document>()
-									.Select(doc => (doc, m_ana.UniversalReadabilityRecords[doc])).Where(esp => esp.doc.LabelCount > 0)
+		var kvpsUniversal = m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveDocuments).Cast<Document>()
+									.Select(doc => (doc, m_ana.UniversalReadabilityByDocument[doc])).Where(esp => esp.doc.AllLabels.Count > 0)
 									.Select(esp => new KeyValuePair<Document, UniversalReadabilityRecord>(esp.doc, esp.Item2)).ToList();
 
 		// Batching the updates means the list redraws once rather than after each added row.
@@ -84,8 +84,8 @@ internal partial class PageAnalyserReadability : PageAnalyserCorpus
 		}
 
 		// Asturian
-		var kvpsAsturian = m_lcor.SortCorpusElements(m_lcor.Dataset.ActiveDocuments).Cast<Document>()
-									.Select(doc => (doc, m_ana.AsturianReadabilityRecords[doc])).Where(esp => esp.doc.LabelCount > 0)
+		var kvpsAsturian = m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveDocuments).Cast<Document>()
+									.Select(doc => (doc, m_ana.AsturianReadabilityByDocument[doc])).Where(esp => esp.doc.AllLabels.Count > 0)
 									.Select(esp => new KeyValuePair<Document, AsturianReadabilityRecord>(esp.doc, esp.Item2)).ToList();
 		lvAsturian.BeginUpdate();
 		lvAsturian.ClearEntities();
@@ -94,8 +94,8 @@ internal partial class PageAnalyserReadability : PageAnalyserCorpus
 		lvAsturian.EndUpdate();
 
 		// Catalan
-		var kvpsCatalan = m_lcor.SortCorpusElements(m_lcor.Dataset.ActiveDocuments).Cast<Document>()
-									.Select(doc => (doc, m_ana.CatalanReadabilityRecords[doc])).Where(esp => esp.doc.LabelCount > 0)
+		var kvpsCatalan = m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveDocuments).Cast<Document>()
+									.Select(doc => (doc, m_ana.CatalanReadabilityByDocument[doc])).Where(esp => esp.doc.AllLabels.Count > 0)
 									.Select(esp => new KeyValuePair<Document, CatalanReadabilityRecord>(esp.doc, esp.Item2)).ToList();
 		lvCatalan.BeginUpdate();
 		lvCatalan.ClearEntities();
@@ -104,8 +104,8 @@ internal partial class PageAnalyserReadability : PageAnalyserCorpus
 		lvCatalan.EndUpdate();
 
 		// English
-		var kvpsEnglish = m_lcor.SortCorpusElements(m_lcor.Dataset.ActiveDocuments).Cast<Document>()
-									.Select(doc => (doc, m_ana.EnglishReadabilityRecords[doc])).Where(esp => esp.doc.LabelCount > 0)
+		var kvpsEnglish = m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveDocuments).Cast<Document>()
+									.Select(doc => (doc, m_ana.EnglishReadabilityByDocument[doc])).Where(esp => esp.doc.AllLabels.Count > 0)
 									.Select(esp => new KeyValuePair<Document, EnglishReadabilityRecord>(esp.doc, esp.Item2)).ToList();
 		lvEnglish.BeginUpdate();
 		lvEnglish.ClearEntities();
@@ -136,8 +136,8 @@ internal partial class PageAnalyserReadability : PageAnalyserCorpus
 		// Scores are floored to a whole grade before they are classified, so an ARI of 7.9 counts
 		// as grade 7. The dictionary is keyed by display string, so ToDictionary throws if two
 		// interpretation items share one.
-		var dictAriInterpretationCounts = USGradeLevelInterpretationEnum.AllItems.ToDictionary(item => item.Item.ToDisplayString(), item => m_ana.CountUSGradeLevelInterpretationFor(item.Item, doc => (int?)Math.Floor(doc.AutomatedReadabilityIndex), kvpsEnglish));
-		var dictColemanLiauInterpretationCounts = USGradeLevelInterpretationEnum.AllItems.ToDictionary(item => item.Item.ToDisplayString(), item => m_ana.CountUSGradeLevelInterpretationFor(item.Item, doc => (int?)Math.Floor(doc.ColemanLiauIndex), kvpsEnglish));
+		var dictAriInterpretationCounts = USGradeLevelInterpretationEnum.AllItems.ToDictionary(item => item.Text, item => m_ana.CountUSGradeLevelInterpretationFor(item.Value, doc => (int?)Math.Floor(doc.AutomatedReadabilityIndex), kvpsEnglish));
+		var dictColemanLiauInterpretationCounts = USGradeLevelInterpretationEnum.AllItems.ToDictionary(item => item.Text, item => m_ana.CountUSGradeLevelInterpretationFor(item.Value, doc => (int?)Math.Floor(doc.ColemanLiauIndex), kvpsEnglish));
 
 		foreach (var kvp in dictAriInterpretationCounts)
 			seHistoAri.Points.Add(new SeriesPoint(kvp.Key, kvp.Value));
@@ -145,8 +145,8 @@ internal partial class PageAnalyserReadability : PageAnalyserCorpus
 			seHistoCli.Points.Add(new SeriesPoint(kvp.Key, kvp.Value));
 
 		// Galician
-		var kvpsGalician = m_lcor.SortCorpusElements(m_lcor.Dataset.ActiveDocuments).Cast<Document>()
-									.Select(doc => (doc, m_ana.GalicianReadabilityRecords[doc])).Where(esp => esp.doc.LabelCount > 0)
+		var kvpsGalician = m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveDocuments).Cast<Document>()
+									.Select(doc => (doc, m_ana.GalicianReadabilityByDocument[doc])).Where(esp => esp.doc.AllLabels.Count > 0)
 									.Select(esp => new KeyValuePair<Document, GalicianReadabilityRecord>(esp.doc, esp.Item2)).ToList();
 		lvGalician.BeginUpdate();
 		lvGalician.ClearEntities();
@@ -155,9 +155,9 @@ internal partial class PageAnalyserReadability : PageAnalyserCorpus
 		lvGalician.EndUpdate();
 
 		// Spanish
-		var kvpsSpanish = m_lcor.SortCorpusElements(m_lcor.Dataset.ActiveDocuments).Cast<Document>()
-									.Select(doc => (doc, (SpanishReadabilityRecord?)m_ana.SpanishReadabilityRecords[doc]))
-									.Where(esp => esp.doc.LabelCount > 0)
+		var kvpsSpanish = m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveDocuments).Cast<Document>()
+									.Select(doc => (doc, (SpanishReadabilityRecord?)m_ana.SpanishReadabilityByDocument[doc]))
+									.Where(esp => esp.doc.AllLabels.Count > 0)
 									.Select(esp => new KeyValuePair<Document, SpanishReadabilityRecord?>(esp.doc, esp.Item2)).ToList();
 		lvSpanish.BeginUpdate();
 		lvSpanish.ClearEntities();
@@ -185,7 +185,7 @@ internal partial class PageAnalyserReadability : PageAnalyserCorpus
 		seMuHisto.Points.Clear();
 		// As with the English grades, every µ interpretation item becomes one histogram bar keyed
 		// by its display string.
-		foreach (var kvp in MuReadabilityInterpretationEnum.AllItems.ToDictionary(item => item.Item.ToDisplayString(), item => m_ana.CountMuReadabilityInterpretationFor(item.Item, kvpsSpanish)))
+		foreach (var kvp in MuReadabilityInterpretationEnum.AllItems.ToDictionary(item => item.Text, item => m_ana.CountMuReadabilityInterpretationFor(item.Value, kvpsSpanish)))
 			seMuHisto.Points.Add(new SeriesPoint(kvp.Key, kvp.Value));
 	}
 

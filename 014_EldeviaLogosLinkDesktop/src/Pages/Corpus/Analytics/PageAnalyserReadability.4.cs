@@ -65,27 +65,27 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics {
         #region Event handlers
         #region Export and report
         private void ExportUniversalData() {
-            string strText = Analyser.ComposeUniversalReadabilityTable(2);
+            string strText = m_ana.ComposeUniversalReadabilityTable(2);
             ServiceFacade.ExportSaveText(m_lcor, "Universal Readability", strText);
         }
         private void ExportAsturianData() {
-            string strText = Analyser.ComposeAsturianReadabilityTable();
+            string strText = m_ana.ComposeAsturianReadabilityTable();
             ServiceFacade.ExportSaveText(m_lcor, "Asturian Readability", strText);
         }
         private void ExportCatalanData() {
-            string strText = Analyser.ComposeCatalanReadabilityTable();
+            string strText = m_ana.ComposeCatalanReadabilityTable();
             ServiceFacade.ExportSaveText(m_lcor, "Catalan Readability", strText);
         }
         private void ExportEnglishData() {
-            string strText = Analyser.ComposeEnglishReadabilityTable(2);
+            string strText = m_ana.ComposeEnglishReadabilityTable(2);
             ServiceFacade.ExportSaveText(m_lcor, "English Readability", strText);
         }
         private void ExportGalicianData() {
-            string strText = Analyser.ComposeGalicianReadabilityTable();
+            string strText = m_ana.ComposeGalicianReadabilityTable();
             ServiceFacade.ExportSaveText(m_lcor, "Galician Readability", strText);
         }
         private void ExportSpanishData() {
-            string strText = Analyser.ComposeSpanishReadabilityTable(2);
+            string strText = m_ana.ComposeSpanishReadabilityTable(2);
             ServiceFacade.ExportSaveText(m_lcor, "Spanish Readability", strText);
         }
         private void ExportUniversalDocumentChart() {

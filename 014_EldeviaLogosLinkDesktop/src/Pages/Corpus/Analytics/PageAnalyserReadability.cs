@@ -1,17 +1,12 @@
 using Eldevia.Basics;
-using Eldevia.Basics.Extensions;
-using Eldevia.Basics.Extensions.DataStructs;
-using Eldevia.Basics.Extensions.Misc;
 using Eldevia.Basics.WinForms;
-using Eldevia.Basics.WinForms.Book.DevExpress;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.Common;
-using Eldevia.LogosLink.Common.Reports;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Analytics.Readability;
-using Eldevia.LogosLink.CorpusEngine.Reports;
 using System.Windows.Forms;
 using DevExpress.XtraCharts;
+using Label = System.Windows.Forms.Label;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 {

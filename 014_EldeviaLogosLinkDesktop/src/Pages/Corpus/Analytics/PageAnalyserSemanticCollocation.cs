@@ -9,11 +9,11 @@ using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Analytics.SemanticCollocation;
 using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.Desktop.Controls;
-using Eldevia.LogosLink.Desktop.Infrastructure;
 using Eldevia.LogosLink.Desktop.Managers;
 using Eldevia.LogosLink.OntologyEngine;
 using DevExpress.XtraCharts;
 using Eldevia.LogosLink.Common;
+using Label = System.Windows.Forms.Label;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 {
@@ -37,8 +37,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         /// <summary>
         /// The context and ontology last bound to the pickers, kept to detect when they change.
         /// </summary>
-        private Context m_cxCurrent;
-        private Ontology m_onCurrent;
+        private ContextEngine.Context m_cxCurrent;
+        private OntologyEngine.Ontology m_onCurrent;
 
         public PageAnalyserSemanticCollocation()
         {
@@ -72,19 +72,19 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
             SetUp(lcor, "Semantic Collocation Analytics", false, false);
 
-            ToolStripMenuItem tsmuOntologiesExport = AddExportCommandGroup("Ontologies");
+            ToolStripMenuItem tsmuOntologiesExport = AddExportCommandGroup("Ontologies", null);
             AddExportCommand("Collocations Data", null, ExportOntologyCollocationsData, tsmuOntologiesExport);
             AddExportSeparator(tsmuOntologiesExport);
             AddExportCommand("All Collocations Chart", null, ExportOntologyAllCollocationsChart, tsmuOntologiesExport);
             AddExportCommand("Selected Collocations Chart", null, ExportOntologySelectedCollocationsChart, tsmuOntologiesExport);
 
-            ToolStripMenuItem tsmuArgumentationModelsExport = AddExportCommandGroup("Argumentation Models");
+            ToolStripMenuItem tsmuArgumentationModelsExport = AddExportCommandGroup("Argumentation Models", null);
             AddExportCommand("Collocations Data", null, ExportArgumentationModelCollocationsData, tsmuArgumentationModelsExport);
             AddExportSeparator(tsmuArgumentationModelsExport);
             AddExportCommand("All Collocations Chart", null, ExportArgumentationModelAllCollocationsChart, tsmuArgumentationModelsExport);
             AddExportCommand("Selected Collocations Chart", null, ExportArgumentationModelSelectedCollocationsChart, tsmuArgumentationModelsExport);
 
-            ToolStripMenuItem tsmuAggregatedExport = AddExportCommandGroup("Aggregated");
+            ToolStripMenuItem tsmuAggregatedExport = AddExportCommandGroup("Aggregated", null);
             AddExportCommand("Collocations Data", null, ExportAggregatedCollocationsData, tsmuAggregatedExport);
             AddExportSeparator(tsmuAggregatedExport);
             AddExportCommand("All Collocations Chart", null, ExportAggregatedAllCollocationsChart, tsmuAggregatedExport);
@@ -117,7 +117,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         }
 
         protected override string GetBaseImageName() => "Collocation";
-        protected override SemanticCollocationAnalyser Analyser => m_ana;
+        protected override Analyser Analyser => m_ana;
 
         /// <summary>
         /// The sort mode changes both the heatmap values and the detail order, so a full redraw is
@@ -139,18 +139,18 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
             // Associate new ontology and agent to concept pickers (if they have changed)
             if (m_ana.ReferenceOntology != null &&
-                (Ontology)m_ana.ReferenceOntology != m_onCurrent)
+                (OntologyEngine.Ontology)m_ana.ReferenceOntology != m_onCurrent)
             {
                 m_onCurrent = m_ana.ReferenceOntology;
                 LoadedOntology lon = LoadedOntology.FromEmbedded(m_ana.ReferenceOntology, false);
-                conpkOntologiesFocus.SetUp(lon, m_lcor.CorpusWindow.ConceptFilter);
-                conpkArgumentationModelsFocus.SetUp(lon, m_lcor.CorpusWindow.ConceptFilter);
-                conpkAggregatedFocus.SetUp(lon, m_lcor.CorpusWindow.ConceptFilter);
+                conpkOntologiesFocus.SetUp(lon, m_lcor.CorpusWindow.ConceptFilter, false, null);
+                conpkArgumentationModelsFocus.SetUp(lon, m_lcor.CorpusWindow.ConceptFilter, false, null);
+                conpkAggregatedFocus.SetUp(lon, m_lcor.CorpusWindow.ConceptFilter, false, null);
             }
 
             // The agent picker is rebuilt only when the reference context changes.
             if (m_ana.ReferenceContext != null &&
-                (Context)m_ana.ReferenceContext != m_cxCurrent)
+                (ContextEngine.Context)m_ana.ReferenceContext != m_cxCurrent)
             {
                 m_cxCurrent = m_ana.ReferenceContext;
                 itpkAgent.SetUp(LoadedContext.FromEmbedded(m_ana.ReferenceContext, false), true, m_ana.ReferenceContext.Agents);
@@ -183,7 +183,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         /// </summary>
         protected override string GetSecondaryParametersText()
         {               
-            return string.Join("; ", itpkAgent.SelectedItem == null ? itpkAgent.Properties.NullText : UiUtils.AgentToDisplay((Agent)itpkAgent.SelectedItem, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers),
+            return string.Join("; ", itpkAgent.SelectedItem == null ? itpkAgent.Properties.NullText : UiUtils.AgentToDisplay((Agent)itpkAgent.SelectedItem, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, true),
                                      chkCrossOverSentenceBoundaries.Checked ? "Cross over sentences" : "Stay within sentences");
         }
 
@@ -196,15 +196,15 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             // RefreshUI has already run, so the sort button text and the heatmap patterns are
             // current even when the results are not redrawn. Unless the analyser is consistent,
             // the charts keep what they last showed.
-            if (m_ana.Status != AnalyserStatus.Consistent)
+            if (m_ana.Status != AnalyserStatus.FinishedSuccess)
                 return;
 
-            ShowResults_X(laOntologyCount, hmOntologiesAll, chaOntologiesSelected, conpkOntologiesFocus, laOntologiesFocusConceptOccurrenceCount, laOntologiesCollocationCount, Analyser.OntologyCount,
-                          Analyser.OntologyFocusConceptOccurrenceCountByConcept, Analyser.OntologyCollocationCountByConcept, Analyser.OntologyCollocationsOfConcepts);
-            ShowResults_X(laArgumentationModelCount, hmArgumentationModelsAll, chaArgumentationModelsSelected, conpkArgumentationModelsFocus, laArgumentationModelsFocusConceptOccurrenceCount, laArgumentationModelsCollocationCount, Analyser.ArgumentationModelCount,
-                          Analyser.ArgumentationModelFocusConceptOccurrenceCountByConcept, Analyser.ArgumentationModelCollocationCountByConcept, Analyser.ArgumentationModelCollocationsOfConcepts);
+            ShowResults_X(laOntologyCount, hmOntologiesAll, chaOntologiesSelected, conpkOntologiesFocus, laOntologiesFocusConceptOccurrenceCount, laOntologiesCollocationCount, m_ana.OntologyCount,
+                          m_ana.OntologyFocusConceptOccurrenceCountByConcept, m_ana.OntologyCollocationCountByConcept, m_ana.OntologyCollocationsOfConcepts);
+            ShowResults_X(laArgumentationModelCount, hmArgumentationModelsAll, chaArgumentationModelsSelected, conpkArgumentationModelsFocus, laArgumentationModelsFocusConceptOccurrenceCount, laArgumentationModelsCollocationCount, m_ana.ArgumentationModelCount,
+                          m_ana.ArgumentationModelFocusConceptOccurrenceCountByConcept, m_ana.ArgumentationModelCollocationCountByConcept, m_ana.ArgumentationModelCollocationsOfConcepts);
             ShowResults_X(null, hmAggregatedAll, chaAggregatedSelected, conpkAggregatedFocus, laAggregatedFocusConceptOccurrenceCount, laAggregatedCollocationCount, 0,
-                          Analyser.AggregatedFocusConceptOccurrenceCountByConcept, Analyser.AggregatedCollocationCountByConcept, Analyser.AggregatedCollocationsOfConcepts);
+                          m_ana.AggregatedFocusConceptOccurrenceCountByConcept, m_ana.AggregatedCollocationCountByConcept, m_ana.AggregatedCollocationsOfConcepts);
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             if (conSelected == null)
                 return;
 
-            ConceptReference conrFocus = Analyser.ReferenceOntology.GetConceptReferenceFor(conSelected);
+            ConceptReference conrFocus = m_ana.ReferenceOntology.GetConceptReferenceFor(conSelected, true);
             if (conrFocus.IsNull)
                 return;
 
@@ -266,7 +266,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
                 // Labels are cut to km_iMaxLabelLength characters. Two concepts whose labels
                 // become equal after truncation share one argument on the qualitative axis, and
                 // their points land on the same row.
-                string strLabel = DataConversion.TruncateText(UiUtils.ConceptReferenceToDisplay(kvp.Key, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers), km_iMaxLabelLength, true);
+                string strLabel = DataConversion.TruncateText(UiUtils.ConceptReferenceToDisplay(kvp.Key, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers, true), km_iMaxLabelLength, true);
 
                 // The range bar spans minimum to maximum distance. The bubble sits at the average,
                 // and its size is weighted by the collocation count.
@@ -324,7 +324,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             IEnumerable<ConceptReference> sorted = UiUtils.SortConceptReferences(upsetData.Keys, ServiceFacade.AppSettings.Settings.DefaultOntology.ViewBy);
 
             List<string> lst = new();
-            lst.AddRange(sorted.Select(conr => DataConversion.TruncateText(UiUtils.ConceptReferenceToDisplay(conr, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers), km_iMaxLabelLength, true)));
+            lst.AddRange(sorted.Select(conr => DataConversion.TruncateText(UiUtils.ConceptReferenceToDisplay(conr, ServiceFacade.AppSettings.Settings.DefaultOntology.ShowIdentifiers, true), km_iMaxLabelLength, true)));
             IReadOnlyList<string> xArgs = lst.AsReadOnly();
             IReadOnlyList<string> yArgs = xArgs;
 
@@ -412,7 +412,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
         private void ExportOntologyCollocationsData()
         {
-            string data = Analyser.ComposeOntologyCollocationsTable();
+            string data = m_ana.ComposeOntologyCollocationsTable();
             ServiceFacade.ExportSaveText(m_lcor, "Ontology Semantic Collocations", data);
         }
 
@@ -428,7 +428,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
         private void ExportArgumentationModelCollocationsData()
         {
-            string data = Analyser.ComposeArgumentationModelCollocationsTable();
+            string data = m_ana.ComposeArgumentationModelCollocationsTable();
             ServiceFacade.ExportSaveText(m_lcor, "Argumentation Model Semantic Collocations", data);
         }
 
@@ -444,7 +444,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
         private void ExportAggregatedCollocationsData()
         {
-            string data = Analyser.ComposeAggregatedCollocationsTable();
+            string data = m_ana.ComposeAggregatedCollocationsTable();
             ServiceFacade.ExportSaveText(m_lcor, "Aggregated Selected Semantic Collocations", data);
         }
 

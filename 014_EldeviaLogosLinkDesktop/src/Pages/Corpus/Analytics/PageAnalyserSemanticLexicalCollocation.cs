@@ -4,7 +4,6 @@ using Eldevia.Basics.DataTypes;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.CorpusEngine.Analytics.SemanticLexicalCollocation;
-using Eldevia.LogosLink.CorpusEngine.Common;
 using Eldevia.LogosLink.Desktop;
 using Eldevia.LogosLink.Desktop.Controls;
 using Eldevia.LogosLink.Desktop.Managers;
@@ -48,7 +47,7 @@ internal class PageAnalyserSemanticLexicalCollocation : PageAnalyserCorpus
         m_betSortBy.AllItems[SortBy.Minimum].Text = "Minimum Distance";
         m_betSortBy.AllItems[SortBy.Average].Text = "Average Distance";
         m_betSortBy.AllItems[SortBy.Maximum].Text = "Maximum Distance";
-        UiUtils.LoadDropDownMenuEnum(tsddbuSortBy, m_betSortBy, 1);
+        UiUtils.LoadDropDownMenuEnum(tsddbuSortBy, m_betSortBy, [1]);
         new CheckItemSetManagerToolStrip<SortBy>(tsddbuSortBy, () => m_sb, SetSortBy);
 
         // standard stuff
@@ -104,7 +103,7 @@ internal class PageAnalyserSemanticLexicalCollocation : PageAnalyserCorpus
     /// <summary>
     /// Gets the analyzer backing to this page, if any.
     /// </summary>
-    protected override SemanticLexicalCollocationAnalyser? Analyser => m_ana;
+    protected override Analyser? Analyser => m_ana;
 
     /// <summary>
     /// Sets the sort by method.
@@ -185,7 +184,7 @@ internal class PageAnalyserSemanticLexicalCollocation : PageAnalyserCorpus
         base.ShowData();
         RefreshUI();
         // Before an analysis is performed, labels and charts keep whatever they showed last.
-        if (m_ana.Status != AnalyserStatus.Performed)
+        if (m_ana.Status != AnalyserStatus.FinishedSuccess)
             return;
 
         // ontologies
@@ -267,7 +266,7 @@ internal class PageAnalyserSemanticLexicalCollocation : PageAnalyserCorpus
     /// </summary>
     void ExportOntologyCollocationsData()
     {
-        var str = Analyser.ComposeOntologyCollocationsTable(2);
+        var str = m_ana.ComposeOntologyCollocationsTable(2);
         ServiceFacade.ExportSaveText(m_lcor, "Ontology Semantic/Lexical Collocations", str);
     }
 
@@ -281,7 +280,7 @@ internal class PageAnalyserSemanticLexicalCollocation : PageAnalyserCorpus
     /// </summary>
     void ExportArgumentationModelCollocationsData()
     {
-        var str = Analyser.ComposeArgumentationModelCollocationsTable(2);
+        var str = m_ana.ComposeArgumentationModelCollocationsTable(2);
         ServiceFacade.ExportSaveText(m_lcor, "Argumentation Model Semantic/Lexical Collocations", str);
     }
 
@@ -295,7 +294,7 @@ internal class PageAnalyserSemanticLexicalCollocation : PageAnalyserCorpus
     /// </summary>
     void ExportAggregatedCollocationsData()
     {
-        var str = Analyser.ComposeAggregatedCollocationsTable(2);
+        var str = m_ana.ComposeAggregatedCollocationsTable(2);
         ServiceFacade.ExportSaveText(m_lcor, "Aggregated Semantic/Lexical Collocations", str);
     }
 
@@ -1116,12 +1115,12 @@ internal class PageAnalyserSemanticLexicalCollocation : PageAnalyserCorpus
     /// <summary>
     /// Last observed reference context.
     /// </summary>
-    Context? m_cxCurrent;
+    ContextEngine.Context? m_cxCurrent;
 
     /// <summary>
     /// Last observed reference ontology.
     /// </summary>
-    Ontology? m_onCurrent;
+    OntologyEngine.Ontology? m_onCurrent;
 
     private IContainer? components = null;
     private CheckBox chkIsCaseSensitive;

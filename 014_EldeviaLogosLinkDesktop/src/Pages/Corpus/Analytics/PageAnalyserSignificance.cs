@@ -17,7 +17,6 @@ using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Analytics.Significance;
-using Eldevia.LogosLink.Desktop.AppSettings;
 
 internal class PageAnalyserSignificance : PageAnalyserCorpus
 {
@@ -118,7 +117,7 @@ internal class PageAnalyserSignificance : PageAnalyserCorpus
 
 
 	protected override string GetBaseImageName() => "Significance";
-	protected override ElementSignificanceAnalyser Analyser => m_ana;
+	protected override Analyser Analyser => m_ana;
 
 
 	protected internal override void RefreshUI()
@@ -480,7 +479,7 @@ internal class PageAnalyserSignificance : PageAnalyserCorpus
 			if (element is CorpusElement ce)
 				this.RaiseNavRequested(ce, this.Panel);
 			else if (element is ContextElement cxe)
-				this.RaiseExternalNavRequested(LoadedContext.FromEmbedded(this.Analyser.ReferenceContext, false), cxe);
+				this.RaiseExternalNavRequested(LoadedContext.FromEmbedded(this.m_ana.ReferenceContext, false), cxe);
 			else
 				throw ExceptionUtils.NewInvalidOperationException_UnexpectedType(nameof(element), e);
 		}

@@ -7,6 +7,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
     /// </summary>
     internal class PageAnalyserSignificanceAuthors : PageAnalyserSignificance
     {
+        private new Eldevia.LogosLink.CorpusEngine.Analytics.Significance.ElementSignificanceAnalyser Analyser => (Eldevia.LogosLink.CorpusEngine.Analytics.Significance.ElementSignificanceAnalyser)base.Analyser;
         #region === INSTANTIATION ===========================
         /// <summary>
         /// Standard constructor
@@ -39,7 +40,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             base.ShowData();
             // Author results are drawn only when an analyser exists and its status is Success.
             // Otherwise only the base display runs.
-            if (Analyser is not null && Analyser.Status == Eldevia.LogosLink.Common.AnalyserStatus.Success)
+            if (Analyser is not null && Analyser.Status == Eldevia.LogosLink.Common.AnalyserStatus.FinishedSuccess)
             {
                 ShowResults_ElementsCorpus<Author>(Analyser.AuthorSignificances, Analyser.AverageAuthorSignificance);
                 ShowResults_Documents(Analyser.DocumentSaliencesForAuthors, Analyser.AverageDocumentSalienceForAuthors);

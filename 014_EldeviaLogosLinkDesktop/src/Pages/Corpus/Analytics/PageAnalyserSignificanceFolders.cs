@@ -7,6 +7,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
     /// </summary>
     internal class PageAnalyserSignificanceFolders : PageAnalyserSignificance
     {
+        private new Eldevia.LogosLink.CorpusEngine.Analytics.Significance.ElementSignificanceAnalyser Analyser => (Eldevia.LogosLink.CorpusEngine.Analytics.Significance.ElementSignificanceAnalyser)base.Analyser;
         #region === INSTANTIATION ===========================
         /// <summary>
         /// Standard constructor
@@ -39,7 +40,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             base.ShowData();
             // Without an analyser, or with any status other than Success, nothing past the base
             // display is drawn.
-            if (Analyser is not null && Analyser.Status == Eldevia.LogosLink.Common.AnalyserStatus.Success)
+            if (Analyser is not null && Analyser.Status == Eldevia.LogosLink.Common.AnalyserStatus.FinishedSuccess)
             {
                 ShowResults_ElementsCorpus<Folder>(Analyser.FolderSignificances, Analyser.AverageFolderSignificance);
                 ShowResults_Documents(Analyser.DocumentSaliencesForFolders, Analyser.AverageDocumentSalienceForFolders);

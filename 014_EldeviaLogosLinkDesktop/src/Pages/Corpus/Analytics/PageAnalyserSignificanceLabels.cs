@@ -7,6 +7,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
     /// </summary>
     internal class PageAnalyserSignificanceLabels : PageAnalyserSignificance
     {
+        private new Eldevia.LogosLink.CorpusEngine.Analytics.Significance.ElementSignificanceAnalyser Analyser => (Eldevia.LogosLink.CorpusEngine.Analytics.Significance.ElementSignificanceAnalyser)base.Analyser;
         #region === INSTANTIATION ===========================
         /// <summary>
         /// Standard constructor
@@ -39,7 +40,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             base.ShowData();
             // Label results need a present analyser with status Success. Otherwise only the base
             // display runs.
-            if (Analyser is not null && Analyser.Status == Eldevia.LogosLink.Common.AnalyserStatus.Success)
+            if (Analyser is not null && Analyser.Status == Eldevia.LogosLink.Common.AnalyserStatus.FinishedSuccess)
             {
                 ShowResults_ElementsCorpus<Eldevia.LogosLink.CorpusEngine.Label>(Analyser.LabelSignificances, Analyser.AverageLabelSignificance);
                 ShowResults_Documents(Analyser.DocumentSaliencesForLabels, Analyser.AverageDocumentSalienceForLabels);

@@ -7,6 +7,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
     /// </summary>
     internal class PageAnalyserSignificanceLinkedAgents : PageAnalyserSignificance
     {
+        private new Eldevia.LogosLink.CorpusEngine.Analytics.Significance.ElementSignificanceAnalyser Analyser => (Eldevia.LogosLink.CorpusEngine.Analytics.Significance.ElementSignificanceAnalyser)base.Analyser;
         #region === INSTANTIATION ===========================
         /// <summary>
         /// Standard constructor
@@ -39,7 +40,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             base.ShowData();
             // Nothing past the base display is drawn unless an analyser exists with status
             // Success.
-            if (Analyser is not null && Analyser.Status == Eldevia.LogosLink.Common.AnalyserStatus.Success)
+            if (Analyser is not null && Analyser.Status == Eldevia.LogosLink.Common.AnalyserStatus.FinishedSuccess)
             {
                 // Linked elements go through the Linked display variants, not the Corpus ones used
                 // for corpus-engine types.

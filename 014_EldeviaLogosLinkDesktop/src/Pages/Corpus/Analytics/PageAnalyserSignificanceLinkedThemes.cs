@@ -7,6 +7,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
     /// </summary>
     internal class PageAnalyserSignificanceLinkedThemes : PageAnalyserSignificance
     {
+        private new Eldevia.LogosLink.CorpusEngine.Analytics.Significance.ElementSignificanceAnalyser Analyser => (Eldevia.LogosLink.CorpusEngine.Analytics.Significance.ElementSignificanceAnalyser)base.Analyser;
         #region === INSTANTIATION ===========================
         /// <summary>
         /// Standard constructor
@@ -40,7 +41,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             base.ShowData();
             // Theme results need both a non-null analyser and status Success. Otherwise only the
             // base display runs.
-            if (Analyser is not null && Analyser.Status == Eldevia.LogosLink.Common.AnalyserStatus.Success)
+            if (Analyser is not null && Analyser.Status == Eldevia.LogosLink.Common.AnalyserStatus.FinishedSuccess)
             {
                 ShowResults_ElementsLinked<Theme>(Analyser.LinkedThemeSignificances, Analyser.AverageLinkedThemeSignificance);
                 ShowResults_Documents(Analyser.DocumentSaliencesForLinkedThemes, Analyser.AverageDocumentSalienceForLinkedThemes);

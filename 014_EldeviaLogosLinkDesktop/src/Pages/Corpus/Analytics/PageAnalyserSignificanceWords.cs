@@ -7,7 +7,6 @@ using Eldevia.Basics.WinForms;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Analytics.Significance;
-using Eldevia.LogosLink.CorpusEngine.Calculators;
 using Eldevia.LogosLink.Desktop.Properties;
 using System;
 using System.Collections.Generic;
@@ -102,9 +101,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
                 );
             lvWords.SetColumnDetails<KeyValuePair<string, SignificanceRecord>>(chWordText, kvp => kvp.Key);
             // The first selector gives the 4-decimal display text and the second the unrounded
-            // value, which is why display and export texts are allowed to differ.
-            lvWords.SetColumnDetails<KeyValuePair<string, SignificanceRecord>>(chWordIDF, kvp => DataConversion.DoubleToText(kvp.Value.IDF, 4), kvp => kvp.Value.IDF, allowSameExportAndDisplayTexts: false);
-            lvWords.SetColumnDetails<KeyValuePair<string, SignificanceRecord>>(chWordAverageTFIDF, kvp => DataConversion.DoubleToText(kvp.Value.AverageTFIDF, 4), kvp => kvp.Value.AverageTFIDF, allowSameExportAndDisplayTexts: false);
+            // value to sort by.
+            lvWords.SetColumnDetails<KeyValuePair<string, SignificanceRecord>>(chWordIDF, kvp => DataConversion.DoubleToText(kvp.Value.IDF, 4), kvp => kvp.Value.IDF);
+            lvWords.SetColumnDetails<KeyValuePair<string, SignificanceRecord>>(chWordAverageTFIDF, kvp => DataConversion.DoubleToText(kvp.Value.AverageTFIDF, 4), kvp => kvp.Value.AverageTFIDF);
 
             lvDocuments.PrepareForEntities<KeyValuePair<Document, double>>(
                 kvp => kvp.Key.Key,
@@ -113,13 +112,13 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
                 null,
                 null
                 );
-            lvDocuments.SetColumnDetails<KeyValuePair<Document, double>>(chDocumentKey, kvp => kvp.Key.Key, kvp => kvp.Key.Id, allowSameExportAndDisplayTexts: false);
+            lvDocuments.SetColumnDetails<KeyValuePair<Document, double>>(chDocumentKey, kvp => kvp.Key.Key, kvp => kvp.Key.Id);
             // The source id column is shown only when the corpus window option asks for it.
-            lvDocuments.SetColumnDetails<KeyValuePair<Document, double>>(chDocumentSourceId, kvp => kvp.Key.SourceId, visibilityFlag: m_lcor.CorpusWindow.Options.ShowSourceIds, allowSameExportAndDisplayTexts: false);
+            lvDocuments.SetColumnDetails<KeyValuePair<Document, double>>(chDocumentSourceId, kvp => kvp.Key.SourceId, bIsVisible: m_lcor.CorpusWindow.Options.ShowSourceIds);
             lvDocuments.SetColumnDetails<KeyValuePair<Document, double>>(chDocumentTitle, kvp => kvp.Key.Title);
             // The chart's Y range is fixed to 0–1 and shown as a percentage, so salience is
             // treated as a fraction, e.g. 0.4567 shown as 45.67%.
-            lvDocuments.SetColumnDetails<KeyValuePair<Document, double>>(chDocumentSalience, kvp => DataConversion.DoubleToTextPercent(kvp.Value, 2), kvp => kvp.Value, allowSameExportAndDisplayTexts: false);
+            lvDocuments.SetColumnDetails<KeyValuePair<Document, double>>(chDocumentSalience, kvp => DataConversion.DoubleToTextPercent(kvp.Value, 2), kvp => kvp.Value);
 
             m_ana = new WordSignificanceAnalyser(m_lcor.Corpus);
             // Setting these controls raises their changed handlers, which write back to m_ana and
@@ -134,7 +133,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         protected override string GetBaseImageName()
             => "Significance";
 
-        protected override WordSignificanceAnalyser Analyser
+        protected override Analyser Analyser
             => m_ana;
 
         /// <summary>
@@ -174,7 +173,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             base.ShowData();
             // Without a completed analysis, nothing is cleared, and the lists and charts keep
             // their earlier content.
-            if (Analyser == null || Analyser.Status != LogosLink.Common.AnalyserStatus.Completed)
+            if (Analyser == null || Analyser.Status != LogosLink.Common.AnalyserStatus.FinishedSuccess)
                 {
                 return;
                 }

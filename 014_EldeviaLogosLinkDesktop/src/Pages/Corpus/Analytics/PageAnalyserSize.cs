@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DevExpress.Charts.Native;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Docking2010.Customization;
 using DevExpress.XtraCharts;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.WinForms;
@@ -38,51 +37,51 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         #region Overriden members
         internal override void SetUp(LoadedCorpus lcor)
         {
-            SetUp(lcor, cstrTitle: $"Size Analytics", bIncludeImageExportCommands: true, bIncludeTabularExportCommands: true);
+            SetUp(lcor, strTitle: $"Size Analytics", bAllowChartResize: true, bAllowChartToggleValues: true);
 
             // Despite its name, this holds the theme and agent commands, both data and chart, so
             // they can be hidden together when there is no reference context.
             List<ToolStripMenuItem> lTabularExporters = new(4);
 
-            AddExportCommand("Size by Folder Data", stcImages: null,
-                             act: ExportSizeByFolderData);
-            AddExportCommand("Size by Label Data", stcImages: null,
-                             act: ExportSizeByLabelData);
-            AddExportCommand("Size by Topic Data", stcImages: null,
-                             act: ExportSizeByTopicData);
-            AddExportCommand("Size by Author Data", stcImages: null,
-                             act: ExportSizeByAuthorData);
-            AddExportCommand("Size by Collection Data", stcImages: null,
-                             act: ExportSizeByCollectionData);
+            AddExportCommand("Size by Folder Data", img: null,
+                             ac: ExportSizeByFolderData);
+            AddExportCommand("Size by Label Data", img: null,
+                             ac: ExportSizeByLabelData);
+            AddExportCommand("Size by Topic Data", img: null,
+                             ac: ExportSizeByTopicData);
+            AddExportCommand("Size by Author Data", img: null,
+                             ac: ExportSizeByAuthorData);
+            AddExportCommand("Size by Collection Data", img: null,
+                             ac: ExportSizeByCollectionData);
             // Kept in the list so it can be hidden when the analyser has no reference context.
-            lTabularExporters.Add(AddExportCommand("Size by Theme Data", stcImages: null,
-                                                   act: ExportSizeByThemeData));
-            lTabularExporters.Add(AddExportCommand("Size by Agent Data", stcImages: null,
-                                                   act: ExportSizeByAgentData));
+            lTabularExporters.Add(AddExportCommand("Size by Theme Data", img: null,
+                                                   ac: ExportSizeByThemeData));
+            lTabularExporters.Add(AddExportCommand("Size by Agent Data", img: null,
+                                                   ac: ExportSizeByAgentData));
 
             AddExportSeparator();
 
-            AddExportCommand("Size by Folder Chart", stcImages: null,
-                             act: ExportSizeByFolderChart);
-            AddExportCommand("Size by Label Chart", stcImages: null,
-                             act: ExportSizeByLabelChart);
-            AddExportCommand("Size by Topic Chart", stcImages: null,
-                             act: ExportSizeByTopicChart);
-            AddExportCommand("Size by Author Chart", stcImages: null,
-                             act: ExportSizeByAuthorChart);
-            AddExportCommand("Size by Collection Chart", stcImages: null,
-                             act: ExportSizeByCollectionChart);
-            lTabularExporters.Add(AddExportCommand("Size by Theme Chart", stcImages: null,
-                                                   act: ExportSizeByThemeChart));
-            lTabularExporters.Add(AddExportCommand("Size by Agent Chart", stcImages: null,
-                                                   act: ExportSizeByAgentChart));
+            AddExportCommand("Size by Folder Chart", img: null,
+                             ac: ExportSizeByFolderChart);
+            AddExportCommand("Size by Label Chart", img: null,
+                             ac: ExportSizeByLabelChart);
+            AddExportCommand("Size by Topic Chart", img: null,
+                             ac: ExportSizeByTopicChart);
+            AddExportCommand("Size by Author Chart", img: null,
+                             ac: ExportSizeByAuthorChart);
+            AddExportCommand("Size by Collection Chart", img: null,
+                             ac: ExportSizeByCollectionChart);
+            lTabularExporters.Add(AddExportCommand("Size by Theme Chart", img: null,
+                                                   ac: ExportSizeByThemeChart));
+            lTabularExporters.Add(AddExportCommand("Size by Agent Chart", img: null,
+                                                   ac: ExportSizeByAgentChart));
 
 
             // Gestion du facteur d'échelle.
             DpiScaler zoomer = new DpiScaler(0, DeviceDpi);
             // ToSize truncates: a factor of 1.5 turns 600×500 into 900×750, and 1.25 gives
             // 750×625.
-            Size szChart = (Convert.ToSingle(zoomer.TransformScaling) * km_szChart).ToSize();
+            Size szChart = new SizeF(km_szChart.Width * Convert.ToSingle(zoomer.TransformScaling), km_szChart.Height * Convert.ToSingle(zoomer.TransformScaling)).ToSize();
 
             chaByFolder.Size = szChart;
             chaByLabel.Size = szChart;
@@ -92,7 +91,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             chaByTheme.Size = szChart;
             chaByAgent.Size = szChart;
 
-            m_ana = new SizeAnalyser(corpus: m_lcor.Corpus);
+            m_ana = new SizeAnalyser(cor: m_lcor.Corpus);
 
             // Offers depths 0 through the deepest folder: a maximum depth of 3 gives 0, 1, 2, 3.
             // Enumerable.Max throws on an empty sequence, so the corpus must hold at least one
@@ -131,7 +130,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         /// Narrows the base analyser to SizeAnalyser so the table-composing methods can be reached
         /// without a cast.
         /// </summary>
-        protected override SizeAnalyser Analyser => m_ana;
+        protected override Analyser Analyser => m_ana;
 
         protected internal override void ShowData()
         {
@@ -139,7 +138,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
             // The depth combos are read only after this check, so nothing is drawn until the
             // analyser has produced its results.
-            if (Analyser.Status != AnalyserStatus.Produced)
+            if (Analyser.Status != AnalyserStatus.FinishedSuccess)
                 return;
 
             // The depth list runs from 0 upward, so the selected item equals the depth. Folders
@@ -152,26 +151,26 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             Int32? oTopicMaxDepth = (Int32?) tscbTopicMaxDepth.SelectedItem;
 
             // By Folder
-            ShowResults_ByX(cha: chaByFolder,
+            ShowResults_ByX<Folder>(cha: chaByFolder,
                             its: m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveFolders.Where(fo => fo.Depth <= iFolderMaxDepth)).Cast<Folder>(),
                             funcGetSizeData: (fo => fo.Depth == iFolderMaxDepth? m_ana.SizesByFolder[fo].Item2: m_ana.SizesByFolder[fo].Item1),
                             funcGetLabel: m_lcor.CorpusElementToDisplay);
 
             // By Label
-            ShowResults_ByX(cha: chaByLabel, 
-                            its: m_lcor.SortCorpusElements(source: m_lcor.Corpus.ActiveLabels).Cast<CorpusEngine.Label>(), 
+            ShowResults_ByX<CorpusEngine.Label>(cha: chaByLabel, 
+                            its: m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveLabels).Cast<CorpusEngine.Label>(), 
                             funcGetSizeData: (la => m_ana.SizesByLabel[la]), 
                             funcGetLabel: m_lcor.CorpusElementToDisplay);
 
             // By Topic
-            ShowResults_ByX(cha: chaByTopic, 
+            ShowResults_ByX<Topic>(cha: chaByTopic, 
                             its: m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveTopics.Where(to => to.Depth <= oTopicMaxDepth)).Cast<Topic>(), 
                             funcGetSizeData: (to => to.Depth == oTopicMaxDepth ? m_ana.SizesByTopic[to].Item2 : m_ana.SizesByTopic[to].Item1), 
                             funcGetLabel: m_lcor.CorpusElementToDisplay);
 
             // By Author
-            ShowResults_ByX(cha: chaByAuthor, 
-                            its: m_lcor.SortCorpusElements(source: m_lcor.Corpus.ActiveAuthors).Cast<Author>(), 
+            ShowResults_ByX<Author>(cha: chaByAuthor, 
+                            its: m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveAuthors).Cast<Author>(), 
                             funcGetSizeData: (la => m_ana.SizesByAuthor[la]), 
                             funcGetLabel: m_lcor.CorpusElementToDisplay);
 
@@ -187,21 +186,21 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
                 // Runs only with a reference context. Items come from the context's themes and
                 // agents, and the analyser's maps are indexed by them.
                 ShowResults_ByX(cha: chaByTheme,
-                                its: UiUtils.SortThemes(themes: m_ana.ReferenceContext.Themes,
-                                                        cviBy: ServiceFacade.AppSettings.Settings.DefaultContext.ViewBy),
+                                its: UiUtils.SortThemes(ths: m_ana.ReferenceContext.Themes,
+                                                        cxvby: ServiceFacade.AppSettings.Settings.DefaultContext.ViewBy),
                                 funcGetSizeData: (th => m_ana.SizesByLinkedTheme[th]),
                                 funcGetLabel: th => UiUtils.ThemeToDisplay(th: th,
-                                                                                           bShowIdentifier: ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers,
-                                                                                           bShowMainLabel: true));
+                                                                                           bShowIdentifiers: ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers,
+                                                                                           bShowContext: true));
 
                 // By Linked Agent
                 ShowResults_ByX(cha: chaByAgent,
-                                its: UiUtils.SortAgents(agents: m_ana.ReferenceContext.Agents,
-                                                        cviBy: ServiceFacade.AppSettings.Settings.DefaultContext.ViewBy),
+                                its: UiUtils.SortAgents(ags: m_ana.ReferenceContext.Agents,
+                                                        cxvby: ServiceFacade.AppSettings.Settings.DefaultContext.ViewBy),
                                 funcGetSizeData: (ag => m_ana.SizesByLinkedAgent[ag]),
                                 funcGetLabel: ag => UiUtils.AgentToDisplay(ag: ag,
-                                                                             bShowIdentifier: ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers,
-                                                                             bShowMainLabel: true));
+                                                                             bShowIdentifiers: ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers,
+                                                                             bShowContext: true));
             } // If
         } // ShowData
 
@@ -286,47 +285,47 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         /// </summary>
         private void ExportSizeByFolderData()
         {
-            String stPayload = Analyser.ComposeSizesByFolderTable();
+            String stPayload = m_ana.ComposeSizesByFolderTable();
 
-            ServiceFacade.ExportSaveText(dset: m_lcor,
-                                         cstrElementName: "Corpus Size by Folder",
-                                         stPayload: stPayload);
+            ServiceFacade.ExportSaveText(lds: m_lcor,
+                                         strTitle: "Corpus Size by Folder",
+                                         strText: stPayload);
         } // ExportSizeByFolderData
 
         private void ExportSizeByLabelData()
         {
-            String stPayload = Analyser.ComposeSizesByLabelTable();
+            String stPayload = m_ana.ComposeSizesByLabelTable();
 
-            ServiceFacade.ExportSaveText(dset: m_lcor,
-                                         cstrElementName: "Corpus Size by Label",
-                                         stPayload: stPayload);
+            ServiceFacade.ExportSaveText(lds: m_lcor,
+                                         strTitle: "Corpus Size by Label",
+                                         strText: stPayload);
         } // ExportSizeByLabelData
 
         private void ExportSizeByTopicData()
         {
-            String stPayload = Analyser.ComposeSizesByTopicTable();
+            String stPayload = m_ana.ComposeSizesByTopicTable();
 
-            ServiceFacade.ExportSaveText(dset: m_lcor,
-                                         cstrElementName: "Corpus Size by Topic",
-                                         stPayload: stPayload);
+            ServiceFacade.ExportSaveText(lds: m_lcor,
+                                         strTitle: "Corpus Size by Topic",
+                                         strText: stPayload);
         } // ExportSizeByTopicData
 
         private void ExportSizeByAuthorData()
         {
-            String stPayload = Analyser.ComposeSizesByAuthorTable();
+            String stPayload = m_ana.ComposeSizesByAuthorTable();
 
-            ServiceFacade.ExportSaveText(dset: m_lcor,
-                                         cstrElementName: "Corpus Size by Author",
-                                         stPayload: stPayload);
+            ServiceFacade.ExportSaveText(lds: m_lcor,
+                                         strTitle: "Corpus Size by Author",
+                                         strText: stPayload);
         } // ExportSizeByAuthorData
 
         private void ExportSizeByCollectionData()
         {
-            String stPayload = Analyser.ComposeSizesByCollectionTable();
+            String stPayload = m_ana.ComposeSizesByCollectionTable();
 
-            ServiceFacade.ExportSaveText(dset: m_lcor,
-                                         cstrElementName: "Corpus Size by Collection",
-                                         stPayload: stPayload);
+            ServiceFacade.ExportSaveText(lds: m_lcor,
+                                         strTitle: "Corpus Size by Collection",
+                                         strText: stPayload);
         } // ExportSizeByCollectionData
 
         /// <summary>
@@ -334,52 +333,52 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         /// </summary>
         private void ExportSizeByThemeData()
         {
-            String stPayload = Analyser.ComposeSizesByThemeTable();
+            String stPayload = m_ana.ComposeSizesByThemeTable();
 
-            ServiceFacade.ExportSaveText(dset: m_lcor,
-                                         cstrElementName: "Corpus Size by Theme",
-                                         stPayload: stPayload);
+            ServiceFacade.ExportSaveText(lds: m_lcor,
+                                         strTitle: "Corpus Size by Theme",
+                                         strText: stPayload);
         } // ExportSizeByThemeData
 
         private void ExportSizeByAgentData()
         {
-            String stPayload = Analyser.ComposeSizesByAgentTable();
+            String stPayload = m_ana.ComposeSizesByAgentTable();
 
-            ServiceFacade.ExportSaveText(dset: m_lcor,
-                                         cstrElementName: "Corpus Size by Agent",
-                                         stPayload: stPayload);
+            ServiceFacade.ExportSaveText(lds: m_lcor,
+                                         strTitle: "Corpus Size by Agent",
+                                         strText: stPayload);
         } // ExportSizeByAgentData
 
         /// <summary>
         /// Charts are exported as displayed, so the current depth filters and value labels carry
         /// into the image.
         /// </summary>
-        private void ExportSizeByFolderChart() => ServiceFacade.ExportSaveChart(dset: m_lcor,
-                                                                                cstrElementName: "Corpus Size by Folder",
+        private void ExportSizeByFolderChart() => ServiceFacade.ExportSaveChart(lds: m_lcor,
+                                                                                strTitle: "Corpus Size by Folder",
                                                                                 cha: chaByFolder);
 
-        private void ExportSizeByLabelChart() => ServiceFacade.ExportSaveChart(dset: m_lcor,
-                                                                               cstrElementName: "Corpus Size by Label",
+        private void ExportSizeByLabelChart() => ServiceFacade.ExportSaveChart(lds: m_lcor,
+                                                                               strTitle: "Corpus Size by Label",
                                                                                cha: chaByLabel);
 
-        private void ExportSizeByTopicChart() => ServiceFacade.ExportSaveChart(dset: m_lcor,
-                                                                               cstrElementName: "Corpus Size by Topic",
+        private void ExportSizeByTopicChart() => ServiceFacade.ExportSaveChart(lds: m_lcor,
+                                                                               strTitle: "Corpus Size by Topic",
                                                                                cha: chaByTopic);
 
-        private void ExportSizeByAuthorChart() => ServiceFacade.ExportSaveChart(dset: m_lcor,
-                                                                                cstrElementName: "Corpus Size by Author",
+        private void ExportSizeByAuthorChart() => ServiceFacade.ExportSaveChart(lds: m_lcor,
+                                                                                strTitle: "Corpus Size by Author",
                                                                                 cha: chaByAuthor);
 
-        private void ExportSizeByCollectionChart() => ServiceFacade.ExportSaveChart(dset: m_lcor,
-                                                                                    cstrElementName: "Corpus Size by Collection",
+        private void ExportSizeByCollectionChart() => ServiceFacade.ExportSaveChart(lds: m_lcor,
+                                                                                    strTitle: "Corpus Size by Collection",
                                                                                     cha: chaByCollection);
 
-        private void ExportSizeByThemeChart() => ServiceFacade.ExportSaveChart(dset: m_lcor,
-                                                                               cstrElementName: "Corpus Size by Theme",
+        private void ExportSizeByThemeChart() => ServiceFacade.ExportSaveChart(lds: m_lcor,
+                                                                               strTitle: "Corpus Size by Theme",
                                                                                cha: chaByTheme);
 
-        private void ExportSizeByAgentChart() => ServiceFacade.ExportSaveChart(dset: m_lcor,
-                                                                               cstrElementName: "Corpus Size by Agent",
+        private void ExportSizeByAgentChart() => ServiceFacade.ExportSaveChart(lds: m_lcor,
+                                                                               strTitle: "Corpus Size by Agent",
                                                                                cha: chaByAgent);
         #endregion Exporting methods
         #region Control events

@@ -24,7 +24,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 		internal override void SetUp(LoadedCorpus lcor)
 		{
-			SetUp(lcor, "Word Frequency Analytics");
+			SetUp(lcor, "Word Frequency Analytics", false, false);
 			AddExportCommand("Frequencies Data", null, ExportFrequenciesData);
 			AddExportSeparator();
 			AddExportCommand("Frequencies Chart", null, ExportFrequenciesChart);
@@ -47,7 +47,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 		}
 
 
-		protected override WordFrequencyAnalyser Analyser
+		protected override Analyser Analyser
 		{
 			get
 			{
@@ -69,7 +69,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 		protected internal override void ShowData()
 		{
 			base.ShowData();
-			if (m_ana.Status != AnalyserStatus.Completed)
+			if (m_ana.Status != AnalyserStatus.FinishedSuccess)
 				return;
 
 			// Any non-int item, such as "all", maps to int.MaxValue so Take returns every word.
@@ -102,7 +102,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 		private void ExportFrequenciesData()
 		{
-			var table = Analyser.ComposeFrequenciesTable(2);
+			var table = m_ana.ComposeFrequenciesTable(2);
 			ServiceFacade.ExportSaveText(m_lcor, "Word Frequencies", table);
 		}
 

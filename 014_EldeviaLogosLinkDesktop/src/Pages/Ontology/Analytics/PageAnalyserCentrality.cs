@@ -65,84 +65,84 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
             lvEntities.PrepareForEntities<KeyValuePair<Entity, EntityCentralityRecord>>(null,
                 kvp => kvp.Key!.GetType().Name, null, null, null);
 
-            lvEntities.SetColumnDetails(chEntityKey,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityKey,
                 kvp => kvp.Key.Key, kvp => kvp.Key.Id,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntityIdentifier,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityIdentifier,
                 kvp => kvp.Key.Identifier, null,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntityName,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityName,
                 kvp => kvp.Key.Name, null,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntitySuperCount,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntitySuperCount,
                 kvp => DataConversion.Int32ToTextCount(kvp.Value.SuperTypeCount),
                 kvp => kvp.Value.SuperTypeCount,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntitySubCount,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntitySubCount,
                 kvp => DataConversion.Int32ToTextCount(kvp.Value.SubTypeCount),
                 kvp => kvp.Value.SubTypeCount,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntitySuperAndSubCount,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntitySuperAndSubCount,
                 kvp => DataConversion.Int32ToTextCount(kvp.Value.SuperAndSubTypeCount),
                 kvp => kvp.Value.SuperAndSubTypeCount,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntitySuperAndSubRelative,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntitySuperAndSubRelative,
                 kvp => DataConversion.DoubleToTextPercent(kvp.Value.SuperAndSubTypeCentrality, 2),
                 kvp => kvp.Value.SuperAndSubTypeCentrality,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntityTypeCount,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityTypeCount,
                 kvp => DataConversion.Int32ToTextCount(kvp.Value.TypeCount),
                 kvp => kvp.Value.TypeCount,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntityInstanceCount,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityInstanceCount,
                 kvp => DataConversion.Int32ToTextCount(kvp.Value.InstanceCount),
                 kvp => kvp.Value.InstanceCount,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntityTypeAndInstanceCount,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityTypeAndInstanceCount,
                 kvp => DataConversion.Int32ToTextCount(kvp.Value.TypeAndInstanceCount),
                 kvp => kvp.Value.TypeAndInstanceCount,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntityTypeAndInstanceRelative,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityTypeAndInstanceRelative,
                 kvp => DataConversion.DoubleToTextPercent(kvp.Value.TypeAndInstanceCentrality, 2),
                 kvp => kvp.Value.TypeAndInstanceCentrality,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntityConnectionCount,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityConnectionCount,
                 kvp => DataConversion.Int32ToTextCount(kvp.Value.ConnectionCount),
                 kvp => kvp.Value.ConnectionCount,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntityConnectionRelative,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityConnectionRelative,
                 kvp => DataConversion.DoubleToTextPercent(kvp.Value.ConnectionCentrality, 2),
                 kvp => kvp.Value.ConnectionCentrality,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntityReferenceCount,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityReferenceCount,
                 kvp => DataConversion.Int32ToTextCount(kvp.Value.ReferenceCount),
                 kvp => kvp.Value.ReferenceCount,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntityReferenceRelative,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityReferenceRelative,
                 kvp => DataConversion.DoubleToTextPercent(kvp.Value.ReferenceCentrality, 2),
                 kvp => kvp.Value.ReferenceCentrality,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntityOverallCount,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityOverallCount,
                 kvp => DataConversion.Int32ToTextCount(kvp.Value.TotalRelationshipCount),
                 kvp => kvp.Value.TotalRelationshipCount,
                 true, false);
 
-            lvEntities.SetColumnDetails(chEntityOverallRelative,
+            lvEntities.SetColumnDetails<KeyValuePair<Entity, EntityCentralityRecord>>(chEntityOverallRelative,
                 kvp => DataConversion.DoubleToTextPercent(kvp.Value.OverallCentrality, 2),
                 kvp => kvp.Value.OverallCentrality,
                 true, false);
@@ -157,13 +157,13 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
             m_ana = new(m_lon.Ontology);
         }
 
-        protected override CentralityAnalyser Analyser => m_ana!;
+        protected override Common.Analyser Analyser => m_ana!;
 
         protected internal override void ShowData()
         {
             lvEntities.BeginUpdate();
             lvEntities.ClearEntities();
-            lvEntities.AddEntities(Analyser.EntityCentralities);
+            lvEntities.AddEntities(m_ana.EntityCentralities);
             lvEntities.SortBy(chEntityOverallRelative, true);
             lvEntities.EndUpdate();
 
@@ -171,12 +171,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
             tlThemes.ClearNodes();
             // Without an embedded context the trees are only cleared, so they stay empty. The same
             // check guards the positions and agents trees.
-            if (Analyser.Dataset.EmbeddedContext != null)
+            if (m_ana.Dataset.EmbeddedContext != null)
             {
                 // Parents must come before their children here, because the lookup below only
                 // finds nodes already appended. Only linked themes get nodes, so a theme whose
                 // parent is unlinked or not yet added is placed at the top level.
-                foreach (var kvp in Analyser.LinkedThemeCentralities.OrderBy(kvp => kvp.Key.DependencySortKey))
+                foreach (var kvp in m_ana.LinkedThemeCentralities.OrderBy(kvp => kvp.Key.DependencySortKey))
                 {
                     var thParent = kvp.Key.ParentTheme;
                     // FirstOrDefault yields null when no node matches, and a null parent makes
@@ -191,15 +191,15 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 
             tlPositions.BeginUpdate();
             tlPositions.ClearNodes();
-            if (Analyser.Dataset.EmbeddedContext != null)
+            if (m_ana.Dataset.EmbeddedContext != null)
             {
                 // Unlike the themes tab, every theme is listed here as a grouping node without a
                 // centrality value. Positions are then hung under the theme that owns them.
-                foreach (var th in Analyser.Dataset.EmbeddedContext!.Themes.OrderBy(th => th.DependencySortKey))
+                foreach (var th in m_ana.Dataset.EmbeddedContext!.Themes.OrderBy(th => th.DependencySortKey))
                 {
                     var tlnoParent = tlPositions.FindNodes(tlno => tlno.Tag is Theme th2 && th2 == th.ParentTheme).FirstOrDefault();
                     var tlnoTheme = AppendContextElementKindNode(tlPositions, th, tlnoParent);
-                    foreach (var kvpPos in Analyser.LinkedPositionCentralities.Where(kvp => kvp.Key.OwnerTheme == th))
+                    foreach (var kvpPos in m_ana.LinkedPositionCentralities.Where(kvp => kvp.Key.OwnerTheme == th))
                     {
                         AppendContextElementKindNode(tlPositions, kvpPos.Key, kvpPos.Value, tlnoTheme);
                     }
@@ -211,16 +211,16 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 
             tlAgents.BeginUpdate();
             tlAgents.ClearNodes();
-            if (Analyser.Dataset.EmbeddedContext != null)
+            if (m_ana.Dataset.EmbeddedContext != null)
             {
-                foreach (var th in Analyser.Dataset.EmbeddedContext!.Themes.OrderBy(th => th.DependencySortKey))
+                foreach (var th in m_ana.Dataset.EmbeddedContext!.Themes.OrderBy(th => th.DependencySortKey))
                 {
                     var tlnoParent = tlAgents.FindNodes(tlno => tlno.Tag is Theme th2 && th2 == th.ParentTheme).FirstOrDefault();
                     var tlnoTheme = AppendContextElementKindNode(tlAgents, th, tlnoParent);
                     // Agents are matched to a theme by the identifier of their root ancestor's
                     // owner theme, not by reference. An agent whose root has no owner theme never
                     // matches and is not shown.
-                    foreach (var kvpAg in Analyser.LinkedAgentCentralities.Where(kvp => kvp.Key.RootAncestor.OwnerTheme?.Identifier == th.Identifier))
+                    foreach (var kvpAg in m_ana.LinkedAgentCentralities.Where(kvp => kvp.Key.RootAncestor.OwnerTheme?.Identifier == th.Identifier))
                     {
                         var agParent = kvpAg.Key.ParentAgent;
                         // Nested agents go under their parent agent's node if that node already
@@ -239,7 +239,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
         private TreeListNode AppendContextElementKindNode(TreeList tl, ContextElement cxe, TreeListNode? tlnoParent)
         {
             // The second cell is null, so grouping theme nodes show no centrality.
-            var tlno = tl.AppendNode([UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false), null], tlnoParent);
+            var tlno = tl.AppendNode(new object?[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false), null }, tlnoParent);
             tlno.Tag = cxe;
             // Images are looked up by the element's type name, so the image lists loaded in the
             // constructor must use those names as keys. IndexOfKey returns -1 when no image has
@@ -252,7 +252,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
         {
             // The raw double is stored and the column's "P2" format renders it, so 0.1234 is shown
             // as 12.34 %. Storing text here would lose that formatting.
-            var tlno = tl.AppendNode([UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false), cxcr.OverallCentrality], tlnoParent);
+            var tlno = tl.AppendNode(new object?[] { UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false), cxcr.OverallCentrality }, tlnoParent);
             tlno.Tag = cxe;
             tlno.StateImageIndex = imglsMain.Images.IndexOfKey(cxe.GetType().Name);
             return tlno;
@@ -319,25 +319,25 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 
         private void ExportEntityCentralityData()
         {
-            var str = Analyser.ComposeEntityCentralitiesTable(2);
+            var str = m_ana.ComposeEntityCentralitiesTable(2);
             ServiceFacade.ExportSaveText(m_lon, "Entity Centrality", str);
         }
 
         private void ExportThemeCentralityData()
         {
-            var str = Analyser.ComposeLinkedThemeCentralitiesTable(2);
+            var str = m_ana.ComposeLinkedThemeCentralitiesTable(2);
             ServiceFacade.ExportSaveText(m_lon, "Theme Centrality", str);
         }
 
         private void ExportPositionCentralityData()
         {
-            var str = Analyser.ComposeLinkedPositionCentralitiesTable(2);
+            var str = m_ana.ComposeLinkedPositionCentralitiesTable(2);
             ServiceFacade.ExportSaveText(m_lon, "Position Centrality", str);
         }
 
         private void ExportAgentCentralityData()
         {
-            var str = Analyser.ComposeLinkedAgentCentralitiesTable(2);
+            var str = m_ana.ComposeLinkedAgentCentralitiesTable(2);
             ServiceFacade.ExportSaveText(m_lon, "Agent Centrality", str);
         }
 

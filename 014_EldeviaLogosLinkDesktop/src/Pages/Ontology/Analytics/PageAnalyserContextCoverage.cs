@@ -71,7 +71,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 			laOverallWeightedCoverage.Text = string.Empty;
 		}
 
-		protected override ContextCoverageAnalyser Analyser => m_ana;
+		protected override Common.Analyser Analyser => m_ana;
 
 		protected override string GetSecondaryParametersText()
 		{
@@ -81,8 +81,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 
 		protected internal override void ShowData()
 		{
-			laOverallCoverage.Text = DataConversion.DoubleToTextPercent(Analyser.OverallCoverage, 2);
-			laOverallWeightedCoverage.Text = DataConversion.DoubleToTextPercent(Analyser.OverallCoverageWeighted, 2);
+			laOverallCoverage.Text = DataConversion.DoubleToTextPercent(m_ana.OverallCoverage, 2);
+			laOverallWeightedCoverage.Text = DataConversion.DoubleToTextPercent(m_ana.OverallCoverageWeighted, 2);
 
 			// Populate the tree list for context coverage:
 			tlMain.BeginUpdate();
@@ -92,16 +92,16 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 			// The tree has two roots. Ontology elements break down into entities and then
 			// categories and atoms; linked context elements break down into themes, positions and
 			// agents.
-			var tlnoOntologyElement = AppendElementKindNode("Ontology Element", Analyser.OntologyElementCoverage, null);
+			var tlnoOntologyElement = AppendElementKindNode("Ontology Element", m_ana.OntologyElementCoverage, null);
 
-			var tlnoEntity = AppendElementKindNode("Entity", Analyser.EntityCoverage, tlnoOntologyElement);
-			var tlnoCategory = AppendElementKindNode("Category", Analyser.CategoryCoverage, tlnoEntity);
-			var tlnoAtom = AppendElementKindNode("Atom", Analyser.AtomCoverage, tlnoEntity);
+			var tlnoEntity = AppendElementKindNode("Entity", m_ana.EntityCoverage, tlnoOntologyElement);
+			var tlnoCategory = AppendElementKindNode("Category", m_ana.CategoryCoverage, tlnoEntity);
+			var tlnoAtom = AppendElementKindNode("Atom", m_ana.AtomCoverage, tlnoEntity);
 
-			var tlnoLinkedContextElement = AppendElementKindNode("Linked Context Element", Analyser.LinkedContextElementCoverage, null);
-			var tlnoTheme = AppendElementKindNode("Theme", Analyser.LinkedThemeCoverage, tlnoLinkedContextElement);
-			var tlnoPosition = AppendElementKindNode("Position", Analyser.LinkedPositionCoverage, tlnoLinkedContextElement);
-			var tlnoAgent = AppendElementKindNode("Agent", Analyser.LinkedAgentCoverage, tlnoLinkedContextElement);
+			var tlnoLinkedContextElement = AppendElementKindNode("Linked Context Element", m_ana.LinkedContextElementCoverage, null);
+			var tlnoTheme = AppendElementKindNode("Theme", m_ana.LinkedThemeCoverage, tlnoLinkedContextElement);
+			var tlnoPosition = AppendElementKindNode("Position", m_ana.LinkedPositionCoverage, tlnoLinkedContextElement);
+			var tlnoAgent = AppendElementKindNode("Agent", m_ana.LinkedAgentCoverage, tlnoLinkedContextElement);
 
 			tlMain.ExpandAll();
 			tlMain.BestFitColumns();
@@ -112,12 +112,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 			tlThemes.ClearNodes();
 
 			// Without an embedded context the linked trees are left empty after clearing.
-			if(Analyser.Dataset.EmbeddedContext != null)
+			if(m_ana.Dataset.EmbeddedContext != null)
 			{
 				// Themes are sorted by DependencySortKey so that a parent theme's node is appended
 				// before its children look it up. A parent that is not found yields null, and the
 				// theme becomes a root node.
-				foreach(var kvpTh in Analyser.EntitiesOfLinkedThemes.OrderBy(kvp => kvp.Key.DependencySortKey))
+				foreach(var kvpTh in m_ana.EntitiesOfLinkedThemes.OrderBy(kvp => kvp.Key.DependencySortKey))
 				{
 					var thParent = kvpTh.Key.ParentTheme;
 
@@ -134,16 +134,16 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 			tlPositions.BeginUpdate();
 			tlPositions.ClearNodes();
 
-			if(Analyser.Dataset.EmbeddedContext != null)
+			if(m_ana.Dataset.EmbeddedContext != null)
 			{
 				// Every theme is listed, even one without linked positions, so that positions can
 				// hang under their owner theme.
-				foreach(var th in Analyser.Dataset.EmbeddedContext.Themes.OrderBy(th => th.DependencySortKey))
+				foreach(var th in m_ana.Dataset.EmbeddedContext.Themes.OrderBy(th => th.DependencySortKey))
 				{
 					var tlnoParent = tlPositions.FindNodes(tlno => tlno.Tag is Theme th_ && th_ == th.ParentTheme).FirstOrDefault();
 					var tlnoTh = AppendContextElementKindNode(tlPositions, th, tlnoParent);
 
-					foreach(var kvpPn in Analyser.EntitiesOfLinkedPositions.Where(kvp => kvp.Key.OwnerTheme == th))
+					foreach(var kvpPn in m_ana.EntitiesOfLinkedPositions.Where(kvp => kvp.Key.OwnerTheme == th))
 					{
 						var tlnoPn = AppendContextElementKindNode(tlPositions, kvpPn.Key, kvpPn.Value, tlnoTh);
 					}
@@ -158,9 +158,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 			tlAgents.BeginUpdate();
 			tlAgents.ClearNodes();
 
-			if(Analyser.Dataset.EmbeddedContext != null)
+			if(m_ana.Dataset.EmbeddedContext != null)
 			{
-				foreach(var th in Analyser.Dataset.EmbeddedContext.Themes.OrderBy(th => th.DependencySortKey))
+				foreach(var th in m_ana.Dataset.EmbeddedContext.Themes.OrderBy(th => th.DependencySortKey))
 				{
 					var tlnoParent = tlAgents.FindNodes(tlno => tlno.Tag is Theme th_ && th_ == th.ParentTheme).FirstOrDefault();
 					var tlnoTh = AppendContextElementKindNode(tlAgents, th, tlnoParent);
@@ -168,7 +168,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 					// Agents are grouped under the owner theme of their root ancestor, matched by
 					// Identifier. An agent whose root ancestor has no owner theme matches no theme
 					// and is not shown.
-					foreach(var kvpAg in Analyser.EntitiesOfLinkedAgents.Where(kvp => kvp.Key.RootAncestor.OwnerTheme?.Identifier == th.Identifier)
+					foreach(var kvpAg in m_ana.EntitiesOfLinkedAgents.Where(kvp => kvp.Key.RootAncestor.OwnerTheme?.Identifier == th.Identifier)
 						.OrderBy(kvp => kvp.Key.DependencySortKey))
 					{
 						var agParent = kvpAg.Key.ParentAgent;
@@ -210,7 +210,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 			(
 				new object[]
 				{
-					UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers),
+					UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false),
 					null
 				},
 				tlnoParent
@@ -233,7 +233,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 				(
 				new object[]
 				{
-				UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers),
+				UiUtils.ContextElementToDisplay(cxe, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers, false),
 				ens.Count()
 				},
 				tlnoParent
@@ -314,28 +314,28 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 
 		private void ExportContextCoverageData()
 		{
-			var st = Analyser.ComposeCoverageTable(2);
+			var st = m_ana.ComposeCoverageTable(2);
 
 			ServiceFacade.ExportSaveText(m_lon, "Context Coverage", st);
 		}
 
 		private void ExportEntitiesOfLinkedThemesData()
 		{
-			var st = Analyser.ComposeEntitiesOfLinkedThemesTable();
+			var st = m_ana.ComposeEntitiesOfLinkedThemesTable();
 
 			ServiceFacade.ExportSaveText(m_lon, "Entities of Linked Themes", st);
 		}
 
 		private void ExportEntitiesOfLinkedPositionsData()
 		{
-			var st = Analyser.ComposeEntitiesOfLinkedPositionsTable();
+			var st = m_ana.ComposeEntitiesOfLinkedPositionsTable();
 
 			ServiceFacade.ExportSaveText(m_lon, "Entities of Linked Positions", st);
 		}
 
 		private void ExportEntitiesOfLinkedAgentsData()
 		{
-			var st = Analyser.ComposeEntitiesOfLinkedAgentsTable();
+			var st = m_ana.ComposeEntitiesOfLinkedAgentsTable();
 
 			ServiceFacade.ExportSaveText(m_lon, "Entities of Linked Agents", st);
 		}

@@ -36,7 +36,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics {
       this.chkIsCaseSensitive.Checked = this.m_ana.IsCaseSensitive;
     }
 
-    protected override DenotationAnalyser Analyser {
+    protected override Common.Analyser Analyser {
       get {
         return this.m_ana;
       }
@@ -49,7 +49,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics {
 
     protected internal override void ShowData() {
       // Validation:
-      if (m_ana.Status != Common.AnalyserStatus.Done) return;
+      if (m_ana.Status != Common.AnalyserStatus.FinishedSuccess) return;
 
       // Capturing settings:
       var shempty = this.tsbuShowEmpty.Checked;
@@ -171,17 +171,17 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics {
     }
 
     private void ExportReferringDenotationsData() {
-      var s = this.Analyser.ComposeReferringDenotationsTable();
+      var s = m_ana.ComposeReferringDenotationsTable();
       ServiceFacade.ExportSaveText(this.m_lon, "Referring Denotations", s);
     }
 
     private void ExportCategoryCountData() {
-      var s = this.Analyser.ComposeCategoryCountsTable();
+      var s = m_ana.ComposeCategoryCountsTable();
       ServiceFacade.ExportSaveText(this.m_lon, "Category Counts", s);
     }
 
     private void ExportTermCountData() {
-      var s = this.Analyser.ComposeTermCountsTable();
+      var s = m_ana.ComposeTermCountsTable();
       ServiceFacade.ExportSaveText(this.m_lon, "Term Counts", s);
     }
 

@@ -35,7 +35,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 
         internal override void SetUp(LoadedOntology lon)
         {
-            SetUp(lon, "Element Density Analytics", false);
+            SetUp(lon, "Element Density Analytics", false, false);
             AddExportCommand("Element Density Data", null, ExportElementDensityData);
 
             // m_lon is read only after the base SetUp call above.
@@ -44,7 +44,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
         #endregion
         #region Properties
 
-        protected override ElementDensityAnalyser Analyser
+        protected override Common.Analyser Analyser
         {
             get { return m_ana; }
         }
@@ -109,7 +109,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 
         private void ExportElementDensityData()
         {
-            string strTable = Analyser.ComposeDensitiesTable(2);
+            string strTable = m_ana.ComposeDensitiesTable(2);
             ServiceFacade.ExportSaveText(m_lon, "Element Density", strTable);
         }
         #endregion

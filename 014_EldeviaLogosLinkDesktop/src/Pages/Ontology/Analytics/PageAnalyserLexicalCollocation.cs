@@ -63,7 +63,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 
         protected override string GetBaseImageName() => "Collocation";
 
-        protected override LexicalCollocationAnalyser Analyser => m_ana;
+        protected override Common.Analyser Analyser => m_ana;
 
         private void SetSortBy(SortBy sb)
         {
@@ -98,7 +98,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 
             // RefreshUI has already run, so the sort button text is current even when there are no
             // results to show.
-            if (m_ana.Status != AnalyserStatus.ProduceSuccess)
+            if (m_ana.Status != AnalyserStatus.FinishedSuccess)
             {
                 return;
             }
@@ -159,7 +159,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 
         private void ExportCollocationsData()
         {
-            var text = Analyser.ComposeCollocationsTable();
+            var text = m_ana.ComposeCollocationsTable();
 
             ServiceFacade.ExportSaveText(m_lon, "Lexical Collocations", text);
         }
@@ -340,7 +340,6 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
             // 
             this.txFocusWord.Location = new System.Drawing.Point(3, 0);
             this.txFocusWord.Name = "txFocusWord";
-            this.txFocusWord.PlaceholderText = "Focus word";
             this.txFocusWord.Size = new System.Drawing.Size(150, 23);
             this.txFocusWord.TabIndex = 0;
             this.txFocusWord.TextChanged += new System.EventHandler(this.txFocusWord_TextChanged);

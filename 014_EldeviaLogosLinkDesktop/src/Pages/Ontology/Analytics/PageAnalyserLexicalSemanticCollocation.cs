@@ -52,10 +52,10 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics {
       m_betSortBy.AllItems[SortBy.Minimum].Text = "Minimum Distance";
       m_betSortBy.AllItems[SortBy.Average].Text = "Average Distance";
       m_betSortBy.AllItems[SortBy.Maximum].Text = "Maximum Distance";
-      UiUtils.LoadDropDownMenuEnum(tsddbuSortBy, m_betSortBy);
+      UiUtils.LoadDropDownMenuEnum(tsddbuSortBy, m_betSortBy, [1]);
       new CheckItemSetManagerToolStrip<SortBy>(tsddbuSortBy, () => m_sb, SetSortBy);
 
-      SetUp(lon, "Lexical/Semantic Collocation Analytics");
+      SetUp(lon, "Lexical/Semantic Collocation Analytics", false, false);
 
       AddExportCommand("Collocations Data", null, ExportCollocationsData);
       AddExportSeparator();
@@ -78,7 +78,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics {
       return "Collocation";
     }
 
-    protected override LexicalSemanticCollocationAnalyser Analyser {
+    protected override Common.Analyser Analyser {
       get { return m_ana; }
     }
 
@@ -100,7 +100,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics {
     protected internal override void ShowData() {
       RefreshUI();
       // On any status other than success, the count labels and chart keep their previous contents.
-      if (m_ana.Status != AnalyserStatus.Success) return;
+      if (m_ana.Status != AnalyserStatus.FinishedSuccess) return;
 
       laFocusWordOccurrenceCount.Text = DataConversion.Int32ToTextCount(m_ana.FocusWordOccurrenceCount);
       laCollocationCount.Text = DataConversion.Int32ToTextCount(m_ana.CollocationCount);
@@ -153,7 +153,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics {
     }
 
     private void ExportCollocationsData() {
-      string sExport = Analyser.ComposeCollocationsTable(2);
+      string sExport = m_ana.ComposeCollocationsTable(2);
       ServiceFacade.ExportSaveText(m_lon, "Lexical/Semantic Collocations", sExport);
     }
 
@@ -342,7 +342,6 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics {
       // 
       this.txFocusWord.Location = new System.Drawing.Point(3, 0);
       this.txFocusWord.Name = "txFocusWord";
-      this.txFocusWord.PlaceholderText = "Focus word";
       this.txFocusWord.Size = new System.Drawing.Size(150, 23);
       this.txFocusWord.TabIndex = 0;
       this.txFocusWord.TextChanged += new System.EventHandler(this.txFocusWord_TextChanged);

@@ -1,9 +1,6 @@
-using Eldevia.LogosLink.Desktop.Dataset;
 using Eldevia.LogosLink.OntologyEngine;
-using Eldevia.LogosLink.Resources.Images;
 using DevExpress.XtraEditors.Controls;
 using Eldevia.Basics.DataTypes;
-using Eldevia.LogosLink.Common.Analytics.Core;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 {

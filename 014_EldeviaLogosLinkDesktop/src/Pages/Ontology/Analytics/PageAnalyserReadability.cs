@@ -1,15 +1,9 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit;
-using DevExpress.XtraRichEdit.API.Native;
 using Eldevia.Basics.DataTypes;
-using Eldevia.Basics.DataTypes.Persistence;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
-using Eldevia.LogosLink.Common.Analytics.Collocation;
-using Eldevia.LogosLink.Common.Analytics.Core;
-using Eldevia.LogosLink.Common.Analytics.Keywords;
 using Eldevia.LogosLink.Common.Analytics.Readability;
-using Eldevia.LogosLink.Desktop.Pages.Ontology.Utils;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 {
@@ -64,7 +58,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
         /// <summary>
         /// Version of 3.4.2026.
         /// </summary>
-        protected override ReadabilityAnalyser Analyser
+        protected override Common.Analyser Analyser
         {
             // Null until SetUp has run.
             get { return m_ana; }

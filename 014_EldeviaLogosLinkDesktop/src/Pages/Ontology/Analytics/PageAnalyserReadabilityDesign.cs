@@ -1,4 +1,3 @@
-using Eldevia.LogosLink.Desktop.Pages.Ontology.Utils;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 {

@@ -2,7 +2,6 @@ using Eldevia.LogosLink.Desktop.Controls;
 using Eldevia.LogosLink.Desktop.Managers;
 using Eldevia.Basics.DataTypes;
 using Eldevia.Basics.DataProcessing;
-using Eldevia.Basics.WinForms.Utilities;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.OntologyEngine;
 using Eldevia.LogosLink.OntologyEngine.Analytics.SemanticCollocation;
@@ -104,7 +103,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
             UiUtils.LoadDropDownMenuEnum(tsddbuSortBy, m_betSortBy, [1]);
             new CheckItemSetManagerToolStrip<SortBy>(tsddbuSortBy, () => m_sb, SetSortBy);
 
-            SetUp(lon, "Semantic Collocation Analytics", wideOptions: false, expanded: false);
+            SetUp(lon, "Semantic Collocation Analytics", false, false);
 
             UiUtils.SetUp(hmAll);
 
@@ -113,7 +112,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
             AddExportCommand("All Collocations Chart", null, ExportAllCollocationsChart);
             AddExportCommand("Selected Collocations Chart", null, ExportSelectedCollocationsChart);
 
-            conpkFocus.SetUp(lon, lon.OntologyWindow.ConceptFilter);
+            conpkFocus.SetUp(lon, lon.OntologyWindow.ConceptFilter, false, null);
 
             m_ana = new SemanticCollocationAnalyser(m_lon.Ontology);
             // Setting this value raises ValueChanged when it differs from the current one, and
@@ -131,7 +130,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 
         // Protected properties
 
-        protected override SemanticCollocationAnalyser Analyser => m_ana;
+        protected override Common.Analyser Analyser => m_ana;
 
         /// <summary>
         /// Changing the sort mode redraws both charts, because it changes both the heatmap values
@@ -166,7 +165,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
             RefreshUI();
 
             // Both charts are left as they are until the report is up to date.
-            if (m_ana.Status != AnalyserStatus.HasReport_UpToDate)
+            if (m_ana.Status != AnalyserStatus.FinishedSuccess)
                 return;
 
             // Zoom is reset before the data is replaced, so the new matrix starts fully in view.
@@ -189,12 +188,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 
             // Update details
 
-            var dic = Analyser.CollocationsOfConcepts.Slice(selCon);
+            var dic = m_ana.CollocationsOfConcepts.Slice(selCon);
             // A concept that has no entry shows a count of 0.
             laFocusConceptOccurrenceCount.Text = DataConversion.Int32ToTextCount(
-                Analyser.FocusConceptOccurrenceCountByConcept.GetValueOrDefault(selCon));
+                m_ana.FocusConceptOccurrenceCountByConcept.GetValueOrDefault(selCon));
             laCollocationCount.Text = DataConversion.Int32ToTextCount(
-                Analyser.CollocationCountByConcept.GetValueOrDefault(selCon));
+                m_ana.CollocationCountByConcept.GetValueOrDefault(selCon));
 
             UiUtils.ResetZoomAndScroll(chaSelected);
             // These names must match the series names set in InitializeComponent.
@@ -206,7 +205,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
             // is drawn at the top.
             foreach (var kvp in SortResults(dic))
             {
-                var label = m_lon.OntologyElementToDisplay(kvp.Key).TruncateText(km_iMaxLabelLength);
+                var label = DataConversion.TruncateText(m_lon.OntologyElementToDisplay(kvp.Key), km_iMaxLabelLength);
                 mmseries.Points.AddRangePoint(label, kvp.Value.MinimumDistance, kvp.Value.MaximumDistance);
                 // The bubble's position is the average distance and its size is the collocation
                 // count.
@@ -272,8 +271,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
             var collectionConcepts = m_lon.SortOntologyElements(upsetData.Keys).Cast<Concept>();
             var args = new List<string>();
             args.AddRange(collectionConcepts
-                .Select(con => m_lon.OntologyElementToDisplay(con)
-                    .TruncateText(km_iMaxLabelLength)));
+                .Select(con => DataConversion.TruncateText(m_lon.OntologyElementToDisplay(con),
+                    km_iMaxLabelLength)));
             IReadOnlyList<string> iargs = args;
             {
                 int i = 0;
@@ -361,7 +360,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 
         private void ExportCollocationsData()
         {
-            var txt = Analyser.ComposeCollocationsTable();
+            var txt = m_ana.ComposeCollocationsTable();
             ServiceFacade.ExportSaveText(m_lon, "Semantic Collocations", txt);
         }
 

@@ -3,7 +3,6 @@ using Eldevia.Basics.DataTypes;
 using Eldevia.LogosLink.Desktop.Managers;
 using Eldevia.LogosLink.OntologyEngine;
 using Eldevia.LogosLink.OntologyEngine.Analytics.SemanticLexicalCollocation;
-using Eldevia.LogosLink.OntologyEngine.Rendering;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics;
 
@@ -65,7 +64,7 @@ internal partial class PageAnalyserSemanticLexicalCollocation : PageAnalyserOnto
         return "Collocation";
     }
 
-    protected override SemanticLexicalCollocationAnalyser Analyser => m_ana;
+    protected override Common.Analyser Analyser => m_ana;
 
     private enum SortBy
     {
@@ -109,7 +108,7 @@ internal partial class PageAnalyserSemanticLexicalCollocation : PageAnalyserOnto
 
         // RefreshUI has already run, so the sort button caption stays current even when there are
         // no results yet.
-        if( m_ana.Status != Common.AnalyserStatus.CalculationsCompleted )
+        if( m_ana.Status != Common.AnalyserStatus.FinishedSuccess )
             return;
 
         this.laFocusConceptOccurrenceCount.Text = DataConversion.Int32ToTextCount( m_ana.FocusConceptOccurrenceCount );
@@ -154,7 +153,7 @@ internal partial class PageAnalyserSemanticLexicalCollocation : PageAnalyserOnto
 
     private void ExportCollocationsData()
     {
-        var sa = this.Analyser.ComposeCollocationsTable( 2 );
+        var sa = m_ana.ComposeCollocationsTable( 2 );
         ServiceFacade.ExportSaveText( m_lon, "Semantic/Lexical Collocations", sa );
     }
 

@@ -5,12 +5,11 @@ using Eldevia.Basics.DataTypes;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink.Common.Analytics.WordFrequency;
 using System.Windows.Forms;
-using Eldevia.LogosLink.Common.Analytics.Tagging;
 using static Eldevia.Basics.DataProcessing.DataConversion;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 {
-	internal class PageAnalyserWordFrequency : PageAnalyserOntology
+	internal partial class PageAnalyserWordFrequency : PageAnalyserOntology
 	{
 		#region Local variables
 
@@ -61,7 +60,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 		}
 
 		/// <summary> Frequency analyser </summary>
-		protected override WordFrequencyAnalyser Analyser => m_ana;
+		protected override Common.Analyser Analyser => m_ana;
 
 		/// <summary> Analytics parameters </summary>
 		protected override string GetSecondaryParametersText()
@@ -76,7 +75,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 		protected internal override void ShowData()
 		{
 			//exit if analytics not done
-			if (m_ana.Status != Common.AnalyserStatus.Done)
+			if (m_ana.Status != Common.AnalyserStatus.FinishedSuccess)
 				return;
 
 			//Get Items count
@@ -121,7 +120,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
 		private void ExportFrequenciesData()
 		{
 			// No word limit is passed, so the Max words choice does not affect this export.
-			string text = Analyser.ComposeFrequenciesTable(TableFormat.FixedWidth);
+			string text = m_ana.ComposeFrequenciesTable();
 			ServiceFacade.ExportSaveText(m_lon, "Word Frequencies", text);
 		}
 
