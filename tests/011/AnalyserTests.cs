@@ -69,6 +69,9 @@ namespace Eldevia.Tests.P011
             Assert.Equal(2, ana.EnglishReadabilityByDocument.Count);
             Assert.Empty(ana.SpanishReadabilityByDocument);
             HasRow(ana.ComposeEnglishReadabilityTable(), "Debate 1", "13", "12");
+            // Each document falls in exactly one grade band of the page's histogram.
+            Assert.Equal(2, Eldevia.LogosLink.Common.BetterEnums.USGradeLevelInterpretationEnum.AllItems.Sum(it =>
+                ana.CountUSGradeLevelInterpretationFor(it.Value, rec => (int?)Math.Floor(rec.AutomatedReadabilityIndex), ana.EnglishReadabilityByDocument)));
         }
 
         [Fact]
@@ -151,13 +154,17 @@ namespace Eldevia.Tests.P011
         public void WordSignificance_WeighsWordsThatTellDocumentsApart()
         {
             using var tc = new TempCorpus();
-            tc.AddTextDocument("River", "The river is long. The river flows.");
+            tc.AddTextDocument("River", "The river is long. The river flows. Read example.org today.");
             tc.AddTextDocument("Lake", "The lake is deep. The lake flows.");
             var ana = new WordSignificanceAnalyser(tc.Corpus);
             ana.Run();
             Assert.Equal(AnalyserStatus.FinishedSuccess, ana.Status);
             Assert.Equal(0, ana.WordSignificances["flows"].IDF);
             Assert.True(ana.WordSignificances["river"].IDF > 0);
+            // URL words are left out unless asked for.
+            Assert.False(ana.WordSignificances.ContainsKey("example.org"));
+            ana.IncludeUrls = true;
+            Assert.True(Run(ana).WordSignificances.ContainsKey("example.org"));
         }
 
         [Fact]

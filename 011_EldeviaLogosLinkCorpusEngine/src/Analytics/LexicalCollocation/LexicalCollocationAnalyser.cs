@@ -21,6 +21,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LexicalCollocation
         private bool m_bCrossOverSentenceBoundaries;
         private bool m_bIncludeNumbers;
         private bool m_bIncludeCodes;
+        private bool m_bIncludeUrls;
         private bool m_bIsCaseSensitive;
         private Dictionary<string, CollocationDistanceRecord> m_dicCollocationsByWord;
 
@@ -40,6 +41,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LexicalCollocation
             this.CrossOverSentenceBoundaries = false;
             this.IncludeNumbers = false;
             this.IncludeCodes = false;
+            this.IncludeUrls = false;
             this.IsCaseSensitive = false;
 
             // The setters above already clear results, but Prepare is called once more after every
@@ -115,6 +117,19 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LexicalCollocation
             set
             {
                 m_bIncludeCodes = value;
+                CleanUpResults();
+            }
+        }
+
+        /// <summary>
+        /// A boolean value that indicates whether URLs are to be included in the collocation profile of the focus word
+        /// </summary>
+        public bool IncludeUrls
+        {
+            get => m_bIncludeUrls;
+            set
+            {
+                m_bIncludeUrls = value;
                 CleanUpResults();
             }
         }
@@ -276,6 +291,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LexicalCollocation
                         CrossOverSentenceBoundaries = this.CrossOverSentenceBoundaries,
                         IncludeNumbers = this.IncludeNumbers,
                         IncludeCodes = this.IncludeCodes,
+                        IncludeUrls = this.IncludeUrls,
                         IsCaseSensitive = this.IsCaseSensitive
                     },
                     ref iCounter);

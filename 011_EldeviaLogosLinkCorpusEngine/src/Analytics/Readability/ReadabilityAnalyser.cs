@@ -17,11 +17,13 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Readability {
     /// </summary>
     public class ReadabilityAnalyser: CorpusAnalyser {
         Dictionary<Document, UniversalReadabilityRecord> m_dicUniversal;
+        Dictionary<Document, AsturianReadabilityRecord> m_dicAsturian;
         Dictionary<Document, CatalanReadabilityRecord> m_dicCatalan;
         Dictionary<Document, EnglishReadabilityRecord> m_dicEnglish;
         Dictionary<Document, GalicianReadabilityRecord> m_dicGalician;
         Dictionary<Document, SpanishReadabilityRecord> m_dicSpanish;
         UniversalReadabilityRecord m_rrUniversal;
+        AsturianReadabilityRecord m_rrAsturian;
         CatalanReadabilityRecord m_rrCatalan;
         EnglishReadabilityRecord m_rrEnglish;
         GalicianReadabilityRecord m_rrGalician;
@@ -37,6 +39,10 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Readability {
 
         public IReadOnlyDictionary<Document, UniversalReadabilityRecord> UniversalReadabilityByDocument {
             get { return m_dicUniversal; }
+        }
+
+        public IReadOnlyDictionary<Document, AsturianReadabilityRecord> AsturianReadabilityByDocument {
+            get { return m_dicAsturian; }
         }
 
         public IReadOnlyDictionary<Document, CatalanReadabilityRecord> CatalanReadabilityByDocument {
@@ -57,6 +63,10 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Readability {
 
         public UniversalReadabilityRecord OverallUniversalReadability {
             get { return m_rrUniversal; }
+        }
+
+        public AsturianReadabilityRecord OverallAsturianReadability {
+            get { return m_rrAsturian; }
         }
 
         public CatalanReadabilityRecord OverallCatalanReadability {
@@ -89,6 +99,19 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Readability {
                 // as whole numbers.
                 tbl.AddRowItems(DataConversion.Int32ToText(kvp.Value.WordCount), DataConversion.Int32ToText(kvp.Value.NonStopWordCount),
                     DataConversion.DoubleToText(kvp.Value.WordTypeTokenRatio, iDecimalDigits), DataConversion.DoubleToText(kvp.Value.NonStopWordTypeTokenRatio, iDecimalDigits));
+                tbl.EndRow();
+            }
+            return tbl.Text;
+        }
+
+        public string ComposeAsturianReadabilityTable() {
+            TextTableBuilder tbl = new TextTableBuilder("\t");
+            tbl.AddColumns("Document Key", "Document Source Id", "Document Title");
+            tbl.AddColumns("Word Count", "Non-Stop Word Count");
+            foreach (KeyValuePair<Document, AsturianReadabilityRecord> kvp in m_dicAsturian.OrderBy(kvp => kvp.Key.Key)) {
+                tbl.BeginRow();
+                tbl.AddRowItems(kvp.Key.Key, kvp.Key.SourceId, kvp.Key.Title);
+                tbl.AddRowItems(DataConversion.Int32ToText(kvp.Value.WordCount), DataConversion.Int32ToText(kvp.Value.NonStopWordCount));
                 tbl.EndRow();
             }
             return tbl.Text;
@@ -159,17 +182,35 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Readability {
             return tbl.Text;
         }
 
+        /// <summary>
+        /// Counts the English records whose grade, as given by fnGrade, falls in the given band; a
+        /// null grade counts as Unknown.
+        /// </summary>
+        public int CountUSGradeLevelInterpretationFor(USGradeLevelInterpretation gli, Func<EnglishReadabilityRecord, int?> fnGrade, IEnumerable<KeyValuePair<Document, EnglishReadabilityRecord>> kvps) {
+            return kvps.Count(kvp => (fnGrade(kvp.Value) is int iGrade ? TextReadabilityAnalyser.GetUSGradeLevelInterpretation(iGrade) : USGradeLevelInterpretation.Unknown) == gli);
+        }
+
+        /// <summary>
+        /// Counts the Spanish records whose µ readability falls in the given band; a null record
+        /// counts as Unknown.
+        /// </summary>
+        public int CountMuReadabilityInterpretationFor(MuReadabilityInterpretation mri, IEnumerable<KeyValuePair<Document, SpanishReadabilityRecord?>> kvps) {
+            return kvps.Count(kvp => (kvp.Value?.MuReadabilityInterpretation ?? MuReadabilityInterpretation.Unknown) == mri);
+        }
+
         protected override void CleanUpResults() {
             base.CleanUpResults();
             // Fresh dictionaries are made for each run, so results from an earlier run never mix
             // with a new one.
             m_dicUniversal = new Dictionary<Document, UniversalReadabilityRecord>();
+            m_dicAsturian = new Dictionary<Document, AsturianReadabilityRecord>();
             m_dicCatalan = new Dictionary<Document, CatalanReadabilityRecord>();
             m_dicEnglish = new Dictionary<Document, EnglishReadabilityRecord>();
             m_dicGalician = new Dictionary<Document, GalicianReadabilityRecord>();
             m_dicSpanish = new Dictionary<Document, SpanishReadabilityRecord>();
             // The overall records are cleared so that a failed run leaves no stale totals.
             m_rrUniversal = null;
+            m_rrAsturian = null;
             m_rrCatalan = null;
             m_rrEnglish = null;
             m_rrGalician = null;
@@ -185,10 +226,10 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Readability {
             // With no usable document the run fails with a message rather than producing empty
             // tables and overall records.
             if (tups.Count == 0) { FailMessage = "There are no active documents with text content and a known language, so the analytics cannot be carried out."; return false; }
-            // Progress runs over one step per document, then five per-document result steps (lines
-            // 178 to 188), then five overall steps (lines 194 to 209). Adding or removing a
-            // ReportProgress call means changing these constants too.
-            StartProgressReporting(tups.Count + 5 + 5);
+            // Progress runs over one step per document, then six per-document result steps, then six
+            // overall steps. Adding or removing a ReportProgress call means changing these
+            // constants too.
+            StartProgressReporting(tups.Count + 6 + 6);
             int iStepsDone = 0;
 
             // Each document gets its own analyser, built with the dataset's ignored tokens. The
@@ -202,8 +243,10 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Readability {
             diclang.ForEach(kvp => m_dicUniversal.Add(kvp.Key, new UniversalReadabilityRecord(kvp.Value.UniversalReadability.WordCount, kvp.Value.UniversalReadability.NonStopWordCount,
                 kvp.Value.UniversalReadability.WordTypeTokenRatio, kvp.Value.UniversalReadability.NonStopWordTypeTokenRatio)));
             ReportProgress(++iStepsDone);
-            // Only documents whose language is Catalan get a Catalan row. The same language filter
-            // applies to the English, Galician and Spanish dictionaries below.
+            // Only documents whose language is Asturian get an Asturian row. The same language
+            // filter applies to the Catalan, English, Galician and Spanish dictionaries below.
+            diclang.Where(kvp => kvp.Key.Language == Language.Asturian).ForEach(kvp => m_dicAsturian.Add(kvp.Key, new AsturianReadabilityRecord(kvp.Value.AsturianReadability.WordCount, kvp.Value.AsturianReadability.NonStopWordCount)));
+            ReportProgress(++iStepsDone);
             diclang.Where(kvp => kvp.Key.Language == Language.Catalan).ForEach(kvp => m_dicCatalan.Add(kvp.Key, new CatalanReadabilityRecord(kvp.Value.CatalanReadability.WordCount, kvp.Value.CatalanReadability.NonStopWordCount))); ;
             ReportProgress(++iStepsDone);
             diclang.Where(kvp => kvp.Key.Language == Language.English).ForEach(kvp => m_dicEnglish.Add(kvp.Key, new EnglishReadabilityRecord(kvp.Value.EnglishReadability.WordCount, kvp.Value.EnglishReadability.NonStopWordCount,
@@ -228,7 +271,10 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Readability {
 
             // An overall record is built for every language, even one with no documents. In that
             // case its word counts sum to zero.
-            List<TextReadabilityAnalyser> lia = diclang.Where(kvp => kvp.Key.Language == Language.Catalan).Select(kvp => kvp.Value).ToList();
+            List<TextReadabilityAnalyser> lia = diclang.Where(kvp => kvp.Key.Language == Language.Asturian).Select(kvp => kvp.Value).ToList();
+            m_rrAsturian = new AsturianReadabilityRecord(lia.Sum(ana => ana.AsturianReadability.WordCount), lia.Sum(ana => ana.AsturianReadability.NonStopWordCount));
+            ReportProgress(++iStepsDone);
+            lia = diclang.Where(kvp => kvp.Key.Language == Language.Catalan).Select(kvp => kvp.Value).ToList();
             m_rrCatalan = new CatalanReadabilityRecord(lia.Sum(ana => ana.CatalanReadability.WordCount), lia.Sum(ana => ana.CatalanReadability.NonStopWordCount));
             ReportProgress(++iStepsDone);
             lia = diclang.Where(kvp => kvp.Key.Language == Language.English).Select(kvp => kvp.Value).ToList();

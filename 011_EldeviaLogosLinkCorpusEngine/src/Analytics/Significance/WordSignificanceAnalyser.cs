@@ -19,6 +19,7 @@ public class WordSignificanceAnalyser : DatasetAnalyser<Corpus>
     private int m_iMaxWordCount;
     private bool m_bIncludeNumbers;
     private bool m_bIncludeCodes;
+    private bool m_bIncludeUrls;
 
     private Dictionary<string, SignificanceRecord> m_dicWordSignificances;
     private SignificanceRecord m_srAverageWordSignificance;
@@ -32,6 +33,7 @@ public class WordSignificanceAnalyser : DatasetAnalyser<Corpus>
         this.MaxWordCount = 20;
         this.IncludeNumbers = false;
         this.IncludeCodes = false;
+        this.IncludeUrls = false;
         this.Prepare();
     }
 
@@ -73,6 +75,20 @@ public class WordSignificanceAnalyser : DatasetAnalyser<Corpus>
         set
         {
             m_bIncludeCodes = value;
+            this.CleanUpResults();
+        }
+    }
+
+    public bool IncludeUrls
+    {
+        get
+        {
+            return m_bIncludeUrls;
+        }
+
+        set
+        {
+            m_bIncludeUrls = value;
             this.CleanUpResults();
         }
     }
@@ -218,10 +234,11 @@ public class WordSignificanceAnalyser : DatasetAnalyser<Corpus>
         {
             foreach(KeyValuePair<string, (int, double)> kvpWordInfo in txsta.NonStopWordClassStats)
             {
-                // Number and code words are dropped before counting, so they never receive an IDF
+                // Number, code and URL words are dropped before counting, so they never receive an IDF
                 // or appear in any table.
                 if(this.IncludeNumbers == false && TextParser.IsNumberWord(kvpWordInfo.Key) == true) continue;
                 if(this.IncludeCodes == false && TextParser.IsCodeWord(kvpWordInfo.Key) == true) continue;
+                if(this.IncludeUrls == false && TextParser.IsUrlWord(kvpWordInfo.Key) == true) continue;
                 if(dicOverallWordCounts.ContainsKey(kvpWordInfo.Key) == false)
                 {
                     dicOverallWordCounts.Add(kvpWordInfo.Key, kvpWordInfo.Value.Item1);
