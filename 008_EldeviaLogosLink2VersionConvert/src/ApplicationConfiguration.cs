@@ -3,7 +3,7 @@ namespace Eldevia.LogosLink2VersionConvert {
         public static void Initialize() {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.SetHighDpiMode(HighDpiMode.SystemAware);
+            // .NET Framework has no Application.SetHighDpiMode.
         }
     }
 }

@@ -17,6 +17,7 @@ using Eldevia.LogosLink.OntologyEngine;
 using Eldevia.LogosLink2VersionConvert.Legacy;
 using Eldevia.LogosLink2VersionConvert.Properties;
 using Eldevia.LogosLink2VersionConvert.Settings;
+using Label = System.Windows.Forms.Label;
 
 #endregion
 

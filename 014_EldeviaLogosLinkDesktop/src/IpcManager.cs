@@ -22,6 +22,11 @@ internal class IpcManager
     private const int ks_iConnectTimeout = 5000;
 
     /// <summary>
+    /// Milliseconds a starting instance waits to find out whether a first instance listens.
+    /// </summary>
+    private const int ks_iProbeTimeout = 300;
+
+    /// <summary>
     /// Named after the product and the user, like the mutex, so each user's first instance has its
     /// own pipe.
     /// </summary>
@@ -39,6 +44,25 @@ internal class IpcManager
             Name = nameof(IpcManager)
         };
         thr.Start();
+    }
+
+    /// <summary>
+    /// Whether a first instance listens on the pipe. Under Mono a named mutex is seen by its own
+    /// process only, so this is how a later launch finds the first one there. The probe connection
+    /// carries no message type, which the first instance ignores.
+    /// </summary>
+    internal static bool IsFirstInstanceListening()
+    {
+        try
+        {
+            using var npcs = new NamedPipeClientStream(".", PipeName, PipeDirection.Out);
+            npcs.Connect(ks_iProbeTimeout);
+            return true;
+        }
+        catch (Exception exc) when (exc is TimeoutException or IOException)
+        {
+            return false;
+        }
     }
 
     /// <summary>

@@ -41,7 +41,7 @@ namespace Eldevia.LogosLink.Desktop
 		/// <summary>
 		/// This follows the session lock's access mode, independently of IsOwnerCorpusReadOnly.
 		/// </summary>
-		internal bool CanWrite { get { return Corpus.Session.LockInfo.AccessMode == AccessMode.ReadWrite; } }
+		internal bool CanWrite { get { return Corpus.Persister.Session.LockInfo.AccessMode == AccessMode.ReadWrite; } }
 
 		/// <summary>
 		/// IsShared is set to true only through FromStandAlone; the other factories pass false.

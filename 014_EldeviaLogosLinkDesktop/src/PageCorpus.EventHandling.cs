@@ -132,7 +132,7 @@ partial class WndCorpus {
 		var elements = GetSelectedElements ().ToList ();
 		// Every selected element gets a page, including those that are not CorpusElement, unlike
 		// Delete, Move and Explore, which filter to CorpusElement.
-		elements.ForEach (el => OpenElementPropertyPage (el, WindowPanel.Active));
+		elements.ForEach (el => OpenElementPropertyPage (el, BetterTabControl.Panel.First));
 	}
 
 	private void bbuHomeElementDelete_ItemClick (

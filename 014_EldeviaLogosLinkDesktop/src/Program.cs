@@ -9,8 +9,11 @@ namespace Eldevia.LogosLink.Desktop {
     [STAThread]
     static void Main(string[] strsParameters) {
       // Naming the mutex after the product makes a second launch find it already existing, so
-      // bIsNewInstance is false there and the arguments are forwarded instead.
+      // bIsNewInstance is false there and the arguments are forwarded instead. Under Mono the
+      // mutex is seen by this process only, so a first instance listening for messages counts too.
       Mutex mtxApp = new Mutex(initiallyOwned: true, name: Application.ProductName, out bool bIsNewInstance);
+      if (bIsNewInstance && IpcManager.IsFirstInstanceListening())
+        bIsNewInstance = false;
 
       try {
         if (bIsNewInstance) { // First instance of the Desktop

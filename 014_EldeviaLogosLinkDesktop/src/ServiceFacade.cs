@@ -308,7 +308,7 @@ internal static class ServiceFacade
 	/// Corpora have no case here and fall through to the exception. Exceptions are not caught here;
 	/// they reach the caller.
 	/// </summary>
-	internal static WndDataset OpenStandaloneDatasetWindow<T>(DatasetWithInfo<T> dswi, string strFilename, int? iElementId, bool bForceReadOnly)
+	internal static WndDataset OpenStandaloneDatasetWindow<T>(DatasetWithInfo<T> dswi, string strFilename, int? iElementId = null, bool bForceReadOnly = false)
 		where T: CDataset
 	{
 		switch (dswi.Dataset)
@@ -533,7 +533,7 @@ internal static class ServiceFacade
 		return wndCxt;
 	}
 
-	internal static WndOntology OpenOntologyWindow(LoadedOntology lon, int? iElementId)
+	internal static WndOntology OpenOntologyWindow(LoadedOntology lon, int? iElementId = null)
 	{
 		var wnd = (WndOntology)UiUtils.ActivateDatasetWindow(lon.Ontology);
 
@@ -605,7 +605,7 @@ internal static class ServiceFacade
 		return wndArm;
 	}
 
-	internal static WndQuestionSet OpenQuestionSetWindow(LoadedQuestionSet lqst, int? iElementId)
+	internal static WndQuestionSet OpenQuestionSetWindow(LoadedQuestionSet lqst, int? iElementId = null)
 	{
 		var wnd = (WndQuestionSet)UiUtils.ActivateDatasetWindow(lqst.QuestionSet);
 
@@ -876,7 +876,7 @@ internal static class ServiceFacade
 
 		// The extension is taken from the final file name, so a name typed with an extension
 		// outside the filter list reaches the callers' default branch.
-		var strMode = FileSystemUtils.GetFileNameExtension(sdlg.SelectedFileName);
+		var strMode = Common.FileSystemUtils.GetFileNameExtension(sdlg.SelectedFileName);
 		return (sdlg.SelectedFileName, strMode);
 	}
 	#endregion
@@ -1674,7 +1674,7 @@ internal static class ServiceFacade
 	{
 		// This tests the access mode recorded in the session lock, which is separate from the
 		// read-only flags on the loaded dataset.
-		if (lcor.Corpus.Session.LockInfo.AccessMode is CorpusEngine.AccessMode.ReadOnly)
+		if (lcor.Corpus.Persister.Session.LockInfo.AccessMode is CorpusEngine.AccessMode.ReadOnly)
 		{
 			CommonDialogs.ShowDlgExclamation("Access Mode", $"The corpus is in read-only mode. Please switch to read/write mode before you attempt to {strOperation}.");
 			return false;

@@ -1109,7 +1109,7 @@ internal class StatsReportComposer
 
         // Blank environment information is a share of all responses, placed after the scope
         // breakdown.
-        rb.AppendDataPercent ("  with blank environment info", aymsta.ResponsesWithBlankEnvironmentInformation, 
+        rb.AppendDataPercent ("  with blank environment info", aymsta.ResponsesWithBlankContextInformation, 
                               aymsta.ResponseCount, 1);
 
         rb.AppendDataDecimal ("  avg per word", aymsta.AverageResponsesPerWord);
@@ -2372,7 +2372,7 @@ internal class StatsReportComposer
                               aaymsta.ScopedResponseCount, 2);
         rb.AppendDataPercent ("      Object entity", aaymsta.ObjectEntityScopedResponseCount, 
                               aaymsta.ScopedResponseCount, 2);
-        rb.AppendDataPercent ("  with blank environment info", aaymsta.ResponsesWithBlankEnvironmentInformation, 
+        rb.AppendDataPercent ("  with blank environment info", aaymsta.ResponsesWithBlankContextInformation, 
                               aaymsta.ResponseCount, 1);
 
         rb.AppendDataDecimal ("  avg per word", aaymsta.AverageResponsesPerWord);

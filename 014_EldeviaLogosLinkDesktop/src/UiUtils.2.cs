@@ -58,7 +58,7 @@ internal static partial class UiUtils
  #region Enums
 
  internal static void LoadPopupMenuEnum<T>(PopupMenu pmu,
-	 														 BetterEnumType<T> bet, IEnumerable<int> isGroupStartIndexes)
+	 														 BetterEnumType<T> bet, IEnumerable<int> isGroupStartIndexes = null)
 	 														 where T : Enum
  {
   pmu.ItemLinks.Clear();
@@ -75,7 +75,7 @@ internal static partial class UiUtils
    // ItemLinks.Count - 1 is the index of the link just added, and the menu was cleared first, so
    // the group start indexes are zero-based positions among the enum items. For example, {2}
    // starts a group at the third item.
-   pmu.AddItem(biOption).BeginGroup = isGroupStartIndexes.Contains(pmu.ItemLinks.Count - 1);
+   pmu.AddItem(biOption).BeginGroup = isGroupStartIndexes?.Contains(pmu.ItemLinks.Count - 1) == true;
   }
  }
 
@@ -466,7 +466,7 @@ internal static partial class UiUtils
  internal static bool SetProperty(TextContent txconTarget, TextContent txconSource,
 	 															 TextContentEditor txconed, LoadedDataset lds,
 	 															 Action<ElementChangeEventArgs.ChangeUpdateLevel>
-																	acNotify,
+																	acNotify = null,
 	 															 ElementChangeEventArgs.ChangeUpdateLevel
 																	chul = ElementChangeEventArgs.ChangeUpdateLevel.None)
  {

@@ -571,4 +571,14 @@ return string.Join(Environment.NewLine, lNewLines);
     cha.Height = Convert.ToInt32(cha.Height / (1 + km_dResizeFactor));
     }
 
+    /// <summary>
+    /// Runs the action on the object and returns the object, so a new page can be set up inside an
+    /// expression.
+    /// </summary>
+    internal static T SetAnd<T>(this T o, Action<T> ac)
+    {
+    ac(o);
+    return o;
+    }
+
     }

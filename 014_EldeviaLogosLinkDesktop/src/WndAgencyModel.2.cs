@@ -16,6 +16,7 @@ using DevExpress.XtraBars;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Speaker = Eldevia.LogosLink.AgencyEngine.Speaker;
 
 namespace Eldevia.LogosLink.Desktop
 {
@@ -180,13 +181,13 @@ namespace Eldevia.LogosLink.Desktop
 					// refresh.
 					if (!m_tvim.ContainsItem(e))
 						break;
-					m_tvim[e].Node.Text = GetElementText(e);
-					m_tvim[e].Node.ImageKey = m_tvim[e].Node.SelectedImageKey = GetElementImage(e);
-					FormatTreeNodeForHighlights(m_tvim[e].Node, ayme);
+					m_tvim[e].Item1.Text = GetElementText(e);
+					m_tvim[e].Item1.ImageKey = m_tvim[e].Item1.SelectedImageKey = GetElementImage(e);
+					FormatTreeNodeForHighlights(m_tvim[e].Item1, ayme);
 
 					// Other nodes registered for the same element get the same text, image and
 					// colours as the main node.
-					m_tvim[e].Items.ForEach((TreeNode tno) =>
+					m_tvim[e].Item2.ForEach((TreeNode tno) =>
 					{
 						tno.Text = GetElementText(e);
 						tno.ImageKey = tno.SelectedImageKey = GetElementImage(e);
@@ -394,7 +395,7 @@ namespace Eldevia.LogosLink.Desktop
 			if (e == null || !m_tvim.ContainsItem(e))
 				tvElements.SelectedNode = null;
 			else
-				tvElements.SelectedNode = m_tvim[e].Node;
+				tvElements.SelectedNode = m_tvim[e].Item1;
 		}
 
 		#endregion

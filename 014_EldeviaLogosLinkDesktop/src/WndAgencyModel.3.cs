@@ -42,9 +42,9 @@ namespace Eldevia.LogosLink.Desktop {
                 epaTarget = epaTarget switch { BetterTabControl.Panel.First => BetterTabControl.Panel.Second, BetterTabControl.Panel.Second => BetterTabControl.Panel.First,
                     _ => throw ExceptionUtils.NewInvalidOperationException_UnexpectedEnum("panel", epaTarget) };
             PageAgencyModelElementProperties wqoTabPage = ayme switch {
-                Entity ent => new PageEntityProperties().Self(x => x.SetUp(LoadedAgencyModel, ent)),
-                Speaker spk => new PageSpeakerProperties().Self(x => x.SetUp(LoadedAgencyModel, spk)),
-                Response rsp => new PageResponseProperties().Self(x => {
+                Entity ent => new PageEntityProperties().SetAnd(x => x.SetUp(LoadedAgencyModel, ent)),
+                Speaker spk => new PageSpeakerProperties().SetAnd(x => x.SetUp(LoadedAgencyModel, spk)),
+                Response rsp => new PageResponseProperties().SetAnd(x => {
                     x.SetUp(LoadedAgencyModel, rsp);
                     // Only response pages raise highlight requests; they highlight the given
                     // ranges in the main text editor.
@@ -83,7 +83,7 @@ namespace Eldevia.LogosLink.Desktop {
         /// </summary>
         private void AddAnalyserPage<T>() where T : PageAnalyserAgencyModel, new() {
             BeginLongOperation("Opening analyser...");
-            T aypage = new T().Self(x => x.SetUp(LoadedAgencyModel));
+            T aypage = new T().SetAnd(x => x.SetUp(LoadedAgencyModel));
             aypage.NavRequested += delegate(object _, ElementAndPanelEventArgs e) { OpenElementPropertyPage((AgencyModelElement)e.Element, e.Panel); };
             // Navigation to an element of another dataset opens that dataset's own window at the
             // element's id.

@@ -263,7 +263,7 @@ namespace Eldevia.LogosLink.Desktop
     {
       // The active control is validated first, so pending edits are committed before CheckCanSave
       // looks at them.
-      ActiveControl.ValidateControl();
+      ControlExtensions.ValidateControl(ActiveControl);
       if (!CheckCanSave()) return;
 
       // Shift-click saves every open dataset. A normal click saves only this agency model.
@@ -291,7 +291,7 @@ namespace Eldevia.LogosLink.Desktop
     private void bbuHomeElementDelete_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
       var element = GetSelectedElement();
-      DeleteElement(element);
+      DeleteElement(element, false);
     }
 
 
@@ -304,7 +304,7 @@ namespace Eldevia.LogosLink.Desktop
     //
     private void bbuHomeTeamAnalysts_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
-      DoShowTeamManagement();
+      DoShowTeamManagement(true);
     }
 
 
@@ -338,7 +338,7 @@ namespace Eldevia.LogosLink.Desktop
     private void bbuViewShowGroupsOnly_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
       // An empty type list is passed to ShowGroupNodesOnly.
-      tvElements.Nodes.Cast<TreeNode>().ShowGroupNodesOnly(new List<Type>());
+      UiUtils.ShowGroupNodesOnly(tvElements.Nodes.Cast<TreeNode>(), new List<Type>());
     }
 
 
@@ -376,7 +376,7 @@ namespace Eldevia.LogosLink.Desktop
     //
     private void pmuViewWindowsList_BeforePopup(object sender, System.ComponentModel.CancelEventArgs e)
     {
-      pmuViewWindowsList.LoadWindowList(this);
+      UiUtils.LoadWindowList(pmuViewWindowsList, this);
     }
 
 
@@ -548,7 +548,7 @@ namespace Eldevia.LogosLink.Desktop
     private void cxmiElementDelete_Click(object sender, EventArgs e)
     {
       var element = GetSelectedElement();
-      DeleteElement(element);
+      DeleteElement(element, false);
     }
 
 

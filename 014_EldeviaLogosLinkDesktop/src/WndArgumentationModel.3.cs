@@ -22,6 +22,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Eldevia.LogosLink.Common;
+using Speaker = Eldevia.LogosLink.ArgumentationEngine.Speaker;
+using Denotation = Eldevia.LogosLink.ArgumentationEngine.Denotation;
 
 
 namespace Eldevia.LogosLink.Desktop 

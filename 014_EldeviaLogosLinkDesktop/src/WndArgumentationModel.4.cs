@@ -114,7 +114,7 @@ namespace Eldevia.LogosLink.Desktop
         /// <summary>
         /// Opens an element property page (if not already opened); if already opened, it becomes the active page.
         /// </summary>
-        private PageArgumentationModelElementProperties OpenElementPropertyPage (ArgumentationModelElement arme, BetterTabControl.Panel epaSource)
+        private PageArgumentationModelElementProperties OpenElementPropertyPage (ArgumentationModelElement arme, BetterTabControl.Panel epaSource = BetterTabControl.Panel.First)
             {
             // An already open page is reused as it stands, so the requested panel and the Ctrl key
             // are ignored. This path also starts no long operation.
@@ -170,7 +170,7 @@ namespace Eldevia.LogosLink.Desktop
             // this same method, so a page that is already open is reused.
             page.NavRequested += (_, e) => OpenElementPropertyPage ((ArgumentationModelElement)e.Element, e.Panel);
             page.SyncRequested += (_, e) => SetSelectedElement_Tree ((ArgumentationModelElement)e.Element);
-            page.DeleteElementRequested += (_, e) => DeleteElement ((ArgumentationModelElement)e.Element);
+            page.DeleteElementRequested += (_, e) => DeleteElement ((ArgumentationModelElement)e.Element, false);
             page.DeleteElementsRequested += (_, e) => DeleteElements (e.Elements.Cast<ArgumentationModelElement> ());
             page.ElementChanged += (_, e) => UpdateElementAfterChange ((ArgumentationModelElement)e.Element, e.Level);
             page.TextRangeChanged += (_, e) => ShowElementInTextContent ((ArgumentationModelElement)e.Element);
@@ -429,7 +429,7 @@ namespace Eldevia.LogosLink.Desktop
             // An empty collection is not caught here and reaches the dialog with a count of zero.
             if (larmes.Count == 1)
                 {
-                return DeleteElement (larmes[0]);
+                return DeleteElement (larmes[0], false);
                 }
 
             ItemTypeName itn;

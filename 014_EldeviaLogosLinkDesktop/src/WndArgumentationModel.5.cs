@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Denotation = Eldevia.LogosLink.ArgumentationEngine.Denotation;
 
 namespace Eldevia.LogosLink.Desktop;
 
@@ -101,8 +102,8 @@ internal partial class WndArgumentationModel : WndDataset
 
 	private void RemoveElementFromTree(ArgumentationModelElement arme, IEnumerable<ArgumentationModelElement> armesDependent)
 	{
-		m_tvim[arme].item.Remove();
-		m_tvim[arme].nodes.ForEach(tno => tno.Remove());
+		m_tvim[arme].Item1.Remove();
+		m_tvim[arme].Item2.ForEach(tno => tno.Remove());
 		// Dependents are removed one level deep only. Their own dependents must already be in the
 		// list, which is why the switch also lists the illocutionary forces of the transitions and
 		// relations it collects.

@@ -54,7 +54,7 @@ namespace Eldevia.LogosLink.Desktop
                 result = LoadedArgumentationModel.ArgumentationModel.AddNewConflict( source, target );
                 // The incoming illocution is recreated as a full disagreeing on the same
                 // anchor, so the speaker act still points at the new link.
-                if( ili is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewDisagreeing( anchor: ili.Anchor, content: result ).Type = DisagreeingType.Full;
+                if( ili is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewDisagreeing( ili.Anchor, result ).Type = DisagreeingType.Full;
             }
             catch( Exception exception )
             {
@@ -87,7 +87,7 @@ namespace Eldevia.LogosLink.Desktop
             {
                 inf.Delete();
                 result = LoadedArgumentationModel.ArgumentationModel.AddNewRephrase( source, target );
-                if( ili is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewRestating( anchor: ili.Anchor, content: result );
+                if( ili is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewRestating( ili.Anchor, result );
             }
             catch( Exception exception )
             {
@@ -122,9 +122,9 @@ namespace Eldevia.LogosLink.Desktop
             try
             {
                 cfl.Delete();
-                result = LoadedArgumentationModel.ArgumentationModel.AddNewInference( source, target );
+                result = LoadedArgumentationModel.ArgumentationModel.AddNewInference( new[] { source }, target );
                 // The illocution becomes a factual arguing, which pairs with the inference.
-                if( ill is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewArguing( anchor: ill.Anchor, content: result ).Type = ArguingType.Factual;
+                if( ill is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewArguing( ill.Anchor, result ).Type = ArguingType.Factual;
             }
             catch( Exception exception )
             {
@@ -159,7 +159,7 @@ namespace Eldevia.LogosLink.Desktop
             {
                 cfl.Delete();
                 result = LoadedArgumentationModel.ArgumentationModel.AddNewRephrase( source, target );
-                if( ill is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewRestating( anchor: ill.Anchor, content: result );
+                if( ill is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewRestating( ill.Anchor, result );
             }
             catch( Exception exception )
             {
@@ -189,8 +189,8 @@ namespace Eldevia.LogosLink.Desktop
             try
             {
                 rph.Delete();
-                result = LoadedArgumentationModel.ArgumentationModel.AddNewInference( source, target );
-                if( ili is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewArguing( anchor: ili.Anchor, content: result ).Type = ArguingType.Factual;
+                result = LoadedArgumentationModel.ArgumentationModel.AddNewInference( new[] { source }, target );
+                if( ili is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewArguing( ili.Anchor, result ).Type = ArguingType.Factual;
             }
             catch( Exception exception )
             {
@@ -221,7 +221,7 @@ namespace Eldevia.LogosLink.Desktop
             {
                 rph.Delete();
                 result = LoadedArgumentationModel.ArgumentationModel.AddNewConflict( source, target );
-                if( ili is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewDisagreeing( anchor: ili.Anchor, content: result ).Type = DisagreeingType.Full;
+                if( ili is not null ) LoadedArgumentationModel.ArgumentationModel.AddNewDisagreeing( ili.Anchor, result ).Type = DisagreeingType.Full;
             }
             catch( Exception exception )
             {
@@ -560,7 +560,7 @@ namespace Eldevia.LogosLink.Desktop
 
         private void diagedMain_ElementDoubleClick( object sender, ElementEventArgs e )
         {
-            OpenElementPropertyPage( e.Element, Eldevia.Basics.WinForms.Controls.BetterTabControl.Panel.First );
+            OpenElementPropertyPage( (ArgumentationModelElement)e.Element, Eldevia.Basics.WinForms.Controls.BetterTabControl.Panel.First );
         }
 
         #endregion

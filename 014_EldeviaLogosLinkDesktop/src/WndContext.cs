@@ -1171,7 +1171,7 @@ internal class WndContext : WndDataset {
   private void txQuickFind_SearchRequested(object sender, SearchResultEventArgs e) {
     this.ShowData();
 
-    ContextElement[] cxes = this.tvElements.GetEntities<ContextElement>();
+    IEnumerable<ContextElement> cxes = this.tvElements.GetEntities<ContextElement>();
     ContextElement? cxe = cxes.FirstOrDefault(delegate(ContextElement cxe) {
       return cxe.MatchesText(this.txQuickFind.Text, false, false);
       });

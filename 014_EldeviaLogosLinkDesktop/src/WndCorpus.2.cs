@@ -141,7 +141,7 @@ namespace Eldevia.LogosLink.Desktop
 			// After the managers are built, the access mode is replaced by the one from the
 			// session's actual lock, so the ribbon shows the lock really held rather than the
 			// default setting.
-			Options.AccessMode = LoadedCorpus.Corpus.Session.LockInfo.AccessMode;
+			Options.AccessMode = LoadedCorpus.Corpus.Persister.Session.LockInfo.AccessMode;
 			base.SetUp();
 			bvtSharing.Visible = false;
 			bsiShared.Visibility = BarItemVisibility.Never;
@@ -238,7 +238,7 @@ namespace Eldevia.LogosLink.Desktop
 		/// filter, short gives "Collection 'Q1'" and long gives "Collection 'Q1'; Filter: ...".
 		/// With neither, both give "All documents included".
 		/// </summary>
-		internal string GetCorpusFilterInfo(bool bUseShort)
+		internal string GetCorpusFilterInfo(bool bUseShort = false)
 		{
 			string sInfo = string.Empty;
 

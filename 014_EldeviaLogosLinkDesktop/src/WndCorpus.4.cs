@@ -42,7 +42,7 @@ namespace Eldevia.LogosLink.Desktop
 				FormatTreeNodeForHighlights(tno, doc);
 			}
 
-			var drefs = doc.ActiveOutgoingDocumentReferences;
+			IEnumerable<DocumentReference> drefs = doc.ActiveOutgoingDocumentReferences;
 			// An empty quick-find string shows every outgoing reference. The string must not be
 			// null, because its Length is read.
 			if (strQuickFind.Length > 0)
@@ -474,7 +474,7 @@ namespace Eldevia.LogosLink.Desktop
 			SetSelectedElement((CorpusElement) e);
 		}
 		
-		private PageCorpusElementProperties OpenElementPropertyPage(Element el, BetterTabControl.Panel epaSource)
+		private PageCorpusElementProperties OpenElementPropertyPage(Element el, BetterTabControl.Panel epaSource = BetterTabControl.Panel.First)
 		{
 			// Context elements open in a separate dependent window, and no page is returned.
 			// Callers must allow for null.

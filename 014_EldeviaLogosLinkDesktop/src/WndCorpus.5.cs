@@ -24,6 +24,7 @@ using System.Windows.Forms;
 using Eldevia.LogosLink.Desktop.Dialogs.Ontology;
 using Eldevia.LogosLink.TeamEngine;
 using Eldevia.LogosLink.Desktop.Dialogs.Context;
+using Label = Eldevia.LogosLink.CorpusEngine.Label;
 
 namespace Eldevia.LogosLink.Desktop
 {

@@ -162,7 +162,7 @@ namespace Eldevia.LogosLink.Desktop
             page.DeleteElementsRequested += PageExplorer_DeleteElementsRequested;
             DpiScaler factor = new DpiScaler(0, this.DeviceDpi);
             page.ProcessDpiScaling(factor);
-            AddPage(page);
+            AddPage(page, false);
             page.ShowElements(cores);
             EndLongOperation();
         }
@@ -567,7 +567,7 @@ private void PageExplorer_DeleteElementsRequested(object sender, ElementsEventAr
             }
             // Each context opens in its own standalone window tied to its file path. The window is
             // read-only when the corpus cannot be written.
-            docs.ForEach(doc => ServiceFacade.OpenStandaloneDatasetWindow(doc.GetContext(), doc.ContextFile.FullPath, readonlyMode: !LoadedCorpus.CanWrite));
+            docs.ForEach(doc => ServiceFacade.OpenStandaloneDatasetWindow(doc.GetContext(), doc.ContextFile.FullPath, bForceReadOnly: !LoadedCorpus.CanWrite));
         }
 
         private void DoDocumentDeleteDependentContext(IEnumerable<Document> docsRaw) { DoDocumentsDeleteDependentContextImpl(docsRaw); }
@@ -588,7 +588,7 @@ private void PageExplorer_DeleteElementsRequested(object sender, ElementsEventAr
             {
                 return;
             }
-            docs.ForEach(doc => ServiceFacade.OpenStandaloneDatasetWindow(doc.GetOntology(), doc.OntologyFile.FullPath, readonlyMode: !LoadedCorpus.CanWrite));
+            docs.ForEach(doc => ServiceFacade.OpenStandaloneDatasetWindow(doc.GetOntology(), doc.OntologyFile.FullPath, bForceReadOnly: !LoadedCorpus.CanWrite));
         }
 
         private void DoDocumentDeleteDependentOntology(IEnumerable<Document> docsRaw) { DoDocumentsDeleteDependentOntologyImpl(docsRaw); }

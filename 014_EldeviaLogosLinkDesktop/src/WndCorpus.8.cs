@@ -507,7 +507,7 @@ namespace Eldevia.LogosLink.Desktop
 
 			pg.SyncRequested += (_, e) => SyncElement(e.Element);
 			pg.NavRequested += (_, e) => OpenElementPropertyPage(e.Element, BetterTabControl.Panel.First);
-			pg.DeleteElementRequested += (_, e) => DeleteElement(e.Element, false, null);
+			pg.DeleteElementRequested += (_, e) => DeleteElement((CorpusElement)e.Element, false, null);
 
 			pg.ProcessDpiScaling(new DpiScaler(0, DeviceDpi));
 
@@ -543,7 +543,7 @@ namespace Eldevia.LogosLink.Desktop
 			pg.DataChanged += (_, _) => ShowData();
 			pg.SyncRequested += (_, e) => SyncElement(e.Element);
 			pg.NavRequested += (_, e) => OpenElementPropertyPage(e.Element, BetterTabControl.Panel.First);
-			pg.DeleteElementRequested += (_, e) => DeleteElement(e.Element, false, null);
+			pg.DeleteElementRequested += (_, e) => DeleteElement((CorpusElement)e.Element, false, null);
 
 			pg.ProcessDpiScaling(new DpiScaler(0, DeviceDpi));
 

@@ -607,7 +607,7 @@ namespace Eldevia.LogosLink.Desktop
     {  // id="UWNDDATASET_DHL"
       Dialogs.Highlights.DlgHighlights<T> dlg = new Dialogs.Highlights.DlgHighlights<T>();
 
-      dlg.SetUp(ServiceFacade.GetBetterEnumTypeForKindType<T>(), his);
+      dlg.SetUp((Basics.DataTypes.BetterEnumType<T>)ServiceFacade.GetBetterEnumTypeForKindType<T>(), his);
 
       // On cancel the list is left as it was. On OK its contents are replaced in place, so callers
       // holding the same list see the new highlights.

@@ -37,7 +37,7 @@ internal partial class WndOntology : WndDataset
 		lvElements.PrepareForEntities<Concept>((Concept con) => con.Key, (Concept con) => con.GetType().Name);
 		lvElements.SetColumnDetails(chElementKey, (Concept con) => con.Key, (Concept con) => con.Id);
 		lvElements.SetColumnDetails(chElementIdentifier, (Concept con) => con.Identifier);
-		lvElements.SetColumnDetails(chElementText, (Concept con) => con.SimpleText, null, expands: true);
+		lvElements.SetColumnDetails(chElementText, (Concept con) => con.SimpleText, null, bIsAutoWidth: true);
 		tvElements.PrepareForFolders("TreeFolder_Closed", "TreeFolder_Open");
 		tvElements.PrepareForEntities((OntologyElement one) => one.Key, GetElementText, (OntologyElement one) => one.GetType().Name);
 		diagedType.SetUp(lon);

@@ -68,7 +68,7 @@ namespace Eldevia.LogosLink.Desktop
             if (bchkViewHighlightsToggle.Checked)
                 FormatTreeNodeForHighlights(tno, at);
 
-            var vas = Options.ShowInherited ? at.AllValues : at.OwnedValues;
+            IEnumerable<Value> vas = Options.ShowInherited ? at.AllValues : at.OwnedValues;
 
             // An empty quick-find text applies no filter.
             if (strQuickFind.Length > 0)
@@ -79,7 +79,7 @@ namespace Eldevia.LogosLink.Desktop
             foreach (var va in vas)
                 ShowData_ByKind_Value(va, tno, ReferenceEquals(va.OwnerEntity, at));
 
-            var rfs = Options.ShowInherited ? at.AllReferences : at.OwnedReferences;
+            IEnumerable<Reference> rfs = Options.ShowInherited ? at.AllReferences : at.OwnedReferences;
 
             if (strQuickFind.Length > 0)
                 rfs = rfs.Where(cn => cn.MatchesText(strQuickFind, false, false));
@@ -135,7 +135,7 @@ namespace Eldevia.LogosLink.Desktop
             // no longer shown.
             m_tvim.ClearItems();
 
-            var cas = LoadedOntology.Ontology.RootCategories;
+            IEnumerable<Category> cas = LoadedOntology.Ontology.RootCategories;
 
             if (strQuickFind.Length > 0)
             {
@@ -168,7 +168,7 @@ namespace Eldevia.LogosLink.Desktop
             if (bchkViewHighlightsToggle.Checked)
                 FormatTreeNodeForHighlights(tno, ca);
 
-            var cas = ca.SubTypes;
+            IEnumerable<Category> cas = ca.SubTypes;
 
             if (strQuickFind.Length > 0)
             {
@@ -209,11 +209,11 @@ namespace Eldevia.LogosLink.Desktop
                         // secondary nodes get the new text and colours.
                         if (m_tvim.ContainsItem(one))
                         {
-                            m_tvim[one].Tn.Text = GetElementText(one);
+                            m_tvim[one].Item1.Text = GetElementText(one);
 
-                            FormatTreeNodeForHighlights(m_tvim[one].Tn, one);
+                            FormatTreeNodeForHighlights(m_tvim[one].Item1, one);
 
-                            m_tvim[one].Tns.ForEach(tno =>
+                            m_tvim[one].Item2.ForEach(tno =>
                             {
                                 tno.Text = GetElementText(one);
 
@@ -255,7 +255,7 @@ namespace Eldevia.LogosLink.Desktop
 
         private string GetElementText(OntologyElement one)
         {
-            return UiUtils.OntologyElementToDisplay(one, Options.ShowIdentifiers);
+            return UiUtils.OntologyElementToDisplay(one, Options.ShowIdentifiers, true);
         }
 
         private ColumnHeader GetColumnFromViewBy(OntologyViewBy onvby)
@@ -603,7 +603,7 @@ namespace Eldevia.LogosLink.Desktop
             if (one == null)
                 tvElements.SelectedNode = null;
             else
-                tvElements.SelectedNode = m_tvim[one].Tn;
+                tvElements.SelectedNode = m_tvim[one].Item1;
         }
 
         #endregion

@@ -65,7 +65,7 @@ namespace Eldevia.LogosLink.Desktop
             SetSelectedElement((OntologyElement)e);
         }
         
-        private PageOntologyElementProperties OpenElementPropertyPage(OntologyElement one, BetterTabControl.Panel epaSource)
+        private PageOntologyElementProperties OpenElementPropertyPage(OntologyElement one, BetterTabControl.Panel epaSource = BetterTabControl.Panel.First)
         {
             // A page already open for this element is re-activated rather than duplicated, and the
             // requested panel is then ignored.

@@ -147,7 +147,7 @@ internal partial class WndOntology: WndDataset
       {
          // The clone gets a suffixed name, so "Animals" becomes "Animals (extracted)". This
          // ontology is not changed and is not marked dirty.
-         onoExtracted=OntologyCopier.Clone(LoadedOntology.Ontology);
+         onoExtracted=OntologyCopier.Clone(LoadedOntology.Ontology, false, false);
          onoExtracted.Name+=" (extracted)";
       }
       catch (Exception ex)

@@ -303,7 +303,7 @@ internal partial class WndOntology : WndDataset
     #region bbuHomeTeam
     private void bbuHomeTeamAnalysts_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
-        DoShowTeamManagement(viewAnalysts: true);
+        DoShowTeamManagement(true);
     }
     #endregion
 

@@ -499,7 +499,7 @@ namespace Eldevia.LogosLink.Desktop
       this.txQuickFind.Size = new System.Drawing.Size(243, 23);
       this.txQuickFind.TabIndex = 0;
       this.txQuickFind.TextEmpty += new System.EventHandler(this.txQuickFind_TextEmpty);
-      this.txQuickFind.SearchRequested += new SearchResultEventHandler(this.txQuickFind_SearchRequested);
+      this.txQuickFind.SearchRequested += new Eldevia.Basics.WinForms.Controls.SearchResultEventHandler(this.txQuickFind_SearchRequested);
       // 
       // dopaBookmarks
       // 

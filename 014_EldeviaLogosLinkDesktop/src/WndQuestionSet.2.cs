@@ -55,7 +55,7 @@ namespace Eldevia.LogosLink.Desktop
 			if (bchkViewHighlightsToggle.Checked)
 				FormatTreeNodeForHighlights(tno, qug);
 
-			var	enQuestions	= qug.Questions;
+			IEnumerable<Question>	enQuestions	= qug.Questions;
 			// The filters combine with AND, so a question must address every selected mental
 			// state. An empty quick-find string applies no text filter.
 			if (msts.Contains(MentalStateType.Beliefs))
@@ -70,7 +70,7 @@ namespace Eldevia.LogosLink.Desktop
 			foreach (var qu in enQuestions)
 				ShowData_Question(qu, tno);
 
-			var	enSubGroups	= qug.SubGroups;
+			IEnumerable<QuestionGroup>	enSubGroups	= qug.SubGroups;
 			// Sub-groups are filtered by text only, not by mental state. A sub-group that fails
 			// the text match is dropped together with everything beneath it.
 			if (strQuickFind.Length > 0)

@@ -81,9 +81,9 @@ namespace Eldevia.LogosLink.Desktop
             try
             {
                 // The picked question set is the source and this one is the target, so only this
-                // window's data changes. Merged elements get new GUIDs rather than the source
-                // ones.
-                issues = QuestionSetCopier.Merge(((LoadedQuestionSet)dlg.Data_LoadedDataset).QuestionSet, LoadedQuestionSet.QuestionSet, putGuidsFromSource: false);
+                // window's data changes. Nothing in the target is
+                // deleted.
+                issues = QuestionSetCopier.Merge(((LoadedQuestionSet)dlg.Data_LoadedDataset).QuestionSet, LoadedQuestionSet.QuestionSet, false);
             }
             catch (Exception x)
             {
@@ -108,9 +108,9 @@ namespace Eldevia.LogosLink.Desktop
             QuestionSet qsClone;
             try
             {
-                // The clone gets fresh GUIDs and no statistics. It opens as a new, separate
+                // The clone gets fresh GUIDs and no owner information. It opens as a new, separate
                 // dataset, and this window is left unchanged and not marked dirty.
-                qsClone = QuestionSetCopier.Clone(LoadedQuestionSet.QuestionSet, putGuidsFromSource: false, copyStats: false);
+                qsClone = QuestionSetCopier.Clone(LoadedQuestionSet.QuestionSet, false, false);
                 qsClone.Name += " (extracted)";
             }
             catch (Exception x)
@@ -866,7 +866,7 @@ namespace Eldevia.LogosLink.Desktop
         private void bbuHomeElementDelete_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             var selElem = GetSelectedElement();
-            DeleteElement(selElem, bypassWarning: false);
+            DeleteElement(selElem, false);
         }
 
         private void bbuHomeInfoStats_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -896,7 +896,7 @@ namespace Eldevia.LogosLink.Desktop
 
         private void bbuHomeTeamAnalysts_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            DoShowTeamManagement(focusLocalTeam: true);
+            DoShowTeamManagement(true);
         }
 
         #endregion

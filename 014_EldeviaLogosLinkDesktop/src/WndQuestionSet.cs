@@ -480,14 +480,14 @@ internal partial class WndQuestionSet : WndDataset
         m_tvim.ClearItems();
 
         var trnEnlsFolder = tvElements.AddFolder("EntityLists", "Entity Lists");
-        var enenls = LoadedQuestionSet.QuestionSet.EntityLists;
+        IEnumerable<EntityList> enenls = LoadedQuestionSet.QuestionSet.EntityLists;
         // Quick find is applied before sorting, so only matching entity lists are sorted and
         // added.
         if (strQuickFind.Length > 0) enenls = enenls.Where(enl => enl.MatchesText(strQuickFind, false, true));
         enenls = UiUtils.SortEntityLists(enenls, Options.ViewBy);
         AddTreeEntities(enenls, trnEnlsFolder);
 
-        var enqugs = LoadedQuestionSet.QuestionSet.RootQuestionGroups;
+        IEnumerable<QuestionGroup> enqugs = LoadedQuestionSet.QuestionSet.RootQuestionGroups;
         // Root groups are filtered here. The search text and type filter are also passed down for
         // the groups' contents.
         if (strQuickFind.Length > 0) enqugs = enqugs.Where(qug => qug.MatchesText(strQuickFind, false, true));

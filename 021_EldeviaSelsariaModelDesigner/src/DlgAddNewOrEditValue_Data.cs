@@ -4,10 +4,11 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Eldevia.Selsaria.ModellingEngine;
+using Object = System.Object;
 
 using Eldevia.Selsaria.ModelDesigner.Controls;
 using Eldevia.Selsaria.DataTypes;
-using Eldevia.Selsaria.SelsariaDoc.DocHelpers;
+using Eldevia.SelsariaDoc.DocHelpers;
 
 namespace Eldevia.Selsaria.ModelDesigner
 {

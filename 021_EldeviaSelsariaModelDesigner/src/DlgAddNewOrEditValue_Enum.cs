@@ -5,8 +5,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using Eldevia.Selsaria.SelsariaDoc.DocHelpers;
+using Eldevia.SelsariaDoc.DocHelpers;
 using Eldevia.Selsaria.ModellingEngine;
+using Object = System.Object;
 
 namespace Eldevia.Selsaria.ModelDesigner
 {

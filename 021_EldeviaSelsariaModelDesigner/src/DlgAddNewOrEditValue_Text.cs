@@ -3,8 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Eldevia.Selsaria.SelsariaDoc.DocHelpers;
+using Eldevia.SelsariaDoc.DocHelpers;
 using Eldevia.Selsaria.ModellingEngine;
+using Object = System.Object;
 
 namespace Eldevia.Selsaria.ModelDesigner
 {

@@ -1,13 +1,10 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Eldevia.Common.Extras.DocHelpers;
-using Eldevia.Selsaria.DataStructures;
 using Eldevia.Selsaria.DataExchange;
 using Eldevia.Selsaria.DataTypes;
 using Eldevia.Selsaria.Scripting;
 using Eldevia.Selsaria.ModellingEngine;
-using Eldevia.Common.Extras.GSSendTo;
 
 namespace Eldevia.Selsaria.ModelDesigner
 {
@@ -79,7 +76,7 @@ namespace Eldevia.Selsaria.ModelDesigner
 			// The search text must be between 1 and 4000 characters.
 			if(!Validator.ValidateFieldText("Text", txText, 1, 4000)) return false;
 			// An empty flag set would search nothing, so at least one target is required.
-			if(Data_SearchTarget == SearchTarget.None) { UIHelpers.ShowDlgExclamation("Validation", "Please select at least one search target."); return false; }
+			if(Data_SearchTarget == default(SearchTarget)) { UIHelpers.ShowDlgExclamation("Validation", "Please select at least one search target."); return false; }
 			return true;
 		}
 

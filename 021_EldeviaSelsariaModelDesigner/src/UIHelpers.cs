@@ -175,11 +175,11 @@ namespace Eldevia.Selsaria.ModelDesigner
 
 		internal static void ExtendToolStrip(ToolStrip tsTarget, ToolStrip tsSource)
 		{
-			// Each pass moves item 0 out of tsSource, because adding a ToolStripItem to another
-			// strip removes it from its old one; the loop ends once the source strip is empty.
+			// Each pass takes item 0 out of tsSource and adds it to tsTarget; the loop ends once
+			// the source strip is empty.
 			while (tsSource.Items.Count > 0)
 			{
-				ToolStripItem itm = tsSource.Items[0];
+				ToolStripItem itm = TakeFirstItem(tsSource.Items);
 				if (itm.MergeAction == MergeAction.Insert)
 				{
 					// MergeIndex is an index into the target strip as it stands right now, so
@@ -191,6 +191,17 @@ namespace Eldevia.Selsaria.ModelDesigner
 					tsTarget.Items.Add(itm);
 				}
 			}
+		}
+
+		/// <summary>
+		/// Takes the first item out of a collection so that it can be added to another. Mono,
+		/// unlike .NET, leaves an item in its old collection when it is added to a new one.
+		/// </summary>
+		internal static ToolStripItem TakeFirstItem(ToolStripItemCollection itms)
+		{
+			ToolStripItem itm = itms[0];
+			itms.RemoveAt(0);
+			return itm;
 		}
 
 		#endregion
@@ -245,19 +256,19 @@ namespace Eldevia.Selsaria.ModelDesigner
 
 			switch (doctnq.Value)
 			{
-				case DegreeOfCertainty.Firm:
+				case DegreeOfCertainty.Certain:
 					strCert = "*";
 					break;
 				case DegreeOfCertainty.Probable:
 					strCert = "+";
 					break;
-				case DegreeOfCertainty.Approximate:
+				case DegreeOfCertainty.Possible:
 					strCert = "~";
 					break;
-				case DegreeOfCertainty.Questionable:
+				case DegreeOfCertainty.Improbable:
 					strCert = "-";
 					break;
-				case DegreeOfCertainty.Unlikely:
+				case DegreeOfCertainty.Impossible:
 					strCert = "!";
 					break;
 
@@ -587,9 +598,9 @@ namespace Eldevia.Selsaria.ModelDesigner
 						// "G" keeps every significant digit of the decimal and uses the current
 						// culture's decimal separator.
 						return ((Decimal)va.Content).ToString("G");
-					case BaseDataType.Date:
+					case BaseDataType.Time:
 						return ((FuzzyDateTime)va.Content).AsDisplayable;
-					case BaseDataType.String:
+					case BaseDataType.Text:
 						if (va.Owner.Type.IsMultilingual)
 							throw new ArgumentOutOfRangeException("Type");
 						return ((String)va.Content);

@@ -145,7 +145,7 @@ namespace Eldevia.Selsaria.ModelDesigner
         {
             // The objects are pre-sorted by identifier, and LINQ ordering is stable, so rows with
             // equal type or attribute text keep identifier order as a secondary sort.
-            var oxs = ObjectProxyCollection.FromObjects(m_clwType.ModelElement
+            IEnumerable<ObjectProxy> oxs = ObjectProxyCollection.FromObjects(m_clwType.ModelElement
                 , m_imo.GetObjectsOfClass(m_clwType.ModelElement).OrderBy(obj => obj.Identifier));
 
             switch (m_iSortOrderIndex)

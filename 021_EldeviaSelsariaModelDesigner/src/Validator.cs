@@ -129,7 +129,7 @@ namespace Eldevia.Selsaria.ModelDesigner
         /// </summary>
         public static bool ValidateFieldText(string strName, MultilingualTextBox mltxTextBox, int iMinLength, int iMaxLength)
         {
-            TextML txtmlText = mltxTextBox.TextML;
+            MultilingualString txtmlText = mltxTextBox.TextML;
 
             foreach (Language langEach in txtmlText.OwnerModel.Languages) 
             {
@@ -228,7 +228,7 @@ namespace Eldevia.Selsaria.ModelDesigner
         /// Checks the selection only. Text typed into an editable combo without a matching item
         /// counts as no selection.
         /// </summary>
-        public static bool ValidateFieldComboBox(string strName, ComboBox cbComboBox, bool bAllowNone)
+        public static bool ValidateFieldComboBox(string strName, ComboBox cbComboBox, bool bAllowNone = false)
         {
             if ((bAllowNone == false) && (cbComboBox.SelectedItem == null))
             {
@@ -241,7 +241,7 @@ namespace Eldevia.Selsaria.ModelDesigner
         }
 
 
-        public static bool ValidateFieldQualifierPicker(string strName, QualifierPickerBase qualpPicker, bool bAllowNone)
+        public static bool ValidateFieldQualifierPicker(string strName, QualifierPickerBase qualpPicker, bool bAllowNone = false)
         {
             if ((bAllowNone == false) && (qualpPicker.Qualifier == null))
             {

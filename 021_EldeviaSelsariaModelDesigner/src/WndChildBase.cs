@@ -31,6 +31,18 @@ namespace Eldevia.Selsaria.ModelDesigner
             m_iChildWindowId = iChildWindowId;
         }
 
+        /// <summary>
+        /// Takes this window's menus out of the main window's menu. Mono, unlike .NET, leaves a
+        /// closed MDI child's menus merged there; the next child that is activated merges its own.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            // MdiParent is already cleared at this point under Mono, so the main window is used.
+            if (UIHelpers.MainWindow?.MainMenuStrip != null && MainMenuStrip != null)
+                ToolStripManager.RevertMerge(UIHelpers.MainWindow.MainMenuStrip, MainMenuStrip);
+        }
+
         #endregion
     }
 }

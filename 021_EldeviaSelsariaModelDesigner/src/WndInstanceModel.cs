@@ -13,7 +13,7 @@ namespace Eldevia.Selsaria.ModelDesigner
     /// <summary>
     /// Represents the window that is used to display an instance model.
     /// </summary>
-    internal class WndInstanceModel : WndModelBase
+    internal partial class WndInstanceModel : WndModelBase
     {
         #region Instance data members
 
@@ -55,12 +55,12 @@ namespace Eldevia.Selsaria.ModelDesigner
 
             m_dicShownClasses = new Dictionary<Class, ModelElementWrapper<Class>>();
 
-            // Adding an item to another strip's collection also removes it from miFile2, so index
-            // 0 always holds the next item and the loop ends once miFile2 is empty. The items keep
+            // Each item is taken out of miFile2 before it is added, so index 0 always holds the
+            // next item and the loop ends once miFile2 is empty. The items keep
             // their designer order.
             while (miFile2.DropDownItems.Count > 0)
             {
-                miFile.DropDownItems.Add(miFile2.DropDownItems[0]);
+                miFile.DropDownItems.Add(UIHelpers.TakeFirstItem(miFile2.DropDownItems));
             }
 
             // Items from miModel2 go in at position 6 of the shared Model menu. The index goes up
@@ -69,7 +69,7 @@ namespace Eldevia.Selsaria.ModelDesigner
             int iToolStripIndex = 6;
             while (miModel2.DropDownItems.Count > 0)
             {
-                miModel.DropDownItems.Insert(iToolStripIndex, miModel2.DropDownItems[0]);
+                miModel.DropDownItems.Insert(iToolStripIndex, UIHelpers.TakeFirstItem(miModel2.DropDownItems));
                 iToolStripIndex++;
             }
 
@@ -77,7 +77,7 @@ namespace Eldevia.Selsaria.ModelDesigner
             // appended to the end.
             while (miView2.DropDownItems.Count > 0)
             {
-                miView.DropDownItems.Add(miView2.DropDownItems[0]);
+                miView.DropDownItems.Add(UIHelpers.TakeFirstItem(miView2.DropDownItems));
             }
 
             // The Model element items are inserted from position 2 onward, in designer order, by
@@ -85,9 +85,13 @@ namespace Eldevia.Selsaria.ModelDesigner
             iToolStripIndex = 2;
             while (miModelElement2.DropDownItems.Count > 0)
             {
-                miModelElement.DropDownItems.Insert(iToolStripIndex, miModelElement2.DropDownItems[0]);
+                miModelElement.DropDownItems.Insert(iToolStripIndex, UIHelpers.TakeFirstItem(miModelElement2.DropDownItems));
                 iToolStripIndex++;
             }
+
+            // The emptied second menu strip leaves the form, so that an MDI parent that merges the
+            // first menu strip it finds (as Mono does) merges musMain.
+            Controls.Remove(musMain2);
 
             // tsMain2 is hidden in the designer. Its buttons become visible only after they are
             // merged into tsMain here.
@@ -116,6 +120,11 @@ namespace Eldevia.Selsaria.ModelDesigner
             AttachModelToScripting();
 
             LoadModel();
+
+            // Mono does not always raise the panel's Resize when the window is first laid out, so
+            // the tree is sized here and again once the window is shown.
+            splMain_Panel1_Resize(this, EventArgs.Empty);
+            Shown += splMain_Panel1_Resize;
 
             // The window is now ready.
         }

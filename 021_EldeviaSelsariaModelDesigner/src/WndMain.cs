@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-using Eldevia.Selsaria.DocHelpers;
+using Eldevia.SelsariaDoc.DocHelpers;
 
 namespace Eldevia.Selsaria.ModelDesigner
 {

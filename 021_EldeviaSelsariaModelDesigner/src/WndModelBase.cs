@@ -15,7 +15,7 @@ namespace Eldevia.Selsaria.ModelDesigner
   /// <summary>
   /// Base abstract class for the windows in which models are shown, and changes to them are made.
   /// </summary>
-  internal partial class WndModelBase : WndChildBase
+  internal abstract partial class WndModelBase : WndChildBase
   {
 
     // ------------------------ declarations ------------------------
@@ -444,6 +444,32 @@ namespace Eldevia.Selsaria.ModelDesigner
       return (UctlPageBase) tabMain.SelectedTab.Controls[0];
     }
 
+    #region members that each descendant window provides
+
+    internal abstract bool ShowInherited { get; }
+    internal abstract void ShowModelElementProperties (ModelElement me);
+    protected abstract TreeNodeInfo GetSelectedNodeInfo ();
+    protected abstract bool CanEditModelElement ();
+    protected abstract bool CanDeleteModelElement ();
+    protected abstract void LoadModel ();
+    protected abstract void ShowInModelTree (ModelElement me);
+    protected abstract void OnMenuViewDropDownOpening ();
+    protected abstract void OnMenuModelElementDropDownOpening ();
+    protected abstract bool OnFileSave ();
+    protected abstract bool OnFileSaveAs ();
+    protected abstract bool OnFileClose ();
+    protected abstract bool OnModelClone ();
+    protected abstract bool OnModelStats ();
+    protected abstract bool OnModelFindRoute ();
+    protected abstract bool OnModelCompareLexical ();
+    protected abstract bool OnModelCompareSemantic ();
+    protected abstract bool OnModelProperties ();
+    protected abstract bool OnModelElementDelete ();
+    protected abstract bool OnModelElementProperties ();
+    protected abstract bool OnScriptingGenerateScripts ();
+
+    #endregion
+
     #region content pages
 
     /// <summary>
@@ -474,6 +500,9 @@ namespace Eldevia.Selsaria.ModelDesigner
       // GetCurrentContentTab expects the page control to be the first child of its tab page.
       tbp.Controls.Add(uctl);
       uctl.Dock = DockStyle.Fill;
+      // Adding the first page may select it at once (Mono does), before the page is on the
+      // stack, so the flag is already set here.
+      m_bIsChangingTabs = true;
       tabMain.TabPages.Add(tbp);
       // Adding the same page twice throws, because the key already exists.
       m_dicContentPages.Add(uctl, tbp);

@@ -50,7 +50,7 @@ namespace Eldevia.Selsaria.ModelDesigner
             this.ScriptingSession.OutputWrite += (sender, e) => this.SayInOutputWrite(e.Text);
 
             // attach all loaded models to it
-            foreach (var lm in this.Facade.GetLoadedModels<Eldevia.Selsaria.ModellingEngine.Model>())
+            foreach (var lm in Facade.GetLoadedModels<Eldevia.Selsaria.ModellingEngine.Model>())
             {
                 this.ScriptingSession.AttachModel(lm.Model);
             }
@@ -100,7 +100,7 @@ namespace Eldevia.Selsaria.ModelDesigner
             {
                 if (mwnds.FirstOrDefault(wnd => wnd.LoadedModel.Model == mo) == null)
                 {
-                    this.Facade.ShowModel(mo);
+                    Facade.ShowModel(mo);
                     // Showing a model brings its window to the front, so the scripting window is
                     // brought back on top.
                     this.BringToFront();
@@ -453,14 +453,14 @@ namespace Eldevia.Selsaria.ModelDesigner
             var mo = oEntity as Eldevia.Selsaria.ModellingEngine.Model;
             if (mo != null)
             {
-                this.Facade.ActivateModel(mo);
+                Facade.ActivateModel(mo);
                 return;
             }
 
             var tme = oEntity as Eldevia.Selsaria.ModellingEngine.TypeModelElement;
             if (tme != null)
             {
-                var tmd = (WndTypeModel)this.Facade.ActivateModel(tme.OwnerModel);
+                var tmd = (WndTypeModel)Facade.ActivateModel(tme.OwnerModel);
                 tmd.ShowModelElementProperties(tme);
                 return;
             }
@@ -468,7 +468,7 @@ namespace Eldevia.Selsaria.ModelDesigner
             var ime = oEntity as Eldevia.Selsaria.ModellingEngine.InstanceModelElement;
             if (ime != null)
             {
-                var imd = (WndInstanceModel)this.Facade.ActivateModel(ime.OwnerModel);
+                var imd = (WndInstanceModel)Facade.ActivateModel(ime.OwnerModel);
                 imd.ShowModelElementProperties(ime);
                 return;
             }
@@ -564,7 +564,7 @@ namespace Eldevia.Selsaria.ModelDesigner
 
         private void WndScripting_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)
         {
-            this.Facade.ShowContextHelpWindow("ScriptingSession");
+            Facade.ShowContextHelpWindow("ScriptingSession");
             hlpevent.Handled = true;
         }
 
@@ -598,13 +598,13 @@ namespace Eldevia.Selsaria.ModelDesigner
         {
             // Marks the model as dirty and refreshes its window. ModelSaved below clears the flag
             // again when the script saves the model.
-            this.Facade.SetModelDirtyFlag(e.Target, true);
-            this.Facade.RefreshModel(e.Target); // in case of new type model elements, ...
+            Facade.SetModelDirtyFlag(e.Target, true);
+            Facade.RefreshModel(e.Target); // in case of new type model elements, ...
         }
 
         private void ScriptingSession_ModelSaved(object sender, Eldevia.Selsaria.Scripting.ModelEventArgs e)
         {
-            this.Facade.SetModelDirtyFlag(e.Target, false);
+            Facade.SetModelDirtyFlag(e.Target, false);
         }
 
         #endregion

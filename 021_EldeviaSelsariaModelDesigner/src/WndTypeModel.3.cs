@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Eldevia.Selsaria.DataExchange;
 using Eldevia.Selsaria.ModellingEngine;
+using Attribute = Eldevia.Selsaria.ModellingEngine.Attribute;
 
 namespace Eldevia.Selsaria.ModelDesigner
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
 using Eldevia.Selsaria.ModellingEngine;
+using Attribute = Eldevia.Selsaria.ModellingEngine.Attribute;
 using System.Text;
 using Eldevia.Selsaria.Scripting;
 

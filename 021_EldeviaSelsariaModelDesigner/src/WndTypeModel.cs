@@ -16,23 +16,26 @@ namespace Eldevia.Selsaria.ModelDesigner {
 		internal WndTypeModel() {
 			InitializeComponent();
 			int iIndex = 6;
-			// Inserting an item into another collection takes it out of its old owner, so index 0
-			// is always the next item to move and the loop ends once miModel2 is empty. miModel
+			// Each item is taken out of its old collection before it is inserted, so index 0 is
+			// always the next item to move and the loop ends once miModel2 is empty. miModel
 			// needs at least 6 items already, or Insert throws.
 			while (this.miModel2.DropDownItems.Count > 0) {
-				this.miModel.DropDownItems.Insert(iIndex, this.miModel2.DropDownItems[0]);
+				this.miModel.DropDownItems.Insert(iIndex, UIHelpers.TakeFirstItem(this.miModel2.DropDownItems));
 				++iIndex;
 			}
 			while (this.miView2.DropDownItems.Count > 0) {
-				this.miView.DropDownItems.Add(this.miView2.DropDownItems[0]);
+				this.miView.DropDownItems.Add(UIHelpers.TakeFirstItem(this.miView2.DropDownItems));
 			}
 			iIndex = 2;
 			// Same moving pattern as for miModel, but starting at position 2 of miModelElement;
 			// the items keep their relative order.
 			while (this.miModelElement2.DropDownItems.Count > 0) {
-				this.miModelElement.DropDownItems.Insert(iIndex, this.miModelElement2.DropDownItems[0]);
+				this.miModelElement.DropDownItems.Insert(iIndex, UIHelpers.TakeFirstItem(this.miModelElement2.DropDownItems));
 				++iIndex;
 			}
+			// The emptied second menu strip leaves the form, so that an MDI parent that merges the
+			// first menu strip it finds (as Mono does) merges musMain.
+			this.Controls.Remove(this.musMain2);
 			UIHelpers.ExtendToolStrip(this.tsMain, this.tsMain2);
 			m_tmovop = new TypeModelViewOptions();
 		}
@@ -49,6 +52,10 @@ namespace Eldevia.Selsaria.ModelDesigner {
 			base.SetUp(UIHelpers.MainWindow.GetNextChildWindowId(), strFilename, tmo);
 			AttachModelToScripting();
 			LoadModel();
+			// Mono does not always raise the panel's Resize when the window is first laid out, so
+			// the tree is sized here and again once the window is shown.
+			splMain_Panel1_Resize(this, EventArgs.Empty);
+			Shown += splMain_Panel1_Resize;
 		}
 
 		/// <summary>

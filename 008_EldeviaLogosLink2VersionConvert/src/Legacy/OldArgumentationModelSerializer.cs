@@ -68,7 +68,7 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy {
 
 				// The name is cut to 112 characters. The current user is both creator and last
 				// modifier, and the modification time is the conversion time in UTC.
-				DatasetDetails ddArg = new(Guid.Parse(sModelGuid), sModelName.TruncateText(112, false), opt.UserName, dtCreation, opt.UserName, DateTime.UtcNow, sModelDescription, iLastAssignedId);
+				DatasetDetails ddArg = new(Guid.Parse(sModelGuid), DataConversion.TruncateText(sModelName, 112, false), opt.UserName, dtCreation, opt.UserName, DateTime.UtcNow, sModelDescription, iLastAssignedId);
 				arm = new(ddArg, opt.UserName);
 				arm.TextContent.Text = sModelText;
 				arm.TextContent.Language = lang;
@@ -229,26 +229,26 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy {
 					} else {
 						iSpeaker = ReadPropertyValue<int>("Speaker");
 					}
-					StatementType statementType = StatementType.Undefined;
+					StatementType statementType = StatementType.Unknown;
 #pragma warning disable IDE0059 // Unnecessary assignment of a value
 					// Tense is only stored from revision 15, so earlier files keep Unknown.
 					Tense tense = Tense.Unknown;
 #pragma warning restore IDE0059 // Unnecessary assignment of a value
 					FactualAspect factualAspect = FactualAspect.Unknown;
-					Modality modality = Modality.Ambiguous;
+					Modality modality = Modality.Unknown;
 					if (iPersistentFormatRevision >= ks_iPersistentFormatRevision_10) {
 						// Before revision 17 the statement type came from a "Verifiability"
 						// string. Any value other than "Empirical" or "NonEmpirical" leaves
-						// Undefined.
+						// Unknown.
 						if (iPersistentFormatRevision < ks_iPersistentFormatRevision_17) {
 							string sVerifiability = ReadPropertyValue<string>("Verifiability");
 							if (sVerifiability == "Empirical")
-								statementType = StatementType.Empirical;
+								statementType = StatementType.Fact;
 							else if (sVerifiability == "NonEmpirical")
-								statementType = StatementType.NonEmpirical;
+								statementType = StatementType.Value;
 							SkipProperty("AgentDependency");
 						} else {
-							statementType = ReadPropertyValue<StatementType>("StatementType");
+							statementType = ReadPropertyValue<StatementType>("StatementType", ("Undefined", "Unknown"), ("Empirical", "Fact"), ("NonEmpirical", "Value"));
 						}
 						if (iPersistentFormatRevision >= ks_iPersistentFormatRevision_15)
 							tense = ReadPropertyValue<Tense>("Tense");
@@ -262,17 +262,17 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy {
 						}
 						// Stored "Alethic" becomes Definitional and "Hypothetical" becomes
 						// Unknown.
-						modality = ReadPropertyValue<Modality>("Modality", ("Alethic", "Definitional"), ("Hypothetical", "Unknown"));
+						modality = ReadPropertyValue<Modality>("Modality", ("Alethic", "Definitional"), ("Hypothetical", "Unknown"), ("Ambiguous", "Unknown"), ("Descriptional", "Realis"), ("Prescriptional", "Deontic"));
 					} else {
 						// Before format revision 10, modality was not an independent property; instead, it followed from the representational aim,
 						// which stated whether a statement was intended as a description of the state of some universe of discourse or as a
 						// prescription of the state of that universe of discourse.
 						string sRepresentationalAim = ReadPropertyValue<string>("RepresentationalAim");
-						// Any other aim, or a missing one, leaves the modality Ambiguous.
+						// Any other aim, or a missing one, leaves the modality Unknown.
 						if (sRepresentationalAim == "Descriptive")
-							modality = Modality.Descriptional;
+							modality = Modality.Realis;
 						else if (sRepresentationalAim == "Prescriptive")
-							modality = Modality.Prescriptional;
+							modality = Modality.Deontic;
 					}
 					// Files before revision 10 carry no truth value, so it stays Indeterminate.
 					TriValue tvTruthValue = TriValue.Indeterminate;
@@ -403,30 +403,30 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy {
 					int id = ReadPropertyValue<int>("Id");
 					int anchorId = ReadPropertyValue<int>("Anchor");
 					int contentId = ReadPropertyValue<int>("Content");
-					AssertingType type = AssertingType.Undefined;
+					AssertingType type = AssertingType.Unknown;
 					bool isIronic = false;
 					bool isMetaphorical = false;
 					// In revisions 18 to 20 the type was a single string. Ironic and metaphorical
-					// become Noncommittal with the matching flag set. An unknown string, or any
-					// file before 18, leaves Undefined with both flags false.
+					// become Figurative with the matching flag set. An unknown string, or any
+					// file before 18, leaves Unknown with both flags false.
 					if (iPersistentFormatRevision >= ks_iPersistentFormatRevision_18 && iPersistentFormatRevision <= ks_iPersistentFormatRevision_20) {
 						switch (ReadPropertyValue<string>("Type")) {
 						case "Literal":
-							type = AssertingType.Pure;
+							type = AssertingType.Literal;
 							break;
 						case "Ironic":
-							type = AssertingType.Noncommittal;
+							type = AssertingType.Figurative;
 							isIronic = true;
 							break;
 						case "Metaphorical":
-							type = AssertingType.Noncommittal;
+							type = AssertingType.Figurative;
 							isMetaphorical = true;
 							break;
 						}
 					}
 					// From revision 21 the type and both flags are stored separately.
 					if (iPersistentFormatRevision >= ks_iPersistentFormatRevision_21) {
-						type = ReadPropertyValue<AssertingType>("Type");
+						type = ReadPropertyValue<AssertingType>("Type", ("Undefined", "Unknown"), ("Pure", "Literal"), ("Noncommittal", "Figurative"));
 						isIronic = ReadPropertyValue<bool>("IsIronic");
 						isMetaphorical = ReadPropertyValue<bool>("IsMetaphorical");
 					}

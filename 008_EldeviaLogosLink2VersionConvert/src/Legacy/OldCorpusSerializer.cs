@@ -9,6 +9,7 @@ using Eldevia.LogosLink.OntologyEngine;
 using Eldevia.Basics.DataTypes;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink2VersionConvert.Settings;
+using Label = Eldevia.LogosLink.CorpusEngine.Label;
 namespace Eldevia.LogosLink2VersionConvert.Legacy;
 
 /// <summary>
@@ -79,7 +80,7 @@ internal class OldCorpusSerializer : JsonSerializer
 			// the current user. The modification time is now, in UTC.
 			DatasetDetails dt = new(Guid.Parse(strGuid), DataConversion.TruncateText(strCorpusName, 112, false), opt.UserName, dtCreation, opt.UserName, DateTime.UtcNow, strCorpusDescription, iLastId);
 			// Assume that folder existence has been tested before.
-			cor = new Corpus(dt, strFolder, opt.UserName, AccessMode.ReadWriteAccess);
+			cor = new Corpus(dt, strFolder, opt.UserName, AccessMode.ReadWrite);
 			cor.EmbeddedTeam = new($"Team for {cor.Name}", opt.UserName);
 			cor.EmbeddedTeam.AddNewAnalyst(opt.UserName, opt.AnalystGivenName, opt.AnalystFamilyName, opt.AnalystEmail).WorkedTime = timeEditTime;
 			// Option lists.
@@ -539,14 +540,14 @@ internal class OldCorpusSerializer : JsonSerializer
 				case "Option":
 					ReadStartObject();    // Starting Filter properties.
 					var boIsNegated4 = ReadPropertyValue<bool>("IsNegated");
-					var eofcprop = ReadPropertyValue<OptionCriterionProperty>("Property");
+					var eofcprop = ReadPropertyValue<OptionCriterionProperty>("Property", ("DocumentKind", "Kind"));
 					var eofcop = ReadPropertyValue<OptionCriterionOp>("Operator");
 					var iqOptionTestValue = ReadPropertyValue<int?>("TestValue");
 					ReadEndObject();      // Ending Filter properties.
 					// We just have one single OptionList available.
 					OptionList opl = (eofcprop switch
 					{
-						OptionCriterionProperty.DocumentKind => cfc.OwnerFilter.OwnerCorpus.DocumentKindsOptionList,
+						OptionCriterionProperty.Kind => cfc.OwnerFilter.OwnerCorpus.DocumentKindsOptionList,
 						_ => throw new ArgumentOutOfRangeException("ofcprop"),
 					});
 					fc = new OptionFilterCriterion(cfc, eofcprop, eofcop, (iqOptionTestValue != null) ? opl.Items[iqOptionTestValue.Value] : null) { IsNegated = boIsNegated4 };
@@ -554,26 +555,26 @@ internal class OldCorpusSerializer : JsonSerializer
 				case "Reference":
 					ReadStartObject();    // Starting Filter properties.
 					var boIsNegated5 = ReadPropertyValue<bool>("IsNegated");
-					var erefcprop = ReadPropertyValue<ReferenceCriterionProperty>("Property");
+					var erefcprop = ReadPropertyValue<ReferenceCriterionProperty>("Property", ("Author", "Authors"), ("Label", "Labels"), ("Topic", "Topics"), ("CollectedIn", "Folder"));
 					var erefcop = ReadPropertyValue<ReferenceCriterionOp>("Operator");
 					var iqTestValueId = ReadPropertyValue<int?>("TestValue");
 					ReadEndObject();      // Ending Filter properties.
 					IEnumerable<CorpusElement> ces = (erefcprop switch
 					{
-						ReferenceCriterionProperty.Author => cfc.OwnerFilter.OwnerCorpus.AllAuthors,
-						ReferenceCriterionProperty.Label => cfc.OwnerFilter.OwnerCorpus.AllLabels,
-						ReferenceCriterionProperty.Topic => cfc.OwnerFilter.OwnerCorpus.AllTopics,
-						ReferenceCriterionProperty.CollectedIn => cfc.OwnerFilter.OwnerCorpus.AllFolders,
+						ReferenceCriterionProperty.Authors => cfc.OwnerFilter.OwnerCorpus.AllAuthors,
+						ReferenceCriterionProperty.Labels => cfc.OwnerFilter.OwnerCorpus.AllLabels,
+						ReferenceCriterionProperty.Topics => cfc.OwnerFilter.OwnerCorpus.AllTopics,
+						ReferenceCriterionProperty.Folder => cfc.OwnerFilter.OwnerCorpus.AllFolders,
 						_ => throw new ArgumentOutOfRangeException("rfcprop"),
 					});
 					// A test id that matches no element of the chosen kind makes First throw,
 					// which ends the load. A null id gives a criterion with no value.
 					FilterCriterion fcRef = (erefcprop switch
 					{
-						ReferenceCriterionProperty.Author => new ReferenceFilterCriterion<Author>(cfc, erefcprop, erefcop, (iqTestValueId != null) ? (Author)ces.First(ce => ce.Id == iqTestValueId) : null),
-						ReferenceCriterionProperty.Label => new ReferenceFilterCriterion<Label>(cfc, erefcprop, erefcop, (iqTestValueId != null) ? (Label)ces.First(ce => ce.Id == iqTestValueId) : null),
-						ReferenceCriterionProperty.Topic => new ReferenceFilterCriterion<Topic>(cfc, erefcprop, erefcop, (iqTestValueId != null) ? (Topic)ces.First(ce => ce.Id == iqTestValueId) : null),
-						ReferenceCriterionProperty.CollectedIn => new ReferenceFilterCriterion<Folder>(cfc, erefcprop, erefcop, (iqTestValueId != null) ? (Folder)ces.First(ce => ce.Id == iqTestValueId) : null),
+						ReferenceCriterionProperty.Authors => new ReferenceFilterCriterion<Author>(cfc, erefcprop, erefcop, (iqTestValueId != null) ? (Author)ces.First(ce => ce.Id == iqTestValueId) : null),
+						ReferenceCriterionProperty.Labels => new ReferenceFilterCriterion<Label>(cfc, erefcprop, erefcop, (iqTestValueId != null) ? (Label)ces.First(ce => ce.Id == iqTestValueId) : null),
+						ReferenceCriterionProperty.Topics => new ReferenceFilterCriterion<Topic>(cfc, erefcprop, erefcop, (iqTestValueId != null) ? (Topic)ces.First(ce => ce.Id == iqTestValueId) : null),
+						ReferenceCriterionProperty.Folder => new ReferenceFilterCriterion<Folder>(cfc, erefcprop, erefcop, (iqTestValueId != null) ? (Folder)ces.First(ce => ce.Id == iqTestValueId) : null),
 						_ => throw new ArgumentOutOfRangeException("rfcprop"),
 					});
 					fcRef.IsNegated = boIsNegated5;
@@ -659,7 +660,7 @@ internal class OldCorpusSerializer : JsonSerializer
 					fc = new DocumentReferenceFilterCriterion(cfc, ercop, (iqOtherOperandId != null) ? cfc.OwnerFilter.OwnerCorpus.AllDocuments[iqOtherOperandId.Value] : null) { IsNegated = boIsNegated11 };
 					break;
 				case "Compound":
-					var cfcPart = new CompoundFilterCriterion(cfc.OwnerFilter, cfc);
+					var cfcPart = new CompoundFilterCriterion(cfc.OwnerFilter, cfc, CompoundCriterionPartBoolOp.And);
 					ReadCompoundFilterCriterion(iPersistentFormatRevision, cfcPart);
 					fc = cfcPart;
 					break;

@@ -64,9 +64,9 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy
 
 
               // LogosLink-generated properties
-            ReadPropertyName (nameof (LogosLinkInfo));
+            ReadPropertyName ("LogosLinkInfo");
             ReadStartObject();
-            iPersistentFormatRevision = ReadPropertyValue<int> (nameof (LogosLinkInfo.PersistentFormatRevision));
+            iPersistentFormatRevision = ReadPropertyValue<int> ("PersistentFormatRevision");
             ReadEndObject();
 
             // Revisions 2, 3 and 4 are accepted. Any other value stops the load with a
@@ -97,7 +97,7 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy
             // Edit time exists only from revision 4, so analysts converted from older files start
             // with zero worked time.
             if (iPersistentFormatRevision >= ks_iPersistentFormatRevision_4)
-              tsPreviousEditTime = ReadPropertyValue <TimeSpan> (nameof (DatasetDetails.EditTime));
+              tsPreviousEditTime = ReadPropertyValue <TimeSpan> ("EditTime");
 
             // Creator and last modifier are both the converting user. The modification time is the
             // current UTC time, and the name is cut to 112 characters.
@@ -109,13 +109,13 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy
                strDescriptionOntology,
                iLastAssignedId);
 
-            on = new Ontology (xdi, opt.UserName);
+            on = new Ontology (xdi, opt.UserName, null);
 
             // Each term list takes a new id from the dataset, in this fixed order.
-            on.LoadTermList (((Dataset)on).GetNewId(), TermListKind.Properties);
-            on.LoadTermList (((Dataset)on).GetNewId(), TermListKind.ConnectionTypes);
-            on.LoadTermList (((Dataset)on).GetNewId(), TermListKind.ContentWordForms);
-            on.LoadTermList (((Dataset)on).GetNewId(), TermListKind.FormattedContentWordForms);
+            on.LoadTermList (((Dataset)on).GetNewId(), TermListKind.AtomNouns);
+            on.LoadTermList (((Dataset)on).GetNewId(), TermListKind.CategoryNouns);
+            on.LoadTermList (((Dataset)on).GetNewId(), TermListKind.Adjectives);
+            on.LoadTermList (((Dataset)on).GetNewId(), TermListKind.Verbs);
 
             on.EmbeddedTeam = new Team ("Team for " + on.Name, opt.UserName);
 
@@ -169,15 +169,15 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy
 
 
                 // Values
-              int cValues = ReadStartArray (nameof (Ontology.Values));
+              int cValues = ReadStartArray ("Values");
               for (int xva = 0; xva < cValues; xva ++)
                 {
                 ReadStartObject();
 
                 int iIdValue = ReadPropertyValue <int> (nameof (Entity.Id));
-                int tyProperty = ReadPropertyValue <int> (nameof (ValueInfo.Type));
-                string strIdentifierValue = ReadPropertyValue <string> (nameof (ValueInfo.Identifier));
-                object objContent = ReadPropertyValue <object> (nameof (ValueInfo.Content));
+                int tyProperty = ReadPropertyValue <int> ("Type");
+                string strIdentifierValue = ReadPropertyValue <string> ("Identifier");
+                object objContent = ReadPropertyValue <object> ("Content");
 
                 string strPredicationTemporalQualifier = string.Empty;
                 string strPredicationSubjectiveQualifier = string.Empty;
@@ -200,7 +200,7 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy
 
 
                 // References
-              int cReferences = ReadStartArray (nameof (Ontology.References));
+              int cReferences = ReadStartArray ("References");
               for (int xre = 0; xre < cReferences; xre ++)
                 {
                 ReadStartObject();
@@ -208,7 +208,7 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy
                 int iIdReference = ReadPropertyValue <int> (nameof (Reference.Id));
                 int tyReference = ReadPropertyValue <int> (nameof (Reference.Type));
                 string strIdentifierReference = ReadPropertyValue <string> (nameof (Reference.Identifier));
-                int iIdOpposite = ReadPropertyValue <int> (nameof (Reference.Opposite));
+                int iIdOpposite = ReadPropertyValue <int> ("Opposite");
 
                 string strPredicationTemporalQualifier = string.Empty;
                 string strPredicationSubjectiveQualifier = string.Empty;
@@ -227,7 +227,7 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy
 
 
                 // Properties
-              int cProperties = ReadStartArray (nameof (Ontology.Properties));
+              int cProperties = ReadStartArray ("Properties");
               for (int xpr = 0; xpr < cProperties; xpr ++)
                 {
                 ReadStartObject();
@@ -253,7 +253,7 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy
                 string strIdentifierConnection = ReadPropertyValue <string> (nameof (Connection.Identifier));
                 string strNameConnection = ReadPropertyValue <string> (nameof (Connection.Name));
 
-                int iOpposite = ReadPropertyValue <int> (nameof (Connection.Opposite));
+                int iOpposite = ReadPropertyValue <int> ("Opposite");
 
                 ReadEndObject();
 
@@ -368,13 +368,13 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy
               ai.ExistenceTemporalQualifier = strTemporalQualifier;
 
 
-              int cValues = ReadStartArray (nameof (Ontology.Values));
+              int cValues = ReadStartArray ("Values");
               for (int xva = 0; xva < cValues; xva ++)
                 {
                 ReadStartObject();
 
                 int iIdValue = ReadPropertyValue <int> (nameof (Value.Id));
-                int tyProperty = ReadPropertyValue <int> (nameof (Facet.Type));
+                int tyProperty = ReadPropertyValue <int> ("Type");
                 string strIdentifierValue = ReadPropertyValue <string> (nameof (Facet.Identifier));
                 object objContent = ReadPropertyValue <object> (nameof (Value.Content));
 
@@ -397,7 +397,7 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy
               ReadEndArray();
 
 
-              int cReferences = ReadStartArray (nameof (Ontology.References));
+              int cReferences = ReadStartArray ("References");
               for (int xre = 0; xre < cReferences; xre ++)
                 {
                 ReadStartObject();
@@ -405,7 +405,7 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy
                 int iIdReference = ReadPropertyValue <int> (nameof (Reference.Id));
                 int tyReference = ReadPropertyValue <int> (nameof (Reference.Type));
                 string strIdentifierReference = ReadPropertyValue <string> (nameof (Reference.Identifier));
-                int iIdOpposite = ReadPropertyValue <int> (nameof (Reference.Opposite));
+                int iIdOpposite = ReadPropertyValue <int> ("Opposite");
 
                 string strPredicationTemporalQualifier = string.Empty;
                 string strPredicationSubjectiveQualifier = string.Empty;

@@ -60,7 +60,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs
 			var opisSelected = GetSelectedOptionItems();//Save the selection of the items because it will be destroyed while adding the items to the list.
 			lvItems.BeginUpdate();
 			lvItems.ClearEntities();
-			lvItems.AddEntities(opl.Items.SortItems());
+			lvItems.AddEntities(UiUtils.SortItems(opl.Items));
 			lvItems.EndUpdate();
 			// Selection is restored only after EndUpdate, once the list has been refilled.
 			SetSelectedOptionItems(opisSelected);

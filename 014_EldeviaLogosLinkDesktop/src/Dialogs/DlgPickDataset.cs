@@ -27,7 +27,7 @@ internal class DlgPickDataset : Form
   /// Provides data access to the data within this dialog box, and sets up
   /// the user interface.
   /// </summary>
-  internal void SetUp(string strTitle, string strMessage, IEnumerable<LoadedDataset> ldss, bool bAllowNull)
+  internal void SetUp(string strTitle, string strMessage, IEnumerable<LoadedDataset> ldss, bool bAllowNull = false)
   {
     Text= strTitle;
     laMessage.Text= strMessage;

@@ -18,7 +18,7 @@ namespace Eldevia.LogosLink.Desktop.Managers
 		private readonly BackstageViewControl m_bvc;
 		private readonly T m_lds;
 
-		internal BackstageManager(WndBase wnd, BackstageViewControl bvc, T lds)
+		internal BackstageManager(WndBase wnd, BackstageViewControl bvc, T lds = default)
 		{
 			m_wnd = wnd;
 			m_bvc = bvc;

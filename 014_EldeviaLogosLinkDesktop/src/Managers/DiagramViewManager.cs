@@ -44,7 +44,7 @@ namespace Eldevia.LogosLink.Desktop.Managers
 			m_diaged.SelectElement(e);
 		}
 
-		internal void DeleteElement(Element e, bool bShowData)
+		internal void DeleteElement(Element e, bool bShowData = true)
 		{
 			if (!IsVisible)
 			{

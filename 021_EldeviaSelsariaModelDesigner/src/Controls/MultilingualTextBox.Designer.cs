@@ -126,6 +126,15 @@ namespace Eldevia.Selsaria.ModelDesigner.Controls
 		}
 
 		#endregion
+
+		private System.Windows.Forms.TextBox txTextBox;
+		private System.Windows.Forms.Button buPopUp;
+		private System.Windows.Forms.ToolTip ttMain;
+		private System.Windows.Forms.ContextMenuStrip cxmuMain;
+		private System.Windows.Forms.ToolStripMenuItem muCopyToAll;
+		private System.Windows.Forms.ToolStripMenuItem muEdit;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+		private System.Windows.Forms.ToolStripMenuItem muCopyToBlanks;
 	}
 
 	#region Custom designer for the multilingual text box control

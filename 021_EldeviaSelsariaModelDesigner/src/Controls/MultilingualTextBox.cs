@@ -39,7 +39,7 @@ namespace Eldevia.Selsaria.ModelDesigner.Controls
 		/// </summary>
 		/// <param name="mo"><see cref="Model"/> object.</param>
 		/// <param name="mlstrText"><see cref="MultilingualString"/> object to load, if any.</param>
-		public void SetUp(Model mo, MultilingualString mlstrText)
+		public void SetUp(Model mo, MultilingualString mlstrText = null)
 		{
 			this.Model = mo;
 			// A new string is always created here, so this control never holds the caller's

@@ -88,5 +88,9 @@ namespace Eldevia.Selsaria.ModelDesigner.Controls
 		}
 
 		#endregion
+
+		private System.Windows.Forms.Panel paContainer;
+		private System.Windows.Forms.Button buOK;
+		private System.Windows.Forms.Button buCancel;
 	}
 }

@@ -96,5 +96,9 @@ namespace Eldevia.Selsaria.ModelDesigner.Controls
 		}
 
 		#endregion
+
+		private System.Windows.Forms.CheckedListBox chklbTags;
+		private System.Windows.Forms.Button buOK;
+		private System.Windows.Forms.Button buCancel;
 	}
 }

@@ -104,6 +104,19 @@ namespace Eldevia.Selsaria.ModelDesigner.Controls
       }
     }
 
+    /// <summary>
+    /// Gets the aspect name shown in the picker dialog's title. The subjective and temporal pickers
+    /// override it.
+    /// </summary>
+    [Browsable(false)]
+    public virtual string AspectName
+    {
+      get
+      {
+        return string.Empty;
+      }
+    }
+
     #endregion
 
     #region Internals

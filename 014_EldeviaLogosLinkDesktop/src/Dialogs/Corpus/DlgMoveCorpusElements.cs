@@ -41,6 +41,21 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
 			LoadImageList_Corpus(m_bimglsMain);
 		}
 		/// <summary>
+		/// The DPI of the display the dialog is on. Mono's Windows Forms has no Control.DeviceDpi;
+		/// there the dialog's graphics give it.
+		/// </summary>
+		private new int DeviceDpi
+		{
+			get
+			{
+				if (typeof(Control).GetProperty(nameof(DeviceDpi))?.GetValue(this) is int iDpi)
+					return iDpi;
+
+				using Graphics g = CreateGraphics();
+				return Convert.ToInt32(g.DpiX);
+			}
+		}
+		/// <summary>
 		/// Must be called before the dialog is shown, because ShowData and the event handlers rely
 		/// on the fields set here.
 		/// </summary>
@@ -48,7 +63,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
 												 Func<TToMove, TContainer> funcGetLocation,
 												 Func<TContainer, TContainer> funcGetParent,
 												 Func<TContainer, IEnumerable<TContainer>> funcGetChildren,
-												 bool bAllowNone, string? strMovePhysicalMessage)
+												 bool bAllowNone, string? strMovePhysicalMessage = null)
 		where TToMove: CorpusElement
 		where TContainer: CorpusElement
 		{

@@ -28,6 +28,22 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
             itpkFolder.SetUp(lcor, false, lcor.Corpus.AllFolders, foOwner ?? lcor.Corpus.RootFolder);
         }
 
+        /// <summary>
+        /// The DPI of the display the dialog is on. Mono's Windows Forms has no Control.DeviceDpi;
+        /// there the dialog's graphics give it.
+        /// </summary>
+        protected new int DeviceDpi
+        {
+            get
+            {
+                if (typeof(Control).GetProperty(nameof(DeviceDpi))?.GetValue(this) is int iDpi)
+                    return iDpi;
+
+                using Graphics g = CreateGraphics();
+                return Convert.ToInt32(g.DpiX);
+            }
+        }
+
         internal Folder Data_Folder => (Folder)itpkFolder.SelectedItem;
 
         protected override bool ValidateData()
