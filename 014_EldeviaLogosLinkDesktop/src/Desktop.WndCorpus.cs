@@ -20,6 +20,7 @@ using Eldevia.LogosLink.AgencyEngine;
 using Eldevia.LogosLink.Desktop.Dialogs.Corpus;
 using Eldevia.LogosLink.Desktop.Pages.Corpus;
 using Label = Eldevia.LogosLink.CorpusEngine.Label;
+using SearchResultEventArgs = Eldevia.Basics.WinForms.Controls.SearchResultEventArgs;
 
 namespace Eldevia.LogosLink.Desktop
 {

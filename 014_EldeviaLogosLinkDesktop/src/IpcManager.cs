@@ -81,6 +81,8 @@ internal class IpcManager
 
     private static void Listen(Action<string, string> acMessageReceived)
     {
+        NamedPipeServerStream npss = NewServerStream();
+
         while (true)
         {
             string strMessageType;
@@ -88,10 +90,15 @@ internal class IpcManager
 
             try
             {
-                using var npss = new NamedPipeServerStream(PipeName, PipeDirection.In);
                 npss.WaitForConnection();
 
-                using var sr = new StreamReader(npss, Encoding.UTF8);
+                // The next instance is opened before this one is closed, so the pipe never
+                // disappears between two messages; under Mono a sender would otherwise reach a
+                // pipe that is going away and its message would be lost.
+                NamedPipeServerStream npssConnected = npss;
+                npss = NewServerStream();
+
+                using var sr = new StreamReader(npssConnected, Encoding.UTF8);
                 strMessageType = sr.ReadLine() ?? string.Empty;
                 strMessageParameters = sr.ReadLine() ?? string.Empty;
             }
@@ -113,6 +120,9 @@ internal class IpcManager
             }
         }
     }
+
+    private static NamedPipeServerStream NewServerStream() =>
+        new(PipeName, PipeDirection.In, NamedPipeServerStream.MaxAllowedServerInstances);
 
     private static void Send(string strMessageType, string strMessageParameters)
     {

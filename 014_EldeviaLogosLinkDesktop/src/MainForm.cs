@@ -62,7 +62,7 @@ namespace Eldevia.LogosLink.Desktop
     /// <summary>
     /// These follow the sender-plus-arguments event pattern, so handlers see the raising object.
     /// </summary>
-    internal delegate void SearchResultEventHandler(object sender, SearchResultEventArgs e);
+    internal delegate void SearchResultEventHandler(object sender, Pages.Corpus.SearchResultEventArgs e);
 
     internal delegate void PropertyNameEventHandler(object sender, PropertyNameEventArgs e);
 

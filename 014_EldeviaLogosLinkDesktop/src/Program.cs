@@ -22,8 +22,11 @@ namespace Eldevia.LogosLink.Desktop {
 
           WndMain wnd = new WndMain();
 
-          // Set reference in the static class for easy access from other forms
+          // Set reference in the static class for easy access from other forms. The main window
+          // is also the active one until another window is activated (without a window manager,
+          // as under Xvfb, no Activated event may ever come).
           UiUtils.MainWindow = wnd;
+          UiUtils.ActiveWindow = wnd;
 
           IpcManager ipcm = new IpcManager();
 

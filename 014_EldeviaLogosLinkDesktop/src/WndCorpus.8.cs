@@ -362,7 +362,7 @@ namespace Eldevia.LogosLink.Desktop
 			// Assumes the page opened for a search result element is a PageDocumentProperties,
 			// since the text range is shown through it. The cast throws otherwise.
 			pg.SearchResultNavRequested += (_, e) => ((PageDocumentProperties)OpenElementPropertyPage(e.Element, pg.Panel)!).ShowTextRange(e.Property, e.Range);
-			pg.SyncRequested += (_, e) => SetSelectedElement(e.Element);
+			pg.SyncRequested += (_, e) => SetSelectedElement((CorpusElement)e.Element);
 
 			// Each page is scaled to this window's current DPI before it is added.
 			pg.ProcessDpiScaling(new DpiScaler(0, DeviceDpi));
