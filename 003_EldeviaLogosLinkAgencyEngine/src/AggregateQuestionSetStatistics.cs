@@ -189,6 +189,54 @@ namespace Eldevia.LogosLink.AgencyEngine
         public int QuestionsWithBlankIntentionsGuidance {get; private set;}
         
         /// <summary>
+        /// Gets the number of questions addressing beliefs.
+        /// </summary>
+        /// <remarks>
+        /// This property contains valid data only after calling the <see cref="AggregateDatasetStatistics{T}.Collect"/> method.
+        /// </remarks>
+        public int QuestionsAddressingBeliefs {get; private set;}
+        
+        /// <summary>
+        /// Gets the number of questions addressing beliefs without beliefs guidance.
+        /// </summary>
+        /// <remarks>
+        /// This property contains valid data only after calling the <see cref="AggregateDatasetStatistics{T}.Collect"/> method.
+        /// </remarks>
+        public int QuestionsAddressingBeliefsWithBlankGuidance {get; private set;}
+        
+        /// <summary>
+        /// Gets the number of questions addressing desires.
+        /// </summary>
+        /// <remarks>
+        /// This property contains valid data only after calling the <see cref="AggregateDatasetStatistics{T}.Collect"/> method.
+        /// </remarks>
+        public int QuestionsAddressingDesires {get; private set;}
+        
+        /// <summary>
+        /// Gets the number of questions addressing desires without desires guidance.
+        /// </summary>
+        /// <remarks>
+        /// This property contains valid data only after calling the <see cref="AggregateDatasetStatistics{T}.Collect"/> method.
+        /// </remarks>
+        public int QuestionsAddressingDesiresWithBlankGuidance {get; private set;}
+        
+        /// <summary>
+        /// Gets the number of questions addressing intentions.
+        /// </summary>
+        /// <remarks>
+        /// This property contains valid data only after calling the <see cref="AggregateDatasetStatistics{T}.Collect"/> method.
+        /// </remarks>
+        public int QuestionsAddressingIntentions {get; private set;}
+        
+        /// <summary>
+        /// Gets the number of questions addressing intentions without intentions guidance.
+        /// </summary>
+        /// <remarks>
+        /// This property contains valid data only after calling the <see cref="AggregateDatasetStatistics{T}.Collect"/> method.
+        /// </remarks>
+        public int QuestionsAddressingIntentionsWithBlankGuidance {get; private set;}
+        
+        /// <summary>
         /// Gets the average number of questions per question group.
         /// </summary>
         /// <remarks>
@@ -425,6 +473,12 @@ namespace Eldevia.LogosLink.AgencyEngine
             QuestionsWithBlankBeliefsGuidance = qus.Where(qu => qu.BeliefsGuidance == string.Empty).DistinctBy(qu => qu.Identifier).Count();
             QuestionsWithBlankDesiresGuidance = qus.Where(qu => qu.DesiresGuidance == string.Empty).DistinctBy(qu => qu.Identifier).Count();
             QuestionsWithBlankIntentionsGuidance = qus.Where(qu => qu.IntentionsGuidance == string.Empty).DistinctBy(qu => qu.Identifier).Count();
+            QuestionsAddressingBeliefs = qus.Where(qu => qu.AddressesBeliefs).DistinctBy(qu => qu.Identifier).Count();
+            QuestionsAddressingBeliefsWithBlankGuidance = qus.Where(qu => qu.AddressesBeliefs && qu.BeliefsGuidance == string.Empty).DistinctBy(qu => qu.Identifier).Count();
+            QuestionsAddressingDesires = qus.Where(qu => qu.AddressesDesires).DistinctBy(qu => qu.Identifier).Count();
+            QuestionsAddressingDesiresWithBlankGuidance = qus.Where(qu => qu.AddressesDesires && qu.DesiresGuidance == string.Empty).DistinctBy(qu => qu.Identifier).Count();
+            QuestionsAddressingIntentions = qus.Where(qu => qu.AddressesIntentions).DistinctBy(qu => qu.Identifier).Count();
+            QuestionsAddressingIntentionsWithBlankGuidance = qus.Where(qu => qu.AddressesIntentions && qu.IntentionsGuidance == string.Empty).DistinctBy(qu => qu.Identifier).Count();
             // Averages over entity lists with duplicates, and it is computed before
             // EntityListCount. Swapping the two lines does not change either value, because
             // neither reads the other.

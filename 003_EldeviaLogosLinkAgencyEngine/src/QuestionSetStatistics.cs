@@ -53,6 +53,22 @@ namespace Eldevia.LogosLink.AgencyEngine
 
         public int QuestionsWithBlankIntentionsGuidance { get; private set; }
 
+        public int QuestionsAddressingBeliefs { get; private set; }
+
+        /// <summary>
+        /// Counts only the questions that address beliefs, so it is never greater than
+        /// QuestionsAddressingBeliefs. The desires and intentions counts follow the same rule.
+        /// </summary>
+        public int QuestionsAddressingBeliefsWithBlankGuidance { get; private set; }
+
+        public int QuestionsAddressingDesires { get; private set; }
+
+        public int QuestionsAddressingDesiresWithBlankGuidance { get; private set; }
+
+        public int QuestionsAddressingIntentions { get; private set; }
+
+        public int QuestionsAddressingIntentionsWithBlankGuidance { get; private set; }
+
         /// <summary>
         /// Both operands are cast to double, so no group gives NaN or Infinity instead of a
         /// DivideByZeroException. For example, 10 questions in 4 groups gives 2.5.
@@ -156,6 +172,13 @@ namespace Eldevia.LogosLink.AgencyEngine
             QuestionsWithBlankBeliefsGuidance = qucQuestions.Count(qu => qu.BeliefsGuidance == string.Empty);
             QuestionsWithBlankDesiresGuidance = qucQuestions.Count(qu => qu.DesiresGuidance == string.Empty);
             QuestionsWithBlankIntentionsGuidance = qucQuestions.Count(qu => qu.IntentionsGuidance == string.Empty);
+
+            QuestionsAddressingBeliefs = qucQuestions.Count(qu => qu.AddressesBeliefs);
+            QuestionsAddressingBeliefsWithBlankGuidance = qucQuestions.Count(qu => qu.AddressesBeliefs && qu.BeliefsGuidance == string.Empty);
+            QuestionsAddressingDesires = qucQuestions.Count(qu => qu.AddressesDesires);
+            QuestionsAddressingDesiresWithBlankGuidance = qucQuestions.Count(qu => qu.AddressesDesires && qu.DesiresGuidance == string.Empty);
+            QuestionsAddressingIntentions = qucQuestions.Count(qu => qu.AddressesIntentions);
+            QuestionsAddressingIntentionsWithBlankGuidance = qucQuestions.Count(qu => qu.AddressesIntentions && qu.IntentionsGuidance == string.Empty);
 
             AverageQuestionsPerEntityListScope =
                 MathOperations.AverageValues(Dataset.EntityLists, (EntityList el) => el.ScopedQuestions.Count);

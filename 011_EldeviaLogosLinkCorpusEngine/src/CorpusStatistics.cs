@@ -236,6 +236,18 @@ namespace Eldevia.LogosLink.CorpusEngine
 
             #endregion
 
+            #region Datasets
+
+            // A dataset is either embedded in the corpus or in one of its active topics, or held
+            // in a model file of an active document, so each model file counts as one dataset.
+            ContextDatasetCount = (Dataset.EmbeddedContext != null ? 1 : 0) + TopicsWithContext + ContextFileCount;
+            OntologyDatasetCount = (Dataset.EmbeddedOntology != null ? 1 : 0) + TopicsWithOntology + OntologyFileCount;
+            ArgumentationModelDatasetCount = ArgumentationModelFileCount;
+            QuestionSetDatasetCount = (Dataset.EmbeddedQuestionSet != null ? 1 : 0) + tos.Count(to => to.EmbeddedQuestionSet != null);
+            AgencyModelDatasetCount = AgencyModelFileCount;
+
+            #endregion
+
             #region Custom properties
 
             // The public properties expose the member dictionaries filled by
@@ -813,6 +825,25 @@ namespace Eldevia.LogosLink.CorpusEngine
         public int CollectionCount
         {
             get { return ManualCollectionCount + SmartCollectionCount + RandomCollectionCount; }
+        }
+
+        public int ContextDatasetCount { get; private set; }
+
+        public int OntologyDatasetCount { get; private set; }
+
+        public int ArgumentationModelDatasetCount { get; private set; }
+
+        public int QuestionSetDatasetCount { get; private set; }
+
+        public int AgencyModelDatasetCount { get; private set; }
+
+        /// <summary>
+        /// The sum of the context, ontology, argumentation-model, question-set and agency-model
+        /// dataset counts. The embedded team is not included.
+        /// </summary>
+        public int DatasetCount
+        {
+            get { return ContextDatasetCount + OntologyDatasetCount + ArgumentationModelDatasetCount + QuestionSetDatasetCount + AgencyModelDatasetCount; }
         }
 
         /// <summary>

@@ -106,6 +106,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
             // propositions once, so the cost is the number of values times the number of
             // propositions.
             PropositionCountByTruthValue = TriValue.Values.ToDictionary(tv => tv, tv => props.Count(prop => prop.TruthValue == tv));
+            PropositionCountByArgumentationRole = GetFlagEnumStats(BetterEnums.ArgumentationRoleEnum, props, prop => prop.ArgumentationRole);
             
             // inferences & conflicts & rephrases
             InferenceCount = models.Sum(armsta => armsta.InferenceCount);
@@ -121,7 +122,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
             // rephrase totals.
             ArgumentationRelationCountByOrientation = GetEnumStats(BetterEnums.DiscourseOrientationEnum, Datasets.SelectMany(arm => arm.ArgumentationRelations), arel => arel.Orientation);
 
-            // illocutionary forces: asserting, questioning, challenging, popular conceding, arguing, agreeing, disagreeing, restating
+            // illocutionary forces: asserting, questioning, challenging, popular conceding, directing, declaring, arguing, agreeing, disagreeing, restating
             AssertingCount = models.Sum(armsta => armsta.AssertingCount);
             AssertingCountIronic = models.Sum(armsta => armsta.AssertingCountIronic);
             AssertingCountMetaphorical = models.Sum(armsta => armsta.AssertingCountMetaphorical);
@@ -130,6 +131,8 @@ namespace Eldevia.LogosLink.ArgumentationEngine
             ChallengingCount = models.Sum(armsta => armsta.ChallengingCount);
             QuestioningCountByType = GetEnumStats(BetterEnums.QuestioningTypeEnum, Datasets.SelectMany(arm => arm.Questionings), qst => qst.Type);
             PopularConcedingCount = models.Sum(armsta => armsta.PopularConcedingCount);
+            DirectingCount = models.Sum(armsta => armsta.DirectingCount);
+            DeclaringCount = models.Sum(armsta => armsta.DeclaringCount);
             ArguingCount = models.Sum(armsta => armsta.ArguingCount);
             ArguingCountByType = GetEnumStats(BetterEnums.ArguingTypeEnum, Datasets.SelectMany(arm => arm.Arguings), ar => ar.Type);
             AgreeingCount = models.Sum(armsta => armsta.AgreeingCount);
@@ -429,6 +432,17 @@ namespace Eldevia.LogosLink.ArgumentationEngine
         {
             // Contains a key for every TriValue, so a value that no proposition carries reads as
             // zero instead of being absent.
+            get;
+            private set;
+        }
+
+        /// <summary>
+        /// Gets the number of propositions contained in this dataset, by <see cref="ArgumentationRole"/>.
+        /// </summary>
+        public IReadOnlyDictionary<BetterEnumItem<ArgumentationRole>, int> PropositionCountByArgumentationRole
+        {
+            // Roles are flags: a proposition is counted under each role it holds, and None has no
+            // entry.
             get;
             private set;
         }
@@ -742,6 +756,36 @@ namespace Eldevia.LogosLink.ArgumentationEngine
         public double AveragePopularConcedingsPerModel => (double)PopularConcedingCount / ModelCount;
 
         /// <summary>
+        /// Gets the number of directing illocutionary forces contained in all the argumentation models.
+        /// </summary>
+        public int DirectingCount
+        {
+            // Part of LocutionAnchoredIllocutionaryForceCount.
+            get;
+            private set;
+        }
+
+        /// <summary>
+        /// Gets the average number of directings per model in this dataset.
+        /// </summary>
+        public double AverageDirectingsPerModel => (double)DirectingCount / ModelCount;
+
+        /// <summary>
+        /// Gets the number of declaring illocutionary forces contained in all the argumentation models.
+        /// </summary>
+        public int DeclaringCount
+        {
+            // Part of LocutionAnchoredIllocutionaryForceCount.
+            get;
+            private set;
+        }
+
+        /// <summary>
+        /// Gets the average number of declarings per model in this dataset.
+        /// </summary>
+        public double AverageDeclaringsPerModel => (double)DeclaringCount / ModelCount;
+
+        /// <summary>
         /// Gets the number of arguing illocutionary forces contained in all the argumentation models.
         /// </summary>
         public int ArguingCount
@@ -832,7 +876,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
         /// <summary>
         /// Gets the number of locution-anchored illocutionary forces contained in all the argumentation models.
         /// </summary>
-        public int LocutionAnchoredIllocutionaryForceCount => AssertingCount + QuestioningCount + ChallengingCount + PopularConcedingCount;
+        public int LocutionAnchoredIllocutionaryForceCount => AssertingCount + QuestioningCount + ChallengingCount + PopularConcedingCount + DirectingCount + DeclaringCount;
 
         /// <summary>
         /// Gets the number of transition-anchored illocutionary forces contained in all the argumentation models.

@@ -123,6 +123,13 @@ public class ArgumentationModelStatistics
     public IReadOnlyDictionary<TriValue, int>
     PropositionCountByTruthValue { get; private set; }
 
+    /// <summary>
+    /// Roles are flags, so a proposition is counted under each role it holds and the counts may
+    /// add up to more than PropositionCount. None has no entry.
+    /// </summary>
+    public IReadOnlyDictionary<BetterEnumItem<ArgumentationRole>, int>
+    PropositionCountByArgumentationRole { get; private set; }
+
     public double AveragePropositionsPerSpeaker =>
     (double)PropositionCount / (double)SpeakerCount;
 
@@ -223,6 +230,10 @@ public class ArgumentationModelStatistics
 
     public int PopularConcedingCount { get; private set; }
 
+    public int DirectingCount { get; private set; }
+
+    public int DeclaringCount { get; private set; }
+
     public int ArguingCount { get; private set; }
 
     public IReadOnlyDictionary<BetterEnumItem<ArguingType>, int>
@@ -249,12 +260,12 @@ public class ArgumentationModelStatistics
     TransitionAnchoredIllocutionaryForceCount;
 
     /// <summary>
-    /// Challenging and popular conceding count as anchored in locutions, next to asserting and
-    /// questioning.
+    /// Challenging, popular conceding, directing and declaring count as anchored in locutions, next
+    /// to asserting and questioning.
     /// </summary>
     public int LocutionAnchoredIllocutionaryForceCount =>
     AssertingCount + QuestioningCount + ChallengingCount +
-    PopularConcedingCount;
+    PopularConcedingCount + DirectingCount + DeclaringCount;
 
     public int TransitionAnchoredIllocutionaryForceCount =>
     ArguingCount + AgreeingCount + DisagreeingCount + RestatingCount;
@@ -325,6 +336,9 @@ public class ArgumentationModelStatistics
         // of zero instead of being absent.
         PropositionCountByTruthValue = TriValue.Values.ToDictionary(
         tv => tv, tv => CountPropositionsWithTruthValue(tv));
+        PropositionCountByArgumentationRole = GetFlagEnumStats(
+        BetterEnums.ArgumentationRoleEnum, Dataset.Propositions,
+        prop => prop.ArgumentationRole);
 
         InferenceCount = Dataset.Inferences.Count;
         InferenceCountByType = GetEnumStats(BetterEnums.InferenceTypeEnum,
@@ -366,6 +380,8 @@ public class ArgumentationModelStatistics
         Dataset.Questionings, qst => qst.Type);
 
         PopularConcedingCount = Dataset.PopularConcedings.Count;
+        DirectingCount = Dataset.Directings.Count;
+        DeclaringCount = Dataset.Declarings.Count;
 
         ArguingCount = Dataset.Arguings.Count;
         ArguingCountByType = GetEnumStats(BetterEnums.ArguingTypeEnum,

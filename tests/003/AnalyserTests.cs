@@ -129,8 +129,11 @@ namespace Eldevia.Tests.P003
             Assert.Equal(1, ams.SpeakersWithBlankBeliefs);
             Assert.NotNull(ams.TextStatistics);
 
+            fx.Opinion.AddressesBeliefs = fx.Issues.AddressesBeliefs = true;
+            fx.Issues.BeliefsGuidance = "What is believed";
             QuestionSetStatistics qss = new(fx.Questions);
             qss.Collect();
+            Assert.Equal((2, 1), (qss.QuestionsAddressingBeliefs, qss.QuestionsAddressingBeliefsWithBlankGuidance));
             Assert.Equal((4, 2, 1), (qss.QuestionCount, qss.QuestionGroupCount, qss.MaximumQuestionGroupDepth));
             Assert.Equal((1, 1, 1, 1), (qss.TextQuestionCount, qss.ItemisedQuestionCount, qss.OptionListQuestionCount, qss.AgentQuestionCount));
 

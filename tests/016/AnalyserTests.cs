@@ -208,9 +208,14 @@ namespace Eldevia.Tests.P016
         [Fact]
         public void Statistics()
         {
+            Proposition p1 = P("Taxes should");
+            Locution l1 = p1.AssociatedLocution!;
+            p1.IncomingIllocutionaryForce!.Delete();
+            m_arm.AddNewDirecting(l1, p1);
             var sta = new ArgumentationModelStatistics(m_arm);
             sta.Collect();
-            Assert.Equal((2, 4, 7), (sta.SpeakerCount, sta.LocutionCount, sta.IllocutionaryForceCount));
+            Assert.Equal((2, 4, 7, 1), (sta.SpeakerCount, sta.LocutionCount, sta.IllocutionaryForceCount, sta.DirectingCount));
+            Assert.Equal(6, sta.PropositionCountByArgumentationRole.Values.Sum());  // a proposition counts under each of its roles
             Assert.Equal(2.0, sta.AverageLocutionsPerSpeaker);
 
             var asta = new AggregateArgumentationModelStatistics([m_arm, Sample.Debate(false)]);
