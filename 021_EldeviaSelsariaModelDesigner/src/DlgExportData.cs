@@ -227,6 +227,8 @@ namespace Eldevia.Selsaria.ModelDesigner
 			}
 			public string Value { get; }
 			public string Display { get; }
+			// Shown where DisplayMember is not applied to this private class (as under Mono).
+			public override string ToString() => Display;
 		}
 
 		//
