@@ -170,10 +170,10 @@ public class BetterTabPageContent : UserControl
 
 	public void MergeToolStrip(ToolStrip ts)
 		{
-		// Adding an item to tsMain removes it from ts, so index 0 always holds the next item and
-		// the loop ends when ts is empty.
+		// Each item is taken out of ts before it is added to tsMain (Mono's Add does not take it
+		// out), so index 0 always holds the next item and the loop ends when ts is empty.
 		while (ts.Items.Count > 0)
-			{ tsMain.Items.Add(ts.Items[0]); }
+			{ ToolStripItem tsi = ts.Items[0]; ts.Items.Remove(tsi); tsMain.Items.Add(tsi); }
 
 		ts.Visible = false;
 		}
