@@ -219,6 +219,10 @@ namespace DevExpress.XtraBars
                 ? new ToolStripProgressBar()
                 : new ToolStripTextBox { ReadOnly = true };
             tsi.Width = EditWidth;
+            // Mono's control hosts dispose their control from the finalizer too, laying out a strip
+            // whose font may be finalized already: a host that its form never disposed is left alone.
+            GC.SuppressFinalize(tsi);
+            GC.SuppressFinalize(((ToolStripControlHost)tsi).Control);
             return Register(tsi);
         }
 
