@@ -1271,7 +1271,7 @@ internal static class ServiceFacade
 		// whose owner corpus is read-only are skipped in both passes.
 		foreach (var lds in LoadedDatasets.Where(lds => !lds.IsOwnerCorpusReadOnly && lds.PersistencePath is not null))
 		{
-			((ContainerControl)lds.DatasetWindow.ActivePage)?.Validate();
+			((ContainerControl)lds.DatasetWindow.ActivePage)?.ValidateChildren();
 
 			DoSaveDataset(lds);
 		}
@@ -1283,7 +1283,7 @@ internal static class ServiceFacade
 		{
 			((Control)lds.DatasetWindow).BringToFront();
 
-			((ContainerControl)lds.DatasetWindow.ActivePage)?.Validate();
+			((ContainerControl)lds.DatasetWindow.ActivePage)?.ValidateChildren();
 
 			DoSaveDataset(lds);
 		}

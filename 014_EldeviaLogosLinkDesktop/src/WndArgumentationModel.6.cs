@@ -570,8 +570,8 @@ namespace Eldevia.LogosLink.Desktop
         private void bbuHomeModelSave_ItemClick( object sender, ItemClickEventArgs e )
         {
             // The active page is validated first, so its pending edits reach the model before
-            // CheckCanSave and the save run.
-            tabMain.ActivePage?.Validate();
+            // CheckCanSave and the save run (all its controls: Mono's Validate validates none).
+            tabMain.ActivePage?.ValidateChildren();
             if( !CheckCanSave() ) return;
             // Holding Ctrl while clicking saves every open dataset, not just this model.
             var doAll = ModifierKeys.HasFlag( Keys.Control );

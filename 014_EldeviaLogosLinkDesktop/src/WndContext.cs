@@ -1229,7 +1229,7 @@ internal class WndContext : WndDataset {
   private void bbuHomeContextSave_ItemClick(object sender, ItemClickEventArgs e) {
     // Validates the active page first so its pending edits reach the context before saving.
     // Ctrl+click saves all datasets.
-    this.tabMain.ActivePage?.Validate();
+    this.tabMain.ActivePage?.ValidateChildren(); // all its controls: Mono's Validate validates none
 
     if (!this.CheckCanSave()) return;
 

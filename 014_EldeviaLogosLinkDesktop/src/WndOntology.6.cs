@@ -225,7 +225,7 @@ internal partial class WndOntology : WndDataset
     #region bbuHomeOntology
     private void bbuHomeOntologySave_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
-        tabMain.ActivePage?.Validate();
+        tabMain.ActivePage?.ValidateChildren(); // all its controls: Mono's Validate validates none
         // The active page is validated first so its pending edits are committed before the save
         // check runs. With Shift held, every loaded dataset is saved instead of just this
         // ontology.

@@ -244,6 +244,9 @@ namespace DevExpress.XtraCharts
     {
         private SeriesViewBase m_sevView;
 
+        /// <summary>A series that is given no view shows as side-by-side bars.</summary>
+        public SeriesBase() { View = new SideBySideBarSeriesView(); }
+
         public string Name { get; set; } = string.Empty;
         public ScaleType ArgumentScaleType { get; set; }
         public ScaleType ValueScaleType { get; set; } = ScaleType.Numerical;
