@@ -830,7 +830,7 @@ namespace Eldevia.LogosLink.Desktop
         {
             // The active page is validated first so its pending edits are committed before saving.
             // The result is not checked here; CheckCanSave decides whether saving goes ahead.
-            tabMain.ActivePage?.Validate();
+            tabMain.ActivePage?.ValidateChildren(); // all its controls: Mono's Validate validates none
 
             if (!CheckCanSave())
             {

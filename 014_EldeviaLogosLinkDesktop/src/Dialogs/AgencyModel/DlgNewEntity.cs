@@ -24,7 +24,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.AgencyModel
         internal void SetUp(LoadedAgencyModel laym, EntityList enlOwner, string strName)
         {
             SetUp(laym);
-            itpkOwnerEntityList.SetUp(laym, false, laym.AgencyModel.EmbeddedQuestionSet.EntityLists, enlOwner);
+            itpkOwnerEntityList.SetUp(LoadedQuestionSet.FromEmbedded(laym.AgencyModel.EmbeddedQuestionSet), false, laym.AgencyModel.EmbeddedQuestionSet.EntityLists, enlOwner);
             txName.Text = strName;
         }
 

@@ -22,7 +22,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.AgencyModel
         internal void SetUp(LoadedAgencyModel laym, Question quTarget)
         {
             SetUp(laym);
-            itpkTargetQuestion.SetUp(laym, false, laym.AgencyModel.EmbeddedQuestionSet.Questions, quTarget);
+            itpkTargetQuestion.SetUp(LoadedQuestionSet.FromEmbedded(laym.AgencyModel.EmbeddedQuestionSet), false, laym.AgencyModel.EmbeddedQuestionSet.Questions, quTarget);
         }
 
         internal Question Data_TargetQuestion => (Question)itpkTargetQuestion.SelectedItem;
