@@ -185,6 +185,11 @@ internal class WndBase : Form
 
     internal void ShowProgress(decimal decProgress)
     {
+        // Analysers report from their worker threads while this thread waits for them; Mono's
+        // controls must not be touched from those threads (a native crash), so such reports are
+        // dropped.
+        if (InvokeRequired)
+            return;
         StatusBarItem_Progress.EditValue = decProgress;
         Application.DoEvents();
     }

@@ -666,7 +666,7 @@ namespace Eldevia.LogosLink.Desktop
 					// Names that already exist under the chosen parent are skipped, and the
 					// returned list holds only newly added folders. The parent comes from the
 					// dialog, which may differ from foParent.
-					if (LoadedCorpus.Corpus.FindFolder(dlg.Data_ParentFolder!.FullPath + "\\" + strName) == null)
+					if (LoadedCorpus.Corpus.FindFolder(Path.Combine(dlg.Data_ParentFolder!.FullPath, strName)) == null)
 					{
 						Folder fo = LoadedCorpus.Corpus.AddNewFolder(strName, dlg.Data_ParentFolder!);
 						asFolders.Add(fo);

@@ -351,9 +351,9 @@ public static class Extensions
         // give 2, not NaN.
         if (!double.IsNaN(dValue)) atus.Add((dValue, dRecordWeight));
       }
-    // The result on an empty list, or on weights summing to zero, is whatever WeightedAverage
-    // returns for that case.
-    return atus.WeightedAverage(tu => tu.Value, tu => tu.Weight);
+    // With no value at all the result is NaN, as for an average over nothing; weights summing to
+    // zero otherwise make WeightedAverage throw.
+    return atus.Count == 0 ? double.NaN : atus.WeightedAverage(tu => tu.Value, tu => tu.Weight);
   }
 
   /// <summary>
@@ -371,7 +371,7 @@ public static class Extensions
         // actually have a value.
         if (!double.IsNaN(dValue)) atus.Add((dValue, dRecordWeight));
       }
-    return atus.WeightedAverage(tu => tu.Value, tu => tu.Weight);
+    return atus.Count == 0 ? double.NaN : atus.WeightedAverage(tu => tu.Value, tu => tu.Weight);
   }
 
   /// <summary>
@@ -389,6 +389,6 @@ public static class Extensions
         // NaN values are excluded with their weight, as in the dictionary overloads.
         if (!double.IsNaN(dValue)) atus.Add((dValue, dRecordWeight));
       }
-    return atus.WeightedAverage(tu => tu.Value, tu => tu.Weight);
+    return atus.Count == 0 ? double.NaN : atus.WeightedAverage(tu => tu.Value, tu => tu.Weight);
   }
 }

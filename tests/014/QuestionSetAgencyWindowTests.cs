@@ -29,7 +29,7 @@ namespace Eldevia.Tests.P014
         static QuestionSetAgencyWindowTests()
         {
             if (Environment.GetEnvironmentVariable("XDG_DATA_HOME") == null)
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "qsaw-data"));
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "QuestionSetAgencyWindowTests_" + Guid.NewGuid().ToString("N")));
         }
 
         /// <summary>

@@ -14,12 +14,16 @@ internal record DirectoryOptions
    public string ForPackaging { get; set; }
 
    /// <summary>
-   /// Null or empty folders fall back to the user's Desktop. If no Desktop path is found, the
-   /// folders stay empty.
+   /// Null or empty folders fall back to the user's Desktop (or home folder where a Desktop path
+   /// names no folder). If no Desktop path is found, the folders stay empty.
    /// </summary>
    internal void SetDefaultIfNeeded()
    {
       string desktopPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+      // Mono returns the Desktop path even where no such folder exists, and its file dialogs
+      // refuse to work in a missing folder: the user's home folder stands in for it.
+      if (!string.IsNullOrEmpty(desktopPath) && !Directory.Exists(desktopPath))
+         desktopPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
       if (string.IsNullOrEmpty(ForDatasets))
          ForDatasets = desktopPath;

@@ -66,7 +66,8 @@ public static class LanguageUtils
         return lang switch
         {
             Language.Unknown => CultureInfo.InvariantCulture,
-            Language.Asturian => CultureInfo.GetCultureInfo("ast"),
+            // Mono has no "ast" culture; there Spanish, whose number format Asturian shares, stands in.
+            Language.Asturian => CultureInfo.GetCultures(CultureTypes.AllCultures).FirstOrDefault(ci => ci.Name == "ast") ?? CultureInfo.GetCultureInfo("es"),
             Language.Catalan => CultureInfo.GetCultureInfo("ca"),
             Language.English => CultureInfo.GetCultureInfo("en"),
             Language.Galician => CultureInfo.GetCultureInfo("gl"),

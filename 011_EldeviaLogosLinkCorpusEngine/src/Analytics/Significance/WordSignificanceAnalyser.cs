@@ -14,7 +14,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Significance;
 /// Scores non-stop words by TF·IDF across the active documents and rates each document's salience
 /// relative to the corpus averages.
 /// </summary>
-public class WordSignificanceAnalyser : DatasetAnalyser<Corpus>
+public class WordSignificanceAnalyser : CorpusAnalyser
 {
     private int m_iMaxWordCount;
     private bool m_bIncludeNumbers;

@@ -26,11 +26,10 @@ internal partial class PageAnalyserReadability : PageAnalyserCorpus
 		if (m_ana.Status != AnalyserStatus.FinishedSuccess)
 			return;
 
-		// A record is looked up for every active document before the LabelCount filter, so each
-		// active document needs an entry even if it is then dropped. Documents with no labels are
-		// left out of both the list and the charts.
+		// A record is looked up for every active document before the LabelCount filter; documents
+		// with no record in a language, or with no labels, are left out of both the list and the charts.
 		var kvpsUniversal = m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveDocuments).Cast<Document>()
-									.Select(doc => (doc, m_ana.UniversalReadabilityByDocument[doc])).Where(esp => esp.doc.AllLabels.Count > 0)
+									.Select(doc => (doc, m_ana.UniversalReadabilityByDocument.TryGetValue(doc, out var rec) ? rec : null)).Where(esp => esp.Item2 != null && esp.doc.AllLabels.Count > 0)
 									.Select(esp => new KeyValuePair<Document, UniversalReadabilityRecord>(esp.doc, esp.Item2)).ToList();
 
 		// Batching the updates means the list redraws once rather than after each added row.
@@ -85,7 +84,7 @@ internal partial class PageAnalyserReadability : PageAnalyserCorpus
 
 		// Asturian
 		var kvpsAsturian = m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveDocuments).Cast<Document>()
-									.Select(doc => (doc, m_ana.AsturianReadabilityByDocument[doc])).Where(esp => esp.doc.AllLabels.Count > 0)
+									.Select(doc => (doc, m_ana.AsturianReadabilityByDocument.TryGetValue(doc, out var rec) ? rec : null)).Where(esp => esp.Item2 != null && esp.doc.AllLabels.Count > 0)
 									.Select(esp => new KeyValuePair<Document, AsturianReadabilityRecord>(esp.doc, esp.Item2)).ToList();
 		lvAsturian.BeginUpdate();
 		lvAsturian.ClearEntities();
@@ -95,7 +94,7 @@ internal partial class PageAnalyserReadability : PageAnalyserCorpus
 
 		// Catalan
 		var kvpsCatalan = m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveDocuments).Cast<Document>()
-									.Select(doc => (doc, m_ana.CatalanReadabilityByDocument[doc])).Where(esp => esp.doc.AllLabels.Count > 0)
+									.Select(doc => (doc, m_ana.CatalanReadabilityByDocument.TryGetValue(doc, out var rec) ? rec : null)).Where(esp => esp.Item2 != null && esp.doc.AllLabels.Count > 0)
 									.Select(esp => new KeyValuePair<Document, CatalanReadabilityRecord>(esp.doc, esp.Item2)).ToList();
 		lvCatalan.BeginUpdate();
 		lvCatalan.ClearEntities();
@@ -105,7 +104,7 @@ internal partial class PageAnalyserReadability : PageAnalyserCorpus
 
 		// English
 		var kvpsEnglish = m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveDocuments).Cast<Document>()
-									.Select(doc => (doc, m_ana.EnglishReadabilityByDocument[doc])).Where(esp => esp.doc.AllLabels.Count > 0)
+									.Select(doc => (doc, m_ana.EnglishReadabilityByDocument.TryGetValue(doc, out var rec) ? rec : null)).Where(esp => esp.Item2 != null && esp.doc.AllLabels.Count > 0)
 									.Select(esp => new KeyValuePair<Document, EnglishReadabilityRecord>(esp.doc, esp.Item2)).ToList();
 		lvEnglish.BeginUpdate();
 		lvEnglish.ClearEntities();
@@ -146,7 +145,7 @@ internal partial class PageAnalyserReadability : PageAnalyserCorpus
 
 		// Galician
 		var kvpsGalician = m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveDocuments).Cast<Document>()
-									.Select(doc => (doc, m_ana.GalicianReadabilityByDocument[doc])).Where(esp => esp.doc.AllLabels.Count > 0)
+									.Select(doc => (doc, m_ana.GalicianReadabilityByDocument.TryGetValue(doc, out var rec) ? rec : null)).Where(esp => esp.Item2 != null && esp.doc.AllLabels.Count > 0)
 									.Select(esp => new KeyValuePair<Document, GalicianReadabilityRecord>(esp.doc, esp.Item2)).ToList();
 		lvGalician.BeginUpdate();
 		lvGalician.ClearEntities();
@@ -156,8 +155,8 @@ internal partial class PageAnalyserReadability : PageAnalyserCorpus
 
 		// Spanish
 		var kvpsSpanish = m_lcor.SortCorpusElements(m_lcor.Corpus.ActiveDocuments).Cast<Document>()
-									.Select(doc => (doc, (SpanishReadabilityRecord?)m_ana.SpanishReadabilityByDocument[doc]))
-									.Where(esp => esp.doc.AllLabels.Count > 0)
+									.Select(doc => (doc, m_ana.SpanishReadabilityByDocument.TryGetValue(doc, out var rec) ? rec : null))
+									.Where(esp => esp.Item2 != null && esp.doc.AllLabels.Count > 0)
 									.Select(esp => new KeyValuePair<Document, SpanishReadabilityRecord?>(esp.doc, esp.Item2)).ToList();
 		lvSpanish.BeginUpdate();
 		lvSpanish.ClearEntities();
