@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraCharts: a chart control keeps the series, points, diagram, axes,
-// titles and annotations that the code sets, and draws only its titles; its image export writes a
-// plain image of the control.
+// titles and annotations that the code sets, and draws them plainly (titles, bars, lines, areas,
+// points, bubbles, doughnut rings, axis labels, constant lines and a legend); its image export
+// writes a plain image of the control.
 using System.Collections;
 using System.ComponentModel;
 using DevExpress.Drawing;
@@ -33,11 +34,13 @@ namespace DevExpress.XtraCharts
         private readonly List<T> m_items = [];
         internal int Count => m_items.Count;
         public T this[int index] => m_items[index];
+        /// <summary>Called when items are added or removed, so a chart shows its new data.</summary>
+        internal Action Changed;
         public void Add(T item) => Insert(m_items.Count, item);
         public void AddRange(IEnumerable<T> items) { foreach(T item in items.ToList()) Add(item); }
-        public virtual void Insert(int index, T item) => m_items.Insert(index, item);
-        public void Remove(T item) => m_items.Remove(item);
-        public void Clear() => m_items.Clear();
+        public virtual void Insert(int index, T item) { m_items.Insert(index, item); Changed?.Invoke(); }
+        public void Remove(T item) { m_items.Remove(item); Changed?.Invoke(); }
+        public void Clear() { m_items.Clear(); Changed?.Invoke(); }
         public int IndexOf(T item) => m_items.IndexOf(item);
         public IEnumerator<T> GetEnumerator() => m_items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -275,7 +278,12 @@ namespace DevExpress.XtraCharts
         public int SeriesID { get; set; }
         public SeriesPointCollection Points { get; private set; } = new();
         public object Tag { get; set; }
-        internal ChartControl Chart { get; set; }
+        internal ChartControl Chart
+        {
+            get => m_cha;
+            set { m_cha = value; Points.Changed = () => m_cha?.DataChanged(); }
+        }
+        private ChartControl m_cha;
 
         /// <summary>A copy with its own view, label and points, not yet in a chart.</summary>
         public object Clone()
@@ -293,7 +301,7 @@ namespace DevExpress.XtraCharts
     public class SeriesCollection : ChartCollection<Series>
     {
         private readonly ChartControl m_cha;
-        internal SeriesCollection(ChartControl cha) { m_cha = cha; }
+        internal SeriesCollection(ChartControl cha) { m_cha = cha; Changed = cha.DataChanged; }
 
         public Series this[string name] => this.FirstOrDefault(se => se.Name == name);
 
@@ -528,10 +536,11 @@ namespace DevExpress.XtraCharts
         public DrawOptions SeriesDrawOptions { get; }
     }
 
-    /// <summary>Draws a control's titles and writes plain images of it, for charts and heatmaps.</summary>
+    /// <summary>Draws a control's titles, labels and legend and writes plain images of it, for charts and heatmaps.</summary>
     internal static class ChartRendering
     {
-        internal static void DrawTitles(Graphics g, Control c, IEnumerable<Title> tis)
+        /// <summary>Draws the titles from the top down and returns the height they take.</summary>
+        internal static float DrawTitles(Graphics g, Control c, IEnumerable<Title> tis)
         {
             float y = 4;
             foreach(Title ti in tis.Where(ti => ti.Visibility != DefaultBoolean.False))
@@ -548,6 +557,91 @@ namespace DevExpress.XtraCharts
                 g.DrawString(ti.Text, f, br, x, y);
                 y += sz.Height + 2;
             }
+            return y;
+        }
+
+        /// <summary>One line of text in a box, cut with an ellipsis when it does not fit.</summary>
+        internal static void DrawText(Graphics g, string text, Font f, Color color, RectangleF rc, StringAlignment horz, StringAlignment vert)
+        {
+            using StringFormat sf = new() { Alignment = horz, LineAlignment = vert, Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap };
+            using SolidBrush br = new(color);
+            g.DrawString(text, f, br, rc, sf);
+        }
+
+        /// <summary>Draws the legend's colour boxes and texts in rows at the bottom (or the top) of the area,
+        /// and returns the area that is left.</summary>
+        internal static RectangleF DrawLegend(Graphics g, Control c, Legend leg, RectangleF rc, IList<(string Text, Color Color)> items)
+        {
+            if(leg.Visibility == DefaultBoolean.False || items.Count == 0)
+                return rc;
+            using Font f = new(c.Font.FontFamily, 8.25F);
+            float fh = f.GetHeight(g) + 4;
+            float[] widths = items.Select(it => Math.Min(g.MeasureString(it.Text, f).Width, rc.Width / 2) + 26).ToArray();
+            List<List<int>> rows = [[]];
+            float x = 0;
+            for(int i = 0; i < items.Count; i++)
+            {
+                if(x + widths[i] > rc.Width && rows[rows.Count - 1].Count > 0)
+                {
+                    rows.Add([]);
+                    x = 0;
+                }
+                rows[rows.Count - 1].Add(i);
+                x += widths[i];
+            }
+            // At most a third of the area goes to the legend; rows beyond that are left out.
+            rows = rows.Take(Math.Max(1, (int)(rc.Height / 3 / fh))).ToList();
+            float height = rows.Count * fh;
+            bool top = leg.AlignmentVertical == LegendAlignmentVertical.TopOutside;
+            float y = top ? rc.Top : rc.Bottom - height;
+            foreach(List<int> row in rows)
+            {
+                x = rc.Left + (rc.Width - row.Sum(i => widths[i])) / 2;
+                foreach(int i in row)
+                {
+                    using(SolidBrush br = new(items[i].Color))
+                        g.FillRectangle(br, x, y + (fh - 10) / 2, 10, 10);
+                    DrawText(g, items[i].Text, f, c.ForeColor, new RectangleF(x + 14, y, widths[i] - 20, fh), StringAlignment.Near, StringAlignment.Center);
+                    x += widths[i];
+                }
+                y += fh;
+            }
+            return top ? RectangleF.FromLTRB(rc.Left, rc.Top + height + 4, rc.Right, rc.Bottom) : RectangleF.FromLTRB(rc.Left, rc.Top, rc.Right, rc.Bottom - height - 4);
+        }
+
+        /// <summary>A number that an argument or axis value stands for: numbers and time spans (as seconds); else null.</summary>
+        internal static double? ToNumber(object o) => o switch
+        {
+            null or string or DateTime or bool => null,
+            TimeSpan ts => ts.TotalSeconds,
+            IConvertible cv => cv.ToDouble(System.Globalization.CultureInfo.InvariantCulture),
+            _ => null,
+        };
+
+        /// <summary>Short text for an axis or label value.</summary>
+        internal static string FormatNumber(double d) => d.ToString("G4");
+
+        /// <summary>A value through a pattern such as "{V:0.00%}"; short text when there is none or it does not fit.</summary>
+        internal static string FormatValue(string pattern, double d)
+        {
+            if(string.IsNullOrEmpty(pattern) || !pattern.Contains("{V"))
+                return FormatNumber(d);
+            try { return string.Format(pattern.Replace("{V", "{0"), d); }
+            catch(FormatException) { return FormatNumber(d); }
+        }
+
+        /// <summary>A round step (1, 2 or 5 times a power of ten) that cuts the span into about five parts.</summary>
+        internal static double RoundStep(double span)
+        {
+            double raw = span / 5, mag = Math.Pow(10, Math.Floor(Math.Log10(raw)));
+            return new[] { 1, 2, 5, 10 }.Select(m => m * mag).First(st => st >= raw * (1 - 1e-9));
+        }
+
+        /// <summary>The multiples of the round step from low to high.</summary>
+        internal static double[] Ticks(double low, double high)
+        {
+            double step = RoundStep(high - low), first = Math.Ceiling(low / step - 1e-9) * step;
+            return Enumerable.Range(0, 12).Select(i => first + i * step).Where(t => t <= high + step * 1e-9).ToArray();
         }
 
         internal static void ExportToImage(Control c, string filePath, DXImageFormat format)
@@ -570,13 +664,23 @@ namespace DevExpress.XtraCharts
         }
     }
 
-    /// <summary>A chart: the series, diagram and titles that the code sets. It draws its titles.</summary>
+    /// <summary>A chart: the series, diagram and titles that the code sets. It draws its titles, its legend
+    /// and its series plainly: doughnut series as rings of slices, the others on an argument axis and a
+    /// value axis per Y axis that their views name.</summary>
     public class ChartControl : Control, ISupportInitialize
     {
         public ChartControl()
         {
             Series = new SeriesCollection(this);
             DoubleBuffered = true;
+            ResizeRedraw = true;
+        }
+
+        /// <summary>Repaints the chart when its series or points change on the window's thread.</summary>
+        internal void DataChanged()
+        {
+            if(IsHandleCreated && !InvokeRequired)
+                Invalidate();
         }
 
         public SeriesCollection Series { get; }
@@ -614,14 +718,350 @@ namespace DevExpress.XtraCharts
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            ChartRendering.DrawTitles(e.Graphics, this, Titles);
-            if(CustomDrawSeries == null)
-                return;
-            foreach(Series se in Series.Where(se => se.Visible))
+            Graphics g = e.Graphics;
+            float top = ChartRendering.DrawTitles(g, this, Titles);
+            List<Series> ses = Series.Where(se => se.Visible).ToList();
+            // The handlers may change the options (such as a marker's border colour) before the series are drawn.
+            Dictionary<Series, DrawOptions> dicOptions = [];
+            foreach(Series se in ses)
             {
-                DrawOptions dro = se.View is PointSeriesView ? new PointDrawOptions() : new DrawOptions();
-                CustomDrawSeries(this, new CustomDrawSeriesEventArgs(se, dro));
+                dicOptions[se] = se.View is PointSeriesView ? new PointDrawOptions() : new DrawOptions();
+                CustomDrawSeries?.Invoke(this, new CustomDrawSeriesEventArgs(se, dicOptions[se]));
             }
+            Palette pal = PaletteRepository[PaletteName];
+            List<Series> sesPie = ses.Where(se => se.View is NestedDoughnutSeriesView).ToList();
+            // A pie's legend names the points; an XY chart's legend names the series.
+            List<(string, Color)> items = sesPie.Count > 0
+                ? sesPie.SelectMany(se => se.Points.Select((sp, i) => (Convert.ToString(sp.Argument), sp.Color.IsEmpty ? pal[i].Color : sp.Color))).GroupBy(it => it.Item1).Select(grp => grp.First()).ToList()
+                : ses.Where(se => se.ShowInLegend && se.Name.Length > 0).Select(se => (se.Name, SeriesColor(se, pal))).ToList();
+            RectangleF rc = RectangleF.FromLTRB(4, top + 4, Width - 4, Height - 4);
+            rc = ChartRendering.DrawLegend(g, this, Legend, rc, items);
+            if(rc.Width < 20 || rc.Height < 20 || !ses.Any(se => se.Points.Count > 0))
+                return;
+            if(sesPie.Count > 0)
+                DrawDoughnuts(g, rc, sesPie, pal);
+            else
+                DrawXY(g, rc, ses, pal, dicOptions);
+        }
+
+        private Color SeriesColor(Series se, Palette pal) => se.View?.Color.IsEmpty == false ? se.View.Color : pal[Math.Max(0, Series.IndexOf(se))].Color;
+
+        /// <summary>Rings from the outside in, one per series, each split into slices by its points' values; the middle stays empty.</summary>
+        private void DrawDoughnuts(Graphics g, RectangleF rc, List<Series> ses, Palette pal)
+        {
+            float d = Math.Min(rc.Width, rc.Height) - 8;
+            RectangleF rcOuter = new(rc.Left + (rc.Width - d) / 2, rc.Top + (rc.Height - d) / 2, d, d);
+            float ring = d * 0.3F / ses.Count;
+            g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            using Pen penEdge = new(BackColor, 1);
+            for(int i = 0; i < ses.Count; i++)
+            {
+                RectangleF rcRing = RectangleF.Inflate(rcOuter, -i * ring, -i * ring);
+                double total = ses[i].Points.Sum(sp => sp.Values.Length > 0 ? Math.Max(0, sp.Values[0]) : 0);
+                if(total <= 0)
+                    continue;
+                float angle = -90 + ((NestedDoughnutSeriesView)ses[i].View).Rotation;
+                for(int j = 0; j < ses[i].Points.Count; j++)
+                {
+                    SeriesPoint sp = ses[i].Points[j];
+                    float sweep = (float)((sp.Values.Length > 0 ? Math.Max(0, sp.Values[0]) : 0) / total * 360);
+                    using(SolidBrush br = new(sp.Color.IsEmpty ? pal[j].Color : sp.Color))
+                        g.FillPie(br, rcRing.X, rcRing.Y, rcRing.Width, rcRing.Height, angle, sweep);
+                    g.DrawPie(penEdge, rcRing.X, rcRing.Y, rcRing.Width, rcRing.Height, angle, sweep);
+                    angle += sweep;
+                }
+            }
+            using SolidBrush brHole = new(BackColor);
+            RectangleF rcHole = RectangleF.Inflate(rcOuter, -ses.Count * ring, -ses.Count * ring);
+            g.FillEllipse(brHole, rcHole);
+        }
+
+        /// <summary>The span that one value axis shows; a logarithmic axis keeps the logarithms.</summary>
+        private sealed class ValueScale
+        {
+            internal ValueScale(AxisY axis) { Axis = axis; }
+            internal AxisY Axis { get; }
+            internal double Low { get; set; } = double.MaxValue;
+            internal double High { get; set; } = double.MinValue;
+            internal double Scaled(double v) => Axis.Logarithmic ? Math.Log10(Math.Max(v, 1e-12)) : v;
+            internal double Fraction(double v) => (Scaled(v) - Low) / (High - Low);
+
+            internal void Include(double v)
+            {
+                if(double.IsNaN(v) || double.IsInfinity(v) || (Axis.Logarithmic && v <= 0))
+                    return;
+                Low = Math.Min(Low, Scaled(v));
+                High = Math.Max(High, Scaled(v));
+            }
+
+            /// <summary>The data's range widened to round steps, unless the axis sets its ends (its visual range before its whole range).</summary>
+            internal void Finish()
+            {
+                AxisRange ar = !Axis.VisualRange.Auto ? Axis.VisualRange : !Axis.WholeRange.Auto ? Axis.WholeRange : null;
+                double? min = ar == null ? null : ToNumber(ar.MinValue) ?? ToNumber(ar.MinValueSerializable);
+                double? max = ar == null ? null : ToNumber(ar.MaxValue) ?? ToNumber(ar.MaxValueSerializable);
+                if(Low > High)
+                    (Low, High) = (0, 1);
+                if(High - Low < 1e-12)
+                    (Low, High) = (Low - 1, High + 1);
+                double step = ChartRendering.RoundStep(High - Low);
+                Low = Math.Floor(Low / step + 1e-9) * step;
+                High = Math.Ceiling(High / step - 1e-9) * step;
+                if(min != null && !(Axis.Logarithmic && min <= 0))
+                    Low = Scaled(min.Value);
+                if(max != null)
+                    High = Scaled(max.Value);
+                if(High - Low < 1e-12)
+                    (Low, High) = (Low - 1, High + 1);
+            }
+        }
+
+        /// <summary>A number from a value or from its invariant text.</summary>
+        private static double? ToNumber(object o) => o is string str
+            ? double.TryParse(str, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double d) ? d : null
+            : ChartRendering.ToNumber(o);
+
+        /// <summary>Bars (side by side, or from the first to the second value for range bars), stacked areas, lines,
+        /// points and bubbles; the arguments run along the bottom (up the left side when the diagram is rotated).</summary>
+        private void DrawXY(Graphics g, RectangleF rc, List<Series> ses, Palette pal, Dictionary<Series, DrawOptions> dicOptions)
+        {
+            XYDiagram xyd = Diagram as XYDiagram;
+            AxisX axx = xyd?.AxisX ?? new AxisX();
+            AxisY axyPrimary = xyd?.AxisY ?? new AxisY();
+            bool rotated = xyd?.Rotated == true;
+            using Font f = (Font)axx.Label.DXFont ?? new Font(Font.FontFamily, 8.25F);
+            float fh = f.GetHeight(g);
+
+            // Arguments: numbers on a numerical or time span scale, else categories in the order they first come.
+            List<SeriesPoint> pts = ses.SelectMany(se => se.Points).ToList();
+            bool numeric = ses.Any(se => se.ArgumentScaleType != ScaleType.Qualitative) && pts.All(sp => ChartRendering.ToNumber(sp.Argument) != null);
+            Dictionary<string, int> dicCategories = [];
+            if(!numeric)
+                foreach(string str in pts.Select(sp => Convert.ToString(sp.Argument)))
+                    if(!dicCategories.ContainsKey(str))
+                        dicCategories.Add(str, dicCategories.Count);
+            double Arg(SeriesPoint sp) => numeric ? ChartRendering.ToNumber(sp.Argument).Value : dicCategories[Convert.ToString(sp.Argument)];
+            double[] args = pts.Select(Arg).Distinct().OrderBy(a => a).ToArray();
+            double slot = 1;
+            for(int i = 1; i < args.Length; i++)
+                slot = i == 1 ? args[1] - args[0] : Math.Min(slot, args[i] - args[i - 1]);
+            // Bar widths are in argument units; the ends leave room for half a slot or half a bar.
+            double margin = Math.Max(slot, ses.Select(se => (se.View as BarSeriesView)?.BarWidth ?? 0).DefaultIfEmpty(0).Max() * 1.2) / 2;
+            double argLow = args.Length > 0 ? args[0] - margin : 0, argHigh = args.Length > 0 ? args[args.Length - 1] + margin : 1;
+            if(numeric && !axx.WholeRange.Auto)
+            {
+                argLow = ToNumber(axx.WholeRange.MinValue) ?? ToNumber(axx.WholeRange.MinValueSerializable) ?? argLow;
+                argHigh = ToNumber(axx.WholeRange.MaxValue) ?? ToNumber(axx.WholeRange.MaxValueSerializable) ?? argHigh;
+            }
+            if(argHigh - argLow < 1e-12)
+                (argLow, argHigh) = (argLow - 1, argHigh + 1);
+
+            // Value axes: the one that each view names. Stacked areas add up per argument; bars start at zero.
+            Dictionary<AxisY, ValueScale> dicScales = [];
+            ValueScale ScaleOf(Series se) => dicScales.TryGetValue((se.View as XYDiagramSeriesViewBase)?.AxisY ?? axyPrimary, out ValueScale vs) ? vs : dicScales[axyPrimary];
+            dicScales[axyPrimary] = new ValueScale(axyPrimary);
+            foreach(Series se in ses)
+            {
+                AxisY axy = (se.View as XYDiagramSeriesViewBase)?.AxisY ?? axyPrimary;
+                if(!dicScales.ContainsKey(axy))
+                    dicScales[axy] = new ValueScale(axy);
+            }
+            Dictionary<SeriesPoint, (double From, double To)> dicSpans = [];
+            Dictionary<(ValueScale, double), double> dicStacks = [];
+            foreach(Series se in ses)
+            {
+                ValueScale vs = ScaleOf(se);
+                foreach(SeriesPoint sp in se.Points.Where(sp => sp.Values.Length > 0 && sp.Values.All(v => !double.IsNaN(v) && !double.IsInfinity(v))))
+                {
+                    double v = sp.Values[0];
+                    double stack = se.View is StackedAreaSeriesView && dicStacks.TryGetValue((vs, Arg(sp)), out double b) ? b : 0;
+                    (double, double) span = se.View switch
+                    {
+                        OverlappedRangeBarSeriesView when sp.Values.Length > 1 => (v, sp.Values[1]),
+                        BarSeriesView => (0, v),
+                        StackedAreaSeriesView => (stack, stack + v),
+                        _ => (v, v),
+                    };
+                    if(se.View is StackedAreaSeriesView)
+                        dicStacks[(vs, Arg(sp))] = span.Item2;
+                    dicSpans[sp] = span;
+                    vs.Include(span.Item1);
+                    vs.Include(span.Item2);
+                }
+            }
+            foreach(ValueScale vs in dicScales.Values)
+                vs.Finish();
+            ValueScale vsPrimary = dicScales[axyPrimary];
+            ValueScale vsSecondary = dicScales.Values.FirstOrDefault(vs => vs != vsPrimary && ses.Any(se => ScaleOf(se) == vs && se.Points.Count > 0));
+
+            // Room for the labels: value labels beside (or below) the plot, argument labels below (or beside) it.
+            (double Scaled, string Text)[] ValueTicks(ValueScale vs) => ChartRendering.Ticks(vs.Low, vs.High).Select(t => (t, ChartRendering.FormatValue(vs.Axis.Label.TextPattern, vs.Axis.Logarithmic ? Math.Pow(10, t) : t))).ToArray();
+            (double Arg, string Text)[] argLabels = numeric ? ChartRendering.Ticks(argLow, argHigh).Select(t => (t, ChartRendering.FormatNumber(t))).ToArray() : dicCategories.Select(kvp => ((double)kvp.Value, kvp.Key)).ToArray();
+            float widthValues = ValueTicks(vsPrimary).Select(ti => g.MeasureString(ti.Text, f).Width).DefaultIfEmpty(0).Max() + 6;
+            float widthSecondary = vsSecondary == null ? 8 : ValueTicks(vsSecondary).Select(ti => g.MeasureString(ti.Text, f).Width).DefaultIfEmpty(0).Max() + 6;
+            float widthArgs = Math.Min(argLabels.Select(al => g.MeasureString(al.Text, f).Width).DefaultIfEmpty(0).Max() + 6, rc.Width * 0.35F);
+            RectangleF plot = rotated
+                ? RectangleF.FromLTRB(rc.Left + widthArgs, rc.Top + (vsSecondary == null ? 6 : fh + 6), rc.Right - 12, rc.Bottom - fh - 6)
+                : RectangleF.FromLTRB(rc.Left + widthValues, rc.Top + (ses.Any(se => se.LabelsVisibility == DefaultBoolean.True) ? fh + 6 : 6), rc.Right - widthSecondary, rc.Bottom - fh - 6);
+            if(plot.Width < 10 || plot.Height < 10)
+                return;
+            float argLength = rotated ? plot.Height : plot.Width;
+            PointF Map(double arg, double fraction)
+            {
+                double fa = (arg - argLow) / (argHigh - argLow);
+                if(axx.Reverse)
+                    fa = 1 - fa;
+                return rotated
+                    ? new PointF(plot.Left + (float)(fraction * plot.Width), plot.Bottom - (float)(fa * plot.Height))
+                    : new PointF(plot.Left + (float)(fa * plot.Width), plot.Bottom - (float)(fraction * plot.Height));
+            }
+            RectangleF Box(PointF p1, PointF p2) => RectangleF.FromLTRB(Math.Min(p1.X, p2.X), Math.Min(p1.Y, p2.Y), Math.Max(p1.X, p2.X), Math.Max(p1.Y, p2.Y));
+
+            // Grid lines and labels of the value axes, then the argument labels and the axis lines.
+            using Pen penGrid = new(Color.Gainsboro);
+            void ValueLabels(ValueScale vs, bool primary)
+            {
+                foreach((double scaled, string text) in ValueTicks(vs))
+                {
+                    PointF p = Map(argLow, (scaled - vs.Low) / (vs.High - vs.Low));
+                    if(primary)
+                    {
+                        if(rotated)
+                            g.DrawLine(penGrid, p.X, plot.Top, p.X, plot.Bottom);
+                        else
+                            g.DrawLine(penGrid, plot.Left, p.Y, plot.Right, p.Y);
+                    }
+                    if(vs.Axis.Visibility == DefaultBoolean.False)
+                        continue;
+                    if(rotated)
+                        ChartRendering.DrawText(g, text, f, ForeColor, new RectangleF(p.X - 40, primary ? plot.Bottom + 2 : plot.Top - fh - 2, 80, fh), StringAlignment.Center, StringAlignment.Near);
+                    else
+                        ChartRendering.DrawText(g, text, f, ForeColor, primary ? RectangleF.FromLTRB(rc.Left, p.Y - fh / 2, plot.Left - 3, p.Y + fh / 2) : RectangleF.FromLTRB(plot.Right + 3, p.Y - fh / 2, rc.Right, p.Y + fh / 2), primary ? StringAlignment.Far : StringAlignment.Near, StringAlignment.Center);
+                }
+            }
+            ValueLabels(vsPrimary, true);
+            if(vsSecondary != null)
+                ValueLabels(vsSecondary, false);
+            if(axx.Visibility != DefaultBoolean.False)
+            {
+                // Categories: every step-th one, so that the labels do not run into each other.
+                double gap = numeric && argLabels.Length > 1 ? argLabels[1].Arg - argLabels[0].Arg : 1;
+                float space = (float)(argLength * gap / (argHigh - argLow));
+                float need = rotated ? fh : Math.Min(argLabels.Select(al => g.MeasureString(al.Text, f).Width).DefaultIfEmpty(0).Max(), 120) + 4;
+                int step = Math.Max(1, (int)Math.Ceiling(need / Math.Max(space, 1)));
+                for(int i = 0; i < argLabels.Length; i += step)
+                {
+                    PointF p = Map(argLabels[i].Arg, 0);
+                    RectangleF rcLabel = rotated ? RectangleF.FromLTRB(rc.Left, p.Y - fh / 2, plot.Left - 3, p.Y + fh / 2) : new RectangleF(p.X - space * step / 2, plot.Bottom + 2, space * step, fh);
+                    ChartRendering.DrawText(g, argLabels[i].Text, f, ForeColor, rcLabel, rotated ? StringAlignment.Far : StringAlignment.Center, StringAlignment.Center);
+                }
+            }
+            g.DrawLine(Pens.Gray, plot.Left, plot.Bottom, plot.Right, plot.Bottom);
+            g.DrawLine(Pens.Gray, plot.Left, plot.Top, plot.Left, plot.Bottom);
+
+            // The series, in their order: each bar view gets its own place beside the others within an argument's slot.
+            g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            g.SetClip(RectangleF.Inflate(plot, 2, 2));
+            List<Series> sesSideBySide = ses.Where(se => se.View is BarSeriesView and not OverlappedRangeBarSeriesView).ToList();
+            foreach(Series se in ses)
+            {
+                ValueScale vs = ScaleOf(se);
+                Color col = SeriesColor(se, pal);
+                List<SeriesPoint> spsSorted = se.Points.Where(dicSpans.ContainsKey).OrderBy(Arg).ToList();
+                PointF Top(SeriesPoint sp) => Map(Arg(sp), vs.Fraction(dicSpans[sp].To));
+                double Base(double v) => vs.Axis.Logarithmic && v <= 0 ? 0 : vs.Fraction(v);
+                switch(se.View)
+                {
+                    case BarSeriesView bsv:
+                        double width = bsv.BarWidth, offset = 0;
+                        if(se.View is not OverlappedRangeBarSeriesView && sesSideBySide.Count > 1)
+                        {
+                            width /= sesSideBySide.Count;
+                            offset = (sesSideBySide.IndexOf(se) - (sesSideBySide.Count - 1) / 2.0) * width;
+                        }
+                        foreach(SeriesPoint sp in spsSorted)
+                        {
+                            double arg = Arg(sp) + offset;
+                            using SolidBrush br = new(sp.Color.IsEmpty ? col : sp.Color);
+                            RectangleF rcBar = Box(Map(arg - width / 2, Base(dicSpans[sp].From)), Map(arg + width / 2, vs.Fraction(dicSpans[sp].To)));
+                            g.FillRectangle(br, rcBar.X, rcBar.Y, Math.Max(1, rcBar.Width), Math.Max(1, rcBar.Height));
+                        }
+                        break;
+                    case StackedAreaSeriesView:
+                        if(spsSorted.Count == 1)
+                            using(Pen pen = new(col, 4))
+                                g.DrawLine(pen, Map(Arg(spsSorted[0]), Base(dicSpans[spsSorted[0]].From)), Top(spsSorted[0]));
+                        if(spsSorted.Count < 2)
+                            break;
+                        PointF[] ptsArea = spsSorted.Select(Top).Concat(spsSorted.AsEnumerable().Reverse().Select(sp => Map(Arg(sp), Base(dicSpans[sp].From)))).ToArray();
+                        using(SolidBrush br = new(Color.FromArgb(200, col)))
+                            g.FillPolygon(br, ptsArea);
+                        break;
+                    case LineSeriesView lsv:
+                        using(Pen pen = new(col, 2) { DashStyle = lsv.LineStyle.DashStyle == DashStyle.Dash ? System.Drawing.Drawing2D.DashStyle.Dash : System.Drawing.Drawing2D.DashStyle.Solid })
+                        {
+                            if(spsSorted.Count > 1)
+                                g.DrawLines(pen, spsSorted.Select(Top).ToArray());
+                        }
+                        using(SolidBrush br = new(col))
+                            foreach(PointF p in spsSorted.Select(Top))
+                                g.FillEllipse(br, p.X - 2.5F, p.Y - 2.5F, 5, 5);
+                        break;
+                    case BubbleSeriesView bbv:
+                        double weightMax = spsSorted.Select(sp => sp.Values.Length > 1 ? sp.Values[1] : 1).DefaultIfEmpty(1).Max();
+                        float sizeMax = Math.Min(Math.Max((float)(bbv.MaxSize * slot / (argHigh - argLow) * argLength), 8), 60);
+                        foreach(SeriesPoint sp in spsSorted)
+                        {
+                            double weight = sp.Values.Length > 1 ? sp.Values[1] : 1;
+                            float size = (float)(sizeMax * (bbv.MinSize + (bbv.MaxSize - bbv.MinSize) * Math.Sqrt(Math.Max(0, weight) / Math.Max(weightMax, 1e-12))) / bbv.MaxSize);
+                            PointF p = Top(sp);
+                            using SolidBrush br = new(Color.FromArgb(255 - bbv.Transparency, sp.Color.IsEmpty ? col : sp.Color));
+                            g.FillEllipse(br, p.X - size / 2, p.Y - size / 2, size, size);
+                        }
+                        break;
+                    case PointSeriesView psv:
+                        Color colBorder = (dicOptions[se] as PointDrawOptions)?.Marker.BorderColor ?? Color.Empty;
+                        float r = psv.PointMarkerOptions.Size / 2F;
+                        foreach(SeriesPoint sp in spsSorted)
+                        {
+                            PointF p = Top(sp);
+                            PointF[] diamond = [new(p.X, p.Y - r), new(p.X + r, p.Y), new(p.X, p.Y + r), new(p.X - r, p.Y)];
+                            using SolidBrush br = new(sp.Color.IsEmpty ? col : sp.Color);
+                            g.FillPolygon(br, diamond);
+                            if(!colBorder.IsEmpty)
+                                using(Pen pen = new(colBorder))
+                                    g.DrawPolygon(pen, diamond);
+                        }
+                        break;
+                }
+                if(se.LabelsVisibility != DefaultBoolean.True)
+                    continue;
+                // Labels may stand out of the plot.
+                g.ResetClip();
+                foreach(SeriesPoint sp in spsSorted)
+                {
+                    PointF p = Top(sp);
+                    ChartRendering.DrawText(g, ChartRendering.FormatNumber(sp.Values[0]), f, ForeColor, rotated ? new RectangleF(p.X + 2, p.Y - fh / 2, 60, fh) : new RectangleF(p.X - 30, p.Y - fh - 1, 60, fh), rotated ? StringAlignment.Near : StringAlignment.Center, StringAlignment.Center);
+                }
+                g.SetClip(RectangleF.Inflate(plot, 2, 2));
+            }
+            g.ResetClip();
+
+            // Constant lines of the value axes, dashed across the plot, with their titles.
+            foreach(ValueScale vs in dicScales.Values)
+                foreach(ConstantLine cl in vs.Axis.ConstantLines)
+                {
+                    if(ToNumber(cl.AxisValue) is not double v)
+                        continue;
+                    PointF p1 = Map(argLow, vs.Fraction(v)), p2 = Map(argHigh, vs.Fraction(v));
+                    if(!RectangleF.Inflate(plot, 1, 1).Contains(p1))
+                        continue;
+                    Color col = cl.Color.IsEmpty ? Color.DimGray : cl.Color;
+                    using(Pen pen = new(col) { DashStyle = System.Drawing.Drawing2D.DashStyle.Dash })
+                        g.DrawLine(pen, p1, p2);
+                    if(cl.Title.Visibility != DefaultBoolean.False && cl.Title.Text.Length > 0)
+                        ChartRendering.DrawText(g, cl.Title.Text, f, col, rotated ? new RectangleF(p1.X + 2, plot.Top, 200, fh) : new RectangleF(plot.Right - 200, p1.Y - fh, 198, fh), rotated ? StringAlignment.Near : StringAlignment.Far, StringAlignment.Far);
+                }
         }
     }
 }
