@@ -97,7 +97,7 @@ namespace DevExpress.XtraCharts.Heatmap
         {
             int ny = vals.GetLength(0), nx = vals.GetLength(1);
             string[] xs = Names(DataAdapter.XArguments, nx), ys = Names(DataAdapter.YArguments, ny);
-            using Font f = new(Font.FontFamily, 8.25F);
+            using Font f = new(Font.Name, 8.25F);
             float fh = f.GetHeight(g);
             float widthYs = Math.Min(ys.Max(str => g.MeasureString(str, f).Width) + 6, rc.Width * 0.3F);
             RectangleF plot = RectangleF.FromLTRB(rc.Left + widthYs, rc.Top, rc.Right, rc.Bottom - fh - 4);

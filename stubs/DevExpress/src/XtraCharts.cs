@@ -574,7 +574,7 @@ namespace DevExpress.XtraCharts
         {
             if(leg.Visibility == DefaultBoolean.False || items.Count == 0)
                 return rc;
-            using Font f = new(c.Font.FontFamily, 8.25F);
+            using Font f = new(c.Font.Name, 8.25F);
             float fh = f.GetHeight(g) + 4;
             float[] widths = items.Select(it => Math.Min(g.MeasureString(it.Text, f).Width, rc.Width / 2) + 26).ToArray();
             List<List<int>> rows = [[]];
@@ -829,7 +829,7 @@ namespace DevExpress.XtraCharts
             AxisX axx = xyd?.AxisX ?? new AxisX();
             AxisY axyPrimary = xyd?.AxisY ?? new AxisY();
             bool rotated = xyd?.Rotated == true;
-            using Font f = (Font)axx.Label.DXFont ?? new Font(Font.FontFamily, 8.25F);
+            using Font f = (Font)axx.Label.DXFont ?? new Font(Font.Name, 8.25F);
             float fh = f.GetHeight(g);
 
             // Arguments: numbers on a numerical or time span scale, else categories in the order they first come.
