@@ -408,7 +408,16 @@ public class BetterTreeView : TreeView
 			return;
 			}
 
+		const int WM_DESTROY = 0x0002;
+
+		// Under Mono the selection is lost with the handle: it is kept so that a dialog's caller still
+		// reads it after the dialog has closed.
+		var tnoSelected = SelectedNode;
+
 		base.WndProc(ref m);
+
+		if ((m.Msg == WM_DESTROY) && !IsHandleCreated)
+			{ SelectedNode = tnoSelected; }
 		}
 
 	protected override CreateParams CreateParams
