@@ -82,6 +82,22 @@ public class ConvertTests
     }
 
     [Fact]
+    public void Corpus_WhoseRootFolderIdIsTheNewRootsId_KeepsItsDocumentsInTheirFolders()
+    {
+        // 5 is also the id that the new corpus gives its own root folder.
+        string strSource = Sample.CorpusFolder(iRoot: 5, bRootDocument: true);
+        string strTarget = Path.Combine(Sample.NewFolder(), "corpus - converted");
+        using var wnd = Sample.Window();
+
+        Sample.Call(wnd, "ConvertCorpus", strSource, strTarget);
+
+        Assert.False(Sample.Log(wnd).Contains("***Error"), Sample.Log(wnd));
+        Folder fo = CorpusPersister.LoadCorpus(strTarget, Sample.User, AccessMode.ReadOnly)!.Dataset.RootFolder;
+        Assert.Equal(("root", "Notes"), (fo.Description, fo.AllDocuments.Single().Title));
+        Assert.Equal(("Texts", "Debate"), (fo.SubFolders.Single().Name, fo.SubFolders.Single().AllDocuments.Single().Title));
+    }
+
+    [Fact]
     public void Convert_WithEmptySource_IsRefusedWithItsMessage()
     {
         using var wnd = Sample.Window();

@@ -82,16 +82,20 @@ internal static class Sample
 
     static string Options(string strName, string strItems, int iCount) => $"\"{strName}\":{{{A("OptionItems", strItems, iCount)}}}";
 
-    internal static string CorpusDatabase() =>
+    static string Doc(int iId, int iFolder, string strTitle, string strText, string strModel) =>
+        $"{{\"Id\":{iId},\"InclusionDate\":\"2020-01-02T00:00:00\",\"Folder\":{iFolder},\"Language\":\"English\",\"Title\":\"{strTitle}\",\"PublicationDate\":\"2019!Y\",\"Kind\":null,\"SourceId\":\"\",\"SourceDetails\":\"\",\"SourceURL\":\"\",\"SourceDOI\":\"\",\"Description\":\"\",\"CustomValues\":" + Custom("ValueSet") + ","
+        + $"\"Labels\":[4],\"Topics\":[9],\"Authors\":[6],\"TextFile\":{{\"FileName\":{strText}}},\"SourceFile\":{{\"FileName\":null}},\"ArgumentationModelFile\":{{\"FileName\":{strModel}}}}}";
+
+    /// <summary>iRoot is the id of the folder without a parent; bRootDocument adds a document "Notes" in it.</summary>
+    internal static string CorpusDatabase(int iRoot = 2, bool bRootDocument = false) =>
         $"{{\"LogosLinkInfo\":{{\"PersistentFormatRevision\":9}},\"Corpus\":{{\"Guid\":\"{Guid.NewGuid()}\",\"Name\":\"Old corpus\",\"Description\":\"\",\"LastAssignedId\":21,\"EditTime\":\"00:30:00\","
         + "\"OptionLists\":{" + Options("Genders", "{\"Id\":21,\"Name\":\"Female\"}", 1) + "," + Options("Countries", "", 0) + "," + Options("DocumentKinds", "", 0) + "," + Options("DocumentReferenceKinds", "", 0) + "},"
         + $"\"CustomProperties\":{{\"Author\":{Custom("PropertySet")},\"Document\":{Custom("PropertySet")}}},\"EmbeddedOntology\":null,"
-        + A("Folders", "{\"Id\":2,\"Parent\":null,\"Name\":\"Root\",\"Description\":\"root\"},{\"Id\":3,\"Parent\":2,\"Name\":\"Texts\",\"Description\":\"\"}", 2) + ","
+        + A("Folders", $"{{\"Id\":{iRoot},\"Parent\":null,\"Name\":\"Root\",\"Description\":\"root\"}},{{\"Id\":3,\"Parent\":{iRoot},\"Name\":\"Texts\",\"Description\":\"\"}}", 2) + ","
         + A("Labels", "{\"Id\":4,\"Name\":\"Important\",\"Description\":\"\"}", 1) + ","
-        + A("Topics", "{\"Id\":5,\"Parent\":null,\"Name\":\"Pets\",\"Description\":\"\",\"EmbeddedOntology\":null}", 1) + ","
+        + A("Topics", "{\"Id\":9,\"Parent\":null,\"Name\":\"Pets\",\"Description\":\"\",\"EmbeddedOntology\":null}", 1) + ","
         + A("Authors", "{\"Id\":6,\"GivenName\":\"Ann\",\"FamilyName\":\"Lee\",\"Gender\":21,\"DateOfBirth\":\"1980!Y\",\"Organization\":\"\",\"Country\":null,\"URL\":\"\",\"Nickname\":\"\",\"Description\":\"\",\"CustomValues\":" + Custom("ValueSet") + "}", 1) + ","
-        + A("Documents", "{\"Id\":7,\"InclusionDate\":\"2020-01-02T00:00:00\",\"Folder\":3,\"Language\":\"English\",\"Title\":\"Debate\",\"PublicationDate\":\"2019!Y\",\"Kind\":null,\"SourceId\":\"\",\"SourceDetails\":\"\",\"SourceURL\":\"\",\"SourceDOI\":\"\",\"Description\":\"\",\"CustomValues\":" + Custom("ValueSet") + ","
-                         + "\"Labels\":[4],\"Topics\":[5],\"Authors\":[6],\"TextFile\":{\"FileName\":\"debate.txt\"},\"SourceFile\":{\"FileName\":null},\"ArgumentationModelFile\":{\"FileName\":\"debate.llm\"}}", 1) + ","
+        + A("Documents", Doc(7, 3, "Debate", "\"debate.txt\"", "\"debate.llm\"") + (bRootDocument ? "," + Doc(10, iRoot, "Notes", "null", "null") : ""), bRootDocument ? 2 : 1) + ","
         + A("DocumentReferences", "", 0) + "," + A("ManualDocumentCollections", "{\"Id\":8,\"Name\":\"Mine\",\"Description\":\"\",\"Documents\":[7]}", 1) + "," + A("SmartDocumentCollections", "", 0) + "}}";
 
     internal static string NewFolder()
@@ -110,12 +114,12 @@ internal static class Sample
     }
 
     /// <summary>An old corpus folder: its database, a text file and the document's old model.</summary>
-    internal static string CorpusFolder()
+    internal static string CorpusFolder(int iRoot = 2, bool bRootDocument = false)
     {
         string strFolder = NewFolder();
         Write(strFolder, "Texts/debate.txt", Text);
         Write(strFolder, "Texts/debate.llm", ArgumentationModel());
-        return Write(strFolder, "CorpusDatabase.llc", CorpusDatabase());
+        return Write(strFolder, "CorpusDatabase.llc", CorpusDatabase(iRoot, bRootDocument));
     }
 
     /// <summary>The main window with analyst options set and automatic pair-up, not shown.</summary>

@@ -122,7 +122,6 @@ internal class OldCorpusSerializer : JsonSerializer
 			{
 				ReadStartObject();
 				var iId = ReadPropertyValue<int>("Id");
-            iId = FixIdForNew(iId, cor, tusMessages);
             var iqParentId = ReadPropertyValue<int?>("Parent");
             iqParentId = FixIdForReference(iqParentId);
 				var strName = ReadPropertyValue<string>("Name");
@@ -133,6 +132,7 @@ internal class OldCorpusSerializer : JsonSerializer
 				// root folder.
 				if (iqParentId != null)
 				{
+					iId = FixIdForNew(iId, cor, tusMessages);
 					var parent = cor.AllFolders.Contains(iqParentId.Value)
 						? cor.AllFolders[iqParentId.Value] : cor.RootFolder;
 					var folder = cor.LoadFolder(iId, strName, parent);
