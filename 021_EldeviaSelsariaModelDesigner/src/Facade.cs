@@ -190,7 +190,8 @@ namespace Eldevia.Selsaria.ModelDesigner
             // and the application keeps running.
             foreach (var wnd in UIHelpers.ModelWindows)
             {
-                if (!FileCloseModel(wnd))
+                wnd.Close();
+                if (!wnd.IsDisposed)
                     return false;
             }
 

@@ -971,7 +971,7 @@ namespace Eldevia.Selsaria.ModelDesigner
 
     private void miFileClose_Click (object sender, EventArgs e)
     {
-      OnFileClose();
+      Close();
     }
 
     private void miModelProperties_Click (object sender, EventArgs e)

@@ -252,6 +252,23 @@ namespace Eldevia.Tests.P021
         }
 
         [Fact]
+        public void ClosingOrExitingAChangedModelAsksOnce()
+        {
+            Ui.Run(() => {
+                var wnd = NewTypeModel("Unsaved");
+                Assert.True(wnd.IsDirty);
+                // Exit asks once for each changed model; Cancel on the last keeps it open and stops Exit.
+                foreach (var wndEach in UIHelpers.ModelWindows.Where(w => w.IsDirty))
+                    Ui.Dismiss(wndEach == wnd ? DialogResult.Cancel : DialogResult.No);
+                Ui.Click(Ui.Main, "miFileExit");
+                Assert.Equal(new WndModelBase[] { wnd }, UIHelpers.ModelWindows);
+                Ui.Dismiss(DialogResult.No);
+                Ui.Click(wnd, "miFileClose");
+                Assert.DoesNotContain(wnd, Ui.Main.MdiChildren);
+            });
+        }
+
+        [Fact]
         public void ValueDialogFollowsTheDataTypeOfTheAttribute()
         {
             var tmo = ModelManager.CreateTypeModel("Types", VersionInfo.OneZeroZeroZero);
