@@ -1051,7 +1051,6 @@ internal class StatsReportComposer
 
         rb.AppendDataInteger ("Element count", aymsta.AgencyModelElementCount);
         rb.AppendLine ("  by kind:");
-        rb.AppendDataPercent ("    Speakers", aymsta.SpeakerCount, aymsta.AgencyModelElementCount, 1);
         rb.AppendDataPercent ("    Entities", aymsta.EntityCount, aymsta.AgencyModelElementCount, 1);
         rb.AppendDataPercent ("    Responses", aymsta.ResponseCount, aymsta.AgencyModelElementCount, 1);
         rb.AppendDataDecimal ("  rate per hour", aymsta.RateAgencyModelElementsPerHour);

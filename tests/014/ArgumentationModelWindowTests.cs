@@ -200,6 +200,23 @@ namespace Eldevia.Tests.P014
             finally { Close(wnd); }
         }
 
+        [Fact]
+        public void NewTransitionOpensWithTwoSelectedLocutionsAndMakesTheTransition()
+        {
+            var wnd = NewParsedModel(false);
+            try
+            {
+                var locs = Model(wnd).Locutions.ToList();
+                // Parsing linked the locutions in turn: the link into the second one is deleted first.
+                locs[1].IncomingTransition!.Delete();
+                Transition? tra = null;
+                Assert.Empty(Drive(() => tra = wnd.DoInsertNewTransition(locs[0], new[] { locs[1] }), Ok));
+                Assert.Same(locs[0], tra!.InitialLocution);
+                Assert.Equal(new[] { locs[1] }, tra.FinalLocutions);
+            }
+            finally { Close(wnd); }
+        }
+
         // Answers Mono's save file dialog with a full path.
         private static void SaveAs(Form frm, string strPath)
         {

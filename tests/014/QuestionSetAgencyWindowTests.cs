@@ -89,6 +89,34 @@ namespace Eldevia.Tests.P014
         }
 
         /// <summary>
+        /// A second option list added after a first one opens its own item editor, so its items go
+        /// into it and not into the first list.
+        /// </summary>
+        [Fact]
+        public void SecondOptionListGetsItsOwnItems()
+        {
+            var wndsBefore = UiUtils.DatasetWindows.ToList();
+            try
+            {
+                var wnd = NewQuestionSetWindow("Lists");
+                var steps = new List<(string, Action<Form>)>();
+                foreach (var (strList, strItem) in new[] { ("Colours", "Red"), ("Sizes", "Large") })
+                    steps.AddRange(new (string, Action<Form>)[] {
+                        ("DlgManageOptionLists", f => PressTool(f, "tsbuAddNew")),
+                        ("DlgOptionList", f => { Set(f, "txName", strList); Press(f, "buOk"); }),
+                        ("DlgOptionList", f => PressTool(f, "tsbuAddNew")),
+                        ("DlgOptionItem", f => { Set(f, "txName", strItem); Press(f, "buOk"); }),
+                        ("DlgOptionList", f => Press(f, "buOk")) });
+                steps.Add(("DlgManageOptionLists", f => f.Close()));
+                Run(() => Click(wnd, "bbuHomeCustomiseOptionLists_ItemClick"), steps.ToArray());
+
+                Assert.Equal(new[] { "Colours: Red", "Sizes: Large" }, wnd.LoadedQuestionSet.QuestionSet.OptionLists
+                    .Select(opl => opl.Name + ": " + string.Join(", ", opl.Items.Select(opi => opi.Name))).OrderBy(s => s));
+            }
+            finally { CloseNewWindows(wndsBefore); }
+        }
+
+        /// <summary>
         /// An agency model takes in the question set (merged into its embedded one), records two
         /// speakers' responses through the response page's part editors, is saved as .lly and
         /// reopened with the same responses.
@@ -162,6 +190,57 @@ namespace Eldevia.Tests.P014
                         || ctls.OfType<DevExpress.XtraTreeList.TreeList>().Any(tl => tl.Nodes.Count > 0),
                         strHandler + ": nothing shown");
                 }
+            }
+            finally { CloseNewWindows(wndsBefore); }
+        }
+
+        /// <summary>
+        /// A linked position adherence added to a response part through its editor and the
+        /// position dialog is stored on the part with the chosen position and degree.
+        /// </summary>
+        [Fact]
+        public void LinkedPositionAdherenceIsAddedToAResponsePart()
+        {
+            var wndsBefore = UiUtils.DatasetWindows.ToList();
+            try
+            {
+                var wnd = RecordedAgencyModelWindow();
+                var po = wnd.LoadedAgencyModel.AgencyModel.EmbeddedContext.AddNewTheme("Food").AddNewPosition("Fruit is good");
+                var pg = ((BetterTabControl)Field(wnd, "tabMain")).Pages.Values.OfType<PageResponseProperties>().First();
+                var reped = ((List<ResponsePartEditor>)Field(Field(pg, "redMain"), "m_repeds")).First();
+                Run(() => ((ToolStripButton)Field(Field(reped, "lkpoadLinkedAdherences"), "tsbuEdit")).PerformClick(),
+                    ("DlgEditLinkedPositionAdherences", f => PressTool(f, "tsbuAdd")),
+                    ("DlgLinkedPositionAdherence", f => {
+                        ((BetterTreeView)Field(f, "tvMain")).SetSelectedEntity(po);
+                        ((AdherenceDegreeSelector)Field(f, "adseAdherenceDegree")).Value = AdherenceDegree.StrongSupport;
+                        Press(f, "buOk");
+                    }),
+                    ("DlgEditLinkedPositionAdherences", f => Press(f, "buOk")));
+
+                Assert.Equal(new[] { (po, AdherenceDegree.StrongSupport) }, reped.ResponsePart.LinkedPositionAdherences.Select(ad => (ad.Position, ad.Degree)));
+            }
+            // A refused adherence would be validated again, with its message, as the window closes.
+            finally { Run(() => CloseNewWindows(wndsBefore)); }
+        }
+
+        /// <summary>
+        /// Home > Statistics on an agency model with a speaker but no entities or responses shows
+        /// its report.
+        /// </summary>
+        [Fact]
+        public void StatisticsReportShowsOnAModelWithSpeakersOnly()
+        {
+            var wndsBefore = UiUtils.DatasetWindows.ToList();
+            try
+            {
+                EnsureMainWindow();
+                var wnd = NewAgencyModelWindow("Speakers only", null);
+                Run(() => Click(wnd, "bbuInsertElementsNewSpeaker_ItemClick"),
+                    ("DlgNewSpeaker", f => { Set(f, "txName", "Alice"); Press(f, "buCreate"); }));
+                Click(wnd, "bbuHomeInfoStats_ItemClick");
+
+                var pg = ((BetterTabControl)Field(wnd, "tabMain")).Pages.Values.OfType<Eldevia.LogosLink.Desktop.Pages.PageReport>().Single();
+                Assert.Matches(@"Speaker count:\s+1\b", AllControls(pg).OfType<ReportViewer>().Single().Text);
             }
             finally { CloseNewWindows(wndsBefore); }
         }

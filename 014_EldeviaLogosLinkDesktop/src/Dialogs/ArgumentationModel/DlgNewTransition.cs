@@ -21,7 +21,6 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
       IEnumerable<Locution> locsFinal)
     {
       this.SetUp(larm);
-      this.itpkInitialLocution.SetUp(larm, false, larm.ArgumentationModel.Locutions, locInitial);
       // Final locutions must come after the initial one: initial Index 4 offers 5, 6 and so on.
       // Without an initial locution nothing exceeds int.MaxValue, so the list is empty.
       this.itledFinalLocutions.SetUp(m_larm,
@@ -35,6 +34,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
         loc => m_larm.ArgumentationModelElementToDisplay(loc.Speaker));
       this.itledFinalLocutions.AddColumn<Locution>("Content", 120,
         loc => loc.Content, null, true);
+      this.itpkInitialLocution.SetUp(larm, false, larm.ArgumentationModel.Locutions, locInitial);
       this.LoadFinalLocutions(locsFinal);
       this.wecbType.SetUp(ArgumentationEngine.BetterEnums.TransitionTypeEnum, Properties.Resources.DK_ar_TransitionType);
       // Needed here because earlier calls return early while the type box is still empty.

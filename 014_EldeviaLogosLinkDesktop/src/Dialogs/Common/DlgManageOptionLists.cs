@@ -50,7 +50,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Common
 
         private void SetSelectedOptionLists(IEnumerable<OptionList> opls)
         {
-            this.lvItems.SetSelectedEntities(opls);
+            this.lvItems.SetSelectedEntities(opls, false);
         }
 
         private void ShowData()
