@@ -2316,7 +2316,6 @@ internal class StatsReportComposer
         rb.AppendDataInteger ("Element count", aaymsta.AgencyModelElementCount);
         rb.AppendDataDecimal ("  avg per model", aaymsta.AverageAgencyModelElementsPerModel);
         rb.AppendLine ("  by kind:");
-        rb.AppendDataPercent ("    Speakers", aaymsta.SpeakerCount, aaymsta.AgencyModelElementCount, 1);
         rb.AppendDataPercent ("    Entities", aaymsta.EntityCount, aaymsta.AgencyModelElementCount, 1);
         rb.AppendDataPercent ("    Responses", aaymsta.ResponseCount, aaymsta.AgencyModelElementCount, 1);
         rb.AppendDataDecimal ("  rate per hour", aaymsta.RateAgencyModelElementsPerHour);
