@@ -99,6 +99,7 @@ namespace Eldevia.Tests.P014
         {
             Call(wnd, core is Document ? "lvDocuments_Enter" : "tvElements_Enter", null, EventArgs.Empty);
             wnd.SyncElement(core);
+            Call(wnd, "RefreshUI");
         }
 
         private static string NewTempDir()
@@ -136,7 +137,8 @@ namespace Eldevia.Tests.P014
             if (!wnd.IsDisposed)
             {
                 wnd.LoadedDataset.IsDirty = false;
-                wnd.Close();
+                // Leaving an open property page may set its fields again: a question to save is cancelled.
+                Drive(wnd.Close);
                 wnd.Dispose();
             }
             try { Directory.Delete(Path.GetDirectoryName(strDir), true); } catch (IOException) { }
@@ -368,6 +370,72 @@ namespace Eldevia.Tests.P014
             }
             finally { Close(wnd); }
         }
+        [Fact]
+        public void DocumentAndAuthorPropertyPagesOpenAndAutoTitleFillsTheTitle()
+        {
+            var wnd = NewCorpus();
+            try
+            {
+                Document doc = AddDocumentsFromFiles(wnd)[0];
+                Assert.Empty(InsertNames(wnd, "bbuInsertAuthorsNewAuthors", "Jane Doe"));
+                Select(wnd, doc);
+                Assert.Empty(Drive(() => Click(wnd, "bbuHomeElementProperties")));
+                var page = (Control)wnd.ActivePage;
+                Assert.Equal("PageDocumentProperties", page.GetType().Name);
+                Find(page, "txTitle").Text = "";
+                ((Button)Find(page, "buAutoTitle")).PerformClick();
+                Assert.Equal("Budget", Find(page, "txTitle").Text);
+
+                Call(wnd, "SetOrganiseMode", CorpusOrganiseMode.ByAuthor);
+                Select(wnd, Corpus(wnd).AllAuthors.Single());
+                Assert.Empty(Drive(() => Click(wnd, "bbuHomeElementProperties")));
+                Assert.Equal("PageAuthorProperties", wnd.ActivePage.GetType().Name);
+            }
+            finally { Close(wnd); }
+        }
+
+        [Fact]
+        public void DocumentMovesWithItsFilesToTheChosenFolder()
+        {
+            var wnd = NewCorpus();
+            try
+            {
+                Document doc = AddDocumentsFromFiles(wnd)[0];
+                Assert.Empty(InsertNames(wnd, "bbuInsertFoldersNewFolders", "Economy"));
+                Folder fo = Corpus(wnd).RootFolder.SubFolders.Single();
+                Select(wnd, doc);
+                Assert.Empty(Drive(() => Click(wnd, "bbuHomeElementMove"), frm =>
+                {
+                    var tv = (TreeView)Find(frm, "tvMain");
+                    tv.SelectedNode = tv.Nodes.Find(fo.Key, true).Single();
+                    Ok(frm);
+                }));
+                Assert.Same(fo, doc.Folder);
+                Assert.True(File.Exists(Path.Combine(fo.FullPath, "Budget.pdf")));
+            }
+            finally { Close(wnd); }
+        }
+
+        [Fact]
+        public void SubtractLeavesTheDocumentsOfTheTargetThatAreNotInTheOthers()
+        {
+            var wnd = NewCorpus();
+            try
+            {
+                var docs = AddDocumentsFromFiles(wnd);
+                ManualCollection colA = Corpus(wnd).AddNewManualCollection("A"), colB = Corpus(wnd).AddNewManualCollection("B");
+                colA.AddDocuments(new[] { docs[0], docs[2] });
+                colB.AddDocuments(new[] { docs[2], docs[1] });
+                Click(wnd, "bbuCorpusCollectionsManage");
+                var page = (Control)wnd.ActivePage;
+                Call(page, "SetSelectedCollections", (object)new Collection[] { colB, colA });
+                Assert.Empty(Drive(() => ((ToolStripButton)Field(page, "tsbuOpSubtract")).PerformClick(),
+                    frm => frm.DialogResult = DialogResult.OK));
+                Assert.Equal(new[] { docs[0] }, colA.Documents);
+            }
+            finally { Close(wnd); }
+        }
+
         [Fact]
         public void PackageExportedAndImportedAsNewCorpusHoldsTheSameDocuments()
         {

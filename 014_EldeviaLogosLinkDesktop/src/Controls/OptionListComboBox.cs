@@ -19,7 +19,7 @@ namespace Eldevia.LogosLink.Desktop.Controls
         internal void SetUp(OptionList opl)
         {
             base.SetUp(
-                (IEnumerable<OptionItem>)UiUtils.SortItems(opl.Items),
+                UiUtils.SortItems(opl.Items).Cast<OptionItem>(),
                 opi => opi.Name);
         }
 

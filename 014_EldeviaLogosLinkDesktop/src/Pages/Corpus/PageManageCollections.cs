@@ -833,7 +833,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			{
 				if((col_right is ManualCollection) || (col_right is SmartCollection))
 				{
-					col_right.AggregateIntersection(cols_left);
+					col_right.AggregateDifference(cols_left);
 				}
 				else
 				{
