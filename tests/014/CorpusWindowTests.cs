@@ -370,6 +370,7 @@ namespace Eldevia.Tests.P014
             }
             finally { Close(wnd); }
         }
+
         [Fact]
         public void DocumentAndAuthorPropertyPagesOpenAndAutoTitleFillsTheTitle()
         {
