@@ -462,12 +462,10 @@ public class BetterTreeView : TreeView
 
 	protected override void OnMouseDown(MouseEventArgs e)
 		{
-		// With no selection or a folder selected, the flag keeps its previous value and the
-		// MouseDown event is not raised.
-		if ((SelectedNode == null) || m_hshFolderNodes.Contains(SelectedNode))
-			{ return; }
-
-		m_bDoubleClick = (e.Clicks >= 2);
+		// With no selection or a folder selected, the flag keeps its previous value. The base call
+		// is always made: under Mono it is what selects the clicked node.
+		if ((SelectedNode != null) && !m_hshFolderNodes.Contains(SelectedNode))
+			{ m_bDoubleClick = (e.Clicks >= 2); }
 
 		base.OnMouseDown(e);
 		}

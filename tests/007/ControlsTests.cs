@@ -25,6 +25,17 @@ namespace Eldevia.Tests.P007
         public void ClickHeader(int iColumn) => OnColumnClick(new ColumnClickEventArgs(iColumn));
     }
 
+    // Clicks a point the way the tree view's own mouse handling receives it.
+    internal class ClickableTreeView : BetterTreeView
+    {
+        public void Click(System.Drawing.Point pt)
+        {
+            var e = new MouseEventArgs(MouseButtons.Left, 1, pt.X, pt.Y, 0);
+            OnMouseDown(e);
+            OnMouseUp(e);
+        }
+    }
+
     public class ControlsTests
     {
         private static readonly Person Ann = new("Ann", 30), Bob = new("Bob", 4), Cid = new("Cid", 12);
@@ -142,6 +153,19 @@ namespace Eldevia.Tests.P007
             tv.RemoveEntity(Bob);
             tv.RemoveFolder("f");
             Assert.Equal(new[] { "ANN", "CID" }, tv.Nodes.Cast<TreeNode>().Select(tno => tno.Text));
+        }
+
+        [Fact]
+        public void TreeViewSelectsTheClickedEntityWhileAFolderIsSelected()
+        {
+            var tv = Hosted(new ClickableTreeView());
+            tv.PrepareForEntities<Person>(funcGetKey: p => p.Name);
+            tv.SelectedNode = tv.AddFolder("f", "Folder");
+            var tnoAnn = tv.AddEntity(Ann);
+
+            tv.Click(new System.Drawing.Point(tnoAnn.Bounds.X + 2, tnoAnn.Bounds.Y + 2));
+
+            Assert.Same(Ann, tv.GetSelectedEntity<Person>());
         }
 
         private static BetterTabPageContent Page(string strKey)

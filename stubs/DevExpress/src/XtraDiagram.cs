@@ -1,7 +1,8 @@
 // Stand-in for DevExpress.XtraDiagram and DevExpress.Diagram.Core: a diagram control keeps the
 // shapes, containers, images and connectors that the code adds, draws their outlines, texts and
-// connecting lines, and selects the item that is clicked. It keeps the items' drawing order, scrolls,
-// lays items out in rows along their connectors and writes a plain PNG image of the diagram.
+// connecting lines, and selects the item that is clicked (Ctrl+click adds it to the selection). It keeps
+// the items' drawing order, scrolls, lays items out in rows along their connectors and writes a plain PNG
+// image of the diagram.
 using System.Collections;
 using System.ComponentModel;
 using DevExpress.Diagram.Core;
@@ -578,7 +579,10 @@ namespace DevExpress.XtraDiagram
             DiagramItem di = CalcHitItem(e.Location);
             while(di?.ParentItem is DiagramContainer dc && !dc.ItemsCanSelect)
                 di = dc;
-            SelectItems(di == null ? [] : [di]);
+            if(di != null && (ModifierKeys & Keys.Control) != 0)
+                SelectItem(di, ModifySelectionMode.AddToSelection);
+            else
+                SelectItems(di == null ? [] : [di]);
         }
 
         protected override void OnPaint(PaintEventArgs e)
