@@ -579,7 +579,8 @@ namespace DevExpress.XtraDiagram
             DiagramItem di = CalcHitItem(e.Location);
             while(di?.ParentItem is DiagramContainer dc && !dc.ItemsCanSelect)
                 di = dc;
-            if(di != null && (ModifierKeys & Keys.Control) != 0)
+            // Ctrl+click adds to the selection; a right click on a selected item keeps the selection.
+            if(di != null && ((ModifierKeys & Keys.Control) != 0 || (e.Button == MouseButtons.Right && m_disSelected.Contains(di))))
                 SelectItem(di, ModifySelectionMode.AddToSelection);
             else
                 SelectItems(di == null ? [] : [di]);
