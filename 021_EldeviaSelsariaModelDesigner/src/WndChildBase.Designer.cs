@@ -18,6 +18,8 @@ namespace Eldevia.Selsaria.ModelDesigner
         #region designed methods
             protected override void Dispose(bool disposing)
             {
+                if (disposing)
+                    RevertMenuMerge();
                 if (disposing && (components != null))
                 {
                     components.Dispose();

@@ -34,11 +34,11 @@ namespace Eldevia.Selsaria.ModelDesigner
         /// <summary>
         /// Takes this window's menus out of the main window's menu. Mono, unlike .NET, leaves a
         /// closed MDI child's menus merged there; the next child that is activated merges its own.
+        /// Called from Dispose while the menu strip still holds its items: a model window is
+        /// disposed by the Close that its FormClosing handler calls, before FormClosed is raised.
         /// </summary>
-        protected override void OnFormClosed(FormClosedEventArgs e)
+        private void RevertMenuMerge()
         {
-            base.OnFormClosed(e);
-            // MdiParent is already cleared at this point under Mono, so the main window is used.
             if (UIHelpers.MainWindow?.MainMenuStrip != null && MainMenuStrip != null)
                 ToolStripManager.RevertMerge(UIHelpers.MainWindow.MainMenuStrip, MainMenuStrip);
         }

@@ -269,6 +269,29 @@ namespace Eldevia.Tests.P021
         }
 
         [Fact]
+        public void ClosedModelsLeaveNoItemsInTheMainMenu()
+        {
+            WithFile(".selsaria-tm", strFile => Ui.Run(() => {
+                // The items stayed behind when the last child window closed, so all close first.
+                foreach (var wndEach in Ui.Main.MdiChildren)
+                {
+                    if ((wndEach as WndModelBase)?.IsDirty == true)
+                        Ui.Dismiss(DialogResult.No);
+                    wndEach.Close();
+                }
+                var miFile = (ToolStripMenuItem)Ui.Main.MainMenuStrip.Items["miFile"];
+                var itmsMain = miFile.DropDownItems.Cast<ToolStripItem>().ToList();
+                var wnd = NewTypeModel("Zoo");
+                var wndOther = NewTypeModel("Zoo2");
+                Ui.Dismiss(DialogResult.No);
+                Ui.Click(wndOther, "miFileClose");
+                // The main menu's Save Model now saves Zoo; then Zoo is closed as well.
+                SaveAndClose(wnd, strFile);
+                Assert.Equal(itmsMain, miFile.DropDownItems.Cast<ToolStripItem>());
+            }));
+        }
+
+        [Fact]
         public void ValueDialogFollowsTheDataTypeOfTheAttribute()
         {
             var tmo = ModelManager.CreateTypeModel("Types", VersionInfo.OneZeroZeroZero);
