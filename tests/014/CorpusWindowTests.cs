@@ -407,8 +407,7 @@ namespace Eldevia.Tests.P014
                 Select(wnd, doc);
                 Assert.Empty(Drive(() => Click(wnd, "bbuHomeElementMove"), frm =>
                 {
-                    var tv = (TreeView)Find(frm, "tvMain");
-                    tv.SelectedNode = tv.Nodes.Find(fo.Key, true).Single();
+                    ((Eldevia.Basics.WinForms.Controls.BetterTreeView)Find(frm, "tvMain")).SetSelectedEntity(fo);
                     Ok(frm);
                 }));
                 Assert.Same(fo, doc.Folder);
