@@ -672,10 +672,16 @@ namespace Eldevia.Basics.Infrastructure
             // The open handle shares read access only, so the writer is closed first to let
             // File.Delete remove the file.
             CloseLogFile();
-            File.Delete(Options.LogFileName);
-            // Append mode on the deleted name starts a fresh empty file. The clear line then goes
-            // through MayLogMessage, so it appears only when the System level passes.
-            OpenLogFile();
+            try
+            {
+                File.Delete(Options.LogFileName);
+            }
+            finally
+            {
+                // Append mode on the deleted name starts a fresh empty file. The clear line then goes
+                // through MayLogMessage, so it appears only when the System level passes.
+                OpenLogFile();
+            }
             MayLogMessage(@"Logger", "Cleared", LogMessageType.Other, LoggingLevel.System);
         }
 
