@@ -52,6 +52,8 @@ namespace Eldevia.LogosLink.TeamEngine
                 foreach (var anSource in tmSource.Analysts)
                 {
                     var anTarget = tmTarget.FindAnalyst(anSource.Identifier);
+                    // A match through a name or e-mail is not the same analyst.
+                    if (anTarget != null && !string.Equals(anTarget.Identifier, anSource.Identifier, StringComparison.OrdinalIgnoreCase)) anTarget = null;
 
                     try
                     {

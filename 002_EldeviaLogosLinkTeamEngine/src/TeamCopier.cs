@@ -36,17 +36,24 @@ namespace Eldevia.LogosLink.TeamEngine;
         public static IReadOnlyList<CopyMessage> Merge(Team tmSource, Team tmTarget, bool bDelete = false)
         {
             List<CopyMessage> cmiMessages = new();
+            HashSet<Analyst> hsMergedTargets = new();
 
             // Merge each source analyst into the target.
             foreach (Analyst anSource in tmSource.Analysts)
             {
-                // FindAnalyst also falls back on names and e-mail, so a source identifier can
-                // match a target analyst through one of those.
+                // FindAnalyst also falls back on names and e-mail, so a match is kept only when
+                // its identifier equals the source identifier, case aside.
                 Analyst? anTarget = tmTarget.FindAnalyst(anSource.Identifier);
+                if (anTarget != null && !string.Equals(anTarget.Identifier, anSource.Identifier,
+                    StringComparison.OrdinalIgnoreCase))
+                {
+                    anTarget = null;
+                }
                 try
                 {
                     anTarget ??= tmTarget.AddNewAnalyst(anSource.Identifier, anSource.GivenName,
                         anSource.FamilyName, anSource.Email);
+                    hsMergedTargets.Add(anTarget);
                     // Properties are assigned one by one. If a uniqueness check fails, the
                     // properties set before it stay changed. Worked time is not copied.
                     anTarget.GivenName = anSource.GivenName;
@@ -65,11 +72,12 @@ namespace Eldevia.LogosLink.TeamEngine;
             // Delete target analysts without sources.
             if (bDelete)
             {
-                // This is a snapshot because Delete removes from the target list. Identifiers are
-                // compared exactly here, case included.
+                // This is a snapshot because Delete removes from the target list. Targets merged
+                // above are kept; other identifiers are compared exactly here, case included.
                 foreach (Analyst anTarget in tmTarget.Analysts.ToList())
                 {
-                    if (!tmSource.Analysts.Any(anSource => anSource.Identifier == anTarget.Identifier))
+                    if (!hsMergedTargets.Contains(anTarget) &&
+                        !tmSource.Analysts.Any(anSource => anSource.Identifier == anTarget.Identifier))
                     {
                         try
                         {

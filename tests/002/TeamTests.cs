@@ -140,6 +140,22 @@ namespace Eldevia.Tests.P002
         }
 
         [Fact]
+        public void MergeMatchesAnalystsByIdentifierOnly()
+        {
+            Team tmSource = new("Source", "tester");
+            Team tmTarget = new("Target", "tester");
+            Analyst anTargetAnn = tmTarget.AddNewAnalyst("Ann", "Lee", "ann@x.org");
+            // The source identifier is the target analyst's given name, not her identifier.
+            tmSource.AddNewAnalyst("ann", "Bob", "Ray", "bob@x.org");
+
+            var msgs = TeamCopier.Merge(tmSource, tmTarget);
+
+            Assert.Empty(msgs);
+            Assert.Equal(("Ann Lee", "ann@x.org"), (anTargetAnn.FullName, anTargetAnn.Email));
+            Assert.Equal(new[] { "Ann Lee", "Bob Ray" }, tmTarget.Analysts.Select(an => an.FullName));
+        }
+
+        [Fact]
         public void MergeWithDeleteRemovesTargetAnalystsWithoutSources()
         {
             Team tmSource = NewTeam("Source");
