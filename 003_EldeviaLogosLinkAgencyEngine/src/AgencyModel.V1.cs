@@ -619,12 +619,14 @@ namespace Eldevia.LogosLink.AgencyEngine
 		public void DeleteAllEntitiesOf(EntityList elOwner)
 		{
 			GetEntitiesOf(elOwner).ToList().ForEach(ey => { ey.Delete(); }); 
+			m_dicEntities.Remove(elOwner);
 		}
 
 		public void DeleteAllEntities()
 		{
 			// No ToList copy is needed here, because Entities already returns a fresh collection.
 			Entities.ForEach(ey => { ey.Delete(); }); 
+			m_dicEntities.Clear();
 		}
 
 		public Response AddNewResponse(Question quTarget)
