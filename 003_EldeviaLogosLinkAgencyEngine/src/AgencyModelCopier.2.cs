@@ -122,10 +122,9 @@ namespace Eldevia.LogosLink.AgencyEngine
             Dictionary<Entity, Entity> dicEntities = new(aymSource.Entities.Count);
             foreach (Entity entSource in aymSource.Entities)
             {
-                // The source entity list is looked up in the source question set by identifier and
-                // assumed present; the target call receives this source list, so a failure here is
-                // caught and reported per entity.
-                EntityList elstSource = aymSource.EmbeddedQuestionSet.FindEntityList(entSource.OwnerEntityList.Identifier)!;
+                // The entity list is looked up in the merged target question set by identifier and
+                // assumed present; a failure here is caught and reported per entity.
+                EntityList elstSource = aymTarget.EmbeddedQuestionSet.FindEntityList(entSource.OwnerEntityList.Identifier)!;
                 try
                 {
                     Entity entTarget = aymTarget.AddNewEntity(elstSource, entSource.Name);
@@ -203,9 +202,17 @@ namespace Eldevia.LogosLink.AgencyEngine
                     Speaker? spObjTarget = repPartSource.ObjectSpeakerScope == null ? null : dicSpeakers.GetValueOrDefault(repPartSource.ObjectSpeakerScope);
                     Agent? agObjTarget = repPartSource.ObjectAgentScope == null ? null : aymTarget.EmbeddedContext?.FindAgent(repPartSource.ObjectAgentScope?.Identifier);
                     // Entities that failed to copy are missing from the map, so the indexer throws
-                    // here, outside the try block, and aborts the whole copy rather than adding a
-                    // message.
-                    List<Entity> enlObjTarget = repPartSource.ObjectEntityScopes.Select(en => dicEntities[en]).ToList();
+                    // here; the part is then reported and skipped.
+                    List<Entity> enlObjTarget;
+                    try
+                    {
+                        enlObjTarget = repPartSource.ObjectEntityScopes.Select(en => dicEntities[en]).ToList();
+                    }
+                    catch (KeyNotFoundException exc)
+                    {
+                        collMessages.Add(new Message(aymSource, repSource, $"The source response part of response {repSource.Key} for scope {repPartSource.ScopeSetText} could not be copied.", exc));
+                        continue;
+                    }
                     // Obtains or creates the target part for this scope set; unmapped speakers and
                     // missing agents become null scopes, so several source parts may land on one
                     // broader target part.

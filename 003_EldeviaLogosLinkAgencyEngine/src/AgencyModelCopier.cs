@@ -175,8 +175,18 @@ public static class AgencyModelCopier
         // Object agent scope
         Agent? agTargetObject = repSource.ObjectAgentScope == null? null: aymTarget.EmbeddedContext?.FindAgent(repSource.ObjectAgentScope?.Identifier);
 
-        // Entity scopes
-        List<Entity> lstTargetEntityScopes = repSource.ObjectEntityScopes.Select(en => dicEntities[en]).ToList();
+        // Entity scopes. An entity that failed to copy above is missing from dicEntities, so the
+        // part is reported and skipped.
+        List<Entity> lstTargetEntityScopes;
+        try
+        {
+          lstTargetEntityScopes = repSource.ObjectEntityScopes.Select(en => dicEntities[en]).ToList();
+        }
+        catch (KeyNotFoundException ex)
+        {
+          lstMessages.Add(new CopyMessage(aymSource, resSource, aymTarget, null, $"The source response part of response {resSource.Key} for scope {repSource.ScopeSetText} could not be copied.", ex));
+          continue;
+        }
 
         // Try to get or create a response part for the scope
         ResponsePart repTarget = resTarget.GetResponsePartForScopeSet(spkTargetSubject, spkTargetObject,  agTargetObject, lstTargetEntityScopes);

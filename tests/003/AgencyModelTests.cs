@@ -131,6 +131,23 @@ namespace Eldevia.Tests.P003
         }
 
         [Fact]
+        public void CopyReportsThePartsOfAnEntityThatCouldNotBeCopied()
+        {
+            // The target already holds River: the source River is reported, and so is the grade part
+            // scoped to it; the rest is copied.
+            AgencyFixture fx = new();
+            AgencyModel aymTarget = new("Target", "tester");
+            QuestionSetCopier.Merge(fx.Questions, aymTarget.EmbeddedQuestionSet, false);
+            aymTarget.AddNewEntity(aymTarget.EmbeddedQuestionSet.FindEntityList("Waters")!, "River");
+
+            var msgs = AgencyModelCopier.Copy(fx.Model, aymTarget, true);
+            Assert.Equal(2, msgs.Count);
+            Assert.Same(fx.Grade.Response, msgs[1].SourceItem);
+            Assert.Equal(4, aymTarget.Responses.Count);
+            Assert.Equal(new[] { "River", "Lake" }, aymTarget.Entities.Select(ey => ey.Name));
+        }
+
+        [Fact]
         public void ContextIsInsertedAndPropagated()
         {
             AgencyFixture fx = new();
