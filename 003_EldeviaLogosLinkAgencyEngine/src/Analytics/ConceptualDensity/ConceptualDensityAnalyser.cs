@@ -87,6 +87,8 @@ namespace Eldevia.LogosLink.AgencyEngine.Analytics.ConceptualDensity
 			}
 		private static void AddTableRowForKind(TextTableBuilder ttb, string strKind, DensityRecord dr, int iDecimalDigits)
 			{
+			if(dr == null)
+				return;
 			ttb.AddFullRow(strKind,
 				DataConversion.Int32ToText(dr.Count),
 				DataConversion.DoubleToText(dr.ConceptsPerSentence, iDecimalDigits),
