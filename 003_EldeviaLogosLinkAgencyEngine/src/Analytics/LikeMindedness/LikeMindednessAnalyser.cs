@@ -516,6 +516,14 @@ namespace Eldevia.LogosLink.AgencyEngine.Analytics.LikeMindedness
 				// agent. The sequence is deferred and is evaluated again at each use below,
 				// including inside the filter on each slice.
 				IEnumerable<Speaker> spsOfAgent = SpeakerPairLikeMindedness.Keys.Where(sp => sp.LinkedAgents.Contains(ag));
+
+				// An agent with fewer than two such speakers has no intra-agent pairs, so it gets
+				// no entry in either intra-agent dictionary.
+				if (spsOfAgent.Count() < 2)
+				{
+					continue;
+				}
+
 				Dictionary<Speaker, LikeMindednessRecord> dicSpeakersIntra = new Dictionary<Speaker, LikeMindednessRecord>();
 
 				foreach (Speaker spk in spsOfAgent)
