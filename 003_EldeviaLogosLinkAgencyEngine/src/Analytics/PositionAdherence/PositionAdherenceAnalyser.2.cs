@@ -341,10 +341,9 @@ namespace Eldevia.LogosLink.AgencyEngine.Analytics.PositionAdherence
 			{
 				foreach (var pars in rep.LinkedPositionAdherences)
 				{
-					// The null-forgiving operator leans on the Agent filter: without it, a part
-					// with no speaker scope reaches this line and throws. LinkedAgents is iterated
-					// directly, so a part whose speaker links to no agent adds no counts anywhere.
-					foreach (var ag in rep.SubjectSpeakerScope!.LinkedAgents)
+					// A part with no speaker scope is treated as linking to no agent. LinkedAgents
+					// is iterated directly, so a part whose speaker links to no agent adds no counts anywhere.
+					foreach (var ag in rep.SubjectSpeakerScope?.LinkedAgents ?? Enumerable.Empty<Agent>())
 					{
 						if (!dicaa.ContainsKey((ag, pars.Position)))
 						{
