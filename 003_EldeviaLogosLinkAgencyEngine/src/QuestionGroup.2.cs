@@ -34,12 +34,21 @@ namespace Eldevia.LogosLink.AgencyEngine
 
         internal QuestionGroup(QuestionSet qstOwner, int iId, string strIdentifier, string strCode, string strName) : base(qstOwner, iId, strIdentifier)
         {
-            // Code and Name are validated against root groups here, because the parent is still
-            // null. AddNewSubQuestionGroup then sets the parent, which checks both again against
-            // the new siblings.
+            // Code and Name are validated against root groups here, because the parent is null.
+            // AddNewSubQuestionGroup uses the constructor below, which validates against the
+            // parent's subgroups before the parent is set.
             Code = strCode;
             Name = strName;
             Description = string.Empty;
+        }
+
+        private QuestionGroup(QuestionSet qstOwner, int iId, string strIdentifier, string strCode, string strName, QuestionGroup qgParent) : base(qstOwner, iId, strIdentifier)
+        {
+            m_qgParent = qgParent;
+            Code = strCode;
+            Name = strName;
+            Description = string.Empty;
+            m_qgParent = null;
         }
 
         // Derived properties for reporting
@@ -195,7 +204,7 @@ namespace Eldevia.LogosLink.AgencyEngine
         {
             // Setting the parent puts the new group into SubGroups and checks Code and Name
             // against its siblings before the creation event is raised.
-            var qgNew = new QuestionGroup(Owner, Owner.GetNewId(), strIdentifier, strCode, strName) { ParentQuestionGroup = this };
+            var qgNew = new QuestionGroup(Owner, Owner.GetNewId(), strIdentifier, strCode, strName, this) { ParentQuestionGroup = this };
             Owner.RaiseItemCreated(qgNew);
             return qgNew;
         }
@@ -372,9 +381,9 @@ namespace Eldevia.LogosLink.AgencyEngine
         #region Item operations
 
         /// <summary>
-        /// The order matters. Questions go first. Subgroups are then reattached while this group
-        /// still has its parent, so they land at that parent's level. This group leaves its sibling
-        /// collection last. Each reattachment checks Code and Name against the new siblings and
+        /// The order matters. Questions go first. This group then leaves its sibling collection,
+        /// and subgroups are reattached while this group still has its parent, so they land at
+        /// that parent's level. Each reattachment checks Code and Name against the new siblings and
         /// throws on a clash.
         /// </summary>
         protected override void DeleteImpl()
@@ -382,9 +391,9 @@ namespace Eldevia.LogosLink.AgencyEngine
             // Delete all questions of this group
             DeleteAllQuestions();
             // Attach all subgroups to the group's parent (i.e., move them one level up)
-            SubGroups.ToList().ForEach(qgSub => qgSub.ParentQuestionGroup = ParentQuestionGroup);
             if (IsRoot) Owner.RootQuestionGroups.Remove(this);
             else ParentQuestionGroup.SubGroups.Remove(this);
+            SubGroups.ToList().ForEach(qgSub => qgSub.ParentQuestionGroup = ParentQuestionGroup);
         }
 
         #endregion // Item operations

@@ -18,14 +18,17 @@ public class QuestionGroup : QuestionSetElement
 
     public OrderedQuestionSetElementCollection<Question> Questions { get; } = new();
 
-    internal QuestionGroup(QuestionSet qstOwner, int iId, string strIdentifier, string strCode, string strName)
+    internal QuestionGroup(QuestionSet qstOwner, int iId, string strIdentifier, string strCode, string strName, QuestionGroup? qgParent = null)
         : base(qstOwner, iId, strIdentifier)
     {
-        // This runs while the parent is still null, so Code and Name are checked against the root
-        // groups.
+        // The future parent is set only while Code and Name are checked, so they are checked
+        // against its subgroups, or against the root groups when there is no parent. The caller
+        // then attaches the group.
+        m_qgParent = qgParent;
         Code = strCode;
         Name = strName;
         Description = string.Empty;
+        m_qgParent = null;
     }
 
     #region hierarchy properties
@@ -217,7 +220,7 @@ public class QuestionGroup : QuestionSetElement
     {
         // Setting the parent in the initializer validates Code and Name against the siblings and
         // adds the group to SubGroups before the creation event is raised.
-        var result = new QuestionGroup(Owner, Owner.GetNewId(), strIdentifier, strCode, strName) { ParentQuestionGroup = this };
+        var result = new QuestionGroup(Owner, Owner.GetNewId(), strIdentifier, strCode, strName, this) { ParentQuestionGroup = this };
         Owner.RaiseItemCreated(result);
         return result;
     }

@@ -424,7 +424,7 @@ namespace Eldevia.LogosLink.AgencyEngine
         internal QuestionGroup LoadQuestionGroup(int iId, string strIdentifier, string strCode, string strName,
             QuestionGroup? qgParent)
         {
-            var qgRet = new QuestionGroup(this, iId, strIdentifier, strCode, strName);
+            var qgRet = new QuestionGroup(this, iId, strIdentifier, strCode, strName, qgParent);
             // A loaded group with a parent is attached through ParentQuestionGroup and is not
             // added to the roots.
             if (qgParent == null)

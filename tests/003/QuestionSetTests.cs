@@ -115,6 +115,29 @@ namespace Eldevia.Tests.P003
         }
 
         [Fact]
+        public void SubgroupCodesAndNamesAreUniqueAmongSiblingsOnly()
+        {
+            // The fixture holds G "General" with subgroup G.S "Details"; a root S "Details" may hold G "General".
+            QuestionSet qs = new AgencyFixture().Questions;
+            QuestionGroup qgRoot = qs.AddNewQuestionGroup("S", "Details");
+            Assert.Equal("S.G", qgRoot.AddNewSubQuestionGroup("G", "General").FullCode);
+            Assert.Throws<DataValidationException>(() => qgRoot.AddNewSubQuestionGroup("G", "Other"));
+
+            string strFile = Path.Combine(Path.GetTempPath(), $"p003-{Guid.NewGuid()}.{QuestionSetPersister.QuestionSetFileExtension}");
+            try
+            {
+                QuestionSetPersister qsp = new("tester");
+                qsp.SaveQuestionSet(qs, null, strFile);
+                QuestionSet qsLoaded = qsp.LoadQuestionSet(strFile).Dataset;
+                Assert.Equal(qs.QuestionGroups.Select(qg => qg.FullCode).OrderBy(s => s), qsLoaded.QuestionGroups.Select(qg => qg.FullCode).OrderBy(s => s));
+            }
+            finally
+            {
+                File.Delete(strFile);
+            }
+        }
+
+        [Fact]
         public void MergeCopiesMissingElementsAndDeletesExtraOnes()
         {
             QuestionSet qsSource = new AgencyFixture().Questions;
