@@ -422,13 +422,19 @@ public class QuestionGroup : QuestionSetElement
 
     protected override void DeleteImpl()
     {
+        foreach (var qgSub in SubGroups)
+        {
+            PropertyValidator.ValidatePropertyStringUnique("Code", qgSub.Code, 1, 8, Owner.RootQuestionGroups.Where(qg => qg != this).Select(qg => qg.Code));
+            PropertyValidator.ValidatePropertyStringUnique("Name", qgSub.Name, 1, 128, Owner.RootQuestionGroups.Where(qg => qg != this).Select(qg => qg.Name));
+        }
         DeleteAllQuestions();
-        // Subgroups are detached to the root level rather than deleted. The list is copied first
-        // because each reassignment removes the subgroup from SubGroups. Each one's Code and Name
-        // must then be unique among the root groups, or the setter throws after this group's
-        // questions are already deleted.
-        SubGroups.ToList().ForEach(qgSub => qgSub.ParentQuestionGroup = null);
+        // Subgroups are detached to the root level rather than deleted, after this group has left
+        // its sibling collection, so they cannot clash with it. The list is copied first because
+        // each reassignment removes the subgroup from SubGroups. Each one's Code and Name must
+        // then be unique among the other root groups, which is checked above before this group's
+        // questions are deleted.
         if (IsRoot) Owner.RootQuestionGroups.Remove(this);
         else ParentQuestionGroup!.SubGroups.Remove(this);
+        SubGroups.ToList().ForEach(qgSub => qgSub.ParentQuestionGroup = null);
     }
 }
