@@ -224,7 +224,7 @@ namespace Eldevia.LogosLink.AgencyEngine
         {
             // ToList makes a copy of the matching entries first, so the dictionary is not changed
             // while it is being enumerated.
-            m_dicParts.Where(kvp => kvp.Value.SubjectSpeakerScope == sp).ToList().
+            m_dicParts.Where(kvp => kvp.Value.SubjectSpeakerScope == sp || kvp.Value.ObjectSpeakerScope == sp).ToList().
                 ForEach(kvp => m_dicParts.Remove(kvp.Key));
             return;
         }
