@@ -186,7 +186,7 @@ public class Response : AgencyModelElement
   {
     // ToList takes a snapshot first, because removing from a dictionary while enumerating it
     // throws.
-    m_dicParts.Where(kvp => kvp.Value.SubjectSpeakerScope == sp).ToList().ForEach(kvp => m_dicParts.Remove(kvp.Key));
+    m_dicParts.Where(kvp => kvp.Value.SubjectSpeakerScope == sp || kvp.Value.ObjectSpeakerScope == sp).ToList().ForEach(kvp => m_dicParts.Remove(kvp.Key));
   }
 
   internal void RemovePartsForScope(Eldevia.LogosLink.ContextEngine.Agent ag)

@@ -88,6 +88,19 @@ namespace Eldevia.Tests.P003
         }
 
         [Fact]
+        public void DeletingASpeakerRemovesItsObjectScopedParts()
+        {
+            AgencyFixture fx = new();
+            fx.Model.DeleteResponse(fx.Opinion.Response.Id);
+            fx.Opinion.HasObjectSpeakerScope = true;
+            Response re = fx.Model.AddNewResponse(fx.Opinion);
+            Assert.Contains(re.ResponseParts, rep => rep.ObjectSpeakerScope == fx.Bob);
+
+            fx.Model.DeleteSpeaker(fx.Bob.Id);
+            Assert.DoesNotContain(re.ResponseParts, rep => rep.SubjectSpeakerScope == fx.Bob || rep.ObjectSpeakerScope == fx.Bob);
+        }
+
+        [Fact]
         public void AgencyModelSavesAndLoadsBackAsLly()
         {
             AgencyFixture fx = new();
