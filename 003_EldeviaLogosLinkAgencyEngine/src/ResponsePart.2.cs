@@ -259,14 +259,17 @@ namespace Eldevia.LogosLink.AgencyEngine
 
     /// <summary>
     /// Deletes all the TextRange objects from the list of supporting text ranges.
-    /// The TextContent is set as read-write.
+    /// When no text range is left in the model, the TextContent is set as read-write.
     /// </summary>
     public void RemoveAllSupportingTextRanges()
     {
       m_trsSupporting.Clear();
-      // Unlocks the text unconditionally, even when other parts of the model still hold supporting
-      // ranges.
-      OwnerResponse.Owner.MakeTextContextReadWrite();
+      // The check is model-wide, so the text stays read-only while any other part still holds a
+      // range.
+      if (!OwnerResponse.Owner.AreThereTextRanges())
+      {
+        OwnerResponse.Owner.MakeTextContextReadWrite();
+      }
     }
 
 
