@@ -142,6 +142,7 @@ public abstract class ResponsePart
   public void RemoveAllSupportingTextRanges()
   {
     m_trsSupporting.Clear();
-    OwnerResponse.Owner.MakeTextContextReadWrite();
+    if(!OwnerResponse.Owner.AreThereTextRanges())
+      OwnerResponse.Owner.MakeTextContextReadWrite();
   }
 }
