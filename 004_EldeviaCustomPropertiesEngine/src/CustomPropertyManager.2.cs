@@ -108,7 +108,7 @@ namespace Eldevia.CustomProperties.Engine
 					// Every loaded assembly is scanned. Platform, library and Eldevia.Basics
 					// namespaces are filtered out, as are types without a namespace,
 					// compiler-generated "<" namespaces, open generics and interfaces.
-					List<Type> tys = AppDomain.CurrentDomain.GetAssemblies().SelectMany(asm => asm.GetTypes())
+					List<Type> tys = AppDomain.CurrentDomain.GetAssemblies().SelectMany(asm => GetLoadableTypes(asm))
 						.Where(ty => !ty.IsGenericTypeDefinition)
 						.Where(ty => ty.Namespace != null)
 						.Where(ty => !ty.Namespace.StartsWith("<"))
@@ -157,6 +157,17 @@ namespace Eldevia.CustomProperties.Engine
 				}
 
 				return m_tysActualSupportedValueTypes;
+			}
+		}
+		private static IEnumerable<Type> GetLoadableTypes(Assembly asm)
+		{
+			try
+			{
+				return asm.GetTypes();
+			}
+			catch (ReflectionTypeLoadException ex)
+			{
+				return ex.Types.OfType<Type>();
 			}
 		}
 		/// <summary>
@@ -371,6 +382,11 @@ namespace Eldevia.CustomProperties.Engine
 
 			return pps;
 		}
+		private bool HasPropertyInHierarchy(Type tyOwner, string strName)
+		{
+			return GetProperties(tyOwner).Contains(strName)
+				|| m_dicProperties.Any(kvp => kvp.Key.IsSubclassOf(tyOwner) && kvp.Value.Contains(strName));
+		}
 		#endregion
 		#region Values general
 		public KeyedCollection<SimpleCustomValue> GetSimpleValues<TOwner>(TOwner ob) where TOwner : ICustomPropertyManaged
@@ -420,7 +436,7 @@ namespace Eldevia.CustomProperties.Engine
 				m_dicProperties.Add(tyOwner, new KeyedCollection<CustomProperty>());
 			// The duplicate check covers ancestor types too, so a derived type cannot shadow an
 			// inherited name.
-			if (GetProperties(tyOwner).Contains(strName))
+			if (HasPropertyInHierarchy(tyOwner, strName))
 				throw new InvalidOperationException(
 						string.Format
 						(
@@ -446,7 +462,7 @@ namespace Eldevia.CustomProperties.Engine
 		{
 			if (!m_dicProperties.ContainsKey(tyOwner))
 				m_dicProperties.Add(tyOwner, new KeyedCollection<CustomProperty>());
-			if (GetProperties(tyOwner).Contains(strName))
+			if (HasPropertyInHierarchy(tyOwner, strName))
 				throw new InvalidOperationException(
 						string.Format
 						(
@@ -470,7 +486,7 @@ namespace Eldevia.CustomProperties.Engine
 			EnsurePropertyTypeIsSupported(tyValue, false);
 			if (!m_dicProperties.ContainsKey(tyOwner))
 				m_dicProperties.Add(tyOwner, new KeyedCollection<CustomProperty>());
-			if (GetProperties(tyOwner).Contains(strName))
+			if (HasPropertyInHierarchy(tyOwner, strName))
 				throw new InvalidOperationException(
 						string.Format
 						(
@@ -649,7 +665,8 @@ namespace Eldevia.CustomProperties.Engine
 			IEnumerable<CustomValue> cvs = m_ser.DeserialiseValues(strData, this, new TOwner[] { ob }, cpmsReferredTo);
 			foreach (CustomValue cv in cvs)
 			{
-				// Add the given value
+				// Add the given value, replacing any existing one
+				m_dicValues[cv.OwnerObject.Key].Remove(cv.AbstractTypeProperty.Name);
 				m_dicValues[cv.OwnerObject.Key].Add(cv.AbstractTypeProperty.Name, cv);
 			}
 		}
@@ -786,11 +803,9 @@ namespace Eldevia.CustomProperties.Engine
 
 			foreach (CustomProperty cp in cps)
 			{
-				// A property already registered under the same owner type and name wins over the
-				// loaded one, which is discarded. Names clashing with an ancestor's property are
-				// not checked here.
-				if (m_dicProperties.ContainsKey(cp.OwnerType)
-					&& m_dicProperties[cp.OwnerType].Contains(cp.Name))
+				// A property already registered under the same name in the owner type or its
+				// hierarchy wins over the loaded one, which is discarded.
+				if (HasPropertyInHierarchy(cp.OwnerType, cp.Name))
 				{
 					// Property with that name has been defined in the owner-class
 					// (or its inheritance hierarchy), presumably because the user
