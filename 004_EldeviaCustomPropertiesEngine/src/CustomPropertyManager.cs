@@ -91,7 +91,7 @@ namespace Eldevia.CustomProperties.Engine
 					// application-defined types remain candidates for the enum and managed-type
 					// expansions below.
 					var l = AppDomain.CurrentDomain.GetAssemblies()
-						.SelectMany(asm => asm.GetTypes())
+						.SelectMany(asm => GetLoadableTypes(asm))
 						.Where(ty_ => !ty_.IsGenericTypeDefinition)
 						.Where(ty_ => (ty_.Namespace != null) && !ty_.Namespace.StartsWith('<')
 						&& !ty_.FullName.StartsWith("System.")
@@ -136,6 +136,21 @@ namespace Eldevia.CustomProperties.Engine
 
 				// Callers receive the cached list itself.
 				return m_tysActualSupportedValueTypes;
+			}
+		}
+
+		/// <summary>
+		/// An assembly with a dependency that cannot be resolved yields the types that did load.
+		/// </summary>
+		private static IEnumerable<Type> GetLoadableTypes(Assembly asm)
+		{
+			try
+			{
+				return asm.GetTypes();
+			}
+			catch (ReflectionTypeLoadException ex)
+			{
+				return ex.Types.Where(ty => ty != null);
 			}
 		}
 
@@ -190,10 +205,10 @@ namespace Eldevia.CustomProperties.Engine
 				m_dicProperties.Add(tyOwner, kc);
 			}
 			// Names already used by the owner type or any of its base types block the new name.
-			// Properties declared on types derived from the owner are not checked. The collection
+			// So do names declared on types derived from the owner. The collection
 			// for the owner type is registered before this check, so it exists even when the check
 			// throws.
-			if (GetProperties(tyOwner).Contains(strName))
+			if (GetProperties(tyOwner).Contains(strName) || IsNameDeclaredOnDerivedType(tyOwner, strName))
 				throw new InvalidOperationException($"Type {GetTypeNameForDisplay(tyOwner)} already has a property named '{strName}'.");
 
 			var cpNew = new SimpleCustomProperty(tyOwner, strName, tyValue);
@@ -257,7 +272,7 @@ namespace Eldevia.CustomProperties.Engine
 				kc = new KeyedCollection<CustomProperty>();
 				m_dicProperties.Add(tyOwner, kc);
 			}
-			if (GetProperties(tyOwner).Contains(strName))
+			if (GetProperties(tyOwner).Contains(strName) || IsNameDeclaredOnDerivedType(tyOwner, strName))
 				throw new InvalidOperationException($"Type {GetTypeNameForDisplay(tyOwner)} already has a property named '{strName}'.");
 
 			var cpNew = new OptionListCustomProperty(tyOwner, strName, strsOptions);
@@ -325,7 +340,7 @@ namespace Eldevia.CustomProperties.Engine
 				kc = new KeyedCollection<CustomProperty>();
 				m_dicProperties.Add(tyOwner, kc);
 			}
-			if (GetProperties(tyOwner).Contains(strName))
+			if (GetProperties(tyOwner).Contains(strName) || IsNameDeclaredOnDerivedType(tyOwner, strName))
 				throw new InvalidOperationException($"Type {GetTypeNameForDisplay(tyOwner)} already has a property named '{strName}'.");
 
 			var cpNew = new CollectionCustomProperty(tyOwner, strName, strItemName, tyValue);
@@ -821,9 +836,12 @@ namespace Eldevia.CustomProperties.Engine
 				m_dicValues.Add(ob.Key, new KeyedCollection<CustomValue>());
 
 			// The serialiser resolves references among cpmsReferredTo and returns value objects
-			// ready to be filed.
+			// ready to be filed. A value already stored under the same name is replaced.
 			foreach (var cv in m_ser.DeserialiseValues<TOwner>(strData, this, new TOwner[] { ob }, cpmsReferredTo))
+			{
+				m_dicValues[cv.OwnerObject.Key].Remove(cv.AbstractTypeProperty.Name);
 				m_dicValues[cv.OwnerObject.Key].Add(cv.AbstractTypeProperty.Name, cv);
+			}
 		}
 
 		/// <summary>
@@ -1055,11 +1073,10 @@ namespace Eldevia.CustomProperties.Engine
 		{
 			foreach (var cp in m_ser.DeserialiseProperties(strData))
 			{
-				KeyedCollection<CustomProperty> kc1;
-				// Only properties declared directly on the definition's owner type count as a name
-				// clash; those of its base types do not. A clashing definition is skipped silently
-				// instead of throwing, as the AddNew methods do. No value-type check is made here.
-				if (!m_dicProperties.TryGetValue(cp.OwnerType, out kc1) || !kc1.Contains(cp.Name))
+				// Properties declared on the definition's owner type, its base types or its derived
+				// types count as a name clash. A clashing definition is skipped silently instead of
+				// throwing, as the AddNew methods do. No value-type check is made here.
+				if (!GetProperties(cp.OwnerType).Contains(cp.Name) && !IsNameDeclaredOnDerivedType(cp.OwnerType, cp.Name))
 				{
 					KeyedCollection<CustomProperty> kc;
 					if (!m_dicProperties.TryGetValue(cp.OwnerType, out kc))
@@ -1304,6 +1321,11 @@ namespace Eldevia.CustomProperties.Engine
 				throw new ArgumentOutOfRangeException("cp");
 
 			m_dicValues[strObjectKey].Add(cp.Name, cv);
+		}
+
+		private bool IsNameDeclaredOnDerivedType(Type tyOwner, string strName)
+		{
+			return m_dicProperties.Any(kvp => kvp.Key.IsSubclassOf(tyOwner) && kvp.Value.Contains(strName));
 		}
 
 		void DeleteValue(string strObjectKey, CustomProperty cp)

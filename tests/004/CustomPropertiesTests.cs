@@ -190,6 +190,18 @@ namespace Eldevia.Tests.P004
         }
 
         [Fact]
+        public void BaseTypeCannotTakeANameADerivedTypeUses()
+        {
+            var man = new CustomPropertyManager();
+            var l = new Letter("l1");
+            man.AddObject(l);
+            man.AddNewSimpleProperty<Letter, int>("Stamps");
+            man.GetSimpleValues(l)["Stamps"].Content = 3;
+            Assert.Throws<InvalidOperationException>(() => man.AddNewSimpleProperty<Doc, string>("Stamps"));
+            Assert.Equal(3, man.GetSimpleValues(l)["Stamps"].Content);
+        }
+
+        [Fact]
         public void UnsupportedTypesAreRefused()
         {
             var man = new CustomPropertyManager();
