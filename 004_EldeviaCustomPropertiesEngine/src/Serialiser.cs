@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -86,7 +87,7 @@ namespace Eldevia.CustomProperties.Engine
 			List<CustomProperty> clp = new List<CustomProperty>();
 			using (StringReader sr = new StringReader(strData))
 				{
-				m_jr = new JsonTextReader(sr);
+				m_jr = new JsonTextReader(sr) {DateParseHandling = DateParseHandling.None};
 				ReadStartObject();
 				ReadAndCheckHeaderInfo();
 				int c = ReadStartArray("PropertySet");
@@ -159,7 +160,7 @@ namespace Eldevia.CustomProperties.Engine
 			List<CustomValue> cvs = new List<CustomValue>();
 			using (StringReader sr = new StringReader(strData))
 				{
-				m_jr = new JsonTextReader(sr);
+				m_jr = new JsonTextReader(sr) {DateParseHandling = DateParseHandling.None};
 				ReadStartObject();
 				ReadAndCheckHeaderInfo();
 				int c = ReadStartArray("ValueSet");
@@ -639,6 +640,7 @@ namespace Eldevia.CustomProperties.Engine
 		private object ReadDataItemValue(string strName, Type ty)
 			{
 			ReadDataItemName(strName);
+			m_jr.FloatParseHandling = GetFloatParseHandling(ty);
 			if (! m_jr.Read())
 				throw NewSerialisationException_ExpectedButEnd("Data item value");
 			return ReadValue(ty);
@@ -652,6 +654,7 @@ namespace Eldevia.CustomProperties.Engine
 			{
 			ReadDataItemName(strName);
 			List<object> clobCollected = new List<object>();
+			m_jr.FloatParseHandling = GetFloatParseHandling(ty);
 			if (! m_jr.Read())
 				throw NewSerialisationException_ExpectedButEnd("Start array");
 			if (m_jr.TokenType != JsonToken.StartArray)
@@ -668,8 +671,12 @@ namespace Eldevia.CustomProperties.Engine
 			return clobCollected;
 			}
 
+		private static FloatParseHandling GetFloatParseHandling(Type ty)
+			=> ty == typeof(decimal) || ty == typeof(decimal?) ? FloatParseHandling.Decimal : FloatParseHandling.Double;
+
 		private object ReadArrayValue(Type ty)
 			{
+			m_jr.FloatParseHandling = GetFloatParseHandling(ty);
 			if (! m_jr.Read())
 				throw NewSerialisationException_ExpectedButEnd("Array content");
 			return ReadValue(ty);
@@ -711,7 +718,7 @@ namespace Eldevia.CustomProperties.Engine
 			if (ty == typeof(double) || ty == typeof(double?))
 				return double.Parse(strValue);
 			if (ty == typeof(DateTime) || ty == typeof(DateTime?))
-				return DateTime.Parse(strValue);
+				return DateTime.Parse(strValue, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
 			if (ty == typeof(DateTimeOffset) || ty == typeof(DateTimeOffset?))
 				return DateTimeOffset.Parse(strValue);
 			if (ty == typeof(TimeSpan) || ty == typeof(TimeSpan?))

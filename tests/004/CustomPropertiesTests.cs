@@ -125,6 +125,32 @@ namespace Eldevia.Tests.P004
         }
 
         [Fact]
+        public void DatesDecimalsAndDateLikeTextAreLoadedUnchanged()
+        {
+            var man = new CustomPropertyManager();
+            var d = new Doc("d1");
+            man.AddObject(d);
+            man.AddNewSimpleProperty<Doc, DateTime>("When");
+            man.AddNewSimpleProperty<Doc, decimal>("Amount");
+            man.AddNewSimpleProperty<Doc, string>("Note");
+            var when = new DateTime(2020, 1, 2, 3, 4, 5, 678, DateTimeKind.Utc);
+            man.GetSimpleValues(d)["When"].Content = when;
+            man.GetSimpleValues(d)["Amount"].Content = 1.2345678901234567890123m;
+            man.GetSimpleValues(d)["Note"].Content = "2020-01-02T03:04:05";
+
+            string strProps = man.SerialiseProperties<Doc>(false), strValues = man.SerialiseValues(d);
+            var man2 = new CustomPropertyManager();
+            man2.DeserialiseProperties(strProps);
+            Doc d_ = new Doc("d1");
+            man2.AddObject(d_, new Doc[0], strValues);
+
+            var vals = man2.GetSimpleValues(d_);
+            Assert.Equal((when, DateTimeKind.Utc), ((DateTime)vals["When"].Content, ((DateTime)vals["When"].Content).Kind));
+            Assert.Equal(1.2345678901234567890123m, vals["Amount"].Content);
+            Assert.Equal("2020-01-02T03:04:05", vals["Note"].Content);
+        }
+
+        [Fact]
         public void ContentIsSerialisedOnItsOwn()
         {
             var man = new CustomPropertyManager();
