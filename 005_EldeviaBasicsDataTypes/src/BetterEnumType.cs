@@ -150,7 +150,7 @@ namespace Eldevia.Basics.DataTypes {
 		public BetterEnumItem<T> FindItem(string strNameOrFullName) {
 			// A string without the separator is looked up as a plain name anywhere in the
 			// hierarchy.
-			if (!strNameOrFullName.Contains(PathSeparator)) {
+			if (PathSeparator == null || !strNameOrFullName.Contains(PathSeparator)) {
 				// name was passed
 				return AllItems.Contains(strNameOrFullName) ? AllItems[strNameOrFullName] : null;
 			}
