@@ -47,7 +47,7 @@ public class CrossTable<TKeyRows, TKeyColumns, TValue> : IEnumerable<KeyValuePai
     /// Creates a cross table (two key index) dictionary object
     /// </summary>
     /// <param name="dicSource">Dictionary with tuple keys to copy the cells from</param>
-    public CrossTable(IDictionary<(TKeyRows, TKeyColumns), TValue> dicSource) : this(dicSource.Count, dicSource.Count)
+    public CrossTable(IDictionary<(TKeyRows, TKeyColumns), TValue> dicSource) : this(dicSource.Count, 1)
     {
         // A duplicate key cannot occur in a dictionary source, so Add never throws for a duplicate
         // here.
@@ -179,9 +179,9 @@ public class CrossTable<TKeyRows, TKeyColumns, TValue> : IEnumerable<KeyValuePai
         {
             for (int j = 0; j < m_dicByColumn.Count; j++)
             {
-                // Convert.ChangeType needs the value to implement IConvertible unless it already
-                // has type T, and a null cell turns into the default of T.
-                aNew[i, j] = (T)Convert.ChangeType(ElementAt(i, j), typeof(T));
+                // The check above makes every value assignable to T, so a plain cast suffices,
+                // and a null cell stays null.
+                aNew[i, j] = (T)(object)ElementAt(i, j);
             }
         }
         return aNew;
@@ -404,10 +404,13 @@ public class CrossTable<TKeyRows, TKeyColumns, TValue> : IEnumerable<KeyValuePai
         // dictionary while enumerating its Keys would throw. Matching uses Equals on the row key.
         foreach ((TKeyRows rowkey, TKeyColumns collKey) in m_dicCombo.Keys.Where(tu => tu.Item1.Equals(row)).ToList())
             m_dicCombo.Remove((rowkey, collKey));
-        // Removing from each inner dictionary is allowed during the loop because only the inner
-        // dictionaries change, not m_dicByColumn itself.
-        foreach (var kvp in m_dicByColumn)
+        // The column entries are copied with ToList, so a column left with no cells can be
+        // dropped during the loop.
+        foreach (var kvp in m_dicByColumn.ToList())
+        {
             kvp.Value.Remove(row);
+            if (kvp.Value.Count == 0) { m_dicByColumn.Remove(kvp.Key); }
+        }
         return true;
     }
 
@@ -423,9 +426,12 @@ public class CrossTable<TKeyRows, TKeyColumns, TValue> : IEnumerable<KeyValuePai
         // enumeration.
         foreach ((TKeyRows rowKey, TKeyColumns columnKey) in m_dicCombo.Keys.Where(tu => tu.Item2.Equals(column)).ToList())
             m_dicCombo.Remove((rowKey, columnKey));
-        // Only the inner dictionaries change while m_dicByRow is enumerated.
-        foreach (var kvp in m_dicByRow)
+        // The row entries are copied with ToList, so a row left with no cells can be dropped.
+        foreach (var kvp in m_dicByRow.ToList())
+        {
             kvp.Value.Remove(column);
+            if (kvp.Value.Count == 0) { m_dicByRow.Remove(kvp.Key); }
+        }
         return true;
     }
 
