@@ -45,12 +45,12 @@ public class CrossTable<TKeyRows, TKeyColumns, TValue>
     }
 
     /// <summary>
-    /// Both capacities take the entry count, since a source can have no more distinct rows or
-    /// columns than entries.
+    /// The row capacity takes the entry count and the column capacity 1, so the pair dictionary is
+    /// sized to the entry count rather than its square.
     /// </summary>
     public CrossTable(
         IDictionary<(TKeyRows, TKeyColumns), TValue> dicSource) :
-        this(dicSource.Count, dicSource.Count)
+        this(dicSource.Count, 1)
     {
         foreach (var kvp in dicSource)
         {
@@ -169,7 +169,7 @@ public class CrossTable<TKeyRows, TKeyColumns, TValue>
         {
             for (int j = 0; j < m_dicByColumn.Count; j++)
             {
-                aR[i, j] = (T)Convert.ChangeType(ElementAt(i, j), typeof(T));
+                aR[i, j] = (T)(object)ElementAt(i, j);
             }
         }
 
@@ -218,15 +218,15 @@ public class CrossTable<TKeyRows, TKeyColumns, TValue>
     public CrossTable<TKeyRows, TValue, int> CountCellsByRow()
     {
         var xt = new CrossTable<TKeyRows, TValue, int>();
-        var values = m_dicCombo.Values.Distinct(); // dictionary does not implement distinct
+        // Null cells are not counted, as a null value cannot key the result.
+        var values = m_dicCombo.Values.Where(v => v != null).Distinct(); // dictionary does not implement distinct
 
         foreach (var row in m_dicByRow.Keys)
         {
             foreach (var value in values)
             {
                 int count = m_dicByRow[row].Count(
-                    kvp => kvp.Value == null && value == null ||
-                    kvp.Value.Equals(value));
+                    kvp => EqualityComparer<TValue>.Default.Equals(kvp.Value, value));
                 xt.Add(row, value, count);
             }
         }
@@ -237,15 +237,15 @@ public class CrossTable<TKeyRows, TKeyColumns, TValue>
     public CrossTable<TValue, TKeyColumns, int> CountCellsByColumn()
     {
         var xt = new CrossTable<TValue, TKeyColumns, int>();
-        var values = m_dicCombo.Values.Distinct(); // dictionary does not implement distinct
+        // Null cells are not counted, as a null value cannot key the result.
+        var values = m_dicCombo.Values.Where(v => v != null).Distinct(); // dictionary does not implement distinct
 
         foreach (var column in m_dicByColumn.Keys)
         {
             foreach (var value in values)
             {
                 int count = m_dicByColumn[column].Count(
-                    kvp => kvp.Value == null && value == null ||
-                    kvp.Value.Equals(value));
+                    kvp => EqualityComparer<TValue>.Default.Equals(kvp.Value, value));
                 xt.Add(value, column, count);
             }
         }

@@ -62,6 +62,15 @@ namespace Eldevia.Tests.P005
         }
 
         [Fact]
+        public void CountsCellValuesBesideANullCell()
+        {
+            var xt = Sample();
+            xt["r2", 2] = null;
+            Assert.Equal(1, xt.CountCellsByRow()["r2", "b"]);
+            Assert.Equal(1, xt.CountCellsByColumn()["a", 2]);
+        }
+
+        [Fact]
         public void RejectsDuplicatesGapsAndBadConversions()
         {
             var xt = Sample();
