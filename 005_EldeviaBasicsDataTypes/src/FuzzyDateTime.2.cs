@@ -128,8 +128,8 @@ namespace Eldevia.Basics.DataTypes
         /// <returns>A valid fuzzy date/time object.</returns>
         public static FuzzyDateTime FromDateAndTime(DateTime dtDateAndTime)
         {
-            // The DateTime is stored as given, at second resolution.
-            return new FuzzyDateTime(TemporalResolution.Second, dtDateAndTime, 0);
+            // The DateTime is stored at second resolution, and any fraction of a second is dropped.
+            return new FuzzyDateTime(TemporalResolution.Second, new DateTime(dtDateAndTime.Ticks - dtDateAndTime.Ticks % TimeSpan.TicksPerSecond, dtDateAndTime.Kind), 0);
         }
 
         /// <summary>
@@ -262,7 +262,7 @@ namespace Eldevia.Basics.DataTypes
             }
 
             // Do comparison in fuzzy mode
-            return Equals(fdt.ChangeResolution(Resolution));
+            return Equals(fdt.ChangeResolution(Resolution)) || ChangeResolution(fdt.Resolution).Equals(fdt);
         }
 
         /// <summary>
@@ -271,7 +271,7 @@ namespace Eldevia.Basics.DataTypes
         /// <returns>A 32-bit signed integer that is the hash code for the instance.</returns>
         public override int GetHashCode()
         {
-            return AsStorable.GetHashCode();
+            return IsEmpty ? 0 : AsSecond.GetHashCode();
         }
 
         #endregion Basic concrete type members
@@ -1066,10 +1066,10 @@ namespace Eldevia.Basics.DataTypes
                 TemporalResolution.Century => $"{fdtValue.AsCentury}c",
                 TemporalResolution.Decade => $"{fdtValue.AsDecade}s",
                 TemporalResolution.Year => fdtValue.AsYear.ToString(),
-                TemporalResolution.Month => fdtValue.AsMonth.ToString("MM/yyyy"),
-                TemporalResolution.Day => fdtValue.AsDay.ToString("d/MM/yyyy"),
-                TemporalResolution.Minute => fdtValue.AsMinute.ToString("d/MM/yyyy HH:mm"),
-                TemporalResolution.Second => fdtValue.AsSecond.ToString("d/MM/yyyy HH:mm:ss"),
+                TemporalResolution.Month => fdtValue.AsMonth.ToString("MM/yyyy", CultureInfo.InvariantCulture),
+                TemporalResolution.Day => fdtValue.AsDay.ToString("d/MM/yyyy", CultureInfo.InvariantCulture),
+                TemporalResolution.Minute => fdtValue.AsMinute.ToString("d/MM/yyyy HH:mm", CultureInfo.InvariantCulture),
+                TemporalResolution.Second => fdtValue.AsSecond.ToString("d/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture),
                 _ => throw new ArgumentOutOfRangeException(nameof(Resolution)),
             };
         }

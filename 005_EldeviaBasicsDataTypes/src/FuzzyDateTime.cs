@@ -80,11 +80,12 @@ public readonly struct FuzzyDateTime : IComparable, IComparable<FuzzyDateTime>
 		FromDateHourMinute(new DateTime(iYear, iMonth, iDay), iHour, iMinute);
 
 	/// <summary>
-	/// The DateTime is kept as given, including any sub-second part, and that part takes part in
-	/// equality.
+	/// The DateTime is kept at second resolution; any fraction of a second is dropped, as storage
+	/// does.
 	/// </summary>
 	public static FuzzyDateTime FromDateAndTime(DateTime dtDateAndTime) =>
-		new FuzzyDateTime(TemporalResolution.Second, dtDateAndTime, 0);
+		new FuzzyDateTime(TemporalResolution.Second,
+						  dtDateAndTime.AddTicks(-(dtDateAndTime.Ticks % TimeSpan.TicksPerSecond)), 0);
 
 	public static FuzzyDateTime FromDateAndTime(int iYear,
 												int iMonth,
