@@ -1031,7 +1031,10 @@ public readonly struct FuzzyDateTime : IComparable, IComparable<FuzzyDateTime>
 			}
 		}
 
-		string[] astrSplit = strValue.Split(new char[] { '/', '-', ':', ' ' },
+		System.Globalization.DateTimeFormatInfo dtfi =
+			System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
+		string[] astrSplit = strValue.Split(new string[] { "/", "-", ":", " ",
+														   dtfi.DateSeparator, dtfi.TimeSeparator },
 													StringSplitOptions.RemoveEmptyEntries);
 		switch (astrSplit.Length)
 		{
