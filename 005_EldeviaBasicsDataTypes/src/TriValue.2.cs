@@ -297,7 +297,7 @@ public readonly struct TriValue: IComparable, IComparable<TriValue>
         tvResult = new TriValue();
 
 
-        if (strValue.Equals(TriValue.ks_strIndeterminate, StringComparison.CurrentCultureIgnoreCase))
+        if (string.Equals(strValue, TriValue.ks_strIndeterminate, StringComparison.CurrentCultureIgnoreCase))
         {
             tvResult = TriValue.Indeterminate;
             return true;

@@ -99,7 +99,7 @@ namespace Eldevia.Basics.DataTypes {
 
         // Attempts to parse a string into a TriValue
         public static bool TryParse(string strValue, out TriValue tvResult) {
-            if (strValue.Equals(ks_strIndeterminate, StringComparison.CurrentCultureIgnoreCase)) {
+            if (string.Equals(strValue, ks_strIndeterminate, StringComparison.CurrentCultureIgnoreCase)) {
                 tvResult = TriValue.Indeterminate;
                 return true;
                 }
