@@ -197,7 +197,7 @@ public class UnorderedPairSet<TKey,TValue>: IEnumerable<KeyValuePair<(TKey,TKey)
     {
         // Only an assignability check is made here. The per-cell Convert.ChangeType can still
         // throw for values it cannot convert.
-        if (!typeof(T).IsAssignableFrom(typeof(TValue)))
+        if (!typeof(T).IsAssignableFrom(Nullable.GetUnderlyingType(typeof(TValue)) ?? typeof(TValue)))
             throw new ArgumentException("Values in the set cannot be converted to the specified type.", nameof(T));
 
         T[,] arrResult = new T[m_hshKeys.Count, m_hshKeys.Count];
@@ -206,8 +206,11 @@ public class UnorderedPairSet<TKey,TValue>: IEnumerable<KeyValuePair<(TKey,TKey)
         {
             for (int j = 0; j < m_hshKeys.Count; j++)
             {
-                // Missing pairs reach ChangeType as default(TValue).
-                arrResult[i, j] = (T)Convert.ChangeType(ElementAt(i, j), typeof(T));
+                // Null cells for missing pairs keep the array's default value.
+                TValue valueNow = ElementAt(i, j);
+
+                if (valueNow is not null)
+                    arrResult[i, j] = (T)Convert.ChangeType(valueNow, typeof(T));
             }
         }
 
@@ -371,7 +374,14 @@ public class UnorderedPairSet<TKey,TValue>: IEnumerable<KeyValuePair<(TKey,TKey)
         // ToList takes a copy of the matching keys, because removing entries while enumerating the
         // dictionary's own Keys throws.
         foreach (var tuple in m_dicCombo.Keys.Where(tu => tu.Item1.Equals(key) || tu.Item2.Equals(key)).ToList())
+        {
             m_dicCombo.Remove(tuple); // Safe to remove in this case as we are iterating over a copy
+
+            // Drop the partner key if no remaining pair uses it
+            TKey keyOther = tuple.Item1.Equals(key) ? tuple.Item2 : tuple.Item1;
+            if (!m_dicCombo.Keys.Any(tu => tu.Item1.Equals(keyOther) || tu.Item2.Equals(keyOther)))
+                m_hshKeys.Remove(keyOther);
+        }
 
         return true;
     }
