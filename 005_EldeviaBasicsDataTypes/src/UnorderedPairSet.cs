@@ -240,7 +240,7 @@ namespace Eldevia.Basics.DataTypes {
                      m_dicCombo.Keys.Where(tu => tu.Item1.Equals(key) || tu.Item2.Equals(key)).ToList()) {
                 // The matching pairs were copied to a list first, because removing entries while
                 // enumerating Keys would throw.
-                m_dicCombo.Remove(tuKeys);
+                Remove(tuKeys.Item1, tuKeys.Item2);
                 }
 
             return true;
