@@ -108,7 +108,7 @@ private void ShowItems()
 
 private IEnumerable<ListItem> GetSelectedItems()
 {
-    return lbMain.SelectedItems.Cast<ListItem>();
+    return lbMain.SelectedItems.Cast<ListItem>().ToList();
 }
 
 
