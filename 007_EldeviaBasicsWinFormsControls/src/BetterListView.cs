@@ -429,6 +429,12 @@ namespace Eldevia.Basics.WinForms.Controls
                 return;
             }
 
+            // A hidden stretched column keeps its zero width.
+            if (m_dicColumnDetails.TryGetValue(AutoWidthColumn, out ColumnDetails? codAuto) && !codAuto.IsVisible)
+            {
+                return;
+            }
+
             IEnumerable<ColumnHeader> cols = Columns.Cast<ColumnHeader>();
             // The stretched column gets the client width minus every other column and one more
             // pixel. For example, client 500 and columns 100, 150 and 80 (stretched) give 100 +
