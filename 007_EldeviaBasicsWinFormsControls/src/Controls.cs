@@ -285,7 +285,13 @@ public class ByteListEditor: UserControl
     private void ShowData ()
     {
         // Assigning Text raises TextChanged when the text differs. That refreshes the status and
-        // raises ValueChanged, so values set in code also notify listeners.
+        // raises ValueChanged, so values set in code also notify listeners. An odd byte count
+        // cannot be held as UTF-16 text, so such a value is shown in hexadecimal instead.
+        if (Mode == ModeOptions.UnicodeText && Base64ToBytesRaw (m_strBase64)?.Length % 2 > 0)
+        {
+            m_mopMode = ModeOptions.Hexadecimal;
+        }
+
         txTextBox.Text = Mode switch
         {
             ModeOptions.UnicodeText => Base64ToUnicodeText (m_strBase64),

@@ -322,6 +322,15 @@ namespace Eldevia.Tests.P007
         }
 
         [Fact]
+        public void ByteListEditorKeepsAnOddByteCountWhenUnicodeTextIsChosen()
+        {
+            var ble = Hosted(new ByteListEditor());
+            ble.BytesValue = ByteList.FromBytes(0x41, 0x00, 0x42);
+            ble.Mode = ByteListEditor.ModeOptions.UnicodeText;
+            Assert.Equal(new byte[] { 0x41, 0x00, 0x42 }, ble.BytesValue.ToArray());
+        }
+
+        [Fact]
         public void FuzzyBoxesParseTheirTextAndValidate()
         {
             var fdtx = Hosted(new FuzzyDateTimeBox());
