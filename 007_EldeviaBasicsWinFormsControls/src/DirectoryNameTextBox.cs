@@ -182,9 +182,9 @@ namespace Eldevia.Basics.WinForms.Controls
                 catch
                 {
                 }
-                // The setter runs ShowData, which writes the resolved path back into the box under
-                // the flag, so this does not recurse.
-                DirectoryName = text;
+                // The field is set directly, so the box keeps the text as typed and the caret stays
+                // in place.
+                m_strDirectoryName = text;
             }
             // Raised for every text change, including those made by ShowData.
             DirectoryNameTextChanged?.Invoke(this, EventArgs.Empty);
