@@ -269,7 +269,7 @@ namespace Eldevia.Basics.WinForms.Controls
 			// A user change in read-only mode is undone by reselecting the last item. Subscribers
 			// see both the user's change and the revert. The nested call reselects the same item,
 			// so it does not recurse further.
-			if(!m_bIsChangingProgrammatically&&ReadOnly) SelectedItem=m_strLastSelected;
+			if(!m_bIsChangingProgrammatically&&ReadOnly) SelectedIndex=Items.IndexOf(m_strLastSelected);
 			else m_strLastSelected=base.SelectedItem==null?string.Empty:(string)SelectedItem;
 		}
 
