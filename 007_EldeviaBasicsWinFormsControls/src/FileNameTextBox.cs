@@ -162,7 +162,7 @@ namespace Eldevia.Basics.WinForms.Controls
 					if(Path.GetDirectoryName(strFileName)==string.Empty)
 						strFileName=Path.Combine(Path.GetDirectoryName(FileName)??string.Empty,strFileName);
 				} catch {}
-				FileName=strFileName;
+				m_strFileName=strFileName;
 			}
 			// Raised for programmatic updates as well as for user typing.
 			FileNameTextChanged?.Invoke(this,EventArgs.Empty);
