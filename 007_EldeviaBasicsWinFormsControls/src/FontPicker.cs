@@ -81,11 +81,12 @@ public class FontPicker : UserControl
     /// <summary>Picks a new font.</summary>
     private void PickFont()
     {
-        // The dialog starts from the current font, but its Color is not preset from
+        // The dialog starts from the current font and its Color is preset from
         // SelectedFontColor.
         using var dlg = new FontDialog()
         {
             Font = SelectedFont,
+            Color = SelectedFontColor,
             AllowScriptChange = false,
             FontMustExist = true,
             ShowColor = true,
