@@ -38,10 +38,14 @@ namespace Eldevia.Basics.WinForms.Controls
 
                 if (!m_bIsSortingDescending)
                 {
-                    // A null value compares as equal to anything.
+                    // A null value sorts before any non-null value.
                     if (valueX == null)
                     {
-                        return 0;
+                        return valueY == null ? 0 : -1;
+                    }
+                    if (valueY == null)
+                    {
+                        return 1;
                     }
 
                     return valueX.CompareTo(valueY);
@@ -50,7 +54,11 @@ namespace Eldevia.Basics.WinForms.Controls
                 {
                     if (valueY == null)
                     {
-                        return 0;
+                        return valueX == null ? 0 : -1;
+                    }
+                    if (valueX == null)
+                    {
+                        return 1;
                     }
 
                     // Descending swaps the operands instead of negating the result.
