@@ -259,7 +259,7 @@ class JsonSerializer {
             } else if (typeof (T) == typeof (object)) {
                 oValue = StringToObject ((string)oValue);
             }
-            if (Reader.ValueType == typeof (long)) {
+            if (Reader.ValueType == typeof (long) && typeof (T) != typeof (long)) {
                 oValue = (int)(long)oValue;
             }
         } else if (typeof (T) == typeof (Enum) || typeof (T).IsSubclassOf (typeof (Enum))) {
