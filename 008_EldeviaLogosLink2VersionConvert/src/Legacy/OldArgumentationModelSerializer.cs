@@ -161,6 +161,30 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy {
 				}
 				ReadEndArray();
 
+				// Transitions
+				HashSet<int> omittedLocutionIds = [];
+				speakerCount = ReadStartArray("Transitions");
+				for (int i = 0; i < speakerCount; i++) {
+					ReadStartObject();
+					int id = ReadPropertyValue<int>("Id");
+					int iInitialLocution = ReadPropertyValue<int>("InitialLocution");
+					IEnumerable<int> lFinalLocutionIds = ReadPropertyValueCollection<int>("FinalLocutions");
+					// The pair maps the stored name "Continuing" to the value "Adding".
+					TransitionType type = ReadPropertyValue<TransitionType>("Type", ("Continuing", "Adding"));
+					ReadEndObject();
+					// Some locutions may actually already have incoming transitions. Omit final locutions that have already been used.
+					IEnumerable<Locution> locs = lFinalLocutionIds.Select(i => arm.Locutions[i]).Where(i => i.IncomingTransition == null);
+					if (!locs.Any()) {
+						// Maybe this is a reused locution
+						omittedLocutionIds.Add(id);
+						tusMessages.Add(($"Omitting transition {id} as all of its final locutions already have an incoming transition.", true));
+					} else {
+						Transition t = arm.LoadTransition(id, arm.Locutions[iInitialLocution], locs);
+						t.Type = type;
+					}
+				}
+				ReadEndArray();
+
 				// Timing:
 				// The end time of a locution is set to the start time of the next locution.
 				foreach (Locution loc in arm.Locutions)
@@ -185,30 +209,6 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy {
 							}
 						}
 					}
-
-				// Transitions
-				HashSet<int> omittedLocutionIds = [];
-				speakerCount = ReadStartArray("Transitions");
-				for (int i = 0; i < speakerCount; i++) {
-					ReadStartObject();
-					int id = ReadPropertyValue<int>("Id");
-					int iInitialLocution = ReadPropertyValue<int>("InitialLocution");
-					IEnumerable<int> lFinalLocutionIds = ReadPropertyValueCollection<int>("FinalLocutions");
-					// The pair maps the stored name "Continuing" to the value "Adding".
-					TransitionType type = ReadPropertyValue<TransitionType>("Type", ("Continuing", "Adding"));
-					ReadEndObject();
-					// Some locutions may actually already have incoming transitions. Omit final locutions that have already been used.
-					IEnumerable<Locution> locs = lFinalLocutionIds.Select(i => arm.Locutions[i]).Where(i => i.IncomingTransition == null);
-					if (!locs.Any()) {
-						// Maybe this is a reused locution
-						omittedLocutionIds.Add(id);
-						tusMessages.Add(($"Omitting transition {id} as all of its final locutions already have an incoming transition.", true));
-					} else {
-						Transition t = arm.LoadTransition(id, arm.Locutions[iInitialLocution], locs);
-						t.Type = type;
-					}
-				}
-				ReadEndArray();
 				ReadEndObject();
 
 				// Structural elements
