@@ -40,6 +40,24 @@ public class ConvertTests
     }
 
     [Fact]
+    public void Ontology_UnpairedSecondaryReference_StaysWithItsOwner()
+    {
+        string strFolder = Sample.NewFolder();
+        string strSource = Sample.Write(strFolder, "pets.llo", Sample.Ontology(bUnpairedReference: true));
+        string strTarget = Path.Combine(strFolder, "pets - converted.llo");
+        using var wnd = Sample.Window();
+
+        Assert.True((bool)Sample.Call(wnd, "ConvertOntology", null, strSource, strTarget, true, 0), Sample.Log(wnd));
+
+        // Rex's "ownedBy" reference 11 is read from the file; Alice's end of the link is the new one.
+        Ontology on = new OntologyPersister(Sample.User).LoadOntology(strTarget).Dataset;
+        Assert.Equal("R11", on.Atoms.Single(at => at.Name == "Rex").OwnedReferences.Single().Identifier);
+        Assert.NotEqual("R11", on.Atoms.Single(at => at.Name == "Alice").OwnedReferences.Single().Identifier);
+        Assert.Single(on.Links);
+        Assert.Contains("Reference 11 is unpaired", Sample.Log(wnd));
+    }
+
+    [Fact]
     public void ArgumentationModel_IsConvertedWithItsElementsAndRenamedValues()
     {
         string strFolder = Sample.NewFolder();

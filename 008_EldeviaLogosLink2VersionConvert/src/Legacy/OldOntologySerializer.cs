@@ -512,10 +512,11 @@ namespace Eldevia.LogosLink2VersionConvert.Legacy
                 cnLocalOrigin = cnRemoteDestination.Inverse;
                 }
 
-              Reference reReferenceOrigin = ccOrigin.LoadReference (tu.iId, tu.strIdentifier, cnLocalOrigin);
-              Reference reReferenceDestination = ccDestination.LoadReference (((Dataset)on).GetNewId(), ((Dataset)on).GetNewIdentifier(), cnRemoteDestination);
+              bool fReadIsOrigin = conventionalConnections[tu.tyReference].IsPrimary;
+              Reference reReferenceOrigin = fReadIsOrigin ? ccOrigin.LoadReference (tu.iId, tu.strIdentifier, cnLocalOrigin) : ccOrigin.LoadReference (((Dataset)on).GetNewId(), ((Dataset)on).GetNewIdentifier(), cnLocalOrigin);
+              Reference reReferenceDestination = fReadIsOrigin ? ccDestination.LoadReference (((Dataset)on).GetNewId(), ((Dataset)on).GetNewIdentifier(), cnRemoteDestination) : ccDestination.LoadReference (tu.iId, tu.strIdentifier, cnRemoteDestination);
 
-              tusMessages.Add ((strMessage: $"Reference {tu.iId} is unpaired; creating new reference {reReferenceDestination.Id}.", fWarning: true));
+              tusMessages.Add ((strMessage: $"Reference {tu.iId} is unpaired; creating new reference {(fReadIsOrigin ? reReferenceDestination.Id : reReferenceOrigin.Id)}.", fWarning: true));
 
               on.LoadLink (((Dataset)on).GetNewId(), ((Dataset)on).GetNewIdentifier(), cnLocalOrigin.OwnerAssociation, reReferenceOrigin, reReferenceDestination);
               }
