@@ -142,8 +142,10 @@ public abstract class BetterFileDialog
 	/// </summary>
 	private void ParseFilterFromString(string strFilter) {
 		m_fdfis.Clear();
-		if(strFilter == string.Empty)
+		if(strFilter == string.Empty) {
+			this.SetFilter();
 			return;
+		}
 
 		// Parts alternate description and pattern, so an odd count can't be paired.
 		string[] strsFilter = strFilter.Split('|');
