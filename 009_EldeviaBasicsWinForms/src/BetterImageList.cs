@@ -61,7 +61,7 @@ public class BetterImageList
 	}
 
 	public int GetObjectImageIndex<T>(object ob) {
-		string strKey = this.GetObjectImageKey(ob);
+		string strKey = this.GetObjectImageKey<T>((T)ob);
 		int iPos = this.ImageList.Images.IndexOfKey(strKey);
 		return iPos;
 	}
