@@ -129,19 +129,20 @@ namespace Eldevia.Basics.DataProcessing
             }
 
             var retval = new List<T>(iCount);
+            var remaining = list.ToList();
 
             for (int i = 0; i < iCount; i++)
             {
-                // Except compares by value and removes duplicates, so equal elements count once;
-                // with repeated items there can be fewer available than iCount and Next(0) returns
-                // 0, making ElementAt throw.
-                var available = list.Except(retval);
+                // Each pick removes its position from the remaining items, so equal elements are
+                // picked separately and duplicates are kept.
+                var available = remaining;
 
                 int iCountAvailable = available.Count();
 
                 int iRnd = ms_rnd.Next(iCountAvailable);
 
                 retval.Add(available.ElementAt(iRnd));
+                remaining.RemoveAt(iRnd);
             }
 
             return retval;

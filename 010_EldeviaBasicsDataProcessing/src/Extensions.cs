@@ -106,16 +106,17 @@ public static class Extensions
         }
 
         List<T> result = new(iCount);
+        List<T> leftItems = list.ToList();
 
         for (int i = 0; i < iCount; i++)
         {
-            // Except also removes repeats, so each pick is a value not yet in the result, compared
-            // by default equality.
-            IEnumerable<T> leftItems = list.Except(result);
-            int iLeftCount = leftItems.Count();
+            // Each pick removes its position from the items left, so equal elements are picked
+            // separately and repeats are kept.
+            int iLeftCount = leftItems.Count;
             int iRndIndex = ms_rnd.Next(iLeftCount);
 
-            result.Add(leftItems.ElementAt(iRndIndex));
+            result.Add(leftItems[iRndIndex]);
+            leftItems.RemoveAt(iRndIndex);
         }
 
         return result;

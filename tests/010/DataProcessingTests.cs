@@ -235,6 +235,13 @@ namespace Eldevia.Tests.P010
         }
 
         [Fact]
+        public void RandomPicksKeepRepeatedValues()
+        {
+            var repeated = new[] { "a", "a", "b" };
+            Assert.Equal(repeated, repeated.Random(3).OrderBy(s => s));
+        }
+
+        [Fact]
         public void LibraryInfoReadsTheBuildTimeFromItsResources()
         {
             Assert.Equal(new DateTime(2025, 1, 20, 22, 53, 29), LibraryInfo.BuildTime.ToUniversalTime().AddTicks(-5509579));
