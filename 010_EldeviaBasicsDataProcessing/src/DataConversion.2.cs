@@ -138,7 +138,7 @@ public static class DataConversion {
 
 		long lValue = lqValue.Value;
 		// Bytes are shown up to 2 KB and each larger unit starts at 2 of itself, so a size never
-		// reads "1 KB" or "1 MB"; from GB on the next unit starts only at 248 of the current one.
+		// reads "1 KB" or "1 MB".
 		// Shifting truncates: 3,583 bytes gives 3 KB.
 		if (lValue < 2 * 1024 || bUseBytes)
 			return lValue.ToString("#,##0") + " bytes";
@@ -146,9 +146,9 @@ public static class DataConversion {
 			return (lValue >> 10).ToString("#,##0") + " KB";
 		else if (lValue < 2L * 1024 * 1024 * 1024)
 			return (lValue >> 20).ToString("#,##0") + " MB";
-		else if (lValue < 248L * 1024 * 1024 * 1024)
+		else if (lValue < 2L * 1024 * 1024 * 1024 * 1024)
 			return (lValue >> 30).ToString("#,##0") + " GB";
-		else if (lValue < 248L * 1024 * 1024 * 1024 * 1024)
+		else if (lValue < 2L * 1024 * 1024 * 1024 * 1024 * 1024)
 			return (lValue >> 40).ToString("#,##0") + " TB";
 		else
 			return (lValue >> 50).ToString("#,##0") + " PB";

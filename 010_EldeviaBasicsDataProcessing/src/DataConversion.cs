@@ -223,10 +223,10 @@ namespace Eldevia.Basics.DataProcessing {
             if (lngValue < 2147483648L)
                 return (lngValue / 1048576L).ToString("#,##0") + " MB";
 
-            if (lngValue < 266287972352L)
+            if (lngValue < 2199023255552L)
                 return (lngValue / 1073741824L).ToString("#,##0") + " GB";
 
-            if (lngValue < 272678883688448L)
+            if (lngValue < 2251799813685248L)
                 return (lngValue / 1099511627776L).ToString("#,##0") + " TB";
 
             return (lngValue / 1125899906842624L).ToString("#,##0") + " PB";

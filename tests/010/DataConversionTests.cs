@@ -42,6 +42,13 @@ namespace Eldevia.Tests.P010
         });
 
         [Fact]
+        public void DataSizesBelowTwoOfTheNextUnitKeepTheirUnit() => InCulture("en-US", () =>
+        {
+            Assert.Equal("300 GB", DataConversion.Int64ToTextDataSize(300L * 1024 * 1024 * 1024));
+            Assert.Equal("300 TB", DataConversion.Int64ToTextDataSize(300L * 1024 * 1024 * 1024 * 1024));
+        });
+
+        [Fact]
         public void DatesAreWrittenAsTextAndAsDistances() => InCulture("en-US", () =>
         {
             Assert.Equal("1/1/2024", DataConversion.DateToText((DateOnly?)Day(2024, 1, 1)));
