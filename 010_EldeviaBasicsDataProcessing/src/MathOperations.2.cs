@@ -193,7 +193,7 @@ public static class MathOperations
 		// Example: precision 0.5, recall 1 and beta 1 give 2 * 0.5 / 1.5 = 0.667, the same as the
 		// F1 score.
 		double dFBetaScore = (1 + (dBeta * dBeta)) * dPrecision * dRecall / ((dBeta * dBeta * dPrecision) + dRecall);
-		return (dPrecision, dRecall, dF1Score, dFBetaScore);
+		return (dPrecision, dRecall, dF1Score, 1D - dFBetaScore);
 	}
 
 	/// <summary>
@@ -224,27 +224,23 @@ public static class MathOperations
 		// of 10 items gives 0.8.
 		double dTotalAgreement = (double)iAgreedItems / (double)xtData.RowCount;
 
-		// For each class and rater, 1 is added once, independent of how many items carry that
-		// class.
+		// For each class and rater, the number of items that rater labelled with that class.
 		CrossTable<string, string, int> xtItemClass = [];
 		foreach (string strClass in xtData.Values.Distinct().OrderBy(str => str))
 			foreach (string strRaterID in xtData.ColumnKeys)
-				if (xtItemClass.ContainsKeys(strClass, strRaterID))
-					xtItemClass[strClass, strRaterID]++;
-				else
-					xtItemClass.Add(strClass, strRaterID, 1);
+				xtItemClass.Add(strClass, strRaterID, xtData.SliceColumn(strRaterID).Values.Count(str => str == strClass));
 
 		// Expected
 		Dictionary<string, double> dItemClassProbability = new(xtData.ColumnCount);
 		foreach (string strClass in xtItemClass.RowKeys)
 		{
 			IReadOnlyDictionary<string, int> dictRaterClassCounts = xtItemClass.SliceRow(strClass);
-			dItemClassProbability.Add(strClass, dictRaterClassCounts.Sum(kvp => kvp.Value));
+			dItemClassProbability.Add(strClass, dictRaterClassCounts.Values.Aggregate(1D, (d, i) => d * i));
 		}
-		// The pooled sum is divided by the squared item count.
+		// The summed per-class products are divided by the squared item count.
 		double dChanceAgreement = dItemClassProbability.Sum(kvp => kvp.Value) / Math.Pow(xtData.RowCount, 2);
 
-		return dTotalAgreement / dChanceAgreement / (1 - dChanceAgreement);
+		return (dTotalAgreement - dChanceAgreement) / (1 - dChanceAgreement);
 	}
 
 	/// <summary>
@@ -261,22 +257,22 @@ public static class MathOperations
 		if (xtData.ColumnCount < 2)
 			throw new InvalidOperationException("Two or more raters are needed.");
 
-		// Count items per class and rater.
+		// Count raters per item and class.
 		CrossTable<string, string, int> xtItemClass = [];
-		// Rows here are rater IDs and columns classes, the reverse of the layout in CohensKappa.
-		foreach (string strRaterID in xtData.ColumnKeys)
-			foreach (string strClass in xtData.Values.Distinct().OrderBy(str => str))
-				if (xtItemClass.ContainsKeys(strClass, strRaterID))
-					xtItemClass[strRaterID, strClass]++;
+		// Rows here are item IDs and columns classes.
+		foreach (string strItemID in xtData.RowKeys)
+			foreach (string strClass in xtData.SliceRow(strItemID).Values)
+				if (xtItemClass.ContainsKeys(strItemID, strClass))
+					xtItemClass[strItemID, strClass]++;
 				else
-					xtItemClass.Add(strRaterID, strClass, 1);
+					xtItemClass.Add(strItemID, strClass, 1);
 
 		// We consider:
 		// - For each rater *s*, the number of items annotated as class *k* by rater *s*, as $X_{k\bullet}$.
 		// - For each class *k*, the total number of items assigned to class *k* across all raters, *Pk*.
 		// - For each class *k*, the grand sum of all item counts from all raters, $X_{k\bullet}$.
 		Dictionary<string, int> dictClassGrandSum = new(xtItemClass.ColumnCount);
-		// Per class, the sum across all raters.
+		// Per class, the sum across all items.
 		foreach (string strClass in xtItemClass.ColumnKeys)
 			dictClassGrandSum.Add(strClass, xtItemClass.SliceColumn(strClass).Values.Sum());
 
