@@ -66,9 +66,8 @@ public static class PropertyValidator
 		if (Enum.IsDefined(typeof(T), eValue) == false)
 			throw new DataValidationException($"The value of {strName} must be of type {typeof(T).Name}.");
 
-		// Equals compares against a boxed int, and a boxed enum never equals a boxed int, so this
-		// test does not match zero members.
-		if (eValue.Equals(0) && bAllowZero == false)
+		// Zero is converted to T first, since a boxed enum never equals a boxed int.
+		if (eValue.Equals(Enum.ToObject(typeof(T), 0)) && bAllowZero == false)
 		{
 			string? strZeroName = Enum.GetName(typeof(T), 0);
 			throw new DataValidationException($"The value of {strName} cannot be {(strZeroName ?? "0")}.");
