@@ -101,13 +101,15 @@ namespace Eldevia.Basics.DataProcessing {
         private static double ComputeJaroSimilarityImpl(string str1, string str2) {
             // Find the match range, i.e. the maximum offset used to search matches
             // between the two strings.
-            int intMatchRange = Convert.ToInt32(Math.Floor(Math.Max(str1.Length, str2.Length) / 2d)) - 1;
+            int intMatchRange = Math.Max(0, Convert.ToInt32(Math.Floor(Math.Max(str1.Length, str2.Length) / 2d)) - 1);
 
             // Compute the matching characters in the two strings and store their
             // indices in the second string.
             int intMatchCount = 0;
             // Holds one entry per character of str1, where -1 means no match was found.
             int[] intsMatchesInSecond = new int[str1.Length];
+            // Marks the characters of str2 that have already been matched.
+            bool[] bsMatchedInSecond = new bool[str2.Length];
             for (int i = 0; i < str1.Length; i++) {
                 intsMatchesInSecond[i] = -1;
 
@@ -123,8 +125,9 @@ namespace Eldevia.Basics.DataProcessing {
                         // j has exceeded the end of the string.
                         break;
 
-                    if (str1[i] == str2[j]) {
+                    if ((str1[i] == str2[j]) && !bsMatchedInSecond[j]) {
                         intsMatchesInSecond[i] = j;
+                        bsMatchedInSecond[j] = true;
                         intMatchCount++;
                         break;
                     }
@@ -142,8 +145,9 @@ namespace Eldevia.Basics.DataProcessing {
                     if (j > str2.Length - 1)
                         continue;
 
-                    if (str1[i] == str2[j]) {
+                    if ((str1[i] == str2[j]) && !bsMatchedInSecond[j]) {
                         intsMatchesInSecond[i] = j;
+                        bsMatchedInSecond[j] = true;
                         intMatchCount++;
                         break;
                     }
@@ -156,9 +160,14 @@ namespace Eldevia.Basics.DataProcessing {
 
             // Count transpositions, i.e. pairs of matches where the order of the characters is different.
             int intTranspositionCount = 0;
+            int k = 0;
             for (int i = 0; i < str1.Length; i++) {
-                // Any matched character that lies at a different index in str2 is counted.
-                if ((intsMatchesInSecond[i] == -1) || (intsMatchesInSecond[i] == i))
+                // Matched characters are paired in order with the matched characters of str2; each differing pair is counted.
+                if (intsMatchesInSecond[i] == -1)
+                    continue;
+                while (!bsMatchedInSecond[k])
+                    k++;
+                if (str1[i] == str2[k++])
                     continue;
 
                 intTranspositionCount++;
