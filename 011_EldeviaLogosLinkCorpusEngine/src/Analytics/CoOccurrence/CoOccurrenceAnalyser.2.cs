@@ -946,13 +946,15 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence {
             if (dsValues.Any()) {
                 var (dMean, dStDev) = dsValues.AverageAndStandardDeviation();
                 // With a single value, n - 1 is 0 and the divisor is 0. If every count is 0 the
-                // mean is 0 and the ratio has no number. Neither case is caught here, so the
-                // result in both depends on what AverageAndStandardDeviation returns for them.
+                // mean is 0 and the ratio has no number. A result with no number is given as 0,
+                // the same as for an empty sequence.
                 dHeterogeneity = (dStDev / dMean) / Math.Sqrt(dsValues.Count() - 1);
-                // Only the upper end is capped. A NaN passes this test unchanged, because
-                // comparisons with NaN are false.
+                // Only the upper end is capped. A NaN passes this test, because comparisons with
+                // NaN are false, so it is checked separately.
                 if (dHeterogeneity > 1)
                     dHeterogeneity = 1;
+                else if (double.IsNaN(dHeterogeneity))
+                    dHeterogeneity = 0;
             }
 
             return dHeterogeneity;

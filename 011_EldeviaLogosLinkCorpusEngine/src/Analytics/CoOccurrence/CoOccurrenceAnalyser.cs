@@ -1226,10 +1226,11 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence
 				double dblSD = step1.StandardDeviation;
 				// This is plain double arithmetic, so it never throws. All-zero counts make the
 				// average 0 and give 0/0 = NaN. A single value makes the last divisor Math.Sqrt(0)
-				// = 0, so a zero deviation gives NaN as well. NaN passes the cap below unchanged,
-				// while infinity becomes 1.0.
+				// = 0, so a zero deviation gives NaN as well. NaN is given as 0.0, the same as for
+				// an empty set, while infinity becomes 1.0.
 				dblResult = dblSD / dblAvg / Math.Sqrt( iN - 1 );
 				if( dblResult > 1.0 ) dblResult = 1.0;
+				else if( double.IsNaN( dblResult ) ) dblResult = 0.0;
 			}
 
 			return dblResult;
