@@ -149,8 +149,8 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.ConceptDistribution
                 // Iterate through all concepts in ontology for which a distribution could have been established
                 foreach (OntologyEngine.Concept con in cda.Dataset.EmbeddedOntology.Concepts)
                 { 
-                    // Get concept distribution records for the concept, collected from all available analyses
-                    IEnumerable<ArgumentationEngine.Analytics.ConceptDistribution.ConceptDistributionPointRecord> cdps = dicArmKeyCda.Values
+                    // Get concept distribution records for the concept, collected from the current analysis
+                    IEnumerable<ArgumentationEngine.Analytics.ConceptDistribution.ConceptDistributionPointRecord> cdps = new[] { cda }
                         .Select(ana => ana.ConceptDistributionResults.GetValueOrDefault(con))
                         .Where(cdr => cdr is not null)
                         .SelectMany(cdr => cdr.Points);
