@@ -61,11 +61,11 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics
 				Where(to => to.EmbeddedOntology != null).
 				Select(to => to.EmbeddedOntology).
 				Where(on => pred(on)).
-				ForEach(on => dic.Add(on,null));
+				ForEach(on => { if (!dic.ContainsKey(on)) dic.Add(on,null); });
 			#endregion
 			#region Proceed with embedded ontology of the corpus if any
 			// Proceed with embedded ontology of the corpus if any:
-			if (Dataset.EmbeddedOntology != null && pred(Dataset.EmbeddedOntology)) dic.Add(Dataset.EmbeddedOntology,null);
+			if (Dataset.EmbeddedOntology != null && pred(Dataset.EmbeddedOntology) && !dic.ContainsKey(Dataset.EmbeddedOntology)) dic.Add(Dataset.EmbeddedOntology,null);
 			#endregion
 			// Finish:
 			return dic;
