@@ -239,7 +239,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LikeAboutness
                         // ontology, while the coreference factor divides it by the union of both
                         // sets. Example: {a,b,c} and {b,c,d} in a 20-concept ontology give 2
                         // shared and a union of 4, so relative is 0.1 and the factor is 0.5.
-                        LikeAboutnessRecord lar = new LikeAboutnessRecord(cnt1, (double)cnt1 / (double)ojsConcepts.Count, (double)cnt1 / (double)cnt2);
+                        LikeAboutnessRecord lar = new LikeAboutnessRecord(cnt1, (double)cnt1 / (double)ojsConcepts.Count, cnt2 == 0 ? 0.0 : (double)cnt1 / (double)cnt2);
                         upsIntraSpeakerLikeAboutness.Add(spr1, spr2, lar);
                     }
                 }
@@ -270,7 +270,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LikeAboutness
                 {
                     if (!dicAgentReferencedConcepts.TryGetValue(dc.Key, out HashSet<Concept>? hsReferencedConcepts))
                     {
-                        hsReferencedConcepts = new HashSet<Concept>();
+                        hsReferencedConcepts = new HashSet<Concept>(new IdentifiedElementComparer<Concept>());
                         dicAgentReferencedConcepts.Add(dc.Key, hsReferencedConcepts);
                     }
                     foreach (Concept con in dc.Value)
@@ -295,7 +295,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LikeAboutness
                         // default equality.
                         int cnt1 = dicAgentReferencedConcepts.GetByIdentifier(agt).Intersect(dicAgentReferencedConcepts.GetByIdentifier(ag2), iecConcept).Count();
                         int cnt2 = dicAgentReferencedConcepts.GetByIdentifier(agt).Union(dicAgentReferencedConcepts.GetByIdentifier(ag2), iecConcept).Count();
-                        LikeAboutnessRecord lar = new LikeAboutnessRecord(cnt1, (double)cnt1 / (double)ojsConcepts.Count, (double)cnt1 / (double)cnt2);
+                        LikeAboutnessRecord lar = new LikeAboutnessRecord(cnt1, (double)cnt1 / (double)ojsConcepts.Count, cnt2 == 0 ? 0.0 : (double)cnt1 / (double)cnt2);
                         LinkedAgentPairLikeAboutness.Add(agt, ag2, lar);
                     }
                 }
@@ -326,7 +326,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.LikeAboutness
                 // Speakers are matched to the agent by Identifier, not by object, so a speaker
                 // linked to several agents counts toward each of them. The query is deferred and
                 // runs again for each statistic and for the sum.
-                IEnumerable<LikeAboutnessRecord> lars = m_dicSpeakerReferencedConcepts.Keys.Where(sp => sp.LinkedAgents.Any(agFind => agFind.Identifier == agt.Identifier)).Select(sp => dicSpeakerAverageLikeAboutness[sp]);
+                IEnumerable<LikeAboutnessRecord> lars = m_dicSpeakerReferencedConcepts.Keys.Where(sp => dicSpeakerAverageLikeAboutness.ContainsKey(sp) && sp.LinkedAgents.Any(agFind => agFind.Identifier == agt.Identifier)).Select(sp => dicSpeakerAverageLikeAboutness[sp]);
                 (int iValueCount, double rAverage, double rDispersion) denRelativeStatistics = m_dispc.CalculateAverageAndDispersion(lars.Select(lar => lar.CommonReferenceRelative));
                 double rAverageRelCommRef = denRelativeStatistics.rAverage;
                 double rDispersionRelCommRef = denRelativeStatistics.rDispersion;
