@@ -514,7 +514,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.PositionAdherence
                 var parPos = dicAgencyModelAnalysers.Values.SelectMany(ana => ana.PositionAdherenceResults.Where(kvp => kvp.Key.Identifier == pos.Identifier).Select(kvp => kvp.Value)).Where(par => !double.IsNaN(par.RelativeOverall));
                 // The owner count for agency models is the sum, over all analysers, of the value
                 // computed from each analyser's Responses.
-                var parSumPos = new PositionAdherenceRecord(dicAgencyModelAnalysers.Values.Sum(ana => ana.Dataset.Responses.Select(re => re.ResponseParts).Count()),
+                var parSumPos = new PositionAdherenceRecord(dicAgencyModelAnalysers.Values.Sum(ana => ana.Dataset.Responses.SelectMany(re => re.ResponseParts).Count()),
                                                             ContentiousnessExponent,
                                                             parPos.Select(par => par.AdherenceCount).AggregateDictionaries((a, b) => a + b));
                 m_dicAgencyModelPositionAdherenceResults.Add(pos, parSumPos);
