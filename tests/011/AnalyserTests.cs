@@ -259,7 +259,7 @@ namespace Eldevia.Tests.P011
             Assert.Equal((2.0, 2.0), (parAgency.SupportIntensity, parAgency.OppositionIntensity));
             var parAll = ana.AggregatedPositionAdherenceResults[m_ac.Position];
             Assert.True(parAll.SupportIntensity > parAll.OppositionIntensity);
-            HasRow(ana.ComposeAggregatedPositionDegreeAdherenceTable(), "P1", "Raise taxes", "Strong Opposition", "4.00", "0.40", "4");
+            HasRow(ana.ComposeAggregatedPositionDegreeAdherenceTable(), "P1", "Raise taxes", "Strong Opposition", "4.00", "0.33", "4");
         }
 
         [Fact]

@@ -586,9 +586,9 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.PositionAdherence
                 ana => ana.PositionAdherenceResults.Where(kvp => kvp.Key.Identifier == po.Identifier)
                                                    .Select(kvp => kvp.Value))
                                            .Where(par => !double.IsNaN(par.OverallAdherenceIntensityRelative));
-            // Select keeps one element per response, so this counts responses, not response parts.
-            // For example, 4 responses with 10 parts in total contribute 4.
-            var par = new PositionAdherenceRecord(dicPositionAgencyModelPositionAdherences.Values.Select(ana => ana.Dataset.Responses.Select(re => re.ResponseParts).Count()).Sum(),
+            // SelectMany flattens the responses into their parts, so this counts response parts.
+            // For example, 4 responses with 10 parts in total contribute 10.
+            var par = new PositionAdherenceRecord(dicPositionAgencyModelPositionAdherences.Values.Select(ana => ana.Dataset.Responses.SelectMany(re => re.ResponseParts).Count()).Sum(),
                                                  edc.Select(par => par.AdherenceIntensity).AggregateDictionaries((a, b) => a + b), 
                                                  edc.Select(par => par.SpeakerCount).AggregateDictionaries((a, b) => a + b), 
                                                   m_padc);
