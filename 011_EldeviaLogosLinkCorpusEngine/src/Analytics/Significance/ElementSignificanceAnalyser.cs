@@ -554,7 +554,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Significance
 			}
 
 			// Normalise salience values.
-			double k = 1.0 / (dMax - dMin);
+			double k = (dMax > dMin) ? 1.0 / (dMax - dMin) : 0.0;
 			double d = - k * dMin;
 
 			foreach (Document doc in docs)
@@ -601,7 +601,7 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.Significance
 			}
 
 			// Normalise salience values.
-			double k = 1.0 / (dMax - dMin);
+			double k = (dMax > dMin) ? 1.0 / (dMax - dMin) : 0.0;
 			double d = - k * dMin;
 
 			foreach (Document doc in docs)
