@@ -367,9 +367,9 @@ public class WordSignificanceAnalyser : CorpusAnalyser
         }
 
         //Scale all saliences to the range [0, 1]
-        double dMult = 1d / (dMaxSalience - dMinSalience);
-        // When all saliences are equal the divisor is zero and the scaled values are not finite
-        // numbers.
+        double dMult = (dMaxSalience > dMinSalience) ? 1d / (dMaxSalience - dMinSalience) : 0d;
+        // When all saliences are equal there is no range to scale by, so every scaled value is
+        // zero.
         double dAdd = -dMult * dMinSalience;
         foreach(Document doc in lstDocs)
         {
