@@ -140,14 +140,14 @@ namespace Eldevia.LogosLink.CorpusEngine
                 IEnumerable<Collection> cols = GetReferencedCollections();
                 if (cols.Any())
                 {
-                    // The key puts the highest referenced id before the collection's own id. If
-                    // the references have ids 3 and 7 and this collection is 9, the key is "7/9".
-                    // With no references it is just "9". The key is a string, so it compares as
-                    // text.
-                    return cols.Max(col => col.Id).ToString() + '/' + Id.ToString();
+                    // The key puts the highest referenced id before the collection's own id. Ids
+                    // are zero-padded to ten digits, so with references 3 and 7 and this collection
+                    // 9, the key is "0000000007/0000000009". With no references it is just
+                    // "0000000009". The key is a string, so it compares as text.
+                    return cols.Max(col => col.Id).ToString("D10") + '/' + Id.ToString("D10");
                 }
 
-                return Id.ToString();
+                return Id.ToString("D10");
             }
         }
 
