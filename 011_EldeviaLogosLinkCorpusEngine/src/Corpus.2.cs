@@ -2439,8 +2439,8 @@ public class Corpus : Dataset,
             // with diacritics removed, and the reported range is taken from that string.
             int iPos = strTargetTextFiltered.IndexOf(strSearchText, iStart, sc);
             if (iPos == -1) break;
-            // The next search starts one character after the match, not after its end. Searching
-            // "aa" in "aaa" therefore reports positions 0 and 1.
+            // A rejected match resumes the search one character later. A reported match resumes
+            // it after its end, so searching "aa" in "aaa" reports only position 0.
             iStart = iPos + 1;
             if (dsop.WholeWord)
             {
@@ -2470,6 +2470,7 @@ public class Corpus : Dataset,
             srs.Add(new ElementSearchResult<Document, DocumentSearchProperties>
                         (doc, dsp, TextRange.FromStartAndLength(iPos, strSearchText.Length), 
                          strExcerpt));
+            iStart = Math.Max(iPos + strSearchText.Length, iPos + 1);
         }
         while (true);
     }

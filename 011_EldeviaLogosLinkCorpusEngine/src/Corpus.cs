@@ -2791,9 +2791,10 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 			// removed.
 			string strExcerpt = LanguageUtils.GetExcerpt(strSearchText, strTargetText, iFind);
 			srs.Add(new ElementSearchResult<Document, DocumentSearchProperties>(doc, dsp, TextRange.FromStartAndLength(iFind, strSearchText.Length), strExcerpt));
-			// Advancing by one rather than by the match length lets matches overlap. Searching
-			// "aa" in "aaa" reports hits at 0 and 1.
-			i = iFind + 1;
+			// A reported match resumes the search after its end, so matches never overlap and
+			// ReplaceInDocuments can replace them back to front. Searching "aa" in "aaa" reports
+			// only the hit at 0.
+			i = Math.Max(iFind + strSearchText.Length, iFind + 1);
 		}
 	}
 

@@ -124,5 +124,15 @@ namespace Eldevia.Tests.P011
             cor.RefreshActiveCollection();
             Assert.Equal(docs.Skip(1).Take(2), cor.ActiveDocuments);
         }
+
+        [Fact]
+        public void ReplaceChangesEachFoundTextOnce()
+        {
+            using var tc = new TempCorpus();
+            Document doc = tc.AddTextDocument("Baaa", "The river is long.");
+            var srs = tc.Corpus.SearchDocuments("aa").ToList();
+            tc.Corpus.ReplaceInDocuments(srs, "x");
+            Assert.Equal("Bxa", doc.Title);
+        }
     }
 }
