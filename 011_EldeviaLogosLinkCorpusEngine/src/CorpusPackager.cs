@@ -882,10 +882,14 @@ namespace Eldevia.LogosLink.CorpusEngine
         /// <returns>Folder with the specified relative path in the destination corpus.</returns>
         private static Folder FindOrCreateFolderWithRelativePath(Corpus corSource, Corpus corDestination, Folder foSource, string strRelativePath)
         {
+            bool bExisted = corDestination.FindFolder(strRelativePath) is not null;
             Folder foDestination = FindOrCreateFolderWithRelativePathImpl(corDestination, strRelativePath);
             foDestination.Description = foSource.Description;
 
-            AddElementReferences(corSource, corDestination, foSource, foDestination);
+            if (!bExisted)
+            {
+                AddElementReferences(corSource, corDestination, foSource, foDestination);
+            }
 
             return foDestination;
         }
