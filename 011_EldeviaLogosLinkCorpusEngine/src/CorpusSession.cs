@@ -137,7 +137,7 @@ namespace Eldevia.LogosLink.CorpusEngine
         /// Reference equality short-circuits first; otherwise the base compares its members and
         /// contract, then the lock info must match too.
         /// </summary>
-        public virtual bool Equals(CorpusSession? other) => this == other || (base.Equals(other) && EqualityComparer<LockInfo>.Default.Equals(_lockInfo, other._lockInfo));
+        public virtual bool Equals(CorpusSession? other) => ReferenceEquals(this, other) || (base.Equals(other) && EqualityComparer<LockInfo>.Default.Equals(_lockInfo, other!._lockInfo));
 
         #endregion Copied from record class
 
