@@ -529,11 +529,10 @@ namespace Eldevia.LogosLink.CorpusEngine
             foreach (SimpleCustomProperty scp in Dataset.CustomPropertyManager.GetSimpleProperties<T>()
                                                         .Where(scp => scp.TypeCode == ValueTypeCode.ByteList))
             {
-                // Blank means a list of length zero. The content is read through Length, so
-                // GetContentAs must return a list and not null.
-                int blank = items.Count(item => Dataset.CustomPropertyManager
+                // Blank means no list or a list of length zero.
+                int blank = items.Count(item => (Dataset.CustomPropertyManager
                                                         .GetSimpleValues(item)[scp.Name]
-                                                        .GetContentAs<ByteList>().Length == 0);
+                                                        .GetContentAs<ByteList>()?.Length ?? 0) == 0);
                 dicByteList.Add(scp, blank);
             }
             m_dicEntityByteListCustomValues.Add(typeof(T), dicByteList);
