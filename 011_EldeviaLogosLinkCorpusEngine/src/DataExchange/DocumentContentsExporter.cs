@@ -74,9 +74,9 @@ public class DocumentContentsExporter : ProgressReportingBase
         foreach (var doc in Corpus.ActiveDocuments)
         {
             string strBaseFilename = GetDocumentBaseFilename(doc, dcxo.FileTitleSource);
-            // ChangeExtension replaces anything after a final dot in the title, so "v1.2" is
-            // written as "v1.txt"; equal base filenames overwrite one another.
-            string strFilename = Path.ChangeExtension(strBaseFilename, "txt");
+            // The extension is appended to the whole title, so "v1.2" is written as
+            // "v1.2.txt"; equal base filenames overwrite one another.
+            string strFilename = strBaseFilename + ".txt";
 
             File.WriteAllText(Path.Combine(strFolderName, strFilename), doc.Content, Encoding.UTF8);
 
