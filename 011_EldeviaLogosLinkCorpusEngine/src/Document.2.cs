@@ -1222,10 +1222,21 @@ namespace Eldevia.LogosLink.CorpusEngine
             // the smallest positive count found through any target; 0 means no path was found.
             // Example: A→B and B→C gives 2 from A to C; if A also references D and D→X→C, that
             // path is 3, so the minimum stays 2.
-            IEnumerable<int> ie = lDocReferences.Select(dref => dref.TargetDocument.CountDocumentReferenceHopsTo(docTarget)).Where(i => i > 0);
+            IEnumerable<int> ie = lDocReferences.Select(dref => dref.TargetDocument.CountDocumentReferenceHopsTo(docTarget, new HashSet<Document> { this })).Where(i => i > 0).ToList();
             if (ie.Any())
                 iMinHops = ie.Min() + 1;
             return iMinHops;
+        }
+        private int CountDocumentReferenceHopsTo(Document docTarget, HashSet<Document> hsPath)
+        {
+            // Documents already on the current path are skipped, so cycles end the search.
+            if (hsPath.Contains(this)) return 0;
+            List<DocumentReference> lDocReferences = AllOutgoingDocumentReferences.ToList();
+            if (lDocReferences.Any(dref => dref.TargetDocument == docTarget)) return 1;
+            hsPath.Add(this);
+            List<int> li = lDocReferences.Select(dref => dref.TargetDocument.CountDocumentReferenceHopsTo(docTarget, hsPath)).Where(i => i > 0).ToList();
+            hsPath.Remove(this);
+            return li.Any() ? li.Min() + 1 : 0;
         }
         public TextStatistics CreateTextStatistics()
         {
