@@ -2520,19 +2520,33 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 		if (docTarget == this)
 			throw new InvalidOperationException("Can't count hops from a document to itself.");
 
-		var lidref = AllOutgoingDocumentReferences.ToList();
-		if (lidref.Any(dref => dref.TargetDocument == docTarget))
-			return 1;
+		var hsVisited = new HashSet<Document> { this };
+		var lidocFrontier = new List<Document> { this };
+		int iHops = 0;
 
 		// 0 means there is no route. Example: with A→B and B→C, the hop count from A to C is 2; if
 		// A→C also exists, it is 1.
-		int iResult = 0;
+		while (lidocFrontier.Count > 0)
+		{
+			++iHops;
+			var lidocNext = new List<Document>();
 
-		var eiNofHops = lidref.Select(dref => dref.TargetDocument.CountDocumentReferenceHopsTo(docTarget)).Where(i => i > 0);
-		if (eiNofHops.Any())
-			iResult = eiNofHops.Min() + 1;
+			foreach (Document doc in lidocFrontier)
+			{
+				foreach (DocumentReference dref in doc.AllOutgoingDocumentReferences.ToList())
+				{
+					if (dref.TargetDocument == docTarget)
+						return iHops;
 
-		return iResult;
+					if (hsVisited.Add(dref.TargetDocument))
+						lidocNext.Add(dref.TargetDocument);
+				}
+			}
+
+			lidocFrontier = lidocNext;
+		}
+
+		return 0;
 	}
 	#endregion
 
