@@ -25,8 +25,8 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
          Operator  = colfcop;
          TestValue = colTestValue;
 
-         // The list is fixed when the criterion is created; collections added later are not
-         // checked by IsInNone and IsInAny.
+         // The list is fixed when the criterion is created; IsInNone and IsInAny read the corpus
+         // collections when each document is checked.
          m_colsToCheck = OwnerFilter.OwnerCorpus.Collections
             .Where(col => (col != OwnerFilter.OwnerSmartCollection))
             .ToList();
@@ -92,9 +92,9 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
                // null, not true.
                return TestValue?.Documents.Contains(doc) != true;
             case CollectionCriterionOp.IsInNone:
-               return !m_colsToCheck.Any(dc => dc.Documents.Contains(doc));
+               return !OwnerFilter.OwnerCorpus.Collections.Any(dc => (dc != OwnerFilter.OwnerSmartCollection) && dc.Documents.Contains(doc));
             case CollectionCriterionOp.IsInAny:
-               return m_colsToCheck.Any(dc => dc.Documents.Contains(doc));
+               return OwnerFilter.OwnerCorpus.Collections.Any(dc => (dc != OwnerFilter.OwnerSmartCollection) && dc.Documents.Contains(doc));
             default:
                throw new InvalidOperationException($"Unknown collection operator '{Operator}'.");
          }//switch
