@@ -203,8 +203,8 @@ public class TextFilterCriterion : SimpleFilterCriterion
 
     private bool CheckImpl(string strActual)
     {
-        // Equality, prefix and suffix tests use only case sensitivity; the diacritics option
-        // reaches only the ordering comparisons through co and Contains.
+        // Equality, prefix, suffix and ordering tests use co; Contains applies the diacritics
+        // option itself.
         StringComparison sc = CaseSensitive ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase;
         CompareOptions co = CaseSensitive ? CompareOptions.None : CompareOptions.IgnoreCase;
         if (IgnoreDiacritics)
@@ -214,15 +214,15 @@ public class TextFilterCriterion : SimpleFilterCriterion
 
         return Operator switch
         {
-            TextCriterionOp.Equals => strActual.Equals(TestValue, sc),
-            TextCriterionOp.NotEquals => !strActual.Equals(TestValue, sc),
+            TextCriterionOp.Equals => string.Compare(strActual, TestValue, CultureInfo.CurrentCulture, co) == 0,
+            TextCriterionOp.NotEquals => string.Compare(strActual, TestValue, CultureInfo.CurrentCulture, co) != 0,
             TextCriterionOp.LessThan => string.Compare(strActual, TestValue, CultureInfo.CurrentCulture, co) < 0,
             TextCriterionOp.LessThanOrEquals => string.Compare(strActual, TestValue, CultureInfo.CurrentCulture, co) <= 0,
             TextCriterionOp.GreaterThan => string.Compare(strActual, TestValue, CultureInfo.CurrentCulture, co) > 0,
             TextCriterionOp.GreaterThanOrEquals => string.Compare(strActual, TestValue, CultureInfo.CurrentCulture, co) >= 0,
 
-            TextCriterionOp.StartsWith => strActual.StartsWith(TestValue, sc),
-            TextCriterionOp.EndsWith => strActual.EndsWith(TestValue, sc),
+            TextCriterionOp.StartsWith => CultureInfo.CurrentCulture.CompareInfo.IsPrefix(strActual, TestValue, co),
+            TextCriterionOp.EndsWith => CultureInfo.CurrentCulture.CompareInfo.IsSuffix(strActual, TestValue, co),
             TextCriterionOp.Contains => CheckContains(strActual, sc),
             TextCriterionOp.Matches => CheckMatches(strActual),
 
@@ -248,15 +248,15 @@ public class TextFilterCriterion : SimpleFilterCriterion
 
         return Operator switch
         {
-            TextCriterionOp.Equals => m_funcCollectiveTest(strsActual, str => str.Equals(TestValue, sc)),
-            TextCriterionOp.NotEquals => m_funcCollectiveTest(strsActual, str => !str.Equals(TestValue, sc)),
+            TextCriterionOp.Equals => m_funcCollectiveTest(strsActual, str => string.Compare(str, TestValue, CultureInfo.CurrentCulture, co) == 0),
+            TextCriterionOp.NotEquals => m_funcCollectiveTest(strsActual, str => string.Compare(str, TestValue, CultureInfo.CurrentCulture, co) != 0),
             TextCriterionOp.LessThan => m_funcCollectiveTest(strsActual, str => string.Compare(str, TestValue, CultureInfo.CurrentCulture, co) < 0),
             TextCriterionOp.LessThanOrEquals => m_funcCollectiveTest(strsActual, str => string.Compare(str, TestValue, CultureInfo.CurrentCulture, co) <= 0),
             TextCriterionOp.GreaterThan => m_funcCollectiveTest(strsActual, str => string.Compare(str, TestValue, CultureInfo.CurrentCulture, co) > 0),
             TextCriterionOp.GreaterThanOrEquals => m_funcCollectiveTest(strsActual, str => string.Compare(str, TestValue, CultureInfo.CurrentCulture, co) >= 0),
 
-            TextCriterionOp.StartsWith => m_funcCollectiveTest(strsActual, str => str.StartsWith(TestValue, sc)),
-            TextCriterionOp.EndsWith => m_funcCollectiveTest(strsActual, str => str.EndsWith(TestValue, sc)),
+            TextCriterionOp.StartsWith => m_funcCollectiveTest(strsActual, str => CultureInfo.CurrentCulture.CompareInfo.IsPrefix(str, TestValue, co)),
+            TextCriterionOp.EndsWith => m_funcCollectiveTest(strsActual, str => CultureInfo.CurrentCulture.CompareInfo.IsSuffix(str, TestValue, co)),
             TextCriterionOp.Contains => m_funcCollectiveTest(strsActual, str => CheckContains(str, sc)),
             TextCriterionOp.Matches => m_funcCollectiveTest(strsActual, str => CheckMatches(str)),
 
