@@ -185,9 +185,15 @@ namespace Eldevia.LogosLink.CorpusEngine
 			else if (ParentFolder == foNewParent) {
 				return;
 			}
-			else if (foNewParent.IsDescendantOf(this)) {
+			else if (foNewParent == this || foNewParent.IsDescendantOf(this)) {
 				throw new SemanticsException($"The specified parent folder {foNewParent.Key} is a descendant of this folder, so it cannot be used as new parent.");
 			}
+			PropertyValidator.ValidatePropertyStringUnique(
+				"Name", 
+				Name, 
+				1, 
+				128, 
+				foNewParent.SubFolders.Select(fo => fo.Name));
 			if (bMoveDirectory) {
 				Owner.Session.EnsureWriteAccess("Moving a directory");
 			}
@@ -215,6 +221,10 @@ namespace Eldevia.LogosLink.CorpusEngine
 			// With bDeleteDirectory the whole directory tree is removed recursively before the
 			// corpus element is deleted.
 			if (bDeleteDirectory) {
+				Exception exCannot = CanDelete() ?? GetDescendants().Select(fo => fo.CanDelete()).FirstOrDefault(e => e != null);
+				if (exCannot != null) {
+					throw exCannot;
+				}
 				try {
 					DirectoryInfo.Delete(true);
 				}

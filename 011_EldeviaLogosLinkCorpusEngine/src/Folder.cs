@@ -236,6 +236,8 @@ public partial class Folder : CorpusElement
         // This rejects cycles. A folder under its own subtree would make Depth, RelativePath and
         // RootAncestor recurse without end.
         if (foNewParent == this || foNewParent.IsDescendantOf(this)) throw new SemanticsException("The specified parent folder " + foNewParent.Key + " is a descendant of this folder, so it cannot be used as new parent.");
+        // Names are unique among siblings, so the new parent must not hold a subfolder of this name.
+        PropertyValidator.ValidatePropertyStringUnique(nameof(Name), Name, 1, 128, foNewParent.SubFolders.Select(fo => fo.Name));
         // Write access is checked before anything on disk is touched.
         if (bMoveDirectory) Owner.Persister.Session.EnsureWriteAccess("Moving a directory");
         if (bMoveDirectory)
@@ -279,6 +281,10 @@ public partial class Folder : CorpusElement
         if (bDeleteDirectory) Owner.Persister.Session.EnsureWriteAccess("Deleting a directory");
         if (bDeleteDirectory)
         {
+            // The model checks of this folder and its subfolders run before the directory tree is
+            // erased, so a refused delete leaves the files on disk.
+            var exCannot = CanDelete() ?? GetDescendants().Select(fo => fo.CanDelete()).FirstOrDefault(ex => ex != null);
+            if (exCannot != null) throw exCannot;
             try
             {
                 // The true argument deletes the directory recursively, including the directories
