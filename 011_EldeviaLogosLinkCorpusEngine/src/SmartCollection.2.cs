@@ -57,7 +57,8 @@ public class SmartCollection : Collection
             if (value.RootCriterion.GetFlattenedSimpleParts()
                 .OfType<CollectionFilterCriterion>()
                 .Where(fc => fc.TestValue != null)
-                .Any(fc => fc.TestValue.GetCollectionsReferringToThis().Contains(this)))
+                .Select(fc => (Collection)fc.TestValue)
+                .Any(col => col == this || col.GetReferencedCollections().Contains(this)))
             {
                 throw new SemanticsException("This filter contains a circular reference to this collection.");
             }
