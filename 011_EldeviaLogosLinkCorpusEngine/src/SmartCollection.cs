@@ -50,11 +50,11 @@ namespace Eldevia.LogosLink.CorpusEngine
                     throw new SemanticsException("This filter belongs to another collection.");
                 }
 
-                // Rejects the filter when any collection it tests against lists this collection
-                // among the collections referring to it.
+                // Rejects the filter when any collection it tests against is this collection or
+                // lists this collection among the collections it refers to.
                 bool fHasCircularReference = value.RootCriterion.GetFlattenedSimpleParts().OfType<CollectionFilterCriterion>()
                     .Where(fc => fc.TestValue is not null)
-                    .Any(fc => fc.TestValue.GetCollectionsReferringToThis().Contains(this));
+                    .Any(fc => ReferenceEquals(fc.TestValue, this) || fc.TestValue.GetReferencedCollections().Contains(this));
 
                 if(fHasCircularReference)
                 {
@@ -236,10 +236,11 @@ namespace Eldevia.LogosLink.CorpusEngine
             Filter.RootCriterion.LoadCriterion(fltCopy.RootCriterion);
             foreach(SmartCollection scol in colsSources.Cast<SmartCollection>())
             {
-                // Flipping each source's negation before loading turns A with sources B and C into
-                // A AND NOT B AND NOT C.
-                scol.Filter.RootCriterion.IsNegated = !scol.Filter.RootCriterion.IsNegated;
-                Filter.RootCriterion.LoadCriterion(scol.Filter.RootCriterion);
+                // Flipping the negation on a copy of each source's filter before loading turns A with
+                // sources B and C into A AND NOT B AND NOT C.
+                Filter fltSource = scol.Filter.Clone(null);
+                fltSource.RootCriterion.IsNegated = !fltSource.RootCriterion.IsNegated;
+                Filter.RootCriterion.LoadCriterion(fltSource.RootCriterion);
             }
 
             Refresh();

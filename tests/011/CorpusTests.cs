@@ -134,5 +134,23 @@ namespace Eldevia.Tests.P011
             tc.Corpus.ReplaceInDocuments(srs, "x");
             Assert.Equal("Bxa", doc.Title);
         }
+
+        [Fact]
+        public void DifferenceLeavesTheSourceCollectionAsItWas()
+        {
+            using var tc = new TempCorpus();
+            Corpus cor = tc.Corpus;
+            Document docRiver = cor.AddNewDocument("River");
+            Document docLake = cor.AddNewDocument("Lake");
+            Label la = cor.AddNewLabel("Flowing");
+            docRiver.AddLabel(la);
+            SmartCollection scolFlowing = cor.AddNewSmartCollection("Flowing");
+            scolFlowing.Filter.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.Includes, la);
+            SmartCollection scolAll = cor.AddNewSmartCollection("All");
+
+            scolAll.AggregateDifference(new[] { scolFlowing });
+            Assert.Equal(new[] { docLake }, scolAll.Documents);
+            Assert.Equal(new[] { docRiver }, scolFlowing.Documents);
+        }
     }
 }
