@@ -141,7 +141,8 @@ public partial class Topic : CorpusElement, IContextProvider, IDatasetProvider, 
 	protected override void DeleteImpl() {
 		// Sub-topics are not deleted with their parent. They become roots. Setting ParentTopic
 		// also removes each one from AllSubTopics.
-		AllSubTopics.ForEach(toSub => toSub.ParentTopic = null);
+		AllSubTopics.ToList().ForEach(toSub => toSub.ParentTopic = null);
+		m_toParent?.AllSubTopics.Remove(this);
 		Owner.AllTopics.Remove(this);
 	}
 
@@ -375,15 +376,17 @@ public partial class Topic : CorpusElement, IContextProvider, IDatasetProvider, 
 			Parallel.ForEach(ActiveDocuments, doc => {
 				// A document without a context file gets a new one built from its topics, and is
 				// not merged. A document with one receives this context merged into it.
-				if (doc.ContextFile == null) {
-					doc.CreateContext(CreateDatasetOfDocumentMode.MergeFromTopics);
-				} else {
-					Context conDoc = doc.GetContext();
-					IReadOnlyList<Message> msgsDatasetDoc = ContextCopier.Merge(EmbeddedContext, conDoc);
-					lock (msgs) {
-						msgs.AddRange(msgsDatasetDoc);
+				lock (doc) {
+					if (doc.ContextFile == null) {
+						doc.CreateContext(CreateDatasetOfDocumentMode.MergeFromTopics);
+					} else {
+						Context conDoc = doc.GetContext();
+						IReadOnlyList<Message> msgsDatasetDoc = ContextCopier.Merge(EmbeddedContext, conDoc);
+						lock (msgs) {
+							msgs.AddRange(msgsDatasetDoc);
+						}
+						doc.SetContext(conDoc);
 					}
-					doc.SetContext(conDoc);
 				}
 				if (bRecurseDatasets) {
 					IReadOnlyList<Message> msgsDoc = doc.PropagateContext(true);
