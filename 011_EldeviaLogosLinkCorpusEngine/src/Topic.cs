@@ -544,6 +544,10 @@ namespace Eldevia.LogosLink.CorpusEngine
                 Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportPropagate", nameof(Topic), nameof(PropagateEmbeddedContext), string.Empty, Owner.Session.Identifier, () => "Propagating context to datasets of active documents", iLogLevel);
                 Parallel.ForEach(ActiveDocuments, doc =>
                   { // delegate
+                    // A document can be filed under several sibling sub-topics that run in
+                    // parallel, so its load, merge and write back are serialised per document.
+                    lock(doc)
+                    { // lock
                     // - Propagate the source context to the document's context
                     if(pddop.CreateDatasets && doc.ContextFile == null)
                       { // if
@@ -667,6 +671,7 @@ namespace Eldevia.LogosLink.CorpusEngine
                             doc.SetAgencyModel(agm);
                           } // if
                       } // if
+                    } // lock
                   } // delegate
                 );
               } // if
@@ -1292,9 +1297,10 @@ namespace Eldevia.LogosLink.CorpusEngine
             // - Update associations
             // - Proceed bottom-up
 
-            AllSubTopics.ForEach(toSub => toSub.ParentTopic = null);
+            AllSubTopics.ToList().ForEach(toSub => toSub.ParentTopic = null);
             // - Not applicable to documents
 
+            ParentTopic = null;
             Owner.AllTopics.Remove(this);
           } // DeleteImpl
         // ------------------------------------------------------------------------

@@ -152,5 +152,21 @@ namespace Eldevia.Tests.P011
             Assert.Equal(new[] { docLake }, scolAll.Documents);
             Assert.Equal(new[] { docRiver }, scolFlowing.Documents);
         }
+
+        [Fact]
+        public void DeletedTopicLeavesItsParentAndSubTopics()
+        {
+            using var tc = new TempCorpus();
+            Corpus cor = tc.Corpus;
+            Topic toWater = cor.AddNewTopic("Water");
+            Topic toRivers = cor.AddNewTopic("Rivers", toWater);
+            Topic toBrooks = cor.AddNewTopic("Brooks", toRivers);
+            Topic toStreams = cor.AddNewTopic("Streams", toRivers);
+
+            toRivers.Delete();
+            Assert.Empty(toWater.AllSubTopics);
+            Assert.True(toBrooks.IsRoot && toStreams.IsRoot);
+            Assert.Equal(new[] { "Brooks", "Streams", "Water" }, cor.AllTopics.Select(to => to.FullName).OrderBy(s => s));
+        }
     }
 }
