@@ -154,8 +154,8 @@ namespace Eldevia.LogosLink.ContextEngine
                         catch (Exception exc)
                         {
                             ms.Add(new(cxSource, poSource,
-                                       $"The target position {poTargetIncompatible.Key} could not be set as incompatible " +
-                                       $"with {poTarget.Key}.", exc));
+                                       $"The source position {poSourceIncompatible.Key} could not be set as incompatible " +
+                                       $"with {poSource.Key}.", exc));
                         }
                     }
                 }
