@@ -178,11 +178,16 @@ public static class ContextCopier
       }
     }
 
-    // Second pass relinks theme parents once every theme has been merged. It expects each source
-    // theme to have a target counterpart by now.
+    // Second pass relinks theme parents once every theme has been merged. A source theme without
+    // a target counterpart is skipped.
     foreach (Theme thcSource in cxSource.Themes)
     {
-      Theme thParentTarget = cxTarget.FindTheme(thcSource.Identifier);
+      Theme? thParentTarget = cxTarget.FindTheme(thcSource.Identifier);
+
+      if (thParentTarget == null)
+      {
+        continue;
+      }
 
       thParentTarget.ParentTheme = cxTarget.FindTheme(thcSource.ParentTheme?.Identifier);
     }
@@ -191,14 +196,24 @@ public static class ContextCopier
     // in the target too.
     foreach (Position poSource in cxSource.Positions)
     {
-      Position poTarget = cxTarget.FindPosition(poSource.Identifier);
+      Position? poTarget = cxTarget.FindPosition(poSource.Identifier);
+
+      if (poTarget == null)
+      {
+        continue;
+      }
 
       poTarget.OwnerTheme = cxTarget.FindTheme(poSource.OwnerTheme.Identifier);
     }
 
     foreach (Agent agSource in cxSource.Agents)
     {
-      Agent agTarget = cxTarget.FindAgent(agSource.Identifier);
+      Agent? agTarget = cxTarget.FindAgent(agSource.Identifier);
+
+      if (agTarget == null)
+      {
+        continue;
+      }
 
       agTarget.OwnerTheme = cxTarget.FindTheme(agSource.OwnerTheme.Identifier);
       // The parent agent is looked up across the whole context here, not only within one theme.
@@ -206,14 +221,25 @@ public static class ContextCopier
     }
 
     // Adherences and incompatibilities come last because they point at positions that may belong
-    // to other themes, which must all exist first.
+    // to other themes, which must all exist first. Themes and agents without a target counterpart
+    // were reported above and are skipped.
     foreach (Theme thSource in cxSource.Themes)
     {
-      Theme thTarget = cxTarget.FindTheme(thSource.Identifier);
+      Theme? thTarget = cxTarget.FindTheme(thSource.Identifier);
+
+      if (thTarget == null)
+      {
+        continue;
+      }
 
       foreach (Agent agSource in thSource.Agents.OrderBy(ag => ag.DependencySortKey))
       {
-        Agent agRoot = thTarget.FindAgent(agSource.Identifier, false);
+        Agent? agRoot = thTarget.FindAgent(agSource.Identifier, false);
+
+        if (agRoot == null)
+        {
+          continue;
+        }
 
         foreach (AgentAdherence adaSource in agSource.Adherences)
         {
@@ -234,7 +260,7 @@ public static class ContextCopier
           }
           catch (Exception e)
           {
-            lmsgCopyMessages.Add(new CopyMessage(cxSource, agSource, cxTarget, agRoot, $"Adherence about position {poTarget.Key} for the source agent {agSource.Key} could not be merged.", e));
+            lmsgCopyMessages.Add(new CopyMessage(cxSource, agSource, cxTarget, agRoot, $"Adherence about position {poTarget?.Key} for the source agent {agSource.Key} could not be merged.", e));
           }
         }
       }
@@ -255,7 +281,7 @@ public static class ContextCopier
           }
           catch (Exception e)
           {
-            lmsgCopyMessages.Add(new CopyMessage(cxSource, poSource, cxTarget, poTarget, $"The target position {poTargetIncompatible.Key} could not be set as incompatible with {poTarget.Key}.", e));
+            lmsgCopyMessages.Add(new CopyMessage(cxSource, poSource, cxTarget, poTarget, $"The target position {poTargetIncompatible?.Key} could not be set as incompatible with {poTarget?.Key}.", e));
           }
         }
       }

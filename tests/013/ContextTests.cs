@@ -194,6 +194,23 @@ namespace Eldevia.Tests.P013
         }
 
         [Fact]
+        public void MergeReportsAThemeWhoseNameIsTakenAndGoesOn()
+        {
+            // The target holds the name Energy under another identifier: source theme T1 cannot be
+            // merged, so it is reported, its positions and agents are left out, and the rest merges.
+            Context cx = NewContext();
+            Context cxTarget = new("Other", "tester");
+            cxTarget.AddNewTheme("X1", "Energy");
+
+            CopyMessage msg = Assert.Single(ContextCopier.Merge(cx, cxTarget, false));
+            Assert.Same(cx.FindTheme("T1"), msg.SourceItem);
+            Assert.Null(cxTarget.FindPosition("P1"));
+            Assert.Empty(cxTarget.Agents);
+            Assert.Equal("Panels on roofs", cxTarget.FindPosition("P3").Statement);
+            Assert.NotNull(cxTarget.FindTheme("Health"));
+        }
+
+        [Fact]
         public void BalanceAnalyserScoresThemesAgainstEachOther()
         {
             Context cx = NewContext();
