@@ -419,9 +419,9 @@ public class Theme: ContextElement
     DeleteAllAgents();
     // Sub-themes move up to this theme's parent, or become roots if this is a root.
     if (ParentTheme != null)
-      SubThemes.ForEach(thSub => thSub.ParentTheme = ParentTheme);
+      SubThemes.ToList().ForEach(thSub => thSub.ParentTheme = ParentTheme);
     else
-      SubThemes.ForEach(thSub => thSub.ParentTheme = null);
+      SubThemes.ToList().ForEach(thSub => thSub.ParentTheme = null);
     ParentTheme?.SubThemes.Remove(this);
     Owner.Themes.Remove(this);
   }      // DeleteImpl
