@@ -33,11 +33,11 @@ namespace Eldevia.LogosLink.Desktop.Controls {
             // -128..127.
             get => unchecked((AdherenceDegree)(sbyte)this.trabMain.Value);
             set {
+                bool unchanged = this.trabMain.Value == Convert.ToInt32(value);
                 this.trabMain.Value = Convert.ToInt32(value);
                 RefreshUI();
-                // Raised only through this setter; dragging the slider refreshes the label but
-                // does not raise ValueChanged.
-                ValueChanged?.Invoke(this, EventArgs.Empty);
+                // When the slider value actually changes, the slider's handler raises ValueChanged.
+                if (unchanged) ValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -52,6 +52,7 @@ namespace Eldevia.LogosLink.Desktop.Controls {
         private void trabMain_ValueChanged(object sender, EventArgs e) {
             //--- refresh user interface
             RefreshUI();
+            ValueChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 }
