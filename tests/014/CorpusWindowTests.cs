@@ -479,5 +479,31 @@ namespace Eldevia.Tests.P014
                 Close(wnd);
             }
         }
+
+        [Fact]
+        public void AppliedFilterKeepsItsCriteriaWhileTheEditorChangesThem()
+        {
+            var wnd = NewCorpus();
+            try
+            {
+                var docs = AddDocumentsFromFiles(wnd);
+                Assert.Empty(InsertNames(wnd, "bbuInsertLabelsNewLabels", "Taxes"));
+                Label la = Corpus(wnd).AllLabels.Single();
+                docs[0].AddLabel(la);
+                docs[2].AddLabel(la);
+
+                // "Having this Label" fills the filter editor, whose Apply sets the filter; the
+                // criterion's operator is then changed in the editor without Apply.
+                Call(wnd, "SetOrganiseMode", CorpusOrganiseMode.ByLabel);
+                Select(wnd, la);
+                ((ToolStripMenuItem)Field(wnd, "cxmiLabelFilterHavingThis")).PerformClick();
+                var fed = (Control)Field(wnd, "fedMain");
+                ((ToolStripButton)Field(fed, "tsbuApply")).PerformClick();
+                ((Eldevia.Basics.WinForms.Controls.EnumComboBox)Find(fed, "ecbRelOp")).SelectedEnumItem = ReferenceCriterionOp.NotIncludes;
+                Corpus(wnd).RefreshActiveFilter();
+                Assert.Equal(new[] { docs[0], docs[2] }, Corpus(wnd).ActiveDocuments.OrderBy(doc => doc.TextFile.Filename));
+            }
+            finally { Close(wnd); }
+        }
     }
 }

@@ -89,7 +89,7 @@ public class FilterEditor : UserControl
     // into the criteria. If any cancels, nothing reaches the corpus.
     if (!ValidateChildren()) return;
 
-    LoadedCorpus.Corpus.SetActiveFilter(Filter);
+    LoadedCorpus.Corpus.SetActiveFilter(Filter.Clone(null));
     // An applied filter no longer belongs to a collection, so RefreshUI disables save-current and
     // blanks the label.
     FilterOwnerSmartCollection= null;
@@ -116,7 +116,8 @@ public class FilterEditor : UserControl
     {
     if (!ValidateChildren()) return;
 
-    SmartCollection sco= LoadedCorpus.CorpusWindow.DoCorpusCreateSmartCollection(Filter)!;
+    SmartCollection? sco= LoadedCorpus.CorpusWindow.DoCorpusCreateSmartCollection(Filter);
+    if (sco==null) return;
     LoadedCorpus.Corpus.SetActiveCollection(sco);
     LoadedCorpus.CorpusWindow.LoadCollectionsDropDown();
     LoadedCorpus.CorpusWindow.ShowData();
