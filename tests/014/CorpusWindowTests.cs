@@ -505,5 +505,26 @@ namespace Eldevia.Tests.P014
             }
             finally { Close(wnd); }
         }
+
+        [Fact]
+        public void ExplorerShowsAndSelectsADocumentAndAReferenceTogether()
+        {
+            var wnd = NewCorpus();
+            try
+            {
+                var docs = AddDocumentsFromFiles(wnd);
+                DocumentReference dr = docs[0].AddNewDocumentReference(docs[1]);
+
+                // Explore with a document and a reference: the reference brings its two documents.
+                Call(wnd, "DoExplore", new CorpusElement[] { docs[2], dr }, false);
+                var page = (Control)wnd.ActivePage;
+                Assert.Equal("PageExplorer", page.GetType().Name);
+                var els = ((Eldevia.LogosLink.Desktop.Controls.Diagrams.DiagramEditor)Field(page, "diagedMain")).SelectedElements.ToList();
+                Assert.Equal(2, els.Count);
+                Assert.Contains(docs[2], els);
+                Assert.Contains(dr, els);
+            }
+            finally { Close(wnd); }
+        }
     }
 }

@@ -179,7 +179,7 @@ public class ExplorerCorpusDiagramCanvas : CorpusDiagramCanvas
                     throw ExceptionUtils.NewInvalidOperationException_UnexpectedType("corpus element", ceel);
             }
 
-            DiagramItem item = m_dicElementContainers[ceel] ?? (DiagramItem)m_dicElementConnectors[ceel];
+            DiagramItem item = m_dicElementContainers.TryGetValue(ceel, out DiagramContainer containerShown) ? (DiagramItem)containerShown : m_dicElementConnectors[ceel];
             SelectItem(item, ModifySelectionMode.AddToSelection);
             // This sums item centres, and the division below turns them into their centroid.
             // Pre-existing items are included, so the scroll centres on everything that ends up
