@@ -170,12 +170,6 @@ namespace Eldevia.LogosLink.Desktop.Controls
                 return;
             }
             var cxe = (ContextElement)e.Node.Tag;
-            // In Single mode, clear every other check before this node is checked, so at most one
-            // node stays checked.
-            if (m_enm == LinkedContextElementEditor.EnableMode.Single)
-            {
-                GetCheckedNodes().ForEach((tno) => tno.Checked = false);
-            }
             // Cancel the check when the node's type does not match the element mode, which makes
             // greyed nodes uncheckable.
             e.Cancel = cxe switch
@@ -185,6 +179,12 @@ namespace Eldevia.LogosLink.Desktop.Controls
                 Agent => m_em != LinkedContextElementEditor.ElementMode.Agents,
                 _ => throw ExceptionUtils.NewInvalidOperationException_UnexpectedType("context element", cxe),
             };
+            // In Single mode, clear every other check before this node is checked, so at most one
+            // node stays checked.
+            if (!e.Cancel && m_enm == LinkedContextElementEditor.EnableMode.Single)
+            {
+                GetCheckedNodes().ForEach((tno) => tno.Checked = false);
+            }
         }
 
         private void buOk_Click(object sender, EventArgs e)
