@@ -163,6 +163,7 @@ public partial class TextContentRangeEditor : UserControl
 		// end to 12.
 		if(nudEnd.Value < nudStart.Value)
 			nudEnd.Value = nudStart.Value;
+		m_bUserRangeChanged = true;
 		Range = TextRange.FromStartAndEnd(Convert.ToInt32(nudStart.Value), Convert.ToInt32(nudEnd.Value));
 		if (m_tbSynced != null)
 			ShowSyncTextFromRange();
@@ -178,6 +179,7 @@ public partial class TextContentRangeEditor : UserControl
 		m_bUserRangeChanged = true;
 		if(nudStart.Value > nudEnd.Value)
 			nudStart.Value = nudEnd.Value;
+		m_bUserRangeChanged = true;
 		Range = TextRange.FromStartAndEnd(Convert.ToInt32(nudStart.Value), Convert.ToInt32(nudEnd.Value));
 		if (m_tbSynced != null)
 			ShowSyncTextFromRange();
