@@ -657,9 +657,9 @@ namespace Eldevia.LogosLink.Desktop
 						if (firstMatching != null) {
 							break;
 						}
-						// If no listed document matches the text, the first listed document counts
-						// as the match, so e.Match is false only when the list is empty.
-						firstMatching = lvDocuments.GetEntities<Document>().FirstOrDefault();
+						// If no listed document matches the text, no document counts as the match,
+						// so e.Match is false.
+						firstMatching = lvDocuments.GetEntities<Document>().FirstOrDefault(doc => doc.MatchesText(txQuickFind.Text, false, false));
 						break;
 					}
 
