@@ -140,16 +140,22 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Common
             {
                 return;
             }
+            var iDeleted = 0;
             try
             {
                 // The selection is copied to a list before any deletion. Deletion goes by Id and
-                // stops at the first failure: earlier deletions stay, and the dataset is not
-                // marked modified.
-                oplsToDelete.ToList().ForEach(opl => this.m_acDeleteOptionList(opl.Id));
+                // stops at the first failure: earlier deletions stay, and the dataset is marked
+                // modified if any were made.
+                oplsToDelete.ToList().ForEach(opl => { this.m_acDeleteOptionList(opl.Id); iDeleted++; });
             }
             catch (Exception ex)
             {
                 CommonDialogs.ShowDlgException("Delete Option Lists", "Some option lists could not be deleted.", ex);
+                if (iDeleted > 0)
+                {
+                    this.m_lds.IsDirty = true;
+                }
+                this.ShowData();
                 return;
             }
             this.m_lds.IsDirty = true;
