@@ -39,7 +39,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
             }
 
             this.ecbBaseDirectory.SetUp(this.m_dicCorpusSubDirectories.Values, csd => csd.Display);
-            this.ndopedMain.SetUp(this.m_lcor, new NewDocumentsOptions());
+            this.ndopedMain.SetUp(this.m_lcor, csop.NewDocumentsOptions ?? new NewDocumentsOptions());
             this.AdjustLayout();
             // The combo box must be filled before ShowData selects an entry in it.
             this.ShowData();
