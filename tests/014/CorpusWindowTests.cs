@@ -526,5 +526,21 @@ namespace Eldevia.Tests.P014
             }
             finally { Close(wnd); }
         }
+
+        [Fact]
+        public void NewDocumentsOptionsDialogKeepsTheTextCleaningOptionsItIsGiven()
+        {
+            var wnd = NewCorpus();
+            try
+            {
+                // Options whose cleaning rules were changed before (all rules are on by default):
+                // accepted again without opening the cleaning dialog, they keep those rules.
+                var ndop = new NewDocumentsOptions { TextCleaningOptions = new Eldevia.LogosLink.Common.TextProcessing.TextCleaningOptions { DeHyphenate = false, FixBrokenLines = false } };
+                using var dlg = new Eldevia.LogosLink.Desktop.Dialogs.Corpus.DlgGetNewDocumentsOptions();
+                dlg.SetUp(wnd.LoadedCorpus, ndop);
+                Assert.Equal(ndop.TextCleaningOptions, dlg.Data_NewDocumentsOptions.TextCleaningOptions);
+            }
+            finally { Close(wnd); }
+        }
     }
 }

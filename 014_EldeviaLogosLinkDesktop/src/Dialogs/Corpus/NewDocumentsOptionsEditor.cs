@@ -23,9 +23,9 @@ public partial class NewDocumentsOptionsEditor : UserControl
     {
         m_lcor = lcor;
         m_ndop = ndop;
-        // The getter returns this object, so cleaning options start from TextCleaningOptions
-        // defaults until the Options dialog is accepted.
-        m_txcop = new TextCleaningOptions();
+        // The getter returns this object, so cleaning options start from the stored options
+        // (or TextCleaningOptions defaults) until the Options dialog is accepted.
+        m_txcop = ndop.TextCleaningOptions ?? new TextCleaningOptions();
         // Without a corpus there are no labels to offer, so the label picker is disabled.
         if (m_lcor == null)
             itpkLabelWith.Enabled = false;
