@@ -158,9 +158,9 @@ namespace Eldevia.LogosLink.Desktop.Dialogs
 			if (!CommonDialogs.GetDlgConfirmation("Delete Option Items", $"You are about to delete {text}.\nAre you sure?")) return;
 
 			// A throwing Delete stops the loop, and items deleted before it stay deleted. The
-			// method returns before IsDirty and ShowItems.
+			// dataset is still marked dirty and the list refreshed afterwards.
 			try { opis.ToList().ForEach(opi => opi.Delete()); }
-			catch (Exception ex) { CommonDialogs.ShowDlgException("Delete Option Items", $"Some option items could not be deleted.", ex); return; }
+			catch (Exception ex) { CommonDialogs.ShowDlgException("Delete Option Items", $"Some option items could not be deleted.", ex); }
 			this.m_lds.IsDirty = true;
 			this.ShowItems();
 		}
