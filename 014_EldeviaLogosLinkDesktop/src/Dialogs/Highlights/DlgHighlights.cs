@@ -159,13 +159,12 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Highlights
 			if (dlg.ShowDialog() != DialogResult.OK) return;
 
 			// The dialog returned OK, so its values are taken as set.
-			hi.ElementKind = dlg.Data_ElementKind!;
-			hi.Texts.Clear();
-			hi.Texts.AddRange(dlg.Data_Texts);
-			hi.TextColour = dlg.Data_TextColour!;
-			hi.BackgroundColour = dlg.Data_BackgroundColour!;
+			var index = m_his.IndexOf(hi);
+			hi = new Highlight<T>(dlg.Data_ElementKind, dlg.Data_Texts, dlg.Data_TextColour, dlg.Data_BackgroundColour);
+			m_his[index] = hi;
 
 			this.ShowData();
+			this.SetSelectedHighlights(new[] { hi });
 		}
 
 		private void tsbuMoveUp_Click(object sender, EventArgs e)
