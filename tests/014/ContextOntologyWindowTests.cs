@@ -354,5 +354,23 @@ namespace Eldevia.Tests.P014
             });
             File.Delete(strModel);
         }
+
+        [Fact]
+        public void BatchDenotationTermsSkipALineOfSpaces()
+        {
+            WithMainWindow(() => {
+                WndOntology wnd = NewOntologyWindow("Animals", ks_strAnimals);
+                Ontology on = wnd.LoadedOntology.Ontology;
+                // The batch dialog of Insert > New Denotations, with the terms as pasted: a line
+                // of spaces between them.
+                using var dlg = new Eldevia.LogosLink.Desktop.Dialogs.Ontology.DlgNewDenotationsBatch();
+                dlg.SetUp(wnd.LoadedOntology, string.Empty, null);
+                SetText(dlg, "txTerms", "dog" + Environment.NewLine + "   " + Environment.NewLine + "cat");
+                ((ToolStripButton)Get(dlg, "tsbuFindTerms")).PerformClick();
+                var ranges = dlg.Data_DenotationSpecs.ToList();
+                Assert.Equal(new[] { "cat", "cat", "cat", "dog", "dog", "dog", "dog" },
+                    ranges.Select(tr => on.TextContent.GetTextFromRange(tr).ToLower()).OrderBy(s => s));
+            });
+        }
     }
 }

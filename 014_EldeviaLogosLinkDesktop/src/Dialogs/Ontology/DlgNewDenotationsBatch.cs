@@ -50,7 +50,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Ontology
             // Every search replaces the earlier results, including ones the user removed. With no
             // terms, the list ends up empty and no long operation is started.
             m_teocs.Clear();
-            var enTerms = txTerms.Text.Split([Environment.NewLine], StringSplitOptions.RemoveEmptyEntries).Select(str => str.Trim());
+            var enTerms = txTerms.Text.Split([Environment.NewLine], StringSplitOptions.RemoveEmptyEntries).Select(str => str.Trim()).Where(str => str.Length > 0);
             if (enTerms.Any())
             {
                 m_lon.OntologyWindow.BeginLongOperation("Searching term occurrences...");
