@@ -103,6 +103,9 @@ namespace Eldevia.LogosLink.Desktop
 
 			set
 			{
+				if (m_bIsDirty == value)
+					return;
+
 				// The flag is stored before the team check, so a LoadedTeam keeps its state but
 				// never updates any window.
 				m_bIsDirty = value;
