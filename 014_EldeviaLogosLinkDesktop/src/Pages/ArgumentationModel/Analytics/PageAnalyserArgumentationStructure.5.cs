@@ -400,7 +400,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
         #region Propositions diagram
         /// <summary>
         /// Sync is raised only when the diagram selection is an ArgumentationElement. RefreshUI is
-        /// not called here, so m_sl stays Diagram until the next refresh.
+        /// called when the diagram holds the locus, which then resets m_sl.
         /// </summary>
         private void diagedPropositions_ElementSelectionChanged(object? sender, EventArgs e)
         {
@@ -411,6 +411,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
             if (ae != null)
             {
                 RaiseSyncRequested(ae);
+            }
+
+            if (m_sl == SelectionLocus.Diagram)
+            {
+                RefreshUI();
             }
 
             diagedPropositions.Focus();
