@@ -1033,6 +1033,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             RefreshUI();
         }
 
+        private void tabAggregated_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            RefreshUI();
+        }
+
         private void lvAggregatedConcepts_DoubleClick(object sender, EventArgs e)
         {
             tsbuNav.PerformClick();
@@ -1948,6 +1953,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             tabAggregated.SelectedIndex = 0;
             tabAggregated.Size = new System.Drawing.Size(780, 481);
             tabAggregated.TabIndex = 3;
+            tabAggregated.SelectedIndexChanged += tabAggregated_SelectedIndexChanged;
             // 
             // tapAggregatedConcepts
             // 
