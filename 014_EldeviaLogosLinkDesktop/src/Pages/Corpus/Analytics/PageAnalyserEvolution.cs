@@ -174,8 +174,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
     {
       // Measured on the full collection so the note appears only when items are actually dropped.
       bool blnLimitExceeded = coresAll.Count > iMaxItems;
-      // The sort is reversed, so Take keeps the last items of the sort order.
-      IEnumerable<T> vIter = m_lcor.SortCorpusElements(coresAll).Reverse().Cast<T>();
+      // Take keeps the first items of the sort order; the order is reversed after the cut.
+      IEnumerable<T> vIter = m_lcor.SortCorpusElements(coresAll).Cast<T>();
       if (blnLimitExceeded)
       {
         vIter = vIter.Take(iMaxItems);
@@ -183,7 +183,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
         (cha.Annotations[0] as TextAnnotation).Text = $"Only showing the first {Eldevia.Basics.DataProcessing.DataConversion.Int32ToTextCount(iMaxItems, vitn.Singular, vitn.Plural).ToLower()}.";
       }
 
-      var loCores = vIter.ToList();
+      var loCores = vIter.Reverse().ToList();
 
       cha.Annotations[0].Visible = blnLimitExceeded;
 
