@@ -186,10 +186,13 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 
     private void fdtxDOB_Validating(object sender, CancelEventArgs e)
     {
-      // When the box rejects its text, the handler returns without storing a value and leaves
-      // e.Cancel untouched.
+      // When the box rejects its text, the handler cancels validation and returns without storing
+      // a value.
       if (!fdtxDOB.ValidateFuzzyDateTimeBox("Date of Birth", true))
+      {
+        e.Cancel = true;
         return;
+      }
 
       e.Cancel = !UiUtils.SetProperty(Author, "DateOfBirth", fdtxDOB.Value, "Date of Birth", fdtxDOB, m_lcor);
     }
