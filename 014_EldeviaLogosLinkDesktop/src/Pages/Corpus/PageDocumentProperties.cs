@@ -158,7 +158,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
                     throw ExceptionUtils.NewInvalidOperationException("The document has no text content.");
                 // The tab is selected before focusing, because a control on a hidden tab page
                 // cannot take focus.
-                this.tapText.Select();
+                this.tabBottom.SelectedTab = this.tapText;
                 this.txconedMain.SelectedRange = tr;
                 this.txconedMain.Focus();
                 return;
