@@ -105,8 +105,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
 
         private void tepkAnchor_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // Unlike the identifier, an anchor change passes no element-changed callback.
-            e.Cancel = !UiUtils.SetProperty(this.Concept, nameof(Concept.Anchor), tepkAnchor.SelectedTerm, nameof(Concept.Anchor), tepkAnchor, m_lon);
+            // Like the identifier, an anchor change passes the element-changed callback.
+            e.Cancel = !UiUtils.SetProperty(this.Concept, nameof(Concept.Anchor), tepkAnchor.SelectedTerm, nameof(Concept.Anchor), tepkAnchor, m_lon, this.RaiseElementChanged);
         }
 
         /// <summary> 
