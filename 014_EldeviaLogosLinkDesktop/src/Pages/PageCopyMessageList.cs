@@ -256,7 +256,7 @@ namespace Eldevia.LogosLink.Desktop.Pages
         private void dnSourceDataset_NavRequested(object sender, EventArgs e)
         {
             var cm = GetSelectedMessage();
-            if (cm.SourceDataset == null) return;
+            if (cm?.SourceDataset == null) return;
 
             RaiseNavRequested(cm.SourceDataset, null);
         }
@@ -269,7 +269,7 @@ namespace Eldevia.LogosLink.Desktop.Pages
         private void dnTargetDataset_NavRequested(object sender, EventArgs e)
         {
             var cm = GetSelectedMessage();
-            if (cm.TargetDataset == null) return;
+            if (cm?.TargetDataset == null) return;
 
             RaiseNavRequested(cm.TargetDataset, null);
         }
