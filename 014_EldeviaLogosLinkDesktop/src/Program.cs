@@ -30,6 +30,8 @@ namespace Eldevia.LogosLink.Desktop {
 
           IpcManager ipcm = new IpcManager();
 
+          _ = wnd.Handle; // Create the window handle on this thread so Invoke from the listener succeeds
+
           // Register the listener before SetUp and Run so messages from later launches are handled
           // while this window is open.
           ipcm.StartListening((string strMessageType, string strMessageParameters) => {
