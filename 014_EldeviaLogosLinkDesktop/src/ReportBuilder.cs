@@ -195,7 +195,7 @@ namespace Eldevia.LogosLink.Desktop {
                 AppendDataDecimal("  ratio per word", txsta.RatioCharactersPerWord);
                 AppendDataDecimal("  rate per hour", txsta.CharacterCount / dShare);
                 AppendDataPercent("WF char. count", txsta.WordFormingCharacterCount, txsta.CharacterCount, 0);
-                AppendDataDecimal("  avg per word", txsta.AverageNonStopWordsPerSentence);
+                AppendDataDecimal("  avg per word", (double)txsta.WordFormingCharacterCount / txsta.WordCount);
                 AppendDataDecimal("  rate per hour", txsta.WordFormingCharacterCount / dShare);
                 AppendLine();
                 AppendDataInteger("Word count", txsta.WordCount);
@@ -230,7 +230,7 @@ namespace Eldevia.LogosLink.Desktop {
                 AppendDataDecimal("  ratio per word", agtxsta.RatioCharactersPerWord);
                 AppendDataDecimal("  rate per hour", agtxsta.CharacterCount / dShare);
                 AppendDataPercent("WF char. count", agtxsta.WordFormingCharacterCount, agtxsta.CharacterCount, 0);
-                AppendDataDecimal("  avg per word", agtxsta.AverageNonStopWordsPerSentence);
+                AppendDataDecimal("  avg per word", (double)agtxsta.WordFormingCharacterCount / agtxsta.WordCount);
                 AppendDataDecimal("  rate per hour", agtxsta.WordFormingCharacterCount / dShare);
                 AppendLine();
                 AppendDataInteger("Word count", agtxsta.WordCount);

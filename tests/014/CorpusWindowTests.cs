@@ -542,5 +542,69 @@ namespace Eldevia.Tests.P014
             }
             finally { Close(wnd); }
         }
+
+        /// <summary>
+        /// With the default organise mode by linked theme, a corpus without an embedded context
+        /// says so and opens as a list; once it has one, it opens by linked theme.
+        /// </summary>
+        [Fact]
+        public void DefaultLinkedThemeModeOpensByLinkedThemeOnlyWithAnEmbeddedContext()
+        {
+            var wnd = NewCorpus();
+            string strFile = Path.Combine(Corpus(wnd).BaseDirectory, "CorpusDatabase.llc");
+            var dco = ServiceFacade.AppSettings.Settings.DefaultCorpus;
+            var coromOld = dco.OrganiseMode;
+            WndCorpus? wndList = null, wndTheme = null;
+            try
+            {
+                Assert.Empty(Drive(() => Click(wnd, "bbuHomeCorpusSave")));
+                wnd.Close();
+                wnd.Dispose();
+                dco.OrganiseMode = CorpusOrganiseMode.ByLinkedTheme;
+
+                Assert.Equal(new[] { "The corpus has no embedded context." },
+                    Drive(() => wndList = (WndCorpus)ServiceFacade.OpenDatasetWindow(strFile)));
+                Assert.Equal(CorpusOrganiseMode.AsList, wndList!.Options.OrganiseMode);
+
+                Assert.Empty(Drive(() => Click(wndList, "bbuHomeEmbeddedContext"), Ok));
+                var wndCxt = UiUtils.DatasetWindows.OfType<WndContext>().Last();
+                wndCxt.Close();
+                wndCxt.Dispose();
+                Assert.Empty(Drive(() => Click(wndList, "bbuHomeCorpusSave")));
+                wndList.Close();
+                wndList.Dispose();
+
+                Assert.Empty(Drive(() => wndTheme = (WndCorpus)ServiceFacade.OpenDatasetWindow(strFile)));
+                Assert.Equal(CorpusOrganiseMode.ByLinkedTheme, wndTheme!.Options.OrganiseMode);
+            }
+            finally
+            {
+                dco.OrganiseMode = coromOld;
+                if (wndTheme != null) Close(wndTheme);
+                if (wndList != null) Close(wndList);
+                Close(wnd);
+            }
+        }
+
+        /// <summary>
+        /// In the corpus statistics, the average under the word-forming character count is the
+        /// number of those characters per word.
+        /// </summary>
+        [Fact]
+        public void CorpusStatisticsGiveTheWordFormingCharactersPerWord()
+        {
+            var wnd = NewCorpus();
+            try
+            {
+                AddDocumentsFromFiles(wnd);
+                Assert.Empty(Drive(() => Call(wnd, "DoShowCorpusStatsReport")));
+                string strReport = ((Control)Field(wnd.ActivePage, "repvMain")).Text;
+                var m = System.Text.RegularExpressions.Regex.Match(strReport, @"WF char\. count:\s+(\d+)\s[^\n]*\n  avg per word:\s+(\S+)");
+                int iWords = int.Parse(System.Text.RegularExpressions.Regex.Match(strReport, @"\nWord count:\s+(\d+)").Groups[1].Value);
+                Assert.True(m.Success, strReport);
+                Assert.Equal(((double)int.Parse(m.Groups[1].Value) / iWords).ToString("0.0000"), m.Groups[2].Value);
+            }
+            finally { Close(wnd); }
+        }
     }
 }
