@@ -2288,8 +2288,8 @@ internal class StatsReportComposer
 
         rb.AppendLine ("Aggregated " + 
                        DataConversion.Int32ToTextCount (aaymsta.ModelCount, 
-                                                        Common.BetterEnums.DatasetKindEnum.AllItems[DatasetKind.QuestionSet].Text.ToLower (), 
-                                                        Common.BetterEnums.DatasetKindEnum.AllItems[DatasetKind.QuestionSet].TextPlural.ToLower ()) + ".");
+                                                        Common.BetterEnums.DatasetKindEnum.AllItems[DatasetKind.AgencyModel].Text.ToLower (), 
+                                                        Common.BetterEnums.DatasetKindEnum.AllItems[DatasetKind.AgencyModel].TextPlural.ToLower ()) + ".");
         rb.AppendLine (strCorpusFilterInfo + ".");
         rb.AppendLine ("Statistics collected on " + DataConversion.DateTimeToText (aaymsta.CollectionTime) + ".");
         rb.AppendLine (null);
