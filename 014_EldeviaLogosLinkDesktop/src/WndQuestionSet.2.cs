@@ -443,9 +443,9 @@ namespace Eldevia.LogosLink.Desktop
 		private void RemoveElementFromTree(QuestionSetElement qste, IEnumerable<QuestionSetElement>? qstesDependent)
 		{
 			// Removes the primary node and all further nodes. Dependents are passed null, so the
-			// recursion goes only one level deep.
-			m_tvim[qste].Item1.Remove();
-			m_tvim[qste].Item2.ForEach(tno => tno.Remove());
+			// recursion goes only one level deep. An element hidden by a filter has no nodes.
+			m_tvim[qste].Item1?.Remove();
+			m_tvim[qste].Item2?.ForEach(tno => tno.Remove());
 			qstesDependent?.ForEach(qsteFind => RemoveElementFromTree(qsteFind, null));
 			m_tvim.RemoveItem(qste);
 		}
