@@ -93,6 +93,7 @@ namespace Eldevia.LogosLink.Desktop
 
 			//Options
 			Options = ServiceFacade.AppSettings.Settings.DefaultCorpus.Copy();
+			LoadedCorpus = lcor;
 			SetOrganiseMode(Options.OrganiseMode);
 			SetShowSourceIds(Options.ShowSourceIds);
 			UiUtils.LoadPopupMenuEnum<CorpusOrganiseMode>(pmuViewShowOrganise, UiUtils.CorpusOrganiseModeEnum, [1, 5]);
@@ -367,6 +368,9 @@ namespace Eldevia.LogosLink.Desktop
 				if(LoadedCorpus.Corpus.EmbeddedContext is null)
 				{
 					CommonDialogs.ShowDlgExclamation(Title, "The corpus has no embedded context.");
+					// At set-up the refused mode is the default itself, so the list is shown instead.
+					if(m_bIsInitialising)
+						SetOrganiseMode(CorpusOrganiseMode.AsList);
 					return;
 				}
 			}
