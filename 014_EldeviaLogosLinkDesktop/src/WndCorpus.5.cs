@@ -547,6 +547,7 @@ namespace Eldevia.LogosLink.Desktop
                 ) return;
 
 
+            var bAnyMoved = false;
             try
             {
                 foreach (var fo in fos)
@@ -556,13 +557,14 @@ namespace Eldevia.LogosLink.Desktop
                     if (fo.ParentFolder != foNewLocation)
                     {
                         fo.Move(foNewLocation, dlg.Data_MovePhysical);
+                        bAnyMoved = true;
                     }
                 }
             }
             catch (Exception ex)
             {
                 CommonDialogs.ShowDlgException(dlg.Text, "The folders could not be moved.", ex);
-                return;
+                if (!bAnyMoved) return;
             }
 
             LoadedCorpus.IsDirty = true;

@@ -50,6 +50,7 @@ namespace Eldevia.LogosLink.Desktop
             {
                 return;
             }
+            var bAnyMoved = false;
             try
             {
                 foreach(Topic to in tos)
@@ -59,13 +60,14 @@ namespace Eldevia.LogosLink.Desktop
                     if (to.ParentTopic != toNewLocation )
                     {
                         to.ParentTopic = toNewLocation;
+                        bAnyMoved = true;
                     }
                 }
             }
             catch (Exception ex)
             {
                 CommonDialogs.ShowDlgException(dlg.Text, "The topics could not be moved.", ex);
-                return;
+                if (!bAnyMoved) return;
             }
             LoadedCorpus.IsDirty = true;
             ShowData();
@@ -92,6 +94,7 @@ namespace Eldevia.LogosLink.Desktop
             {
                 return;
             }
+            var bAnyMoved = false;
             try
             {
                 foreach (Document doc in docs)
@@ -101,13 +104,14 @@ namespace Eldevia.LogosLink.Desktop
                         // The physical-move flag is passed per document, so either every moved
                         // document takes its file along or none does.
                         doc.Move(foNewLocation, dlg.Data_MovePhysical);
+                        bAnyMoved = true;
                     }
                 }
             }
             catch (Exception ex)
             {
                 CommonDialogs.ShowDlgException(dlg.Text, "The documents could not be moved.", ex);
-                return;
+                if (!bAnyMoved) return;
             }
             LoadedCorpus.IsDirty = true;
             ShowData();
