@@ -55,6 +55,7 @@ namespace Eldevia.LogosLink.Desktop
       // Progress events from the dataset are shown in this window's progress display.
       LoadedDataset.Dataset.Progress += Dataset_Progress;  // id="UWNDDATASET_SUP_2"
       LoadedDataset.Dataset.ProgressDone += Dataset_ProgressDone;
+      FormClosed += WndDataset_FormClosed;
 
       base.SetUp();
 
@@ -756,6 +757,13 @@ namespace Eldevia.LogosLink.Desktop
     private void Dataset_ProgressDone(object sender, EventArgs e)
     {  // id="UWNDDATASET_PDN"
       ShowProgressDone();
+    }
+
+    private void WndDataset_FormClosed(object sender, FormClosedEventArgs e)
+    {
+      LoadedDataset.Dataset.Progress -= Dataset_Progress;
+      LoadedDataset.Dataset.ProgressDone -= Dataset_ProgressDone;
+      FormClosed -= WndDataset_FormClosed;
     }
 
     protected override void Dispose(bool disposing)
