@@ -46,6 +46,10 @@ namespace Eldevia.DecisionKeyWizard.UserInterface
 
             // Panels are rebuilt on each refresh. The dictionary is cleared with them so number
             // keys cannot reach panels no longer shown.
+            foreach (OptionPanel opaOld in m_dicOptionPanels.Values)
+            {
+                opaOld.Dispose();
+            }
             m_dicOptionPanels.Clear();
             paOptions.Controls.Clear();
 
