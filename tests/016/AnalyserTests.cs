@@ -80,6 +80,15 @@ namespace Eldevia.Tests.P016
         }
 
         [Fact]
+        public void CentralityOfOneSpeakerIsMeasuredAgainstTheWholeModel()
+        {
+            // Ann's conclusion has two relations, one of them with Bob's proposition outside the filter.
+            var ana = Run(new CentralityAnalyser(m_arm) { Speaker = m_arm.FindSpeaker("Ann") });
+            Assert.Equal(3, ana.PropositionCentralities.Count);
+            Assert.Equal(2.0 / 3, ana.PropositionCentralities[P("Taxes should")].OverallCentrality, 6);
+        }
+
+        [Fact]
         public void ConceptDistribution()
         {
             var ana = Run(new ConceptDistributionAnalyser(m_arm));

@@ -360,11 +360,10 @@ public class CentralityAnalyser : DatasetAnalyser<ArgumentationModel>
 
     foreach (Proposition prop in lst_props)
     {
-      // The first argument is the size of the filtered set, not of the whole model. Centralities
-      // are therefore relative to the propositions examined. The relation counts themselves still
-      // include links to propositions outside the filter.
+      // The first argument is the size of the whole model, not of the filtered set, because the
+      // relation counts include links to propositions outside the filter.
       PropositionCentralityRecord pcr =
-        new(lst_props.Count,
+        new(Dataset.Propositions.Count,
             prop.IncomingInferences.Count, prop.OutgoingInferences.Count,
             prop.IncomingConflicts.Count, prop.OutgoingConflicts.Count,
             prop.IncomingRephrases.Count, prop.OutgoingRephrases.Count);
