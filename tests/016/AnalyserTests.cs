@@ -115,6 +115,15 @@ namespace Eldevia.Tests.P016
         }
 
         [Fact]
+        public void ConceptualDensityTableWithoutContextLeavesOutTheLinkedRows()
+        {
+            var cda = Run(new ConceptualDensityAnalyser(Sample.Debate(false)));
+            string strTable = cda.ComposeDensitiesTable();
+            Assert.Contains("Locution Density\t4\t", strTable);
+            Assert.DoesNotContain("Linked", strTable);
+        }
+
+        [Fact]
         public void ContextCoverage()
         {
             P("Taxes hurt").LinkedTheme = null;

@@ -213,10 +213,12 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.ConceptualDensity
 			AddTableRowForKind(ttb, "Agreeing Density", AgreeingDensity, iDecimalDigits);
 			AddTableRowForKind(ttb, "Disagreeing Density", DisagreeingDensity, iDecimalDigits);
 			AddTableRowForKind(ttb, "Restating Density", RestatingDensity, iDecimalDigits);
-			AddTableRowForKind(ttb, "Linked Context Element", LinkedContextElementDensity, iDecimalDigits);
-			AddTableRowForKind(ttb, "Linked Theme", LinkedThemeDensity, iDecimalDigits);
-			AddTableRowForKind(ttb, "Linked Position", LinkedPositionDensity, iDecimalDigits);
-			AddTableRowForKind(ttb, "Linked Agent", LinkedAgentDensity, iDecimalDigits);
+			if (LinkedContextElementDensity != null) {
+				AddTableRowForKind(ttb, "Linked Context Element", LinkedContextElementDensity, iDecimalDigits);
+				AddTableRowForKind(ttb, "Linked Theme", LinkedThemeDensity, iDecimalDigits);
+				AddTableRowForKind(ttb, "Linked Position", LinkedPositionDensity, iDecimalDigits);
+				AddTableRowForKind(ttb, "Linked Agent", LinkedAgentDensity, iDecimalDigits);
+			}
 
 			return ttb.Text;
 		}
