@@ -363,7 +363,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.LikeAboutness
                         int iUnionCount = clstO.Union(clstI).Count();
 
                         LikeAboutnessRecord lmrPairs = new LikeAboutnessRecord(iIntersectionCount,
-                            (double) iIntersectionCount / oClst.Count, (double) iIntersectionCount / iUnionCount);
+                            (double) iIntersectionCount / oClst.Count, (double) iIntersectionCount / Math.Max(iUnionCount, 1));
 
                         SpeakerPairLikeAboutness.Add(spO, spI, lmrPairs);
                     }
@@ -448,7 +448,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.LikeAboutness
                             int iUnionCount = lstConceptM.Union(lstConceptI).Count();
 
                             LikeAboutnessRecord lmrPairs = new LikeAboutnessRecord(iIntersectionCount,
-                                (double) iIntersectionCount / oClst.Count, (double) iIntersectionCount / iUnionCount);
+                                (double) iIntersectionCount / oClst.Count, (double) iIntersectionCount / Math.Max(iUnionCount, 1));
 
                             LinkedAgentPairLikeAboutness.Add(agO, agI, lmrPairs);
                         }
@@ -533,8 +533,10 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.LikeAboutness
             var (_, dsRawSum, dsStdDev) = MathOperations.AverageAndStandardDeviation(dsValues);
 
             double dsAverage = dsRawSum;
+            double dsRelStdDev = dsRawSum == 0d ? 0d : dsStdDev / dsRawSum;
             // ReSharper disable once PossibleMultipleEnumeration
-            double dsDispersion = dsStdDev / dsRawSum / Math.Sqrt(dsValues.Count() - 1);
+            double dsPrecision = Math.Sqrt(dsValues.Count() - 1);
+            double dsDispersion = dsPrecision > 0d ? dsRelStdDev / dsPrecision : 0d;
 
             return (dsAverage, dsDispersion);
         }
