@@ -437,10 +437,10 @@ public class LikeMindednessAnalyser: DatasetAnalyser<ArgumentationModel> {
   /// </summary>
   private static (double Avg, double StdDev) CalculateAverageAndDispersion(IEnumerable<double> dsValues) {
     var (_, dAvg, dStdDev) = MathOperations.AverageAndStandardDeviation(dsValues);
-    double dRelStdDev = dStdDev / dAvg;
+    double dRelStdDev = dAvg == 0d ? 0d : dStdDev / dAvg;
     // dsValues is enumerated again here, so a deferred sequence is evaluated a second time.
     double dPrecision = Math.Sqrt(dsValues.Count() - 1);
-    double dAbsDispersion = dRelStdDev / dPrecision;
+    double dAbsDispersion = dPrecision > 0d ? dRelStdDev / dPrecision : 0d;
 
     return (dAvg, dAbsDispersion);
   }
