@@ -166,10 +166,10 @@ public static class ArgumentationModelCopier
         Dictionary<Locution, Locution> dicLocutions = new Dictionary<Locution, Locution>(armSource.Locutions.Count);
         foreach (Locution loc in armSource.Locutions)
         {
-            Speaker speakerTarget = dicSpeakers[loc.Speaker];
             Locution locCopy;
             try
             {
+                Speaker speakerTarget = dicSpeakers[loc.Speaker];
                 locCopy = armTarget.AddNewLocution(speakerTarget, loc.Range);
                 locCopy.StartTime = loc.StartTime;
                 locCopy.EndTime = loc.EndTime;
@@ -201,12 +201,12 @@ public static class ArgumentationModelCopier
         Dictionary<Transition, Transition> dicTransitions = new Dictionary<Transition, Transition>(armSource.Transitions.Count);
         foreach (Transition tr in armSource.Transitions)
         {
-            Locution locInitialTarget = dicLocutions[tr.InitialLocution];
             // Select is deferred, so these lookups run only when AddNewTransition enumerates the
             // final locutions.
             IEnumerable<Locution> locFinalTarget = tr.FinalLocutions.Select(loc => dicLocutions[loc]);
             try
             {
+                Locution locInitialTarget = dicLocutions[tr.InitialLocution];
                 Transition trCopy = armTarget.AddNewTransition(locInitialTarget, locFinalTarget);
                 trCopy.Type = tr.Type;
                 dicTransitions.Add(tr, trCopy);
@@ -221,7 +221,6 @@ public static class ArgumentationModelCopier
         Dictionary<Proposition, Proposition> dicPropositions = new Dictionary<Proposition, Proposition>(armSource.Propositions.Count);
         foreach (Proposition prop in armSource.Propositions)
         {
-            Speaker spTarget = dicSpeakers[prop.Speaker];
             Theme themeTarget = armTarget.EmbeddedContext?.FindTheme(prop.LinkedTheme?.Identifier);
             // Positions are matched by Identifier, and the source adherence degree is kept. Pairs
             // whose position is missing from the target context are dropped. The sequence is
@@ -233,6 +232,7 @@ public static class ArgumentationModelCopier
                 .Select(tu => (tu.Item1, tu.Item2));
             try
             {
+                Speaker spTarget = dicSpeakers[prop.Speaker];
                 Proposition propTarget = armTarget.AddNewProposition(spTarget, prop.Content);
                 propTarget.StatementType = prop.StatementType;
                 propTarget.Tense = prop.Tense;
@@ -260,9 +260,9 @@ public static class ArgumentationModelCopier
         foreach (Inference infSource in armSource.Inferences)
         {
             IEnumerable<Proposition> premises = infSource.Premises.Select(prop => dicPropositions[prop]);
-            Proposition conclusion = dicPropositions[infSource.Conclusion];
             try
             {
+                Proposition conclusion = dicPropositions[infSource.Conclusion];
                 Inference infTarget = armTarget.AddNewInference(premises, conclusion);
                 infTarget.Type = infSource.Type;
                 dicRelations.Add(infSource, infTarget);
@@ -276,10 +276,10 @@ public static class ArgumentationModelCopier
         // STEP 5: copy rephrases
         foreach (Rephrase rpSource in armSource.Rephrases)
         {
-            Proposition sourceTarget = dicPropositions[rpSource.Source];
-            Proposition targetTarget = dicPropositions[rpSource.Target];  // both must be in armTarget because armSource is valid
             try
             {
+                Proposition sourceTarget = dicPropositions[rpSource.Source];
+                Proposition targetTarget = dicPropositions[rpSource.Target];
                 Rephrase rpTarget = armTarget.AddNewRephrase(sourceTarget, targetTarget);
                 rpTarget.Type = rpSource.Type;
                 dicRelations.Add(rpSource, rpTarget);
@@ -307,14 +307,19 @@ public static class ArgumentationModelCopier
                 // key.
                 if (!dicRelations.ContainsKey(cfSource))
                 {
-                    Proposition sourceTarget = dicPropositions[cfSource.Source];
                     ArgumentationElement targetTarget;
                     // The conflict's target is resolved to its copy. Propositions come from step
                     // 3, and relations only once their own copy exists.
                     switch (cfSource.Target)
                     {
                         case Proposition prop:
-                            targetTarget = dicPropositions[prop];
+                            if (dicPropositions.TryGetValue(prop, out Proposition propTarget))
+                                targetTarget = propTarget;
+                            else
+                            {
+                                lstCopyMessages.Add(new CopyMessage(armSource, cfSource, armTarget, null, $"The source conflict {cfSource.Key} could not be copied.", null));
+                                continue; //with next conflict
+                            }
                             break;
                         case ArgumentationRelation rel:
                             // A conflict whose target relation has no copy yet stays pending and
@@ -331,6 +336,7 @@ public static class ArgumentationModelCopier
 
                     try
                     {
+                        Proposition sourceTarget = dicPropositions[cfSource.Source];
                         Conflict cfTarget = armTarget.AddNewConflict(sourceTarget, targetTarget);
                         dicRelations.Add(cfSource, cfTarget);
                         bConflictAdded = true;
@@ -358,10 +364,10 @@ public static class ArgumentationModelCopier
         {
             // Speech acts are copied after propositions and relations, because they point to
             // copied locutions or transitions and copied propositions or relations.
-            Locution anchorTarget = dicLocutions[axSource.Anchor];
-            Proposition contentTarget = dicPropositions[axSource.Content];
             try
             {
+                Locution anchorTarget = dicLocutions[axSource.Anchor];
+                Proposition contentTarget = dicPropositions[axSource.Content];
                 Asserting assernigTarget = armTarget.AddNewAsserting(anchorTarget, contentTarget);
                 assernigTarget.Type = axSource.Type;
                 assernigTarget.IsIronic = axSource.IsIronic;
@@ -376,10 +382,10 @@ public static class ArgumentationModelCopier
         // STEP 7: copy questionings
         foreach (Questioning qSource in armSource.Questionings)
         {
-            Locution anchorTarget = dicLocutions[qSource.Anchor];
-            Proposition contentTarget = dicPropositions[qSource.Content];
             try
             {
+                Locution anchorTarget = dicLocutions[qSource.Anchor];
+                Proposition contentTarget = dicPropositions[qSource.Content];
                 armTarget.AddNewQuestioning(anchorTarget, contentTarget).Type = qSource.Type;
             }
             catch (System.Exception ex)
@@ -391,10 +397,10 @@ public static class ArgumentationModelCopier
         // STEP 8: copy challengings
         foreach (Challenging qSource in armSource.Challengings)
         {
-            Locution anchorTarget = dicLocutions[qSource.Anchor];
-            Proposition contentTarget = dicPropositions[qSource.Content];
             try
             {
+                Locution anchorTarget = dicLocutions[qSource.Anchor];
+                Proposition contentTarget = dicPropositions[qSource.Content];
                 armTarget.AddNewChallenging(anchorTarget, contentTarget);
             }
             catch (System.Exception ex)
@@ -406,10 +412,10 @@ public static class ArgumentationModelCopier
         // STEP 9: copy popular concedings
         foreach (PopularConceding qSource in armSource.PopularConcedings)
         {
-            Locution anchorTarget = dicLocutions[qSource.Anchor];
-            Proposition contentTarget = dicPropositions[qSource.Content];
             try
             {
+                Locution anchorTarget = dicLocutions[qSource.Anchor];
+                Proposition contentTarget = dicPropositions[qSource.Content];
                 armTarget.AddNewPopularConceding(anchorTarget, contentTarget);
             }
             catch (System.Exception ex)
@@ -421,10 +427,10 @@ public static class ArgumentationModelCopier
         // STEP 10: copy directings
         foreach (Directing qSource in armSource.Directings)
         {
-            Locution anchorTarget = dicLocutions[qSource.Anchor];
-            Proposition contentTarget = dicPropositions[qSource.Content];
             try
             {
+                Locution anchorTarget = dicLocutions[qSource.Anchor];
+                Proposition contentTarget = dicPropositions[qSource.Content];
                 armTarget.AddNewDirecting(anchorTarget, contentTarget);
             }
             catch (System.Exception ex)
@@ -436,10 +442,10 @@ public static class ArgumentationModelCopier
         // STEP 11: copy declarings
         foreach (Declaring qSource in armSource.Declarings)
         {
-            Locution anchorTarget = dicLocutions[qSource.Anchor];
-            Proposition contentTarget = dicPropositions[qSource.Content];
             try
             {
+                Locution anchorTarget = dicLocutions[qSource.Anchor];
+                Proposition contentTarget = dicPropositions[qSource.Content];
                 armTarget.AddNewDeclaring(anchorTarget, contentTarget);
             }
             catch (System.Exception ex)
@@ -453,12 +459,12 @@ public static class ArgumentationModelCopier
         {
             // Arguings, agreeings, disagreeings and restatings are anchored on transitions and
             // take a relation as content, so steps 2 and 4 to 6 must run first.
-            Transition anchorTarget = dicTransitions[axSource.Anchor];
-            // The cast holds because dicRelations maps each source inference to the inference that
-            // AddNewInference returned. The dictionary's value type is only the common base class.
-            Inference contentTarget = (Inference)dicRelations[axSource.Content];
             try
             {
+                Transition anchorTarget = dicTransitions[axSource.Anchor];
+                // The cast holds because dicRelations maps each source inference to the inference that
+                // AddNewInference returned. The dictionary's value type is only the common base class.
+                Inference contentTarget = (Inference)dicRelations[axSource.Content];
                 Arguing axTarget = armTarget.AddNewArguing(anchorTarget, contentTarget);
                 axTarget.Type = axSource.Type;
             }
@@ -471,10 +477,10 @@ public static class ArgumentationModelCopier
         // STEP 13: copy agreeings
         foreach (Agreeing axSource in armSource.Agreeings)
         {
-            Transition anchorTarget = dicTransitions[axSource.Anchor];
-            Rephrase contentTarget = (Rephrase)dicRelations[axSource.Content];
             try
             {
+                Transition anchorTarget = dicTransitions[axSource.Anchor];
+                Rephrase contentTarget = (Rephrase)dicRelations[axSource.Content];
                 Agreeing axTarget = armTarget.AddNewAgreeing(anchorTarget, contentTarget);
                 axTarget.Type = axSource.Type;
             }
@@ -487,10 +493,10 @@ public static class ArgumentationModelCopier
         // STEP 14: copy disagreeings
         foreach (Disagreeing axSource in armSource.Disagreeings)
         {
-            Transition anchorTarget = dicTransitions[axSource.Anchor];
-            Conflict contentTarget = (Conflict)dicRelations[axSource.Content];
             try
             {
+                Transition anchorTarget = dicTransitions[axSource.Anchor];
+                Conflict contentTarget = (Conflict)dicRelations[axSource.Content];
                 Disagreeing axTarget = armTarget.AddNewDisagreeing(anchorTarget, contentTarget);
                 axTarget.Type = axSource.Type;
             }
@@ -503,10 +509,10 @@ public static class ArgumentationModelCopier
         // STEP 15: copy restatings
         foreach (Restating axSource in armSource.Restatings)
         {
-            Transition anchorTarget = dicTransitions[axSource.Anchor];
-            Rephrase contentTarget = (Rephrase)dicRelations[axSource.Content];
             try
             {
+                Transition anchorTarget = dicTransitions[axSource.Anchor];
+                Rephrase contentTarget = (Rephrase)dicRelations[axSource.Content];
                 armTarget.AddNewRestating(anchorTarget, contentTarget);
             }
             catch (System.Exception ex)

@@ -117,6 +117,22 @@ namespace Eldevia.Tests.P016
         }
 
         [Fact]
+        public void CopyGoesOnPastASpeakerThatCannotBeCopied()
+        {
+            ArgumentationModel arm = Sample.Debate(false);
+            var armTarget = new ArgumentationModel("Target", "tester");
+            armTarget.AddNewSpeaker("Bob");    // the name is taken, so Bob is not copied
+
+            var msgs = ArgumentationModelCopier.Copy(arm, armTarget, true);
+
+            // Ann's part is copied; Bob's locution, proposition and what hangs on them are reported.
+            Assert.Equal(["Taxes should rise.", "Schools need money.", "Schools really need money."], armTarget.Locutions.Select(loc => loc.Content));
+            Assert.Equal((3, 1, 1, 1), (armTarget.Propositions.Count, armTarget.Transitions.Count, armTarget.Arguings.Count, armTarget.Rephrases.Count));
+            Assert.Contains(msgs, msg => msg.Item is Locution);
+            Assert.Contains(msgs, msg => msg.Item is Agreeing);
+        }
+
+        [Fact]
         public void ModelSavedToLlaLoadsBackWithTheSameElements()
         {
             ArgumentationModel arm = Sample.Debate();
