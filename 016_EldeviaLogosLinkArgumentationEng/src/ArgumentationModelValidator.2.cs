@@ -68,12 +68,11 @@ namespace Eldevia.LogosLink.ArgumentationEngine
                          tra.Type == TransitionType.Alternating ||
                          tra.Type == TransitionType.Contrasting ||
                          tra.Type == TransitionType.Embedding)) {
-                // The set is empty if a transition has no final locutions, and ElementAt(0) would
-                // then throw.
+                // The set is empty if a transition has no final locutions.
                 var set = tra.FinalLocutions.Select(loc => loc.Speaker).Distinct();
-                // Fails when final locutions have more than one speaker, or when their single
-                // speaker differs from the initial one.
-                if (set.Count() > 1 || set.ElementAt(0) != tra.InitialLocution.Speaker)
+                // Fails when final locutions have no speaker or more than one speaker, or when their
+                // single speaker differs from the initial one.
+                if (set.Count() != 1 || set.ElementAt(0) != tra.InitialLocution.Speaker)
                     AddResult($"The type of transition {tra.Key} requires that initial and final locutions " +
                               "belong to the same speaker.", tra);
             }
