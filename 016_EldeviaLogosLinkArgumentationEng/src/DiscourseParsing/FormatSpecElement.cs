@@ -7,7 +7,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine.DiscourseParsing
     {
         internal abstract string Text { get; }
 
-        public override string ToString()
+        public sealed override string ToString()
         {
             return Text;
         }
