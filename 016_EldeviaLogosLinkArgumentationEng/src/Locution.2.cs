@@ -397,6 +397,7 @@ public class Locution : DiscourseElement
         Locution locNext = Next ?? throw new SemanticsException("This locution is the last one.");
 
         Owner.EnsureLocutionHasNoDenotations(this);
+        Owner.EnsureLocutionHasNoDenotations(locNext);
 
         // Calculate the range
 
@@ -513,7 +514,7 @@ public class Locution : DiscourseElement
 
         // One counter per distinct sentence text lets repeated sentences map to their successive
         // occurrences instead of all mapping to the first.
-        Dictionary<string, int> dctText2OccurrenceAfterNextMatch = enumSi.GroupBy(si => si.Text).ToDictionary(grp => grp.Key, grp => 0);
+        Dictionary<string, int> dctText2OccurrenceAfterNextMatch = enumSi.GroupBy(si => si.Text).ToDictionary(grp => grp.Key, grp => grp.Key == si1.Text ? 1 : 0);
 
         // Memorize outgoing transitions
 
@@ -586,7 +587,7 @@ public class Locution : DiscourseElement
 
         // Adapt the range in case there are preexisting embedded locutions outside the range of the new one
 
-        foreach (Locution loc in EmbeddedLocutions.OrderByDescending(loc => loc.Range.Start))
+        foreach (Locution loc in EmbeddedLocutions.OrderBy(loc => loc.Range.Start))
         {
             string strEmbeddedContent = loc.Content;
 
@@ -651,6 +652,15 @@ public class Locution : DiscourseElement
         double? dMicrosecondsPerCharacter = Duration?.TotalMicroseconds / Content.Length;
 
         trReported = trReported.RelativeToAbsolute(Range); // convert the range into an absolute one
+
+        foreach (Locution loc in EmbeddedLocutions.OrderBy(loc => loc.Range.Start))
+        {
+            if (trReported.Start >= loc.Range.Start - loc.EmbeddedTrimLeft)
+            {
+                trReported = trReported.Shift(loc.Range.Length + loc.EmbeddedTrimLeft);
+            }
+        }
+
         // Reporting uses its own trim set, distinct from the one used for embedding.
         trReported = Owner.TextContent.TrimRange(trReported, LanguageUtils.ReportTrimChars);
 
@@ -780,7 +790,7 @@ public class Locution : DiscourseElement
         // drops by one once it is moved. For example, if this one is at 2 and the next starter is
         // at 5, the target is 4. With no successor, Count + 1 becomes Count, which is the last
         // slot.
-        if ((Index > 0) && (iResult > 1))
+        if ((Index > 0) && (iResult > Index))
         {
             iResult--;
         }
