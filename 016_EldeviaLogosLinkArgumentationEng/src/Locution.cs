@@ -207,7 +207,7 @@ public class Locution : DiscourseElement
 			string	strContent		= Owner.TextContent.GetTextFromRange(this.Range);
 			// Sorting by descending end cuts the rightmost embedded text first, so the offsets of
 			// those still to be cut, further left, stay valid in the shrinking string.
-			var	lstSubLocutions	= EmbeddedLocutions.OrderByDescending(loc => loc.Range.End).ToList();
+			var	lstSubLocutions	= EmbeddedLocutions.Concat(ReportedLocutions).OrderByDescending(loc => loc.Range.End).ToList();
 			// The iteration needs to process the last embedded/reported one
 			// before the preceding ones, to avoid index shifting.
 
@@ -518,6 +518,7 @@ public class Locution : DiscourseElement
 		// Ensure there are no denotations anchored to the locutions that
 		// would be merged. This check should be done at the main class.
 		ArgumentationModel.EnsureLocutionHasNoDenotations(this);
+		ArgumentationModel.EnsureLocutionHasNoDenotations(lcNext);
 
 		// To merge the texts, we first unite the ranges.
 		Range		= TextRange.FromUnion(this.Range, lcNext.Range);
@@ -686,7 +687,7 @@ public class Locution : DiscourseElement
 		var dicSentenceRepetitions = infoOtherSentences.GroupBy(
 					si => si.Text).ToDictionary(
 						grp => grp.Key,
-						grp => 0);
+						grp => grp.Key == infoFirstSentence.Text ? 1 : 0);
 
 		// Snapshot taken before any Adding transition is created, so only the original outgoing
 		// transitions are moved to the last sentence.
@@ -799,16 +800,16 @@ public class Locution : DiscourseElement
 		// words, e.g. "... A says B to C has ...", the embedded text would be "has"
 		// for the whole string in "C", but it needs to discount the existing embeddeds,
 		// i.e. emb1.Length + emb2.Length.
-		// The .OrderByDescending is not really necessary if no two embedded locutions
-		// have similar beginnings, but seeing that it might be a risk, it helps ensure
+		// The .OrderBy applies the shift from each preceding embedded locution
+		// before the following ones are checked, which helps ensure
 		// this code functions as expected.
 		foreach (var locEmb in
-			this.EmbeddedLocutions.OrderByDescending(loc => loc.Range.Start))
+			this.EmbeddedLocutions.Concat(this.ReportedLocutions).OrderBy(loc => loc.Range.Start))
 		{
 			string strEmb = locEmb.Content;
 			// The Content read for dbMicrosecondsPerChar above has just refreshed
 			// EmbeddedTrimLeft, so that read must stay before this loop. The requested range
-			// counts characters of Content, where embedded text is cut out, so each embedded
+			// counts characters of Content, where embedded and reported text is cut out, so each such
 			// locution whose start minus its trim is not after the requested start adds its length
 			// plus trim back. Example: an embedded locution at 110–119 with a trim of 2 and a
 			// requested start of 115 (≥ 108) shifts the range by 10 + 2 = 12.
@@ -897,6 +898,17 @@ public class Locution : DiscourseElement
 		// Convert the range, relative to the locution content,
 		// into an absolute range within the whole text.
 		trReported				= trReported.RelativeToAbsolute(this.Range);
+
+		// Content cuts out the embedded and reported locutions, so the range is shifted past
+		// those before it, as in ExtractEmbedded.
+		foreach (var locSub in
+			this.EmbeddedLocutions.Concat(this.ReportedLocutions).OrderBy(loc => loc.Range.Start))
+		{
+			if (trReported.Start >= locSub.Range.Start - locSub.EmbeddedTrimLeft)
+			{
+				trReported = trReported.Shift(locSub.Range.Length + locSub.EmbeddedTrimLeft);
+			}
+		}
 
 		// No inner text needs to be trimmed in this case.
 		var trReportedTrimmed	= Owner.TextContent.TrimRange(trReported, LanguageUtils.ReportTrimChars);
@@ -1109,7 +1121,7 @@ public class Locution : DiscourseElement
 
 		// When this locution is already in the collection,
 		// its own current position is discounted.
-		if (Index > 0 && iIndex > 1)
+		if (Index > 0 && iIndex > 1 && Index < iIndex)
 		{
 			// Indexes are 1-based. Example: with five locutions and this one at 2, if the first
 			// later-starting one is at 5, the result is 4. Once this one leaves position 2, that

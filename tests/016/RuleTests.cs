@@ -107,6 +107,17 @@ namespace Eldevia.Tests.P016
         }
 
         [Fact]
+        public void ReportedLocutionsAreCutOutOfTheContent()
+        {
+            ArgumentationModel arm = Sample.Debate(false);
+            Locution l1 = arm.Locutions.GetByIndex(1);
+            l1.ExtractEmbedded("should");
+            // "rise" follows the embedded "should" in the text, but comes right after "Taxes" in the content.
+            Locution lRep = l1.ExtractReported("rise")!;
+            Assert.Equal(("Taxes", "rise", TransitionType.Reporting), (l1.Content, lRep.Content, lRep.IncomingTransition!.Type));
+        }
+
+        [Fact]
         public void DenotationsPinLocutionsAndFollowTheOntology()
         {
             ArgumentationModel arm = Sample.Debate();
