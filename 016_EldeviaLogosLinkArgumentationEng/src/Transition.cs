@@ -287,6 +287,14 @@ namespace Eldevia.LogosLink.ArgumentationEngine
             {
             throw new SemanticsException("A final locution cannot be initial as well.");
             }
+         if(loc.Index < this.InitialLocution.Index)
+            {
+            throw new SemanticsException(
+               "Final locution " +
+               loc.Key +
+               " occurs before than initial locution " +
+               this.InitialLocution.Key + ".");
+            }
          // Adding a locution that is already final does nothing and leaves its IncomingTransition
          // untouched.
          if(this.FinalLocutions.Contains(loc))
