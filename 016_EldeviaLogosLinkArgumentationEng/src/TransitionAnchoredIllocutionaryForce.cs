@@ -64,13 +64,18 @@ namespace Eldevia.LogosLink.ArgumentationEngine
 
          set
             {
-            // Reassigning the anchor only validates it; it does not move this force between the
-            // transitions' OutgoingIllocutionaryForces collections.
+            // Reassigning the anchor validates it and moves this force from the old transition's
+            // OutgoingIllocutionaryForces collection to the new one's.
             Validation.ValidatePropertyItem(
                nameof(this.Anchor),
                value,
                false,
                this.Owner.Transitions);
+            if (this.m_traAnchor != null && this.m_traAnchor != value)
+               {
+               this.m_traAnchor.OutgoingIllocutionaryForces.Remove(this);
+               value.OutgoingIllocutionaryForces.Add(this);
+               }
             this.m_traAnchor = value;            
             }
          }
