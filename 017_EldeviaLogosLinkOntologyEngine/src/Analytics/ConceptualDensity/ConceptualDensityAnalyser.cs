@@ -120,7 +120,7 @@ public class ConceptualDensityAnalyser : DatasetAnalyser<Ontology>
 
   /// <summary>
   /// The linked rows read records that stay null when the ontology has no embedded context, and
-  /// AddTableRowForKind reads their members.
+  /// AddTableRowForKind skips a row whose record is null.
   /// </summary>
   public String ComposeDensitiesTable(int iDecimalDigits = 2)
   {
@@ -151,6 +151,9 @@ public class ConceptualDensityAnalyser : DatasetAnalyser<Ontology>
 
   private static void AddTableRowForKind(TextTableBuilder ttb, String strKind, DensityRecord dr, int iDecimalDigits)
   {
+    if (dr == null)
+      return;
+
     ttb.AddFullRow(strKind,
                    DataConversion.Int32ToText(dr.Count),
                    DataConversion.DoubleToText(dr.ConceptsPerSentence, iDecimalDigits),
