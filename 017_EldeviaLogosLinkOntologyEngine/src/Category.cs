@@ -403,7 +403,7 @@ public class Category : Entity
 		{
 			foreach (Facet ownedFacet in allInstance.OwnedFacets)
 			{
-				if (!AllFeatures.Contains(ownedFacet.AbstractType))
+				if (!allInstance.Type.AllFeatures.Contains(ownedFacet.AbstractType))
 				{
 					ownedFacet.Delete();
 				}
