@@ -86,6 +86,7 @@ namespace Eldevia.LogosLink.OntologyEngine
             this.CreateDefaultSession(strUserName);
             this.RecordCreationDetails();
             this.BaseUrl = string.Empty;
+            this.WireUpTextContentEvents();
             this.InitialiseTermLists();
 
             // The team is created last so that the name it is built from is already set by the
@@ -106,6 +107,7 @@ namespace Eldevia.LogosLink.OntologyEngine
             // and the loader are expected to supply them.
             this.CreateDefaultSession(strUserName);
             this.BaseUrl = string.Empty;
+            this.WireUpTextContentEvents();
         }
 
         /// <summary>
@@ -191,9 +193,8 @@ namespace Eldevia.LogosLink.OntologyEngine
             private set
             {
                 this.m_txcon = value;
-                // Events are wired only when the property is assigned, so the instance created by
-                // the field initialiser never has its TextChanged or LanguageChanged forwarded
-                // until the text is replaced once.
+                // Events are wired whenever the property is assigned; the instance created by
+                // the field initialiser is wired by the constructors.
                 this.WireUpTextContentEvents();
             }
         }
