@@ -670,7 +670,7 @@ namespace Eldevia.LogosLink.OntologyEngine
               strIdentifierOrName, StringComparison.OrdinalIgnoreCase));
 
             if (en == null)
-                en = Categories.FirstOrDefault(en => en.Name.Equals(
+                en = Entities.FirstOrDefault(en => en.Name.Equals(
                   strIdentifierOrName, StringComparison.OrdinalIgnoreCase));
 
             return en;
