@@ -170,10 +170,10 @@ namespace Eldevia.LogosLink.OntologyEngine
                if( onTarget.EmbeddedContext != null )
                {
                   caTarget.LinkedTheme = thTheme;
-                  // Adherences and agents are only added, never removed, so merging repeatedly may
-                  // add the same link more than once.
-                  enuPositionAdherences.ForEach( tu => caTarget.AddLinkedPositionAdherence(tu.Position, tu.Degree) );
-                  enuAgents.ForEach( caTarget.AddLinkedAgent );
+                  // Adherences and agents are only added, never removed; links already present in
+                  // the target are not added again.
+                  enuPositionAdherences.Where(tu => !caTarget.LinkedPositionAdherences.Any(ad => ad.Position == tu.Position && Equals(ad.Degree, tu.Degree))).ForEach( tu => caTarget.AddLinkedPositionAdherence(tu.Position, tu.Degree) );
+                  enuAgents.Where(agTarget => !caTarget.LinkedAgents.Contains(agTarget)).ForEach( caTarget.AddLinkedAgent );
                }
             }
             catch( Exception ex )
