@@ -370,10 +370,10 @@ namespace Eldevia.LogosLink.OntologyEngine
 				foreach (var vaSource in enSource.OwnedValues)
 				// --------
 				{
-					var vaTarget = enTarget.FindValue (vaSource.Identifier, false);
+					var vaTarget = enTarget?.FindValue (vaSource.Identifier, false);
 					// The property is resolved through the target entity's type, not through the
 					// source property's owner.
-					var proTarget = enTarget.Type.FindProperty (vaSource.Type?.Identifier, true);
+					var proTarget = enTarget?.Type.FindProperty (vaSource.Type?.Identifier, true);
 					var tTarget = onTarget.FindTerm (vaSource.Anchor?.Name);
 
 					try
