@@ -90,6 +90,7 @@ namespace Eldevia.LogosLink.OntologyEngine
             PrimaryReference.DeleteInternal();
             SecondaryReference.DeleteInternal();
 
+            Type.Instances.Remove(this);
             Owner.Links.Remove(this);
         }
     }

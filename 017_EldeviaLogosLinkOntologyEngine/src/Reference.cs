@@ -123,6 +123,7 @@ namespace Eldevia.LogosLink.OntologyEngine
         {
             Owner.GetDenotationsOf(this).ForEach(den => den.Delete());
             Owner.DeleteBookmarkOfCurrentFor(this);
+            Type.Instances.Remove(this);
             // The reference is a composite part of its entity, so it is removed from the owned
             // collection rather than deleted through the normal path.
             OwnerEntity.OwnedReferences.Remove(this); // since it is a composite 
