@@ -139,8 +139,9 @@ namespace Eldevia.LogosLink.OntologyEngine
                 conAnchored.Anchor = null;
             }
 
-            // The term's occurrences are not deleted individually, but once the term is removed
+            // The term's occurrences are deleted individually before the term is removed, so that
             // they no longer count towards the text ranges.
+            DeleteAllTermOccurrences();
             OwnerTermList.Terms.Remove(this);
 
             // Once no text range remains in the ontology, the text content can be edited again.
