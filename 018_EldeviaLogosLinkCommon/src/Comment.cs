@@ -186,8 +186,8 @@ RespondingComments.ToList().ForEach(com =>
 com.Delete();
 });
 
-// The comment is not removed from its source's RespondingComments, so the parent's list keeps a
-// reference to it.
+// The comment is removed from its source's RespondingComments as well as from the owner's list.
+SourceComment?.RespondingComments.Remove(this);
 Owner.Comments.Remove(this);
 
 Owner.RaiseItemDeleted(this);
