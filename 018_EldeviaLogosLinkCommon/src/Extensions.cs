@@ -26,11 +26,11 @@ public static class Extensions
   public static bool IsRangeInBounds(this string? str, TextRange tr)
   {
     // An empty range needs no string at all, so this check must come before str is dereferenced; a
-    // null string with a non-empty range throws NullReferenceException instead of returning false.
+    // null string with a non-empty range returns false.
     if (tr.IsEmpty) return true;
     // End is inclusive, so the last valid End is Length - 1; for "abc" End 2 is in bounds and End
     // 3 is not. Start is not checked here.
-    return tr.End <= str!.Length - 1;
+    return str is not null && tr.End <= str.Length - 1;
   }
 
   /// <summary>
@@ -85,12 +85,11 @@ public static class Extensions
     List<TextRange> absOccurrences = new();
     // Starts at -1 so that the first search begins at index 0 after the increment.
     int iStart = -1;
-    while (true)
+    while (iStart < str.Length)
     {
       // Resuming one past the previous start finds overlapping occurrences: "aa" in "aaa" yields
       // ranges at 0 and 1. An empty strToFind matches at every index up to Length, and the loop
-      // ends only when the start index passes Length, where IndexOf throws
-      // ArgumentOutOfRangeException.
+      // ends once a match is found at Length.
       iStart = str.IndexOf(strToFind, iStart + 1, sc);
       if (iStart == -1) break;
       // The range is built from the original length of strToFind, which with case-insensitive
