@@ -68,6 +68,17 @@ public class ItemCollection<T> : IReadOnlyList<T>
   public T this[int iId] => m_dic[iId];
 
   /// <summary>
+  /// Get the element at a specified position in the enumeration order of the collection.
+  /// </summary>
+  /// <param name="index">
+  /// The zero-based position of the element to get; must be lesser than <see cref="Count"/>.
+  /// </param>
+  /// <returns>
+  /// The element at position <paramref name="index"/>.
+  /// </returns>
+  T IReadOnlyList<T>.this[int index] => this.ElementAt(index);
+
+  /// <summary>
   /// Determine whether the collection contains at least one element whose identifier matches a specified
   /// identifier.
   /// </summary>
