@@ -572,7 +572,7 @@ namespace Eldevia.LogosLink.Common
 			{
 				oValue = FuzzyDateTime.FromStorable((string)oValue);
 			}
-			else if(typeof(T) == typeof(Guid))
+			else if(typeof(T) == typeof(Guid) || typeof(T) == typeof(Guid?))
 			{
 				oValue = Guid.Parse((string)oValue);
 			}

@@ -394,7 +394,7 @@ public abstract class JsonPersister
 		}
 		else if(typeof(T) == typeof(FuzzyDateTime))
 			oValue = FuzzyDateTime.FromStorable((string)oValue);
-		else if(typeof(T) == typeof(Guid))
+		else if(typeof(T) == typeof(Guid) || typeof(T) == typeof(Guid?))
 			oValue = Guid.Parse((string)oValue);
 		else if(typeof(T) == typeof(TextRange))
 			oValue = TextRange.FromSerialised((string)oValue);
@@ -425,7 +425,7 @@ public abstract class JsonPersister
 		}
 		else if(typeof(T) == typeof(FuzzyDateTime))
 			oValue = FuzzyDateTime.FromStorable((string)oValue);
-		else if(typeof(T) == typeof(Guid))
+		else if(typeof(T) == typeof(Guid) || typeof(T) == typeof(Guid?))
 			oValue = Guid.Parse((string)oValue);
 		else if(typeof(T) == typeof(TextRange))
 			oValue = TextRange.FromSerialised((string)oValue);
