@@ -78,8 +78,9 @@ namespace Eldevia.LogosLink.Common
 		/// <param name="iIndex">The index where the value is to be set. It must be <i>greater than 0</i>.</param>
 		protected internal void Set(T e, int iIndex)
 		{
-			// Only the dictionary part is refreshed for e; whatever item stood at that position
-			// stays in the dictionary.
+			// The dictionary part is refreshed for e; whatever item stood at that position
+			// is taken out of the dictionary.
+			base.Remove(m_list[iIndex - 1]);
 			base.Remove(e);
 			base.Add(e);
 			m_list[iIndex - 1] = e;

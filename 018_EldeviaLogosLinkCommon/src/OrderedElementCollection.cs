@@ -60,7 +60,8 @@ public class OrderedElementCollection<T>: ElementCollection<T>, IEnumerable<T> w
 	/// </summary>
 	protected internal void Set(T e, int iIndex)
 	{
-		//remove element with same id (if any) from both maps
+		//remove the element at that position and element with same id (if any) from the items collection
+		base.Remove(this.m_list[iIndex - 1]);
 		base.Remove(e);
 		//add element to items collection
 		base.Add(e);
