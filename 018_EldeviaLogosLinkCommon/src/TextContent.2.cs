@@ -308,6 +308,8 @@ public class TextContent
     var strComp = (bCaseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
     var trs = new List<TextRange>();
     int iPos = -1;
+    if (strText.Length == 0)
+      return trs;
     
     while (true)
     {

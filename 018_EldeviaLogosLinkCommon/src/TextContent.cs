@@ -249,6 +249,10 @@ namespace Eldevia.LogosLink.Common
       StringComparison scType = bCaseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
       List<TextRange> trs = new List<TextRange>();
       int iLastIndex = -1;
+      if (strText.Length == 0)
+      {
+        return trs;
+      }
       while (true)
       {
         // The search resumes one character past the last hit, so overlapping matches are all
