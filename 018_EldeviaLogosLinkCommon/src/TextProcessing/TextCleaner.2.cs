@@ -138,8 +138,12 @@ public class TextCleaner
 					// Normalise thousands - turn the blank into the abstract number group separator
 					var rxnumbers2 = new Regex("(?<digit>\\d)" + c_strWhiteSpace + "000");
 					// A blank between a digit and "000" becomes the culture's group separator, for
-					// example "5 000" becomes "5,000" when the separator is a comma.
-					strLine = rxnumbers2.Replace(strLine, "${digit}" + strNumberGroupSeparator + "000");
+					// example "5 000" becomes "5,000" when the separator is a comma. A whitespace
+					// separator is skipped when multiple-space removal would turn it back.
+					if (!(m_txcop.RemoveMultipleEmbeddedSpaces && Regex.IsMatch(strNumberGroupSeparator, "^" + c_strWhiteSpace + "+$")))
+					{
+						strLine = rxnumbers2.Replace(strLine, "${digit}" + strNumberGroupSeparator + "000");
+					}
 					if (astr[iIndex] != strLine)
 					{
 						astr[iIndex] = strLine;
