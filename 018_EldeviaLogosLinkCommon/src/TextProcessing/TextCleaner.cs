@@ -208,7 +208,10 @@ public class TextCleaner
                     // remove multiple embedded spaces
                     if (m_txcop.RemoveMultipleEmbeddedSpaces)
                     {
-                        astrLines[i] = ms_regexMultipleSpaces.Replace(strLine, " ");
+                        // A thousands separator put in by the number rule (digit, separator, "000") is kept,
+                        // or the two rules would undo each other on every pass.
+                        astrLines[i] = ms_regexMultipleSpaces.Replace(strLine, m => m_txcop.NormaliseNumbers && m.Value == ms_dicThousansSeparators[m_txcop.Language]
+                            && m.Index > 0 && char.IsDigit(strLine[m.Index - 1]) && string.CompareOrdinal(strLine, m.Index + m.Length, "000", 0, 3) == 0 ? m.Value : " ");
                         if (astrLines[i] != strLine)
                         {
                             bChanged = true;
