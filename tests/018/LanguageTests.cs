@@ -47,6 +47,19 @@ namespace Eldevia.Tests.P018
         }
 
         [Fact]
+        public void WordEndingLikeAnAbbreviationEndsItsSentence()
+        {
+            // "farms." ends in "ms." and "Madrid." in "d.", but neither is the abbreviation itself.
+            TextParser tp = new("The storm hit the farms. Everyone left the valley.", Language.English);
+            tp.ParseText();
+            Assert.Equal(2, tp.SentenceInfos.Count);
+
+            TextParser tpEs = new("Vivimos en Madrid. Todos se fueron al norte.", Language.Spanish);
+            tpEs.ParseText();
+            Assert.Equal(2, tpEs.SentenceInfos.Count);
+        }
+
+        [Fact]
         public void ParsingNeedsAKnownLanguage()
         {
             Assert.Throws<ArgumentException>(() => new TextParser("some text", Language.Unknown));

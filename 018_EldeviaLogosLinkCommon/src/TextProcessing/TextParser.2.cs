@@ -230,7 +230,7 @@ public class TextParser {
 				// A sentence is merged with the next when it ends in an abbreviation that can't
 				// end a sentence, or when the next one starts in lower case. First() relies on
 				// SaveString never storing an empty sentence.
-				if (tusAbbreviations2.Any(tuAbbreviation => tusSentences[i].Item1.EndsWith(tuAbbreviation.Item1 + ".", StringComparison.OrdinalIgnoreCase)) || char.IsLower(tusSentences[i + 1].Item1.First())) {
+				if (tusAbbreviations2.Any(tuAbbreviation => EndsWithAbbreviation(tusSentences[i].Item1, tuAbbreviation.Item1)) || char.IsLower(tusSentences[i + 1].Item1.First())) {
 					(string, TextRange) tuMerged = (tusSentences[i].Item1 + " " + tusSentences[i + 1].Item1, TextRange.FromStartAndLength(tusSentences[i].Item2.Start, tusSentences[i].Item2.Length + tusSentences[i + 1].Item2.Length + 1));
 					tusSentences[i] = tuMerged;
 					// The absorbed slot becomes default so the rest of this pass skips it. A chain
@@ -421,6 +421,15 @@ public class TextParser {
 
 	private bool IsStopWord (string strWord) {
 		return ks_dicStopWords[Options.Language].Contains(strWord);
+	}
+
+	private static bool EndsWithAbbreviation (string strSentence, string strAbbreviation) {
+		string strSuffix = strAbbreviation + ".";
+		if (!strSentence.EndsWith(strSuffix, StringComparison.OrdinalIgnoreCase)) {
+			return false;
+		}
+		int iBefore = strSentence.Length - strSuffix.Length - 1;
+		return iBefore < 0 || !char.IsLetterOrDigit(strSentence[iBefore]);
 	}
 
 	private static bool IsWordFormingCharacter (char ch) {
