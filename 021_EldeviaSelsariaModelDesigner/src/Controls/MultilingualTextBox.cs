@@ -20,7 +20,7 @@ namespace Eldevia.Selsaria.ModelDesigner.Controls
 	{
 		/// <summary>
 		/// Stays null until SetUp or TextML is set. Every text change calls UpdateStored, which
-		/// writes into this object, so SetUp must run before the text box changes.
+		/// writes into this object when it is not null.
 		/// </summary>
 		MultilingualString m_mlstrText;
 
@@ -193,6 +193,7 @@ namespace Eldevia.Selsaria.ModelDesigner.Controls
 		{
 			// Needs a non-null m_mlstrText, because the new string comes from its owner model.
 			m_mlstrText = m_mlstrText.OwnerModel.NewMultilingualString();
+			UpdateUI();
 		}
 
 		#region Update UI from data and vice versa
@@ -203,6 +204,8 @@ namespace Eldevia.Selsaria.ModelDesigner.Controls
 		private void UpdateStored()
 		{
 			// Writes only the default language. Needs Model from SetUp.
+			if (m_mlstrText == null)
+				return;
 			m_mlstrText[Model.DefaultLanguage].Value = txTextBox.Text;
 		}
 
