@@ -143,11 +143,16 @@ namespace Eldevia.Selsaria.ModelDesigner.Controls
         return;
       }
       // Tie up.
+      IEnumerable<Tag> tasOld = m_tasSelected;
       m_tasSelected = m_puTags.SelectedTags;
       ShowSelectedTags();
       // The event is raised after storing and showing the tags, so handlers reading SelectedTags
       // see the new selection.
-      RaiseSelectedTagsChanged();
+      if (RaiseSelectedTagsChanged())
+      {
+        m_tasSelected = tasOld;
+        ShowSelectedTags();
+      }
     }
 
     #endregion
