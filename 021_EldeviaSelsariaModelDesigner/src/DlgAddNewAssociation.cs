@@ -335,6 +335,9 @@ namespace Eldevia.Selsaria.ModelDesigner
 			// have been cleared, and the empty name would otherwise fail the minimum length of 1.
 			if (!chkIsSymmetricUnary.Checked)
 			{
+				// Opposite class
+				if (!Validator.ValidateFieldComboBox("Opposite Class",mecbOppositeClass,false))
+					return false;
 				// Secondary name
 				if (!Validator.ValidateFieldText("Secondary Name",mltxSecondaryName,1,256))
 					return false;
