@@ -121,7 +121,7 @@ namespace Eldevia.Selsaria.ModelDesigner
                     chkContent.Checked = !m_va.IsUnknown && (Boolean)m_va.Content;
 
                 else if (m_vaTemplate != null)
-                    chkContent.Checked = (Boolean)m_vaTemplate.Content;
+                    chkContent.Checked = !m_vaTemplate.IsUnknown && (Boolean)m_vaTemplate.Content;
             }
         }
 

@@ -117,7 +117,7 @@ namespace Eldevia.Selsaria.ModelDesigner
                     btxContent.Bytes = m_va.IsUnknown? ByteList.Empty() : (ByteList)m_va.Content;
 
                 else if (m_vaTemplate != null)
-                    btxContent.Bytes = (ByteList)m_vaTemplate.Content;
+                    btxContent.Bytes = m_vaTemplate.IsUnknown? ByteList.Empty() : (ByteList)m_vaTemplate.Content;
             }
         }
 
