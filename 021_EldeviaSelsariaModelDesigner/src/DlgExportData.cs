@@ -111,7 +111,7 @@ namespace Eldevia.Selsaria.ModelDesigner
 				li.Tag = cm;
 			}
 
-			if( cm_sel != null )
+			if( cm_sel != null && !string.IsNullOrEmpty( cm_sel.ColumnName ) )
 			{
 				var lis_sel = lvColumnMappings.Items.Find( cm_sel.ColumnName, false );
 				if( lis_sel.Count() > 0 )
@@ -153,7 +153,7 @@ namespace Eldevia.Selsaria.ModelDesigner
 			{
 				lvColumnMappings.SelectedItems.Clear();
 			}
-			else
+			else if( !string.IsNullOrEmpty( cm.ColumnName ) )
 			{
 				var lis_sel = lvColumnMappings.Items.Find( cm.ColumnName, false );
 				if( lis_sel.Count() > 0 )
@@ -356,6 +356,7 @@ namespace Eldevia.Selsaria.ModelDesigner
 		{
 			// InferColumnMappings produces mappings for all features; those of the other kind are
 			// then removed so only attribute mappings are added.
+			var cms_old = m_texj.ColumnMappings.ToList();
 			m_texj.InferColumnMappings();
 			// ToList takes a snapshot first, because DeleteColumnMapping changes ColumnMappings
 			// while it is being enumerated.
@@ -363,6 +364,7 @@ namespace Eldevia.Selsaria.ModelDesigner
 				.Where( cm => cm.Feature is SemiAssociation )
 				.ToList()
 				.ForEach( cm => m_texj.DeleteColumnMapping( cm ) );
+			RestoreColumnMappings( cms_old );
 
 			ShowColumnMappings();
 		}
@@ -371,13 +373,27 @@ namespace Eldevia.Selsaria.ModelDesigner
 		{
 			// Same pattern as the attributes entry: infer everything, then remove the attribute
 			// mappings so only semi-association mappings are added.
+			var cms_old = m_texj.ColumnMappings.ToList();
 			m_texj.InferColumnMappings();
 			m_texj.ColumnMappings
 				.Where( cm => cm.Feature is ModellingEngine.Attribute )
 				.ToList()
 				.ForEach( cm => m_texj.DeleteColumnMapping( cm ) );
+			RestoreColumnMappings( cms_old );
 
 			ShowColumnMappings();
+		}
+
+		// InferColumnMappings clears the job, so the mappings held before are put back first and
+		// the inferred ones follow, except those for a feature that is already mapped.
+		private void RestoreColumnMappings( List<ColumnMapping> cms_old )
+		{
+			var cms_new = m_texj.ColumnMappings
+				.Where( cm => !cms_old.Any( cm_old => cm_old.Feature == cm.Feature ) )
+				.ToList();
+			m_texj.ClearColumnMappings();
+			m_texj.ColumnMappings.AddRange( cms_old );
+			cms_new.ForEach( cm => m_texj.AddColumnMapping( cm.Feature, cm.ColumnName ) );
 		}
 
 		private void miInferColumnMappinsForAll_Click( object sender, EventArgs e )
