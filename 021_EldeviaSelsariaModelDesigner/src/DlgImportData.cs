@@ -126,6 +126,10 @@ namespace Eldevia.Selsaria.ModelDesigner
 			if (!Validator.ValidateFieldText("Target File Name", txSourceFilename, 1, 250)) {
 				return false;
 			}
+			if (m_timj == null) {
+				UIHelpers.ShowDlgExclamation("Validation", "The source file has not been checked. Press Check to read it.");
+				return false;
+			}
 			if (m_timj.ColumnMappings.Any(cm => cm.Feature == null)) {
 				UIHelpers.ShowDlgExclamation("Validation", "There are column mappings with no features.");
 				return false;
