@@ -400,7 +400,7 @@ namespace Eldevia.Selsaria.ModelDesigner {
          bool mayPropertyBeSaved = MaySaveProperty_Text( txIdentifier, m_ob, m_ob.GetType().GetProperty( "Identifier" ) as System.Reflection.PropertyInfo );
          if( mayPropertyBeSaved ) {
             // New name of the object. This will also update the fully qualified name if we're in the locus for change.
-            txFullFQName.Text = m_ob.Identifier;
+            txFullFQName.Text = m_ob.FullyQualifiedName;
          }
          e.Cancel = !mayPropertyBeSaved;
       }
