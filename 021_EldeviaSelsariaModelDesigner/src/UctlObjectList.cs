@@ -94,6 +94,13 @@ namespace Eldevia.Selsaria.ModelDesigner
             {
                 lvObjects.Columns.Add(att.Name,120);
             }
+
+            // A sort column that no longer exists falls back to the initial sort.
+            if (m_iSortOrderIndex >= lvObjects.Columns.Count)
+            {
+                m_iSortOrderIndex = 0;
+                m_bSortDescending = false;
+            }
         }
 
         //---------------------------------------------------------------------------------------
