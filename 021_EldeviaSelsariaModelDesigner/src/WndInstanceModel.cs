@@ -1256,15 +1256,23 @@ namespace Eldevia.Selsaria.ModelDesigner
             // The base call must have opened the tab and registered it under obj. The cast assumes
             // an object always gets a UctlEditObject.
             UctlEditObject uctl = (UctlEditObject) m_dicOpenObjects[obj];
-            // Handlers are attached on every call. A call for a tab that was already open
-            // therefore adds a second subscription.
+            // Handlers are detached before they are attached, so a call for a tab that was
+            // already open keeps a single subscription.
+            uctl.RequestDelete -= uctl_RequestDelete;
             uctl.RequestDelete += uctl_RequestDelete;
+            uctl.RequestAddNewValueSet -= uctl_RequestAddNewValueSet;
             uctl.RequestAddNewValueSet += uctl_RequestAddNewValueSet;
+            uctl.RequestAddNewValue -= uctl_RequestAddNewValue;
             uctl.RequestAddNewValue += uctl_RequestAddNewValue;
+            uctl.RequestAmendValueSet -= uctl_RequestAmendValueSet;
             uctl.RequestAmendValueSet += uctl_RequestAmendValueSet;
+            uctl.RequestUpdateValueSet -= uctl_RequestUpdateValueSet;
             uctl.RequestUpdateValueSet += uctl_RequestUpdateValueSet;
+            uctl.RequestSetValueSetToNull -= uctl_RequestSetValueSetToNull;
             uctl.RequestSetValueSetToNull += uctl_RequestSetValueSetToNull;
+            uctl.RequestAddNewLink -= uctl_RequestAddNewLink;
             uctl.RequestAddNewLink += uctl_RequestAddNewLink;
+            uctl.RequestDeleteLinksForReferenceSet -= uctl_RequestDeleteLinksForReferenceSet;
             uctl.RequestDeleteLinksForReferenceSet += uctl_RequestDeleteLinksForReferenceSet;
         }
 
@@ -1277,11 +1285,17 @@ namespace Eldevia.Selsaria.ModelDesigner
             base.ModelElementProperties(vaset);
 
             UctlEditValueSet uctl = (UctlEditValueSet) m_dicOpenObjects[vaset];
+            uctl.RequestAddNewValue -= uctl_RequestAddNewValue;
             uctl.RequestAddNewValue += uctl_RequestAddNewValue;
+            uctl.RequestDuplicateValue -= uctl_RequestDuplicateValue;
             uctl.RequestDuplicateValue += uctl_RequestDuplicateValue;
+            uctl.RequestDelete -= uctl_RequestDelete;
             uctl.RequestDelete += uctl_RequestDelete;
+            uctl.RequestAmendValue -= uctl_RequestAmendValue;
             uctl.RequestAmendValue += uctl_RequestAmendValue;
+            uctl.RequestUpdateValue -= uctl_RequestUpdateValue;
             uctl.RequestUpdateValue += uctl_RequestUpdateValue;
+            uctl.RequestSetValueToUnknown -= uctl_RequestSetValueToUnknown;
             uctl.RequestSetValueToUnknown += uctl_RequestSetValueToUnknown;
         }
 
@@ -1294,7 +1308,9 @@ namespace Eldevia.Selsaria.ModelDesigner
             base.ModelElementProperties(rfset);
 
             UctlEditReferenceSet uctl = (UctlEditReferenceSet) m_dicOpenObjects[rfset];
+            uctl.RequestAddNewLink -= uctl_RequestAddNewLink;
             uctl.RequestAddNewLink += uctl_RequestAddNewLink;
+            uctl.RequestDelete -= uctl_RequestDelete;
             uctl.RequestDelete += uctl_RequestDelete;
         }
 
