@@ -17,19 +17,16 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
 
       private Collection m_colTestValue;
 
-      private readonly List<Collection> m_colsToCheck;
+      // The corpus collections are read when each document is checked, so collections added after
+      // the criterion was created are checked too.
+      private IEnumerable<Collection> CollectionsToCheck => OwnerFilter.OwnerCorpus.Collections
+         .Where(col => (col != OwnerFilter.OwnerSmartCollection));
 
       internal CollectionFilterCriterion(CompoundFilterCriterion cfcOwner, CollectionCriterionOp colfcop, Collection colTestValue):
             base(cfcOwner) {
 
          Operator  = colfcop;
          TestValue = colTestValue;
-
-         // The list is fixed when the criterion is created; IsInNone and IsInAny read the corpus
-         // collections when each document is checked.
-         m_colsToCheck = OwnerFilter.OwnerCorpus.Collections
-            .Where(col => (col != OwnerFilter.OwnerSmartCollection))
-            .ToList();
       }//cnst
 
 
@@ -92,9 +89,9 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters {
                // null, not true.
                return TestValue?.Documents.Contains(doc) != true;
             case CollectionCriterionOp.IsInNone:
-               return !OwnerFilter.OwnerCorpus.Collections.Any(dc => (dc != OwnerFilter.OwnerSmartCollection) && dc.Documents.Contains(doc));
+               return !CollectionsToCheck.Any(dc => dc.Documents.Contains(doc));
             case CollectionCriterionOp.IsInAny:
-               return OwnerFilter.OwnerCorpus.Collections.Any(dc => (dc != OwnerFilter.OwnerSmartCollection) && dc.Documents.Contains(doc));
+               return CollectionsToCheck.Any(dc => dc.Documents.Contains(doc));
             default:
                throw new InvalidOperationException($"Unknown collection operator '{Operator}'.");
          }//switch
