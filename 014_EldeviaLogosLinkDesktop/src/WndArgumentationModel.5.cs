@@ -102,11 +102,9 @@ internal partial class WndArgumentationModel : WndDataset
 
 	private void RemoveElementFromTree(ArgumentationModelElement arme, IEnumerable<ArgumentationModelElement> armesDependent)
 	{
-		if (m_tvim.ContainsItem(arme))
-		{
-			m_tvim[arme].Item1.Remove();
-			m_tvim[arme].Item2.ForEach(tno => tno.Remove());
-		}
+		// An element hidden by quick-find has no nodes.
+		m_tvim[arme].Item1?.Remove();
+		m_tvim[arme].Item2?.ForEach(tno => tno.Remove());
 		// Dependents are removed one level deep only. Their own dependents must already be in the
 		// list, which is why the switch also lists the illocutionary forces of the transitions and
 		// relations it collects.

@@ -868,9 +868,9 @@ internal class WndContext : WndDataset {
   /// Removes every node shown for the element, then its map entry.
   /// </summary>
   private void RemoveElementFromTree(ContextElement cxe) {
-    if (!this.m_tvim.ContainsItem(cxe)) return;
-    this.m_tvim[cxe].Item1.Remove();
-    this.m_tvim[cxe].Item2.ForEach((TreeNode tno) => tno.Remove());
+    // An element hidden by quick-find has no nodes.
+    this.m_tvim[cxe].Item1?.Remove();
+    this.m_tvim[cxe].Item2?.ForEach((TreeNode tno) => tno.Remove());
     this.m_tvim.RemoveItem(cxe);
     }
 
