@@ -208,7 +208,7 @@ namespace Eldevia.CustomProperties.Engine
 			// So do names declared on types derived from the owner. The collection
 			// for the owner type is registered before this check, so it exists even when the check
 			// throws.
-			if (GetProperties(tyOwner).Contains(strName) || IsNameDeclaredOnDerivedType(tyOwner, strName))
+			if (HasPropertyInHierarchy(tyOwner, strName))
 				throw new InvalidOperationException($"Type {GetTypeNameForDisplay(tyOwner)} already has a property named '{strName}'.");
 
 			var cpNew = new SimpleCustomProperty(tyOwner, strName, tyValue);
@@ -272,7 +272,7 @@ namespace Eldevia.CustomProperties.Engine
 				kc = new KeyedCollection<CustomProperty>();
 				m_dicProperties.Add(tyOwner, kc);
 			}
-			if (GetProperties(tyOwner).Contains(strName) || IsNameDeclaredOnDerivedType(tyOwner, strName))
+			if (HasPropertyInHierarchy(tyOwner, strName))
 				throw new InvalidOperationException($"Type {GetTypeNameForDisplay(tyOwner)} already has a property named '{strName}'.");
 
 			var cpNew = new OptionListCustomProperty(tyOwner, strName, strsOptions);
@@ -340,7 +340,7 @@ namespace Eldevia.CustomProperties.Engine
 				kc = new KeyedCollection<CustomProperty>();
 				m_dicProperties.Add(tyOwner, kc);
 			}
-			if (GetProperties(tyOwner).Contains(strName) || IsNameDeclaredOnDerivedType(tyOwner, strName))
+			if (HasPropertyInHierarchy(tyOwner, strName))
 				throw new InvalidOperationException($"Type {GetTypeNameForDisplay(tyOwner)} already has a property named '{strName}'.");
 
 			var cpNew = new CollectionCustomProperty(tyOwner, strName, strItemName, tyValue);
@@ -1076,7 +1076,7 @@ namespace Eldevia.CustomProperties.Engine
 				// Properties declared on the definition's owner type, its base types or its derived
 				// types count as a name clash. A clashing definition is skipped silently instead of
 				// throwing, as the AddNew methods do. No value-type check is made here.
-				if (!GetProperties(cp.OwnerType).Contains(cp.Name) && !IsNameDeclaredOnDerivedType(cp.OwnerType, cp.Name))
+				if (!HasPropertyInHierarchy(cp.OwnerType, cp.Name))
 				{
 					KeyedCollection<CustomProperty> kc;
 					if (!m_dicProperties.TryGetValue(cp.OwnerType, out kc))
@@ -1323,9 +1323,14 @@ namespace Eldevia.CustomProperties.Engine
 			m_dicValues[strObjectKey].Add(cp.Name, cv);
 		}
 
-		private bool IsNameDeclaredOnDerivedType(Type tyOwner, string strName)
+		/// <summary>
+		/// Whether the owner type, one of its base types or one of its derived types declares a
+		/// property with this name.
+		/// </summary>
+		private bool HasPropertyInHierarchy(Type tyOwner, string strName)
 		{
-			return m_dicProperties.Any(kvp => kvp.Key.IsSubclassOf(tyOwner) && kvp.Value.Contains(strName));
+			return GetProperties(tyOwner).Contains(strName)
+				|| m_dicProperties.Any(kvp => kvp.Key.IsSubclassOf(tyOwner) && kvp.Value.Contains(strName));
 		}
 
 		void DeleteValue(string strObjectKey, CustomProperty cp)
