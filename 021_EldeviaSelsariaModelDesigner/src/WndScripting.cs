@@ -405,12 +405,16 @@ namespace Eldevia.Selsaria.ModelDesigner
 
                 lvsi.Text = strText;
 
-                // The tag is set only on update and only for models and model elements, and it is
-                // never cleared. A row can therefore keep pointing at an older entity after its
-                // value changes to text or to "n/a".
+                // The tag is set only on update and only for models and model elements. Any other
+                // value clears it, so a row whose value changes to text or to "n/a" carries no
+                // entity.
                 if ((oValue is Eldevia.Selsaria.ModellingEngine.Model) || (oValue is Eldevia.Selsaria.ModellingEngine.ModelElement))
                 {
                     lvi.Tag = oValue;
+                }
+                else
+                {
+                    lvi.Tag = null;
                 }
             }
             else

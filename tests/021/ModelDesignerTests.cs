@@ -192,6 +192,28 @@ namespace Eldevia.Tests.P021
         }
 
         [Fact]
+        public void ContextGoToIsOffOnceTheScriptUnloadsItsModel()
+        {
+            Ui.Run(() => {
+                NewTypeModel("Unloaded");
+                Facade.ScriptingNewSession("with model Unloaded; create class Order;");
+                var wndScripting = Ui.Window<WndScripting>();
+                Ui.Click(wndScripting, "miScriptingRun");
+                var tab = Ui.Find<TabControl>(wndScripting, "tabMain");
+                tab.SelectedTab = tab.TabPages["tapContext"];
+                var lviClass = Ui.Find<ListView>(wndScripting, "lvContext").Items["Class"];
+                lviClass.Selected = true;
+                var tsbuGoTo = Ui.Find<ToolStrip>(wndScripting, "tsMain").Items["tsbuGoTo"];
+                Assert.True(tsbuGoTo.Enabled);
+                Ui.Find<RichTextBox>(wndScripting, "rtxScript").Text = "unload Unloaded;";
+                Ui.Dismiss(DialogResult.No);
+                Ui.Click(wndScripting, "miScriptingRun");
+                Assert.Equal("n/a", lviClass.SubItems[1].Text);
+                Assert.False(tsbuGoTo.Enabled);
+            });
+        }
+
+        [Fact]
         public void GeneratedScriptsGoToANewSession()
         {
             Ui.Run(() => {
