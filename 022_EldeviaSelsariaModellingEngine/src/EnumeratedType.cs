@@ -512,8 +512,8 @@ namespace Eldevia.Selsaria.ModellingEngine
             // Continue with the children-deletion.
             EnumeratedItemCollection eitc = eit.RootSubItems;
             // Each child's Delete removes it from this same collection while the loop indexes into
-            // it, so the count and positions shift during iteration.
-            for (int i = 0; i < eitc.Count; i++)
+            // it, so the loop runs from the last position down to keep remaining positions stable.
+            for (int i = eitc.Count - 1; i >= 0; i--)
             {
                 eitc.ElementAt(i).Delete();
             }

@@ -168,6 +168,18 @@ public class ModelRulesTests
     }
 
     [Fact]
+    public void DeletingAnEnumeratedItem_DeletesAllItsChildren()
+    {
+        var ety = Sample.TypeModel().FindEnumeratedType("Colour");
+        var eitRed = ety.RootItems.First(eit => eit.Name == "Red");
+        foreach (var str in new[] { "Dark", "Light", "Pale" })
+            ety.AddNewEnumeratedItem(eitRed, str);
+        eitRed.Delete();
+        Assert.Empty(eitRed.RootSubItems);
+        Assert.Equal(new[] { "Green" }, ety.AllItems.Select(eit => eit.Name));
+    }
+
+    [Fact]
     public void FullTextSearch_HonoursTargetModeAndCase()
     {
         var tmo = Sample.TypeModel();
