@@ -54,10 +54,10 @@ namespace Eldevia.Selsaria.ModellingEngine
         // name never fails on a clash with itself.
         if (value==base.Name)
           return;
-        // A redefinition is checked under the original's default-language name, while a plain
+        // A redefinition is checked against its original under the new name, and a plain
         // feature is checked under the new name.
         if (IsRedefinition==true)
-          NamespaceChecker.ValidatePropertyOrAttributeRedefinition(Owner, NameML[OwnerModel.DefaultLanguage], this);
+          NamespaceChecker.ValidatePropertyOrAttributeRedefinition(Owner, new LocalizedString(OwnerModel.DefaultLanguage, value), RedefinedOriginalAbstract);
         else
           NamespaceChecker.ValidateFeature(Owner, this, new LocalizedString(OwnerModel.DefaultLanguage, value));
         base.Name=value;
