@@ -140,9 +140,9 @@ namespace Eldevia.Selsaria.ModellingEngine
             if (value == base.Name)
                return;
             // A redefinition is checked against its original in the default language, using the
-            // current name and role instead of the new value.
+            // new name and the original's role, as the role is not changing.
             if (IsRedefinition)
-               NamespaceChecker.ValidateSemiAssociationRedefinition (Owner, NameML[OwnerModel.DefaultLanguage], RoleML[OwnerModel.DefaultLanguage], RedefinedOriginal);
+               NamespaceChecker.ValidateSemiAssociationRedefinition (Owner, new LocalizedString (OwnerModel.DefaultLanguage, value), RedefinedOriginal.RoleML[OwnerModel.DefaultLanguage], RedefinedOriginal);
             else
                NamespaceChecker.ValidateFeature (Owner, this, new LocalizedString (OwnerModel.DefaultLanguage, value));
             base.Name = value;
@@ -238,12 +238,12 @@ namespace Eldevia.Selsaria.ModellingEngine
             {
                // Are we trying to violate any redefinition semantics in either direction?
                if (RedefinedOriginal != null)
-                  SemanticsChecker.ValidateIsWholeRedefinition (m_bIsWhole, value);
+                  SemanticsChecker.ValidateIsWholeRedefinition (RedefinedOriginal.IsWhole, value);
 
-               // Redefinitions are checked with the strong-redefinition rule against the new
+               // Redefinitions are checked with the whole-redefinition rule against the new
                // value.
                foreach (var sasoRed in Redefinitions)
-                  SemanticsChecker.ValidateIsStrongRedefinition (value, sasoRed.IsStrong);
+                  SemanticsChecker.ValidateIsWholeRedefinition (value, sasoRed.IsWhole);
 
                // The two ends of one association cannot both be the whole. The inverse has to be
                // changed first.

@@ -149,6 +149,25 @@ public class ModelRulesTests
     }
 
     [Fact]
+    public void RenamingRedefinitions_ChecksTheNewName_AndWholeMustMatchTheOriginal()
+    {
+        var tmo = Sample.TypeModel();
+        var clPerson = tmo.FindClass("Person");
+        var clStaff = tmo.AddNewClass("Staff", false);
+        clPerson.Specialize("Kind", clStaff);
+        var att = clStaff.RedefineAttribute(clPerson.FindAttribute("Age"), "Years", Cardinality.One, BaseDataType.Number);
+        Assert.Throws<DuplicateElementException>(() => att.Name = "FullName");
+        var sasoOrig = clPerson.FindSemiAssociation("WorksFor");
+        sasoOrig.IsWhole = true;
+        var saso = clStaff.RedefineSemiAssociation(sasoOrig, "Job", Cardinality.ZeroToOne, tmo.FindClass("Company"));
+        saso.Role = "Hire";
+        Assert.Throws<DuplicateElementException>(() => saso.Name = "FullName");
+        saso.Name = "Post";
+        Assert.Equal("Post", saso.Name);
+        Assert.Throws<SemanticsException>(() => sasoOrig.IsWhole = false);
+    }
+
+    [Fact]
     public void Merge_ReportsClashes_AndTakesOnlyTheSelectedPackage()
     {
         var src = Sample.TypeModel();
