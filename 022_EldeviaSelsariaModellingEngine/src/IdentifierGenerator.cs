@@ -21,9 +21,8 @@ namespace Eldevia.Selsaria.ModellingEngine
 
         internal IdentifierGenerator()
         {
-            // Seeded from the current millisecond, 0 to 999, so generators made within the same
-            // millisecond value give the same sequence.
-            m_rnd = new Random(DateTime.Now.Millisecond);
+            // Seeded from a fresh Guid so that separate generators give independent sequences.
+            m_rnd = new Random(Guid.NewGuid().GetHashCode());
             m_sb = new StringBuilder(km_strIdentifierLenth);
         }
 
