@@ -112,7 +112,7 @@ namespace Eldevia.Selsaria.ModellingEngine
 			get
 			{
 				// The description is read in the owning model's default language.
-				return DescriptionML[OwnerModel.DefaultLanguage].Value;
+				return (object) DescriptionML == null ? null : DescriptionML[OwnerModel.DefaultLanguage].Value;
 			}
 			set
 			{
@@ -133,7 +133,7 @@ namespace Eldevia.Selsaria.ModellingEngine
 			get
 			{
 				// The description text in this language itself.
-				return DescriptionML[this].Value;
+				return (object) DescriptionML == null ? null : DescriptionML[this].Value;
 			}
 		}
 

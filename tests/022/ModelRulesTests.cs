@@ -221,4 +221,11 @@ public class ModelRulesTests
         Parallel.ForEach(models, ModelManager.Seal);
         Assert.All(models, m => Assert.True(m.SealManifest.Verify()));
     }
+
+    [Fact]
+    public void ALanguageWithoutDescription_ShowsAsText()
+    {
+        var lang = Sample.TypeModel().AddNewLanguage("es", (MultilingualString)null);
+        Assert.Equal("es - ", lang.AsText);
+    }
 }
