@@ -61,7 +61,7 @@ namespace Eldevia.Selsaria.ModellingEngine
             IsEnabled = Boolean.Parse(ConfigurationManager.AppSettings["Logging_Enabled"] ?? "false");
 
             // Defaults to SelsariaLog.txt in the current directory at the time Logger is first used.
-            ms_strLogFilename = ConfigurationManager.AppSettings["Logging_Filename"]
+            LogFilename = ConfigurationManager.AppSettings["Logging_Filename"]
                                 ?? Path.Combine(Environment.CurrentDirectory, "SelsariaLog.txt");
            
             // Calls LibraryInfo, so a missing assembly attribute there surfaces here when logging
