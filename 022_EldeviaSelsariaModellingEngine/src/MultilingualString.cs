@@ -296,7 +296,7 @@ public class MultilingualString : IComparable, IComparable<MultilingualString>, 
     SemanticsChecker.ValidateMultilingualString(OwnerModel, mlstrAnother);
     foreach (Language lang in OwnerModel.Languages) {
       // Languages missing from the other string are skipped, so their current text is kept.
-      if (mlstrAnother[lang.Name] != null)
+      if (mlstrAnother.m_dicLocalizedStrings.ContainsKey(lang.Name))
         this[lang].Value = mlstrAnother[lang].Value;
     }
   }
