@@ -492,15 +492,15 @@ public bool  IsValid()
 
     foreach (SemiAssociation saso in m_clType.AllSemiAssociations)
         {
-        // Only the first reference set per association is checked. Any further qualified sets for
-        // the same association are not validated here.
+        // The first reference set per association is used for the presence check; every set for
+        // the same association, qualified ones included, is validated below.
         ReferenceSet rfset = ReferenceSets.FirstOrDefault(rfsetFind => rfsetFind.Type == saso);
 
         // A missing set is acceptable only when the minimum cardinality is 0.
         if (saso.Cardinality.Minimum > 0 && rfset == null)
             return false;
 
-        if (rfset != null && !rfset.IsValid())
+        if (ReferenceSets.Any(rfsetFind => rfsetFind.Type == saso && !rfsetFind.IsValid()))
             return false;
         }
 
@@ -774,7 +774,7 @@ public void  DeletePerspective(Object obPerspectiveQualifier)
     foreach (ValueSet vaset in m_vasets.Where(vaset => vaset.PerspectiveQualifier == obPerspectiveQualifier).ToList())
         DeleteValueSet(vaset);
 
-    // Reference sets go through DeleteReferenceSet, which removes the set without deleting its
+    // Reference sets go through DeleteReferenceSet, which removes the set together with its
     // links.
     foreach (ReferenceSet rfset in m_rfsets.Where(rfset => rfset.PerspectiveQualifier == obPerspectiveQualifier).ToList())
         DeleteReferenceSet(rfset);
@@ -833,10 +833,10 @@ public void  DeleteCombinedPhaseAndPerspective(Object obPhaseQualifier, Object o
     if (!GetPerspectiveQualifiers().Contains(obPerspectiveQualifier))
         throw new SemanticsException("The provided perspective qualifier is not in use for this object.");
 
-    // Only attributes are checked here. A class with only subjective temporal associations is
-    // rejected, although CombinePhaseAndPerspective accepts such a class.
-    if (m_clType.AllAttributes.Where(att => att.IsSubjective && att.IsTemporal).ToList().Count == 0)
-        throw new SemanticsException("No subjective and temporal attributes exist in the class.");
+    // Attributes and associations are both checked here, as in CombinePhaseAndPerspective.
+    if (m_clType.AllAttributes.Where(att => att.IsSubjective && att.IsTemporal).ToList().Count == 0 &&
+            !m_clType.AllSemiAssociations.Any(saso => saso.IsSubjective && saso.IsTemporal))
+        throw new SemanticsException("No subjective and temporal features exist in the class.");
 
     // delete the objects
 
@@ -1138,7 +1138,7 @@ public Value  GetSingleValue(string strAttributeName)
 */
 public ValueCollection  GetMultipleValues(Attribute att)
     {
-    return ValueSets[att].Values;
+    return new ValueCollection { GetValueSetsFor(att).SelectMany(vaset => vaset.Values) };
     }
 
 /*-----------------------------------------------------------------*/
@@ -1218,7 +1218,7 @@ public System.Collections.Generic.IEnumerable<object>  GetMultipleContents(Attri
     {
     // The selection is lazy; contents are read when the caller enumerates, not when this method
     // returns.
-    return ValueSets[att].Values.Select(va => va.Content);
+    return GetMultipleValues(att).Select(va => va.Content);
     }
 
 /*-----------------------------------------------------------------*/
@@ -1533,14 +1533,14 @@ public ObjectCollection  NavigateToObjects(string strNavExpression)
     if (ncx.Kind != NavResultKind.ObjectCollection && !ncx.IsEmpty)
         {
         // When the result is empty, the cast to ObjectCollection gives null, so an empty
-        // navigation returns null here rather than an empty collection.
+        // collection is returned instead.
         throw new SemanticsException(
             "The navigation result is not of type " + NavResultKind.ObjectCollection.ToString() + ".");
         }
 
     // done, return objects
 
-    return ncx.ResultAsObjectCollection;
+    return ncx.ResultAsObjectCollection ?? new ObjectCollection();
     }
 
 /*-----------------------------------------------------------------*/
@@ -1614,15 +1614,15 @@ public ValueCollection  NavigateToValues(string strNavExpression)
 
     if (ncx.Kind != NavResultKind.ValueCollection && !ncx.IsEmpty)
         {
-        // As with objects, an empty navigation result yields null from the cast rather than an
-        // empty ValueCollection.
+        // As with objects, an empty navigation result yields null from the cast, so an empty
+        // ValueCollection is returned instead.
         throw new SemanticsException(
             "The navigation result is not of type " + NavResultKind.ValueCollection.ToString() + ".");
         }
 
     // done, return values
 
-    return ncx.ResultAsValueCollection;
+    return ncx.ResultAsValueCollection ?? new ValueCollection();
     }
 
 /*-----------------------------------------------------------------*/
@@ -1861,6 +1861,14 @@ internal ReferenceSet  AddNewReferenceSet(SemiAssociation saso, Object obPhaseQu
 internal void  DeleteReferenceSet(ReferenceSet rfset)
     {
     OwnerModel.AvoidIfSealed();
+
+    // Deleting the last link also deletes the set, through InstanceModel.DeleteLink.
+    if (rfset.References.Count > 0)
+        {
+        while (rfset.References.Count > 0)
+            rfset.References.ElementAt(0).Link.Delete();
+        return;
+        }
 
     // Qualifier usage counts are released before the set leaves the collection, while its
     // qualifiers are still readable.

@@ -184,6 +184,44 @@ public class ModelJobsTests
     }
 
     [Fact]
+    public void Phases_GiveAllTheirValues_AreAllValidated_AndTakeTheirLinksWhenDeleted()
+    {
+        var tmo = ModelManager.CreateTypeModel("T", VersionInfo.OneZeroZeroZero);
+        tmo.TemporalAspect = tmo.AddNewClass("Period", false);
+        var clCity = tmo.AddNewClass("City", false);
+        clCity.AddNewAttribute("Population", Cardinality.One, BaseDataType.Number).IsTemporal = true;
+        tmo.AddNewAssociation(clCity, "Twin", Cardinality.ZeroToOne, clCity, "TwinOf", Cardinality.ZeroToMany).Primary.IsTemporal = true;
+        var imo = ModelManager.CreateInstanceModel(tmo, "I", VersionInfo.OneZeroZeroZero);
+        clCity = imo.TypeModel.FindClass("City");
+        var y1 = imo.AddNewObject(imo.TypeModel.FindClass("Period"), "y1");
+        var y2 = imo.AddNewObject(imo.TypeModel.FindClass("Period"), "y2");
+        var rome = imo.AddNewObject(clCity, "rome");
+        var paris = imo.AddNewObject(clCity, "paris");
+        rome.AddPhase(y1);
+        rome.AddPhase(y2);
+        rome.GetValueSetsFor(clCity.FindAttribute("Population")).First(v => v.PhaseQualifier == y2).SetContents(2);
+        Assert.Equal(new object[] { null, 2m }, rome.GetMultipleContents("Population"));
+
+        var twin = imo.TypeModel.FindAssociation("Twin");
+        imo.AddNewLink(twin, rome, paris, y1, null);
+        imo.AddNewLink(twin, rome, imo.AddNewObject(clCity, "oslo"), y2, null);
+        imo.AddNewLink(twin, rome, imo.AddNewObject(clCity, "bern"), y2, null);   // two twins where one is allowed
+        Assert.False(rome.IsValid());
+        rome.DeletePhase(y2);
+        Assert.Single(imo.Links);
+        Assert.True(rome.IsValid());
+    }
+
+    [Fact]
+    public void Navigation_ThroughAnEmptyAssociation_GivesEmptyCollections()
+    {
+        var imo = Sample.InstanceModel(Sample.TypeModel());
+        var lone = imo.AddNewObject(imo.TypeModel.FindClass("Company"), "lone");
+        Assert.Empty(lone.NavigateToObjects("Employs"));
+        Assert.Empty(lone.NavigateToValues("Employs.Age"));
+    }
+
+    [Fact]
     public void FullTextSearch_FindsNamesAndContents()
     {
         var tmo = Sample.TypeModel();
