@@ -226,10 +226,10 @@ namespace Eldevia.Selsaria.ModellingEngine
 			get
 			{
 				// Flattens the values of every value set; if the proxy has no object, ValueSets is
-				// null and this throws.
+				// null and the result is empty.
 				return new ValueCollection()
 				{
-					from vaset in ValueSets from va in vaset.Values select (Value)va
+					from vaset in (ValueSets ?? new ValueSetCollection()) from va in vaset.Values select (Value)va
 				};
 			}
 		}
@@ -243,7 +243,7 @@ namespace Eldevia.Selsaria.ModellingEngine
 			{
 				return new ReferenceCollection()
 				{
-					from rfset in ReferenceSets from rf in rfset.References select (Reference)rf
+					from rfset in (ReferenceSets ?? new ReferenceSetCollection()) from rf in rfset.References select (Reference)rf
 				};
 			}
 		}
@@ -285,9 +285,9 @@ namespace Eldevia.Selsaria.ModellingEngine
 		/// <returns>The collection of values.</returns>
 		public ValueCollection GetMultipleValues(Attribute att)
 		{
-			// Returns the values as held by the abstracted value set; nothing is added when the
-			// set is empty.
-			return ValueSets[att].Values;
+			// Returns the values as held by the abstracted value sets, qualified ones included;
+			// nothing is added when they are empty.
+			return new ValueCollection { ValueSets.Where(vaset => vaset.Type == att).SelectMany(vaset => vaset.Values) };
 		}
 
 		/// <summary>
@@ -337,7 +337,7 @@ namespace Eldevia.Selsaria.ModellingEngine
 		{
 			// Lazy query: ValueSets is built when the query is enumerated, not when the method is
 			// called.
-			return from va in ValueSets[att].Values select va.Content;
+			return from va in GetMultipleValues(att) select va.Content;
 		}
 
 		/// <summary>

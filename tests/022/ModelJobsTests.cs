@@ -201,6 +201,7 @@ public class ModelJobsTests
         rome.AddPhase(y2);
         rome.GetValueSetsFor(clCity.FindAttribute("Population")).First(v => v.PhaseQualifier == y2).SetContents(2);
         Assert.Equal(new object[] { null, 2m }, rome.GetMultipleContents("Population"));
+        Assert.Equal(new object[] { null, 2m }, rome.GetProxy().GetMultipleContents("Population"));
 
         var twin = imo.TypeModel.FindAssociation("Twin");
         imo.AddNewLink(twin, rome, paris, y1, null);
