@@ -412,6 +412,7 @@ namespace Eldevia.Selsaria.ModellingEngine {
 
             // context checks
             OwnerModel.AvoidIfSealed();
+            AvoidChangeIfConstant();
 
             // norm check.
             object oContentNorm = SemanticsChecker.NormaliseContentType(oContent);

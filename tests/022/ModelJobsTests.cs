@@ -214,6 +214,17 @@ public class ModelJobsTests
     }
 
     [Fact]
+    public void ConstantValues_RefuseAmends()
+    {
+        var tmo = Sample.TypeModel();
+        tmo.FindClass("Person").FindAttribute("FullName").IsConstant = true;
+        var imo = ModelManager.CreateInstanceModel(tmo, "S", VersionInfo.OneZeroZeroZero);
+        var ann = imo.AddNewObject(imo.TypeModel.FindClass("Person"), "ann");
+        Assert.Throws<SemanticsException>(() => ann.GetSingleValue("FullName").AmendTo("Ann"));
+        Assert.Null(ann.GetSingleContent("FullName"));
+    }
+
+    [Fact]
     public void Navigation_ThroughAnEmptyAssociation_GivesEmptyCollections()
     {
         var imo = Sample.InstanceModel(Sample.TypeModel());
