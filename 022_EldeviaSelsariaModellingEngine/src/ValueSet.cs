@@ -481,10 +481,10 @@ namespace Eldevia.Selsaria.ModellingEngine {
         public override bool IsValid()
         {
             // Check the value count against the attribute cardinality
-            if (m_vas.Count < m_attType.Cardinality.Minimum || m_vas.Count > m_attType.Cardinality.Maximum)
+            if ((PhaseQualifier == null && PerspectiveQualifier == null && m_vas.Count < m_attType.Cardinality.Minimum) || m_vas.Count > m_attType.Cardinality.Maximum)
                 return false;
 
-            // This is checked for every set, qualified or not, although qualified sets may be
+            // The minimum is checked only for unqualified sets, since qualified sets may be
             // emptied below the minimum by SetToNull and DeleteValue.
             return true;
         }

@@ -211,6 +211,8 @@ public class ModelJobsTests
         rome.DeletePhase(y2);
         Assert.Single(imo.Links);
         Assert.True(rome.IsValid());
+        rome.GetValueSetsFor(clCity.FindAttribute("Population")).Single().SetToNull();   // allowed for a qualified set
+        Assert.True(rome.IsValid());
     }
 
     [Fact]
