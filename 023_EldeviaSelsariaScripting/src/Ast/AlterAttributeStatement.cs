@@ -19,7 +19,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
             this.EnumTypeName = etyn;
         }
 
-        public override string ToString() { return $"{base.ToString()} {TypeName}"; }
+        public override string ToString() { return EnumTypeName != null || BaseDataType.HasValue ? $"{base.ToString()} {TypeName}" : base.ToString(); }
 
         internal override FeatureName FeatureName => AttributeName;
 
@@ -29,7 +29,7 @@ namespace Eldevia.Selsaria.Scripting.Ast
 
         /// <summary>
         /// An enum type takes precedence over a base data type; with neither set, reading this
-        /// throws, and so does ToString.
+        /// throws.
         /// </summary>
         internal string TypeName 
         {
