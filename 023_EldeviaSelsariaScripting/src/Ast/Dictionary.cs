@@ -40,8 +40,8 @@ namespace Eldevia.Selsaria.Scripting.Ast {
 				return false;
 			}
 			foreach (string strKey in this.Keys) {
-				// Values are compared with != on object, meaning by reference, not by value.
-				if (this[strKey] != dicOther[strKey]) {
+				// Values are compared with object.Equals, meaning by value where the type supports it.
+				if (!object.Equals(this[strKey], dicOther[strKey])) {
 					return false;
 				}
 			}
