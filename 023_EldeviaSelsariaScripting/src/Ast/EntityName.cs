@@ -13,11 +13,10 @@ namespace Eldevia.Selsaria.Scripting.Ast {
 			return this.FullName;
 		}
 		/// <summary>
-		/// Hashing is case sensitive while Equals ignores case, so names differing only in case can
-		/// land in separate hash buckets.
+		/// Hashing ignores case under the invariant culture, matching Equals.
 		/// </summary>
 		public override int GetHashCode() {
-			return this.FullName.GetHashCode();
+			return StringComparer.InvariantCultureIgnoreCase.GetHashCode(this.FullName);
 		}
 		public override bool Equals(object obj) {
 			if (obj == null) {
