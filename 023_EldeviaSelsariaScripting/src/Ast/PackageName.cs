@@ -19,7 +19,7 @@ namespace Eldevia.Selsaria.Scripting.Ast {
 		/// <summary>
 		/// Example: chain ["A","B"] with name "C" gives "A.B.C".
 		/// </summary>
-		internal override string FullName => ((this.OwnerChain.Count == 0) ? string.Empty : string.Join(".", this.OwnerChain) + ".") + this.Name;
+		internal override string FullName => ((this.OwnerChain == null || this.OwnerChain.Count == 0) ? string.Empty : string.Join(".", this.OwnerChain) + ".") + this.Name;
 		internal bool IsNone { get; }
 	}
 }
