@@ -59,10 +59,10 @@ namespace Eldevia.Selsaria.Scripting.Ast
 			// Compare all elements, they are stored in the same order.
 			for (int i = 0; i < this.Count; i++)
 			{
-				// Nested Sequence items are compared with object.Equals, which reaches the
-				// Sequence overload only if Equals(object) is overridden; here it is not, so
-				// nested sequences compare by reference.
-				if (!object.Equals(this[i], seqOther[i]))
+				// Nested Sequence items are compared with the Sequence overload, since
+				// Equals(object) is not overridden; other items use object.Equals.
+				Sequence seqItem = this[i] as Sequence;
+				if (seqItem != null ? !seqItem.Equals(seqOther[i] as Sequence) : !object.Equals(this[i], seqOther[i]))
 					return false;
 			}
 			return true;
