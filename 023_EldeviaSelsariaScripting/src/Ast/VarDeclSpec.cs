@@ -18,10 +18,11 @@ namespace Eldevia.Selsaria.Scripting.Ast {
 			this.InitialValue = exInitialValue;
 		}
 		public override string ToString() {
-			// Without an initial value the type is shown; this reads SubTypeName, which throws
-			// when neither subtype is set.
+			// Without an initial value the type is shown; SubTypeName is read only when a
+			// subtype is set.
 			if (this.InitialValue == null) {
-				return string.Format("{0}: {1} {2} {3}", base.ToString(), string.Join(" ", this.CollectionKinds), this.BaseDataType, this.SubTypeName);
+				return string.Format("{0}: {1} {2} {3}", base.ToString(), string.Join(" ", this.CollectionKinds), this.BaseDataType,
+					(this.EnumItemType != null || this.ObjectType != null) ? this.SubTypeName : string.Empty);
 			}
 			return string.Format("{0} = {1}", base.ToString(), this.InitialValue);
 		}
