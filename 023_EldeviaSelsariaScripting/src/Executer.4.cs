@@ -140,7 +140,7 @@ namespace Eldevia.Selsaria.Scripting
 		private object ExecuteStatement_UnloadModel (E.UnloadModelStatement sta)
 		{
 			ME.Model model = ResolveModelName(sta.ModelName, sta, true);
-			m_scrses.DetachModel((ME.TypeModel) model);
+			m_scrses.DetachModel(model);
 			return null;
 		}
 
