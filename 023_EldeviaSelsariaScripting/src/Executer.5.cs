@@ -250,16 +250,19 @@ namespace Eldevia.Selsaria.Scripting
 			}
 			else
 			{
-				// A part pick needs a model in context, because the lookup below always searches
-				// the context model's parts.
+				// A part pick needs a model in context. The lookup below searches the context
+				// model's parts unless a model is named.
 				EnsureModelContext(pex);
 
+				Model moParts = m_scrses.ExecutionContext.Model;
 				string strKey = "";
 				// Explicit model name
 				if (pex.ModelGuid != null)
 				{
 					Guid guidModel = (Guid)EvaluateExpression(pex.ModelGuid);
 					strKey = guidModel.ToString("D");
+					string strModelGuid = strKey;
+					moParts = m_scrses.Models.FirstOrDefault(moFind => moFind.Guid == strModelGuid);
 				}
 				else
 				{
@@ -268,7 +271,7 @@ namespace Eldevia.Selsaria.Scripting
 				// The part key has the form "<model guid>:<Id>". For example, Id 42 gives the
 				// model's Guid text followed by ":42".
 				strKey += ":" + pex.Id.ToString();
-				ModelPart mop = m_scrses.ExecutionContext.Model.ModelParts.FirstOrDefault(mopFind => mopFind.Key == strKey);
+				ModelPart mop = moParts?.ModelParts.FirstOrDefault(mopFind => mopFind.Key == strKey);
 				omb = mop;
 				pex.DataType = GetDataTypeInfoFromModelPart(mop);
 			}

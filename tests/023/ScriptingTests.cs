@@ -209,5 +209,20 @@ namespace Eldevia.Tests.P023
             Assert.False(Run(ses, "var %a = 1;").Ok);
             Assert.False(Run(ses, "set %a = \"text\";").Ok);
         }
+
+        [Fact]
+        public void Pick_FindsAPartOfTheNamedModel()
+        {
+            var zoo = NewZoo();
+            var farm = ModelManager.CreateTypeModel("Farm", new VersionInfo(1, 0, 0, 0), "en", "English");
+            var cow = farm.AddNewClass("Cow", false, null);
+            var ses = ScriptingEngine.CreateSession();
+            ses.AttachModel(zoo);
+            ses.AttachModel(farm);
+
+            var (ok, output) = Run(ses, $"with model Zoo;\nwrite #'{farm.Guid}':{cow.Id};");
+            Assert.True(ok, string.Join("; ", ses.Messages.Select(m => m.Text)));
+            Assert.Contains("Cow", Assert.Single(output));
+        }
     }
 }
