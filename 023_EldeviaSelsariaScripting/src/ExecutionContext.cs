@@ -246,12 +246,12 @@ namespace Eldevia.Selsaria.Scripting
 		}
 
 		/// <summary>
-		/// Clears the tag if the instance model owns it. The language check compares against
-		/// TypeModel, not InstanceModel.
+		/// Clears the tag if the instance model owns it. The language check also compares against
+		/// InstanceModel.
 		/// </summary>
 		internal void SetInstanceModelToNull()
 		{
-			if (this.Language != null && this.Language.OwnerModel == this.TypeModel)
+			if (this.Language != null && this.Language.OwnerModel == this.InstanceModel)
 				this.Language = null;
 			if (this.Tag != null && this.Tag.OwnerModel == this.InstanceModel)
 				this.Tag = null;

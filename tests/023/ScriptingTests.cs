@@ -224,5 +224,19 @@ namespace Eldevia.Tests.P023
             Assert.True(ok, string.Join("; ", ses.Messages.Select(m => m.Text)));
             Assert.Contains("Cow", Assert.Single(output));
         }
+
+        [Fact]
+        public void Script_UnloadsAnInstanceModel_ClearingOnlyItsOwnLanguage()
+        {
+            var ses = ScriptingEngine.CreateSession();
+
+            Assert.True(Run(ses, "create type model Zoo language en \"English\";\ncreate instance model Farm on Zoo;\nunload Farm;").Ok,
+                string.Join("; ", ses.Messages.Select(m => m.Text)));
+            Assert.Empty(ses.InstanceModels);
+            Assert.Null(ses.ExecutionContext.Language);
+
+            Assert.True(Run(ses, "create instance model Barn on Zoo;\nwith language en;\nunload Barn;").Ok);
+            Assert.Same(Assert.Single(ses.TypeModels).DefaultLanguage, ses.ExecutionContext.Language);
+        }
     }
 }
