@@ -2638,9 +2638,9 @@ namespace Eldevia.Selsaria.Scripting
 
         private bool? ParseOptionalFlagSymbol(string strText)
         {
-            // This also fires on a '!' followed by a different word. The marker text is then
-            // ignored, so "!strong" read while checking for "whole" sets the whole flag to false.
-            if (CheckNextToken(TokenType.Symbol, strText) || CheckNextToken(TokenType.Punctuator, "!"))
+            // A '!' counts only when the given word follows it, so "!strong" read while checking
+            // for "whole" is left for the strong flag.
+            if (CheckNextToken(TokenType.Symbol, strText) || (CheckNextToken(TokenType.Punctuator, "!") && PeekNextToken(2)?.TokenType == TokenType.Symbol && PeekNextToken(2)?.Text == strText))
             {
                 var (isNegation, _) = ParseMarkerSpec();
                 return !isNegation;
@@ -2968,6 +2968,10 @@ namespace Eldevia.Selsaria.Scripting
             // Picks the form from the first token without consuming it, so each sub-parser reads
             // its own leading token again.
             Token tok = this.PeekNextToken();
+            if (tok == null)
+            {
+                throw new SyntaxErrorException($"An expression was expected, but the input stream ended unexpectedly.", new StreamRange(this.Position));
+            }
             Expression prefixExpression;
             switch (tok.TokenType)
             {
@@ -3109,22 +3113,31 @@ namespace Eldevia.Selsaria.Scripting
                 cexpRightMost = (CompoundExpression) exprRight;
                 // When the right operator binds no tighter than this one, the tree is rotated to
                 // (a op1 b) op2 c. With equal precedence, "1 - 2 + 3" becomes (1 - 2) + 3 = 2
-                // instead of 1 - (2 + 3) = -4. Only the top level of the right subtree is rotated.
+                // instead of 1 - (2 + 3) = -4. The left spine of the right subtree is followed
+                // down as far as its operators bind no tighter than this one.
                 bMayNeedProperPrecedence = cexpRightMost.BinaryOperator.Precedence <= binop.Precedence;
             }
 
             if (bMayNeedProperPrecedence)
             {
-                CompoundExpression cexpLeftComp = new CompoundExpression(new StreamRange(prefixExpression.Range.Start, cexpRightMost.Left.Range.End),
-                                                                         prefixExpression, binop, cexpRightMost.Left);
-                CompoundExpression cexpMain = new CompoundExpression(new StreamRange(cexpLeftComp.Range.Start, cexpRightMost.Right.Range.End),
-                                                                     cexpLeftComp, cexpRightMost.BinaryOperator, cexpRightMost.Right);
-                return cexpMain;
+                return AttachLeftOperand(prefixExpression, binop, exprRight);
             }
             else
             {
                 return new CompoundExpression(prefixExpression.Range, prefixExpression, binop, exprRight);
             }
+        }
+
+        //==========================================================================================
+
+        private Expression AttachLeftOperand(Expression exprPrefix, BinaryOperator binop, Expression exprRight)
+        {
+            if (exprRight is CompoundExpression cexp && cexp.BinaryOperator.Precedence <= binop.Precedence)
+            {
+                Expression exprLeft = AttachLeftOperand(exprPrefix, binop, cexp.Left);
+                return new CompoundExpression(new StreamRange(exprLeft.Range.Start, cexp.Right.Range.End), exprLeft, cexp.BinaryOperator, cexp.Right);
+            }
+            return new CompoundExpression(new StreamRange(exprPrefix.Range.Start, exprRight.Range.End), exprPrefix, binop, exprRight);
         }
 
         //==========================================================================================
@@ -3300,16 +3313,16 @@ namespace Eldevia.Selsaria.Scripting
 
         private CollectionExpression ParseCollectionExpression()
         {
-            // Looks two and three tokens ahead of '['. A symbol followed by a punctuator (such as
-            // ':') selects a dictionary, and anything else selects a sequence.
+            // Looks two and three tokens ahead of '['. A symbol followed by the punctuator ':'
+            // selects a dictionary, and anything else selects a sequence.
             var tokSpecial = PeekNextToken(2);
-            if (tokSpecial.TokenType != TokenType.Symbol)
+            if (tokSpecial?.TokenType != TokenType.Symbol)
             {
                 return ParseSequenceExpression();
             }
 
             var tokSpecial2 = PeekNextToken(3);
-            if (tokSpecial2.TokenType == TokenType.Punctuator || tokSpecial2.Text == ":")
+            if (tokSpecial2?.TokenType == TokenType.Punctuator && tokSpecial2.Text == ":")
             {
                 return ParseDictionaryExpression();
             }

@@ -238,5 +238,18 @@ namespace Eldevia.Tests.P023
             Assert.True(Run(ses, "create instance model Barn on Zoo;\nwith language en;\nunload Barn;").Ok);
             Assert.Same(Assert.Single(ses.TypeModels).DefaultLanguage, ses.ExecutionContext.Language);
         }
+
+        [Fact]
+        public void Expressions_ChainFromTheLeft_SequencesOfSymbolsParse_AndAnEndedExpressionIsASyntaxError()
+        {
+            var ses = ScriptingEngine.CreateSession();
+
+            var (ok, output) = Run(ses, "write 10 - 1 - 2 - 3, [true, false];");
+            Assert.True(ok, string.Join("; ", ses.Messages.Select(m => m.Text)));
+            Assert.Equal(new[] { "4 [true, false]" }, output);
+
+            Assert.False(Run(ses, "write 1 +").Ok);
+            Assert.StartsWith("Syntax error:", Assert.Single(ses.Messages).Text);
+        }
     }
 }
