@@ -258,10 +258,10 @@ namespace Eldevia.Selsaria.Scripting
                 bResult = false;
             }
 
-            // Returning here skips the Dispose call below, so the parser is disposed only after a
-            // successful parse.
+            // The parser is disposed on both the failure path and the successful path.
             if (!bResult)
             {
+                par.Dispose();
                 RaiseFinished();
                 this.ExecutionContext.LastResult = false;
                 return false;
