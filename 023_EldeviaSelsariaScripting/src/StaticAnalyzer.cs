@@ -349,8 +349,9 @@ namespace Eldevia.Selsaria.Scripting
 
         private DataTypeInfo InferCompoundDataType(Ast.CompoundExpression cex, DataTypeInfo datyiExpected)
         {
-            DataTypeInfo datyiLeft = InferAndCheckDataType(cex.Left, datyiExpected);
-            DataTypeInfo datyiRight = InferAndCheckDataType(cex.Right, datyiExpected);
+            DataTypeInfo datyiOperandExpected = cex.BinaryOperator.IsRelational ? DataTypeInfo.Unknown : datyiExpected;
+            DataTypeInfo datyiLeft = InferAndCheckDataType(cex.Left, datyiOperandExpected);
+            DataTypeInfo datyiRight = InferAndCheckDataType(cex.Right, datyiOperandExpected);
 
             if (cex.BinaryOperator.IsRelational)
             {
@@ -533,7 +534,7 @@ namespace Eldevia.Selsaria.Scripting
 
             IEnumerable<DataTypeInfo> arrDaties = blk.Statements.Select(sta => sta.DataType).Distinct();
 
-            if (arrDaties.Count() > 1)
+            if (arrDaties.Count() != 1)
             {
                 return new CollectionDataTypeInfo(CollectionKind.Sequence, DataTypeInfo.Unknown);
             }

@@ -251,5 +251,13 @@ namespace Eldevia.Tests.P023
             Assert.False(Run(ses, "write 1 +").Ok);
             Assert.StartsWith("Syntax error:", Assert.Single(ses.Messages).Text);
         }
+
+        [Fact]
+        public void EmptyBlock_Runs()
+        {
+            var ses = ScriptingEngine.CreateSession();
+
+            Assert.True(Run(ses, "write { };").Ok, string.Join("; ", ses.Messages.Select(m => m.Text)));
+        }
     }
 }
