@@ -153,9 +153,9 @@ namespace Eldevia.SelsariaDoc.DocHelpers
 
     public string MakeUrl_ProgrammersGuide_Library(string strLibrary, bool bMakeAbsolute)
     {
-      // Query values are HTML-encoded. An '&' in a value becomes "&amp;", which the target page
-      // then receives as literal text.
-      string strUrl = "Reference/Library.aspx?LN=" + HttpUtility.HtmlEncode(strLibrary);
+      // Query values are URL-encoded. An '&' in a value becomes "%26", so the target page
+      // receives the whole value.
+      string strUrl = "Reference/Library.aspx?LN=" + HttpUtility.UrlEncode(strLibrary);
       if (bMakeAbsolute == true)
       {
         strUrl = m_glo.DocSet_ProgrammersGuide_Url + MakeUrl_LanguageElement() + strUrl;
@@ -170,7 +170,7 @@ namespace Eldevia.SelsariaDoc.DocHelpers
 
     public string MakeUrl_ProgrammersGuide_Type(string strLibrary, string strType, bool bMakeAbsolute)
     {
-      string strUrl = "Reference/Type.aspx?LN=" + HttpUtility.HtmlEncode(strLibrary) + "&TN=" + HttpUtility.HtmlEncode(strType);
+      string strUrl = "Reference/Type.aspx?LN=" + HttpUtility.UrlEncode(strLibrary) + "&TN=" + HttpUtility.UrlEncode(strType);
       if (bMakeAbsolute == true)
       {
         strUrl = m_glo.DocSet_ProgrammersGuide_Url + MakeUrl_LanguageElement() + strUrl;
@@ -185,7 +185,7 @@ namespace Eldevia.SelsariaDoc.DocHelpers
 
     public string MakeUrl_ProgrammersGuide_Property(string strLibrary, string strType, string strProperty, bool bMakeAbsolute)
     {
-      string strUrl = "Reference/Property.aspx?LN=" + HttpUtility.HtmlEncode(strLibrary) + "&TN=" + HttpUtility.HtmlEncode(strType) + "&PN=" + HttpUtility.HtmlEncode(strProperty);
+      string strUrl = "Reference/Property.aspx?LN=" + HttpUtility.UrlEncode(strLibrary) + "&TN=" + HttpUtility.UrlEncode(strType) + "&PN=" + HttpUtility.UrlEncode(strProperty);
       if (bMakeAbsolute == true)
       {
         strUrl = m_glo.DocSet_ProgrammersGuide_Url + MakeUrl_LanguageElement() + strUrl;
@@ -200,7 +200,7 @@ namespace Eldevia.SelsariaDoc.DocHelpers
 
     public string MakeUrl_ProgrammersGuide_Method(string strLibrary, string strType, string strMethod, string strParametersHint, bool bMakeAbsolute)
     {
-      string strUrl = "Reference/Method.aspx?LN=" + HttpUtility.HtmlEncode(strLibrary) + "&TN=" + HttpUtility.HtmlEncode(strType) + "&MN=" + HttpUtility.HtmlEncode(strMethod) + "&PH=" + HttpUtility.HtmlEncode(strParametersHint);
+      string strUrl = "Reference/Method.aspx?LN=" + HttpUtility.UrlEncode(strLibrary) + "&TN=" + HttpUtility.UrlEncode(strType) + "&MN=" + HttpUtility.UrlEncode(strMethod) + "&PH=" + HttpUtility.UrlEncode(strParametersHint);
       if (bMakeAbsolute == true)
       {
         strUrl = m_glo.DocSet_ProgrammersGuide_Url + MakeUrl_LanguageElement() + strUrl;

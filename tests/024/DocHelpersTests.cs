@@ -19,6 +19,7 @@ namespace Eldevia.Tests.P024
             var (_, url) = Make(LanguageHelper.Language_EN);
             Assert.Equal("http://localhost/manual/en/Apps/ModelDesigner/Dialogs/DlgAbout.aspx",
                 url.MakeUrl_UsersManual_Dialog("ModelDesigner", "DlgAbout", true));
+            Assert.EndsWith("/en/Reference/Type.aspx?LN=A%26B&TN=T", url.MakeUrl_ProgrammersGuide_Type("A&B", "T", true));
         }
 
         [Fact]
