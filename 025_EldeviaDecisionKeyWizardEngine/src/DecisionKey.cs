@@ -171,7 +171,11 @@ namespace Eldevia.DecisionKeyWizard.Engine
 		{
 			// Removing an identifier that does not exist does nothing; options in other nodes that
 			// point here are left in place until Validate reports them.
-			this.m_dicNodes.Remove(strIdentifier);
+			if (this.m_dicNodes.Remove(strIdentifier) && (this.RootNode?.Identifier == strIdentifier))
+			{
+				// A remaining node, if any, takes over as root.
+				this.RootNode = this.m_dicNodes.Values.FirstOrDefault();
+			}
 		}
 
 

@@ -120,6 +120,17 @@ namespace Eldevia.Tests.P025
         }
 
         [Fact]
+        public void Deleting_the_root_makes_a_remaining_node_the_root()
+        {
+            DecisionKey dk = DecisionKey.CreateFromText(KeyText);
+            dk.Nodes["broad"].DeleteOption(1);
+            dk.Nodes["broad"].AddNewNavigationOption("Needles", "needle");
+            dk.DeleteNode("root");
+            Assert.Null(dk.Validate());
+            Assert.Equal("broad", DecisionMaker.Create(dk).CurrentNode!.Identifier);
+        }
+
+        [Fact]
         public void Maker_refuses_moves_outside_the_key()
         {
             DecisionMaker dm = DecisionMaker.Create(DecisionKey.CreateFromText(KeyText));
