@@ -73,9 +73,8 @@ namespace Eldevia.DecisionKeyWizard.Engine
 		internal static DecisionKey Decode(string strText)
 		{
 			Dictionary<string, (List<(string, string, bool)>, bool)> dicNodeTus = new Dictionary<string, (List<(string, string, bool)>, bool)>();
-			// Splits on the platform newline only, so text saved with other line endings may end
-			// up as a single line. Empty lines are dropped and each line is trimmed.
-			List<string> strsLines = strText.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Select(str => str.Trim()).ToList();
+			// Splits on CRLF, LF or CR line endings. Empty lines are dropped and each line is trimmed.
+			List<string> strsLines = strText.Split(new string[] { "\r\n", "\n", "\r" }, StringSplitOptions.RemoveEmptyEntries).Select(str => str.Trim()).ToList();
 			(int iIndexLine, string strLine) = (-1, string.Empty);
 
 			// revision
@@ -94,6 +93,11 @@ namespace Eldevia.DecisionKeyWizard.Engine
 
 			// title
 			(iIndexLine, strLine) = GetNextLine(strsLines, iIndexLine, false);
+			// An empty title is written as the token plus a space, which trimming removes.
+			if (strLine == km_strTokenTitle)
+			{
+				strLine += ' ';
+			}
 			EnsureLineStart((iIndexLine, strLine), km_strTokenTitle);
 			string strTitle = strLine[(km_strTokenTitle.Length + 1)..].TrimStart();
 

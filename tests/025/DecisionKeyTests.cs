@@ -7,7 +7,7 @@ namespace Eldevia.Tests.P025
 
     public class DecisionKeyTests
     {
-        // Lines joined with the platform newline, the only separator Decode splits on.
+        // Lines joined with the platform newline.
         private static string Text(params string[] lines) => string.Join(Environment.NewLine, lines);
 
         private static readonly string KeyText = Text(
@@ -81,6 +81,23 @@ namespace Eldevia.Tests.P025
             Assert.Equal("Built", dk.Title);
             Assert.Equal(new[] { "Oak", "Pine" }, dk.RootNode!.Options.Select(op => op.TargetText));
             Assert.IsType<ResultOption>(dk.RootNode.Options[0]);
+        }
+
+        [Fact]
+        public void Key_with_an_empty_title_is_decoded_again()
+        {
+            DecisionKey dk = DecisionKey.CreateEmpty("");
+            dk.AddNewNode("a").AddNewResultOption("x", "y");
+            dk.Nodes["a"].AddNewResultOption("w", "v");
+            Assert.Equal("", DecisionKey.CreateFromText(dk.EncodeAsText()).Title);
+        }
+
+        [Theory]
+        [InlineData("\n")]
+        [InlineData("\r")]
+        public void Text_with_other_line_endings_is_decoded(string newLine)
+        {
+            Assert.Equal("Trees", DecisionKey.CreateFromText(KeyText.Replace(Environment.NewLine, newLine)).Title);
         }
 
         [Theory]
