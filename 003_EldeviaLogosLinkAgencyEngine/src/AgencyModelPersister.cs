@@ -277,9 +277,9 @@ public class AgencyModelPersister: DatasetPersister
 
             res.EnvironmentInformation = strEnvironmentInformation;
 
-            int iRespomsePartCount = this.ReadStartArray("Parts");
+            int iResponsePartCount = this.ReadStartArray("Parts");
 
-            for (int jj = 0; jj < iRespomsePartCount; jj ++) {
+            for (int jj = 0; jj < iResponsePartCount; jj ++) {
 
                 this.ReadStartObject();
 
@@ -314,20 +314,20 @@ public class AgencyModelPersister: DatasetPersister
 
                 // Create response part.
                 //
-                ResponsePart respnsepart = res.GetResponsePartForScopeSet(
+                ResponsePart rep = res.GetResponsePartForScopeSet(
                     spkSubject, spkObject, agtObject, lstObjectEntities);
 
                 // Load text ranges.
                 //
-                aTextRanges.ForEach(respnsepart.AddSupportingTextRange);
+                aTextRanges.ForEach(rep.AddSupportingTextRange);
 
                 // Load linked position adherences.
                 //
-                this.ReadBlock_LinkedPositionAdherences(respnsepart);
+                this.ReadBlock_LinkedPositionAdherences(rep);
 
                 // Load details by response part kind.
                 //
-                switch (respnsepart) {
+                switch (rep) {
 
                     case TextResponsePart trp:
                         this.ReadBlock_ResponsePartDetails_Text(trp);
@@ -350,7 +350,7 @@ public class AgencyModelPersister: DatasetPersister
                     default: {
 
                         throw new InvalidOperationException("Unknown type of "
-                            + $"response part: '{respnsepart.GetType().Name}'.");
+                            + $"response part: '{rep.GetType().Name}'.");
                     }
                 }
 
@@ -546,33 +546,33 @@ public class AgencyModelPersister: DatasetPersister
             //
             this.WriteStartPropertyArray("Parts", res.ResponseParts.Count);
 
-            foreach (ResponsePart respnsepart in res.ResponseParts) {
+            foreach (ResponsePart rep in res.ResponseParts) {
 
                 this.Writer.WriteStartObject();
 
                 this.WritePropertyValue("SubjectSpeakerScope"
-                    , respnsepart.SubjectSpeakerScope);
+                    , rep.SubjectSpeakerScope);
 
                 this.WritePropertyValue("ObjectSpeakerScope"
-                    , respnsepart.ObjectSpeakerScope);
+                    , rep.ObjectSpeakerScope);
 
                 this.WritePropertyValue("ObjectAgentScope"
-                    , respnsepart.ObjectAgentScope);
+                    , rep.ObjectAgentScope);
 
                 this.WritePropertyValue("ObjectEntityScopes"
-                    , respnsepart.ObjectEntityScopes);
+                    , rep.ObjectEntityScopes);
 
                 this.WritePropertyValue("SupportingRanges"
-                    , respnsepart.SupportingTextRanges);
+                    , rep.SupportingTextRanges);
 
                 // Write linked position adherences.
                 //
                 this.WriteBlock_LinkedPositionAdherences(
-                    respnsepart.LinkedPositionAdherences);
+                    rep.LinkedPositionAdherences);
 
                 // Write details by response part kind.
                 //
-                switch (respnsepart) {
+                switch (rep) {
 
                     case TextResponsePart trp:
                         this.WriteBlock_ResponsePartDetails_Text(trp);
@@ -596,7 +596,7 @@ public class AgencyModelPersister: DatasetPersister
 
                         throw new InvalidOperationException("Unknown type "
                             + $"of response part: "
-                            + $"'{respnsepart.GetType().Name}'.");
+                            + $"'{rep.GetType().Name}'.");
                     }
                 }
 

@@ -114,7 +114,7 @@ public class AggregateAgencyModelStatistics : AggregateDatasetStatistics<AgencyM
         AverageWorkedTimePerModel = TimeSpan.FromTicks(Convert.ToInt64((double)TotalWorkedTime.Ticks / ModelCount));
         var entlists = Datasets.SelectMany(aym => aym.EmbeddedQuestionSet.EntityLists).ToList();
         var qus = Datasets.SelectMany(aym => aym.EmbeddedQuestionSet.Questions).ToList();
-        var ryys = Datasets.SelectMany(aym => aym.Responses).ToList();
+        var resAll = Datasets.SelectMany(aym => aym.Responses).ToList();
         SpeakerCount = aymstas.Sum(aymsta => aymsta.SpeakerCount);
         SpeakersWithBlankBeliefs = aymstas.Sum(aymsta => aymsta.SpeakersWithBlankBeliefs);
         SpeakersWithBlankDesires = aymstas.Sum(aymsta => aymsta.SpeakersWithBlankDesires);

@@ -16,7 +16,7 @@ namespace Eldevia.LogosLink.AgencyEngine
         private string m_strWording;
         private bool m_bHasSubjectSpeakerScope;
         private bool m_bHasObjectSpeakerScope;
-        private bool m_HasObjectAgentScope;
+        private bool m_bHasObjectAgentScope;
         private string m_strConceptualGuidance;
         private string m_strResponseGuidance;
         private string m_strBeliefsGuidance;
@@ -102,11 +102,11 @@ namespace Eldevia.LogosLink.AgencyEngine
 
         public bool HasObjectAgentScope
         {
-            get { return m_HasObjectAgentScope; }
+            get { return m_bHasObjectAgentScope; }
             set
             {
                 EnsureScopeCanBeChanged();
-                m_HasObjectAgentScope = value;
+                m_bHasObjectAgentScope = value;
             }
         }
 

@@ -134,8 +134,8 @@ namespace Eldevia.LogosLink.AgencyEngine
 					// When no parent is found in the target, the group is added at top level. That
 					// covers a parent that failed to merge. An existing target group keeps its
 					// current parent.
-					var qgPrentTarget = qstTarget.FindQuestionGroup(qgsrc.ParentQuestionGroup?.Identifier);
-					if (qgPrentTarget == null)
+					var qgParentTarget = qstTarget.FindQuestionGroup(qgsrc.ParentQuestionGroup?.Identifier);
+					if (qgParentTarget == null)
 					{
 						if (qgTarget == null)
 						{
@@ -146,7 +146,7 @@ namespace Eldevia.LogosLink.AgencyEngine
 					{
 						if (qgTarget == null)
 						{
-							qgTarget = qgPrentTarget.AddNewSubQuestionGroup(qgsrc.Identifier, qgsrc.Code, qgsrc.Name);
+							qgTarget = qgParentTarget.AddNewSubQuestionGroup(qgsrc.Identifier, qgsrc.Code, qgsrc.Name);
 						}
 					}
 					qgTarget.Name = qgsrc.Name;

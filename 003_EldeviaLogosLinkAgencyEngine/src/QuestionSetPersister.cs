@@ -213,8 +213,8 @@ namespace Eldevia.LogosLink.AgencyEngine
 							qu = qg.LoadOptionListQuestion(iId, strIdentifier, strWording, ol, ToM);
 							break;
 						case "AgentQuestion":
-							var bAllowsMultiple3 = ReadBlock_QuestionDetails_Agent();
-							qu = qg.LoadAgentQuestion(iId, strIdentifier, strWording, bAllowsMultiple3);
+							var bAllowsMultiple = ReadBlock_QuestionDetails_Agent();
+							qu = qg.LoadAgentQuestion(iId, strIdentifier, strWording, bAllowsMultiple);
 							break;
 						default:
 							throw new InvalidOperationException("Unknown subtype of question '" + strSubType + "'.");

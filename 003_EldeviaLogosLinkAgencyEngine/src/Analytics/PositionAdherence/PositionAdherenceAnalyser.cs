@@ -234,15 +234,15 @@ namespace Eldevia.LogosLink.AgencyEngine.Analytics.PositionAdherence
         ierepAll = ierepAll.Where(rep => rep.LinkedPositionAdherences.Any(ad => ad.Position.OwnerTheme.Identifier == Theme.Identifier || ad.Position.OwnerTheme.GetAncestors().Any(thAncestor => thAncestor.Identifier == Theme.Identifier)));
       // Materialising once makes the filters run a single time and fixes the count used for
       // progress and for every record.
-      var laLinkedTrioThemeAndElocutionAndPartDesignationAndClauseDesignation = ierepAll.ToList();
+      var lrep = ierepAll.ToList();
 
       // There is one tick per part plus one for each of the two aggregation stages.
-      StartProgressReporting(laLinkedTrioThemeAndElocutionAndPartDesignationAndClauseDesignation.Count + 2);
+      StartProgressReporting(lrep.Count + 2);
       int iProgressCounter = 0;
 
       var dicSpeakerAdherencesByAgentAndPosition = new Dictionary<(Agent, Position), Dictionary<AdherenceDegree, double>>();
       var dicSpeakersOfAgentsAndPositionAdherences = new Dictionary<(Agent, Position, AdherenceDegree), HashSet<Speaker>>();
-      foreach (var rep in laLinkedTrioThemeAndElocutionAndPartDesignationAndClauseDesignation)
+      foreach (var rep in lrep)
       {
         foreach (var ad in rep.LinkedPositionAdherences)
         {
@@ -292,7 +292,7 @@ namespace Eldevia.LogosLink.AgencyEngine.Analytics.PositionAdherence
       {
         // The part count passed here includes parts with no speaker scope or no adherences, which
         // add nothing to the counts.
-        m_xtPositionAdherenceResultsByAgent.Add(kvp.Key.Item1, kvp.Key.Item2, new PositionAdherenceRecord(laLinkedTrioThemeAndElocutionAndPartDesignationAndClauseDesignation.Count, kvp.Value, dicSpeakersOfAgentsAndPositionAdherences.Where((kvpFind => kvpFind.Key.Item1 == kvp.Key.Item1 && kvpFind.Key.Item2 == kvp.Key.Item2)).ToDictionary(kvpConvert => kvpConvert.Key.Item3, kvpConvert => kvpConvert.Value.Count), m_padc));
+        m_xtPositionAdherenceResultsByAgent.Add(kvp.Key.Item1, kvp.Key.Item2, new PositionAdherenceRecord(lrep.Count, kvp.Value, dicSpeakersOfAgentsAndPositionAdherences.Where((kvpFind => kvpFind.Key.Item1 == kvp.Key.Item1 && kvpFind.Key.Item2 == kvp.Key.Item2)).ToDictionary(kvpConvert => kvpConvert.Key.Item3, kvpConvert => kvpConvert.Value.Count), m_padc));
       }
       ReportProgress(++iProgressCounter);
 
@@ -302,7 +302,7 @@ namespace Eldevia.LogosLink.AgencyEngine.Analytics.PositionAdherence
       {
         var ieAdherenceIntensityDictionaries = kvp.Value.Values.Select((PositionAdherenceRecord par) => par.AdherenceIntensity);
         var ieItemCountDictionaries = kvp.Value.Values.Select((PositionAdherenceRecord par) => par.SpeakerCount);
-        m_dicPositionAdherenceResults.Add(kvp.Key, new PositionAdherenceRecord(laLinkedTrioThemeAndElocutionAndPartDesignationAndClauseDesignation.Count, ieAdherenceIntensityDictionaries.AggregateDictionaries((a, b) => a + b), ieItemCountDictionaries.AggregateDictionaries((a, b) => a + b), m_padc));
+        m_dicPositionAdherenceResults.Add(kvp.Key, new PositionAdherenceRecord(lrep.Count, ieAdherenceIntensityDictionaries.AggregateDictionaries((a, b) => a + b), ieItemCountDictionaries.AggregateDictionaries((a, b) => a + b), m_padc));
       }
       ReportProgress(++iProgressCounter);
 
