@@ -1071,7 +1071,7 @@ public readonly struct FuzzyTimeSpan : IComparable, IComparable<FuzzyTimeSpan>
     /// Each letter must differ from the others, since Parse uses them as case labels; Minute uses N
     /// because M is Month. These are the same letters as the storable unit characters.
     /// </summary>
-    const string DISPLAYABLE_UINT_CENTORY = "C";
+    const string DISPLAYABLE_UNIT_CENTURY = "C";
     const string DISPLAYABLE_UNIT_DECADE = "T";
     const string DISPLAYABLE_UNIT_YEAR = "Y";
     const string DISPLAYABLE_UNIT_MONTH = "M";
@@ -1140,7 +1140,7 @@ public readonly struct FuzzyTimeSpan : IComparable, IComparable<FuzzyTimeSpan>
         switch (ftsValue.Resolution)
         {
             case TemporalResolution.Century:
-                strResult = strResult + DISPLAYABLE_UINT_CENTORY.ToLower();
+                strResult = strResult + DISPLAYABLE_UNIT_CENTURY.ToLower();
                 break;
             case TemporalResolution.Decade:
                 strResult = strResult + DISPLAYABLE_UNIT_DECADE.ToLower();
@@ -1213,7 +1213,7 @@ public readonly struct FuzzyTimeSpan : IComparable, IComparable<FuzzyTimeSpan>
         string strUnitInCapital = strUnit.ToUpper();
         switch (strUnitInCapital)
         {
-            case DISPLAYABLE_UINT_CENTORY:
+            case DISPLAYABLE_UNIT_CENTURY:
                 fts = FuzzyTimeSpan.FromCenturies(lUnitCount);
                 break;
             case DISPLAYABLE_UNIT_DECADE:
