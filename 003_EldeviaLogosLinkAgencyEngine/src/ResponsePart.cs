@@ -10,14 +10,14 @@ namespace Eldevia.LogosLink.AgencyEngine;
 /// </summary>
 public abstract class ResponsePart
 {
-  private Response? m_Response;
+  private Response? m_reOwner;
   public Response OwnerResponse
   {
-    get => m_Response!;
+    get => m_reOwner!;
     private set
     {
       PropertyValidator.ValidatePropertyObject(nameof(OwnerResponse), value, false);
-      m_Response = value;
+      m_reOwner = value;
     }
   }
   
