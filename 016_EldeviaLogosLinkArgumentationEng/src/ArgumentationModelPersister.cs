@@ -120,7 +120,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
 
       protected override Dataset LoadDataset(int iDatasetRevision, EmbeddedDatasetOwnerInfo edsoi)
       {
-         var tmp = new TeamPersister(UserName);
+         var tp = new TeamPersister(UserName);
          var cp  = new ContextPersister(UserName);
          var op  = new OntologyPersister(UserName);
 
@@ -155,7 +155,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
          // because those sections look up agents, concepts, themes and positions in them. Each one
          // receives owner info that points at this model.
          ReadPropertyName("EmbeddedTeam");
-         arm.EmbeddedTeam = tmp.LoadTeam(Reader, new EmbeddedDatasetOwnerInfo(arm));
+         arm.EmbeddedTeam = tp.LoadTeam(Reader, new EmbeddedDatasetOwnerInfo(arm));
 
          ReadPropertyName("EmbeddedContext");
          arm.EmbeddedContext = cp.LoadContext(Reader, new EmbeddedDatasetOwnerInfo(arm));
@@ -673,7 +673,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
          // The cast throws InvalidCastException for any dataset that is not an ArgumentationModel.
          var arm = (ArgumentationModel)ds;
 
-         var tmp = new TeamPersister(UserName);
+         var tp = new TeamPersister(UserName);
          var cp = new ContextPersister(UserName);
          var op = new OntologyPersister(UserName);
 
@@ -685,7 +685,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
          WritePropertyValue("TextContent", arm.TextContent);
 
          Writer.WritePropertyName("EmbeddedTeam");
-         tmp.SaveTeam(arm.EmbeddedTeam, Writer);
+         tp.SaveTeam(arm.EmbeddedTeam, Writer);
 
          Writer.WritePropertyName("EmbeddedContext");
          cp.SaveContext(arm.EmbeddedContext, Writer);
