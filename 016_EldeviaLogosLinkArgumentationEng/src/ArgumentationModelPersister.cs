@@ -42,7 +42,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
       /// Older revisions that can still be read. Revision 1 has the extra IgnoreTextTokens value,
       /// and revisions 1 and 2 lack Directings and Declarings.
       /// </summary>
-      public override IEnumerable<int> DatasetFormatRevisionSupported => new[] { 1, 2 };
+      public override IEnumerable<int> DatasetFormatRevisionSupported => new[] { km_iDatasetFormatRevisionCurrent_1, km_iDatasetFormatRevisionCurrent_2 };
 
 
       private const int km_iDatasetFormatRevisionCurrent_1 = 1;
@@ -135,7 +135,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
 
          // For former revision 1 only.
 
-         if (iDatasetRevision < 2)
+         if (iDatasetRevision < km_iDatasetFormatRevisionCurrent_2)
          {
             SkipPropertyValueIgnoreTextTokens("IgnoreTextTokens");
          }
@@ -487,7 +487,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
          // Directings and Declarings exist only from revision 3 on. Files of revisions 1 and 2 go
          // straight from PopularConcedings to Arguings, so reading these arrays there would
          // misread the next array. SaveDataset always writes both, at this same position.
-         if (iDatasetRevision >= 3)
+         if (iDatasetRevision >= km_iDatasetFormatRevisionCurrent_3)
          {
             // Directings
             {
