@@ -61,7 +61,7 @@ public abstract class ArgumentationModelElement : Element
     /// this element type.
     /// </summary>
     private protected ArgumentationModelElement(ArgumentationModel amOwner,int iId)
-        :base((ArgumentationModel)amOwner,iId)
+        :base(amOwner,iId)
     {
     }
 
