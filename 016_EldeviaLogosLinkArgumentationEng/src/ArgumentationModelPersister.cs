@@ -57,19 +57,19 @@ namespace Eldevia.LogosLink.ArgumentationEngine
                                                                 EmbeddedDatasetOwnerInfo edsoi = null)
       {
          // The provider info stored with the file is loaded as well.
-         var t3 = LoadStandAlone(strFilename, true, edsoi);
+         var tplWithInfo = LoadStandAlone(strFilename, true, edsoi);
 
          // A null model in the result means loading produced no dataset. This is turned into an
          // exception, so callers never get a DatasetWithInfo that holds null.
-         if (t3.Item1 == null)
+         if (tplWithInfo.Item1 == null)
          {
             throw new PersistenceException("Could not load the argumentation model from '" + strFilename
                                                                                                        + "'.");
          }
 
-         return new DatasetWithInfo<ArgumentationModel>((ArgumentationModel)t3.Item1,
-                                                         t3.Item2,
-                                                         t3.Item3);
+         return new DatasetWithInfo<ArgumentationModel>((ArgumentationModel)tplWithInfo.Item1,
+                                                         tplWithInfo.Item2,
+                                                         tplWithInfo.Item3);
       }
 
 
