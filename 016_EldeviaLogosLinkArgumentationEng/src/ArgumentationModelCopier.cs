@@ -368,10 +368,10 @@ public static class ArgumentationModelCopier
             {
                 Locution anchorTarget = dicLocutions[axSource.Anchor];
                 Proposition contentTarget = dicPropositions[axSource.Content];
-                Asserting assernigTarget = armTarget.AddNewAsserting(anchorTarget, contentTarget);
-                assernigTarget.Type = axSource.Type;
-                assernigTarget.IsIronic = axSource.IsIronic;
-                assernigTarget.IsMetaphorical = axSource.IsMetaphorical;
+                Asserting assertingTarget = armTarget.AddNewAsserting(anchorTarget, contentTarget);
+                assertingTarget.Type = axSource.Type;
+                assertingTarget.IsIronic = axSource.IsIronic;
+                assertingTarget.IsMetaphorical = axSource.IsMetaphorical;
             }
             catch (System.Exception ex)
             {

@@ -332,10 +332,10 @@ namespace Eldevia.LogosLink.ArgumentationEngine
                Proposition con = ReadPropertyValueItem("Conclusion",
                                                        arm.Propositions);
 
-               var inf = ReadPropertyValue<InferenceType>("Type");
+               var ity = ReadPropertyValue<InferenceType>("Type");
 
-               var inz = arm.LoadInference(iId, premises, con);
-               inz.Type = inf;
+               var inf = arm.LoadInference(iId, premises, con);
+               inf.Type = ity;
 
                ReadEndObject();
             }

@@ -492,8 +492,8 @@ public class Proposition : ArgumentationElement
 			// adding to the result does not change this proposition.
 			ArgumentationModelElementCollection<Inference> ies = new ();
 
-			foreach (Inference prop in OutgoingArgumentationRelations.OfType<Inference> ()) {
-				ies.Add (prop);
+			foreach (Inference inf in OutgoingArgumentationRelations.OfType<Inference> ()) {
+				ies.Add (inf);
 			}
 
 			return ies;
@@ -513,8 +513,8 @@ public class Proposition : ArgumentationElement
 
 			// Like OutgoingInferences, this is a fresh filtered copy of the outgoing relations on
 			// each read.
-			foreach (Conflict prop in OutgoingArgumentationRelations.OfType<Conflict> ()) {
-				ics.Add (prop);
+			foreach (Conflict cfl in OutgoingArgumentationRelations.OfType<Conflict> ()) {
+				ics.Add (cfl);
 			}
 
 			return ics;
@@ -533,8 +533,8 @@ public class Proposition : ArgumentationElement
 			ArgumentationModelElementCollection<Rephrase> res = new ();
 
 			// This is also a fresh filtered copy, so edits to it are lost.
-			foreach (Rephrase prop in OutgoingArgumentationRelations.OfType<Rephrase> ()) {
-				res.Add (prop);
+			foreach (Rephrase rph in OutgoingArgumentationRelations.OfType<Rephrase> ()) {
+				res.Add (rph);
 			}
 
 			return res;

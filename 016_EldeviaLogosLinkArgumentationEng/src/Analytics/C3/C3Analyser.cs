@@ -326,11 +326,11 @@ public class C3Analyser : DatasetAnalyser<ArgumentationModel>
 
 		// The exponent is forwarded so that the contentiousness values here match the validated
 		// parameter.
-		var aaa = new ArgumentationStructureAnalyser(Dataset) { ContentiousnessExponent = ContentiousnessExponent };
-		aaa.Run();
-		if (aaa.Status != AnalyserStatus.FinishedSuccess)
+		var asa = new ArgumentationStructureAnalyser(Dataset) { ContentiousnessExponent = ContentiousnessExponent };
+		asa.Run();
+		if (asa.Status != AnalyserStatus.FinishedSuccess)
 		{
-			FailMessage = aaa.FailMessage; 
+			FailMessage = asa.FailMessage; 
 			return false;
 		}
 
@@ -344,9 +344,9 @@ public class C3Analyser : DatasetAnalyser<ArgumentationModel>
 		{
 			// Each proposition gets one record in each of the three dictionaries. Add throws on a
 			// duplicate key, which relies on the dictionaries being fresh for this run.
-			m_dicPropositionCentralityCogencyResults.Add(kvp.Key, new C3Record(caa.PropositionCentralities[kvp.Key].OverallCentrality, aaa.PropositionArgumentationStructureResults[kvp.Key].RelativeCogency));
-			m_dicPropositionCentralityContentiousnessResults.Add(kvp.Key, new C3Record(caa.PropositionCentralities[kvp.Key].OverallCentrality, aaa.PropositionArgumentationStructureResults[kvp.Key].Contentiousness));
-			m_dicPropositionCogencyContentiousnessResults.Add(kvp.Key, new C3Record(aaa.PropositionArgumentationStructureResults[kvp.Key].RelativeCogency, aaa.PropositionArgumentationStructureResults[kvp.Key].Contentiousness));
+			m_dicPropositionCentralityCogencyResults.Add(kvp.Key, new C3Record(caa.PropositionCentralities[kvp.Key].OverallCentrality, asa.PropositionArgumentationStructureResults[kvp.Key].RelativeCogency));
+			m_dicPropositionCentralityContentiousnessResults.Add(kvp.Key, new C3Record(caa.PropositionCentralities[kvp.Key].OverallCentrality, asa.PropositionArgumentationStructureResults[kvp.Key].Contentiousness));
+			m_dicPropositionCogencyContentiousnessResults.Add(kvp.Key, new C3Record(asa.PropositionArgumentationStructureResults[kvp.Key].RelativeCogency, asa.PropositionArgumentationStructureResults[kvp.Key].Contentiousness));
 			ReportProgress(++iPulse);
 		}
 		// Correlations are computed from the dictionary values only, so the pairing, not the
@@ -366,9 +366,9 @@ public class C3Analyser : DatasetAnalyser<ArgumentationModel>
 			// lookup throws.
 			foreach (var kvp in caa.LinkedThemeCentralities)
 			{
-				m_dicLinkedThemeCentralityCogencyResults.Add(kvp.Key, new C3Record(caa.LinkedThemeCentralities[kvp.Key].OverallCentrality, aaa.LinkedThemeArgumentationStructureResults[kvp.Key].RelativeCogency));
-				m_dicLinkedThemeCentralityContentiousnessResults.Add(kvp.Key, new C3Record(caa.LinkedThemeCentralities[kvp.Key].OverallCentrality, aaa.LinkedThemeArgumentationStructureResults[kvp.Key].Contentiousness));
-				m_dicLinkedThemeCogencyContentiousnessResults.Add(kvp.Key, new C3Record(aaa.LinkedThemeArgumentationStructureResults[kvp.Key].RelativeCogency, aaa.LinkedThemeArgumentationStructureResults[kvp.Key].Contentiousness));
+				m_dicLinkedThemeCentralityCogencyResults.Add(kvp.Key, new C3Record(caa.LinkedThemeCentralities[kvp.Key].OverallCentrality, asa.LinkedThemeArgumentationStructureResults[kvp.Key].RelativeCogency));
+				m_dicLinkedThemeCentralityContentiousnessResults.Add(kvp.Key, new C3Record(caa.LinkedThemeCentralities[kvp.Key].OverallCentrality, asa.LinkedThemeArgumentationStructureResults[kvp.Key].Contentiousness));
+				m_dicLinkedThemeCogencyContentiousnessResults.Add(kvp.Key, new C3Record(asa.LinkedThemeArgumentationStructureResults[kvp.Key].RelativeCogency, asa.LinkedThemeArgumentationStructureResults[kvp.Key].Contentiousness));
 				ReportProgress(++iPulse);
 			}
 			LinkedThemeCentralityCogencyCorrelation = MathOperations.CorrelationCoefficient(m_dicLinkedThemeCentralityCogencyResults.Values.Select(c3r => (c3r.Value1, c3r.Value2)));
@@ -381,9 +381,9 @@ public class C3Analyser : DatasetAnalyser<ArgumentationModel>
 			// or the lookup throws.
 			foreach (var kvp in caa.LinkedPositionCentralities)
 			{
-				m_dicLinkedPositionCentralityCogencyResults.Add(kvp.Key, new C3Record(caa.LinkedPositionCentralities[kvp.Key].OverallCentrality, aaa.LinkedPositionArgumentationStructureResults[kvp.Key].RelativeCogency));
-				m_dicLinkedPositionCentralityContentiousnessResults.Add(kvp.Key, new C3Record(caa.LinkedPositionCentralities[kvp.Key].OverallCentrality, aaa.LinkedPositionArgumentationStructureResults[kvp.Key].Contentiousness));
-				m_dicLinkedPositionCogencyContentiousnessResults.Add(kvp.Key, new C3Record(aaa.LinkedPositionArgumentationStructureResults[kvp.Key].RelativeCogency, aaa.LinkedPositionArgumentationStructureResults[kvp.Key].Contentiousness));
+				m_dicLinkedPositionCentralityCogencyResults.Add(kvp.Key, new C3Record(caa.LinkedPositionCentralities[kvp.Key].OverallCentrality, asa.LinkedPositionArgumentationStructureResults[kvp.Key].RelativeCogency));
+				m_dicLinkedPositionCentralityContentiousnessResults.Add(kvp.Key, new C3Record(caa.LinkedPositionCentralities[kvp.Key].OverallCentrality, asa.LinkedPositionArgumentationStructureResults[kvp.Key].Contentiousness));
+				m_dicLinkedPositionCogencyContentiousnessResults.Add(kvp.Key, new C3Record(asa.LinkedPositionArgumentationStructureResults[kvp.Key].RelativeCogency, asa.LinkedPositionArgumentationStructureResults[kvp.Key].Contentiousness));
 				ReportProgress(++iPulse);
 			}
 			LinkedPositionCentralityCogencyCorrelation = MathOperations.CorrelationCoefficient(m_dicLinkedPositionCentralityCogencyResults.Values.Select(c3r => (c3r.Value1, c3r.Value2)));
