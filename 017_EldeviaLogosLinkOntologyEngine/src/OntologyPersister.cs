@@ -8,7 +8,6 @@ using Eldevia.Basics.Infrastructure;
 using Eldevia.Basics.DataTypes;
 using Eldevia.Basics.DataProcessing;
 
-using Eldevia.Selsaria;
 using Eldevia.Selsaria.ModellingEngine;
 
 using Eldevia.LogosLink.Common;
