@@ -56,14 +56,12 @@ public class BetterImageList
 
 	public Image GetObjectImage<T>(T ob) {
 		string strKey = this.GetObjectImageKey<T>(ob);
-		Image img = this.ImageList.Images[strKey];
-		return img;
+		return this.ImageList.Images[strKey];
 	}
 
 	public int GetObjectImageIndex<T>(object ob) {
 		string strKey = this.GetObjectImageKey<T>((T)ob);
-		int iPos = this.ImageList.Images.IndexOfKey(strKey);
-		return iPos;
+		return this.ImageList.Images.IndexOfKey(strKey);
 	}
 
 	public string GetObjectImageKey<T>(T ob) {
