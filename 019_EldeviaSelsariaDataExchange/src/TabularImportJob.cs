@@ -414,12 +414,10 @@ namespace Eldevia.Selsaria.DataExchange
                             case BaseDataType.Number:
                                 // decimal.Parse uses the current culture, so the decimal separator
                                 // expected in the file follows the thread's culture.
-                                decimal dbl = decimal.Parse(strText);
-                                return dbl;
+                                return decimal.Parse(strText);
 
                             case BaseDataType.Time:
-                                FuzzyDateTime fzt = FuzzyDateTime.FromStorable(strText);
-                                return fzt;
+                                return FuzzyDateTime.FromStorable(strText);
 
                             case BaseDataType.Text:
                                 if (att.IsMultilingual)
@@ -452,16 +450,14 @@ namespace Eldevia.Selsaria.DataExchange
                                 }
 
                             case BaseDataType.Data:
-                                ByteList bl = ByteList.FromBase64(strText);
-                                return bl;
+                                return ByteList.FromBase64(strText);
 
                             default: throw new ArgumentOutOfRangeException("Base");
                         }
 
                     case EnumeratedType etpBase:
                         // The cell must hold the item's absolute name, not its display text.
-                        EnumeratedItem eitValue = etpBase.FindEnumeratedItemByAbsoluteName(strText);
-                        return eitValue;
+                        return etpBase.FindEnumeratedItemByAbsoluteName(strText);
 
                     default: throw new ArgumentOutOfRangeException("Type");
                 }
