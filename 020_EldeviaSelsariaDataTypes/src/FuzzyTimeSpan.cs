@@ -601,8 +601,7 @@ namespace Eldevia.Selsaria.DataTypes
         {
             // The numeric values of the TemporalResolution members decide which resolution counts
             // as finer, so reordering the enum changes the unit every sum is computed in.
-            TemporalResolution tmpresLowest = (TemporalResolution)Math.Max((byte)tmpres1, (byte)tmpres2);
-            return tmpresLowest;
+            return (TemporalResolution)Math.Max((byte)tmpres1, (byte)tmpres2);
         }
 
         #region Get value in another resolution
