@@ -212,13 +212,13 @@ namespace Eldevia.Basics.WinForms.Controls
         /// </summary>
         private void RequestSearch()
         {
-            var sredec = new SearchResultEventArgs();
+            var srea = new SearchResultEventArgs();
 
-            SearchRequested?.Invoke(this, sredec);
+            SearchRequested?.Invoke(this, srea);
 
-            if (sredec.Match.HasValue)
+            if (srea.Match.HasValue)
             {
-                State = sredec.Match.Value ? StateOptions.Match : StateOptions.NoMatch;
+                State = srea.Match.Value ? StateOptions.Match : StateOptions.NoMatch;
             }
         }
 
