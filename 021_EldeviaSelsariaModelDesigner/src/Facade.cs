@@ -23,7 +23,7 @@ namespace Eldevia.Selsaria.ModelDesigner
             RecentFileManager = new RecentFileManager(10);
 
             var lh = new LanguageHelper();
-            lh.SwitchLanguage("en-GB");
+            lh.SwitchLanguage(LanguageHelper.Language_EN);
             DocGlobals = new Globals(lh);
             UrlHelper = new UrlHelper(lh, DocGlobals);
         }
