@@ -211,9 +211,7 @@ internal class DlgBetterOpenFileDialogFixedDirectory : Form
         }
 
         // Combo box positions match Filters because ShowFilters adds the items in the same order.
-        var selectedFilter = m_bofdfd.Filters.ElementAt(cbFilter.SelectedIndex);
-
-        return selectedFilter;
+        return m_bofdfd.Filters.ElementAt(cbFilter.SelectedIndex);
     }
 
     /// <summary>
