@@ -211,9 +211,7 @@ namespace Eldevia.Selsaria.DataTypes
 
       var fdtTemp = FromDateAndTime(dt);
 
-      var fdtRet = fdtTemp.ChangeResolution(fdt.Resolution);
-
-      return fdtRet;
+      return fdtTemp.ChangeResolution(fdt.Resolution);
     }
 
     public static FuzzyDateTime operator +(FuzzyTimeSpan fts, FuzzyDateTime fdt)

@@ -337,9 +337,7 @@ namespace Eldevia.Selsaria.DataTypes
             // The rounding only turns the double sum back into a count. With very large counts the
             // double loses integer precision, and the cast to long takes effect there.
             long lCountRounded = (long)Math.Round(dCountInLowestResolution, 0);
-            FuzzyTimeSpan ftsRet = FuzzyTimeSpan.Create(tmpresLowest, lCountRounded);
-
-            return ftsRet;
+            return FuzzyTimeSpan.Create(tmpresLowest, lCountRounded);
         }
 
         public static FuzzyTimeSpan operator -(FuzzyTimeSpan fts1, FuzzyTimeSpan fts2)
