@@ -42,7 +42,7 @@ namespace Eldevia.Basics.WinForms.Controls
         /// Backing field for State. Write it only through State so the background colour stays in
         /// step.
         /// </summary>
-        StateOptions m_qstxsta;
+        StateOptions m_staopState;
 
         // Defaults
         private const string km_strDefaultPlaceholderText = "Find";
@@ -126,11 +126,11 @@ namespace Eldevia.Basics.WinForms.Controls
         [DefaultValue(km_staopDefault)]
         public StateOptions State
         {
-            get => m_qstxsta;
+            get => m_staopState;
             set
             {
                 // Every assignment repaints, even when the value is unchanged.
-                m_qstxsta = value;
+                m_staopState = value;
                 ShowState();
             }
         }
