@@ -43,7 +43,7 @@ namespace Eldevia.Selsaria.ModelDesigner
             // reach this window.
             this.ScriptingSession.Compiling += (sender, e) => this.SayInOutputSystem("Compiling...");
             this.ScriptingSession.Executing += (sender, e) => this.SayInOutputSystem("Executing...");
-            this.ScriptingSession.Finished += this.m_scrses_Finished;
+            this.ScriptingSession.Finished += this.ScriptingSession_Finished;
             this.ScriptingSession.ModelDetached += this.ScriptingSession_ModelDetached;
             this.ScriptingSession.ModelChanged += this.ScriptingSession_ModelChanged;
             this.ScriptingSession.ModelSaved += this.ScriptingSession_ModelSaved;
@@ -579,7 +579,7 @@ namespace Eldevia.Selsaria.ModelDesigner
         /// Raised by the session when a check or run ends. When there are messages, the Messages
         /// tab is shown so they are visible at once.
         /// </summary>
-        private void m_scrses_Finished(object sender, EventArgs e)
+        private void ScriptingSession_Finished(object sender, EventArgs e)
         {
             if (this.ScriptingSession.Messages.Count == 0)
             {
