@@ -100,7 +100,7 @@ namespace Eldevia.Selsaria.ModelDesigner
             this.lvBookmarks.TabIndex = 4;
             this.lvBookmarks.UseCompatibleStateImageBehavior = false;
             this.lvBookmarks.View = System.Windows.Forms.View.Details;
-            this.lvBookmarks.SelectedIndexChanged += new System.EventHandler(this.lvBookmarks_SelectedIndexChanged_1);
+            this.lvBookmarks.SelectedIndexChanged += new System.EventHandler(this.lvBookmarks_SelectedIndexChanged);
             this.lvBookmarks.DoubleClick += new System.EventHandler(this.lvBookmarks_DoubleClick);
             this.lvBookmarks.Resize += new System.EventHandler(this.lvBookmarks_Resize);
             // 

@@ -142,7 +142,7 @@ namespace Eldevia.Selsaria.ModelDesigner
             RefreshUI();
         }
 
-        private void lvBookmarks_SelectedIndexChanged_1(object sender, EventArgs e)
+        private void lvBookmarks_SelectedIndexChanged(object sender, EventArgs e)
         {
             RefreshUI();
         }
