@@ -1,6 +1,4 @@
 using System;
-using Outp = System.Console;
-using Args = System.Collections.Specialized.ListDictionary;
 
 namespace Eldevia.Selsaria.ModellingEngine
 {

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
-using Outp = System.Console;
-using Args = System.Collections.Specialized.ListDictionary;
 using Eldevia.Basics.DataTypes;
 
 namespace Eldevia.Selsaria.ModellingEngine {

@@ -1,5 +1,3 @@
-using Outp = System.Console;
-using Args = System.Collections.Specialized.ListDictionary;
 using System.Linq;
 
 namespace Eldevia.Selsaria.ModellingEngine

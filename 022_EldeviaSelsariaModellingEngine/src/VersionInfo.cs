@@ -1,6 +1,3 @@
-using Outp = System.Console;
-using Args = System.Collections.Specialized.ListDictionary;
-
 namespace Eldevia.Selsaria.ModellingEngine
 {
     /// <summary>
