@@ -60,22 +60,22 @@ namespace Eldevia.Selsaria.ModellingEngine
                 // Rolling hash with seed 17 and factor 23; long overflow wraps silently under
                 // default unchecked arithmetic. With one specialized class, the class key's hash
                 // is the sixth value folded in.
-                var long64 = 17L;
+                var lDigest = 17L;
 
-                long64 = long64 * 23 + CryptoUtils.GetHash(Key);
-                long64 = long64 * 23 + CryptoUtils.GetHash(FullyQualifiedNameML);
-                long64 = long64 * 23 + CryptoUtils.GetHash(DiscriminantML);
-                long64 = long64 * 23 + CryptoUtils.GetHash(CommentsML);
-                long64 = long64 * 23 + CryptoUtils.GetHash(GeneralizedClass.Key);
+                lDigest = lDigest * 23 + CryptoUtils.GetHash(Key);
+                lDigest = lDigest * 23 + CryptoUtils.GetHash(FullyQualifiedNameML);
+                lDigest = lDigest * 23 + CryptoUtils.GetHash(DiscriminantML);
+                lDigest = lDigest * 23 + CryptoUtils.GetHash(CommentsML);
+                lDigest = lDigest * 23 + CryptoUtils.GetHash(GeneralizedClass.Key);
 
                 // Specialized class keys are folded in collection order, so the same classes in
                 // another order give a different digest.
                 foreach (var cl in SpecializedClasses)
                 {
-                    long64 = long64 * 23 + CryptoUtils.GetHash(cl.Key);
+                    lDigest = lDigest * 23 + CryptoUtils.GetHash(cl.Key);
                 }
 
-                return long64;
+                return lDigest;
             }
         }
 
