@@ -240,8 +240,8 @@ namespace Eldevia.Selsaria.Scripting
 				return DataTypeInfo.Unknown;
 			switch (mo)
 			{
-				case TypeModel __ty: return new SimpleDataTypeInfo(ScriptingDataType.TypeModel);
-				case InstanceModel __in: return new SimpleDataTypeInfo(ScriptingDataType.InstanceModel);
+				case TypeModel _: return new SimpleDataTypeInfo(ScriptingDataType.TypeModel);
+				case InstanceModel _: return new SimpleDataTypeInfo(ScriptingDataType.InstanceModel);
 				default: return DataTypeInfo.Unknown;
 			}
 		}
@@ -256,24 +256,24 @@ namespace Eldevia.Selsaria.Scripting
 				return DataTypeInfo.Unknown;
 			switch (mop)
 			{
-				case Language __la: return new SimpleDataTypeInfo(ScriptingDataType.Language);
-				case Tag __ta: return new SimpleDataTypeInfo(ScriptingDataType.Tag);
-				case SimpleDataType __sd: return new SimpleDataTypeInfo(ScriptingDataType.SimpleDataType);
-				case Package __pk: return new SimpleDataTypeInfo(ScriptingDataType.Package);
-				case EnumeratedType __et: return new SimpleDataTypeInfo(ScriptingDataType.EnumeratedType);
-				case EnumeratedItem __ei: return new SimpleDataTypeInfo(ScriptingDataType.EnumeratedItem);
-				case Class __cl: return new SimpleDataTypeInfo(ScriptingDataType.Class);
-				case Generalization __ge: return new SimpleDataTypeInfo(ScriptingDataType.Generalization);
-				case Property __pr: return new SimpleDataTypeInfo(ScriptingDataType.Property);
-				case Attribute __at: return new SimpleDataTypeInfo(ScriptingDataType.Attribute);
-				case SemiAssociation __sa: return new SimpleDataTypeInfo(ScriptingDataType.SemiAssociation);
-				case Association __as: return new SimpleDataTypeInfo(ScriptingDataType.Association);
-				case Object __ob: return new SimpleDataTypeInfo(ScriptingDataType.Object);
-				case ValueSet __vs: return new SimpleDataTypeInfo(ScriptingDataType.ValueSet);
-				case Value __vl: return new SimpleDataTypeInfo(ScriptingDataType.Value);
-				case ReferenceSet __rs: return new SimpleDataTypeInfo(ScriptingDataType.ReferenceSet);
-				case Reference __rf: return new SimpleDataTypeInfo(ScriptingDataType.Reference);
-				case Link __lk: return new SimpleDataTypeInfo(ScriptingDataType.Link);
+				case Language _: return new SimpleDataTypeInfo(ScriptingDataType.Language);
+				case Tag _: return new SimpleDataTypeInfo(ScriptingDataType.Tag);
+				case SimpleDataType _: return new SimpleDataTypeInfo(ScriptingDataType.SimpleDataType);
+				case Package _: return new SimpleDataTypeInfo(ScriptingDataType.Package);
+				case EnumeratedType _: return new SimpleDataTypeInfo(ScriptingDataType.EnumeratedType);
+				case EnumeratedItem _: return new SimpleDataTypeInfo(ScriptingDataType.EnumeratedItem);
+				case Class _: return new SimpleDataTypeInfo(ScriptingDataType.Class);
+				case Generalization _: return new SimpleDataTypeInfo(ScriptingDataType.Generalization);
+				case Property _: return new SimpleDataTypeInfo(ScriptingDataType.Property);
+				case Attribute _: return new SimpleDataTypeInfo(ScriptingDataType.Attribute);
+				case SemiAssociation _: return new SimpleDataTypeInfo(ScriptingDataType.SemiAssociation);
+				case Association _: return new SimpleDataTypeInfo(ScriptingDataType.Association);
+				case Object _: return new SimpleDataTypeInfo(ScriptingDataType.Object);
+				case ValueSet _: return new SimpleDataTypeInfo(ScriptingDataType.ValueSet);
+				case Value _: return new SimpleDataTypeInfo(ScriptingDataType.Value);
+				case ReferenceSet _: return new SimpleDataTypeInfo(ScriptingDataType.ReferenceSet);
+				case Reference _: return new SimpleDataTypeInfo(ScriptingDataType.Reference);
+				case Link _: return new SimpleDataTypeInfo(ScriptingDataType.Link);
 				default: return DataTypeInfo.Unknown;
 			}
 		}
