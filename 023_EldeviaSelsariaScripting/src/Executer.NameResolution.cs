@@ -480,15 +480,15 @@ namespace Eldevia.Selsaria.Scripting
 				// key was empty. Either way that one value is copied to every localized string.
 				if (dic.Count == 1)
 				{
-					foreach (ModellingEngine.LocalizedString lstrf in mlstr)
-						lstrf.Value = (string)dic.ElementAt(0).Value;
+					foreach (ModellingEngine.LocalizedString lstr in mlstr)
+						lstr.Value = (string)dic.ElementAt(0).Value;
 				}
 				else
 				{
 					// Indexing by language name cannot miss here, because the checks above proved
 					// that the keys and the language names are the same set.
-					foreach (ModellingEngine.LocalizedString lstrf in mlstr)
-						lstrf.Value = (string)dic[lstrf.Language.Name];
+					foreach (ModellingEngine.LocalizedString lstr in mlstr)
+						lstr.Value = (string)dic[lstr.Language.Name];
 				}
 			}
 		}
