@@ -77,9 +77,9 @@ namespace Eldevia.Selsaria.ModellingEngine
 		{
 			// The text is a composite format string, so literal braces in it must be doubled or
 			// string.Format throws.
-			LexicalCompareMessage vam = new LexicalCompareMessage(mp1, mp2, string.Format(strText, astrParams));
-			CompareMessages.Add(vam);
-			return vam;
+			LexicalCompareMessage lcmsg = new LexicalCompareMessage(mp1, mp2, string.Format(strText, astrParams));
+			CompareMessages.Add(lcmsg);
+			return lcmsg;
 		}
 
 		#endregion
