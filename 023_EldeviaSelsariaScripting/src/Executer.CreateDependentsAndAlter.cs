@@ -331,11 +331,11 @@ namespace Eldevia.Selsaria.Scripting
         {
             EnsureTypeModelContext(sta);
 
-            var sgr = ResolveClassName(sta.Generalized, sta, true);
+            var clGeneralized = ResolveClassName(sta.Generalized, sta, true);
             // Only a class that already has a specialization can be altered; this statement never
             // creates one.
-            if (sgr.Specialization == null) throw NewExecutionException(sta.Generalized, "Class {0} is not specialized.", sgr.FullyQualifiedName);
-            TM.Generalization gen = sgr.Specialization;
+            if (clGeneralized.Specialization == null) throw NewExecutionException(sta.Generalized, "Class {0} is not specialized.", clGeneralized.FullyQualifiedName);
+            TM.Generalization gen = clGeneralized.Specialization;
             TM.MultilingualString discr = MakeStringMultilingual(EvaluateExpression(sta.Discriminant));
             TM.MultilingualString comments = MakeStringMultilingual(EvaluateExpression(sta.Comments));
 
@@ -368,8 +368,8 @@ namespace Eldevia.Selsaria.Scripting
 
             // The context is set to the generalized class, since the generalization has no context
             // slot of its own.
-            m_scrses.ExecutionContext.Class = sgr;
-            m_scrses.RaiseModelChanged(sgr.OwnerModel);
+            m_scrses.ExecutionContext.Class = clGeneralized;
+            m_scrses.RaiseModelChanged(clGeneralized.OwnerModel);
             return gen;
         }
 

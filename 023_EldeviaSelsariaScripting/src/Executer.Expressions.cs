@@ -236,7 +236,7 @@ namespace Eldevia.Selsaria.Scripting
 		/// </summary>
 		private object EvaluatePickExpression(Ast.PickExpression pex)
 		{
-			object omb = null;
+			object oPicked = null;
 			if (pex.Id == null)
 			{
 				// Pick a model itself
@@ -245,7 +245,7 @@ namespace Eldevia.Selsaria.Scripting
 				// by hyphens, with no braces.
 				string strGuid = guidModel.ToString("D");
 				Model mo = m_scrses.Models.FirstOrDefault(moFind => moFind.Guid == strGuid);
-				omb = mo;
+				oPicked = mo;
 				pex.DataType = GetDataTypeInfoFromModel(mo);
 			}
 			else
@@ -272,11 +272,11 @@ namespace Eldevia.Selsaria.Scripting
 				// model's Guid text followed by ":42".
 				strKey += ":" + pex.Id.ToString();
 				ModelPart mop = moParts?.ModelParts.FirstOrDefault(mopFind => mopFind.Key == strKey);
-				omb = mop;
+				oPicked = mop;
 				pex.DataType = GetDataTypeInfoFromModelPart(mop);
 			}
 
-			return omb ?? SpecialValue.Null;
+			return oPicked ?? SpecialValue.Null;
 		}
 
 		private object EvaluateParenthesizedExpression(Ast.ParenthesizedExpression pex)

@@ -100,9 +100,9 @@ namespace Eldevia.Selsaria.Scripting
         {
             MASL.Sequence seq = new MASL.Sequence(blk.DataType);
 
-            foreach (MASL.Statement stax in blk.Statements)
+            foreach (MASL.Statement sta in blk.Statements)
             {
-                object val = ExecuteStatement(stax);
+                object val = ExecuteStatement(sta);
                 seq.Add(val);
             }
 
