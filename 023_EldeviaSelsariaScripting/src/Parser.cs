@@ -962,7 +962,7 @@ namespace Eldevia.Selsaria.Scripting
         {
             // Redefine requires the existing property name. Only Alter allows the name to be
             // omitted.
-            PropertyName app = ParsePropertyName();
+            PropertyName propertynameHandled = ParsePropertyName();
 
             AcceptToken(TokenType.Symbol, "as");
             // The new identifier is either a bare identifier or a "[key: value, ...]" dictionary.
@@ -986,7 +986,7 @@ namespace Eldevia.Selsaria.Scripting
                 aslFlags = ParseAspectList("(", ")");
             }
 
-            return new RedefinePropertyStatement(new StreamRange(posStart, Position), app.ClassName, app.Name, dictexpIdentifier, crd, isFunctional, aslFlags);
+            return new RedefinePropertyStatement(new StreamRange(posStart, Position), propertynameHandled.ClassName, propertynameHandled.Name, dictexpIdentifier, crd, isFunctional, aslFlags);
         }
 
         //==========================================================================================
@@ -1010,12 +1010,12 @@ namespace Eldevia.Selsaria.Scripting
             }
 
             BaseDataType? dtpDataType = null;
-            EnumTypeName? enmtpDataType = null;
+            EnumTypeName? enumnameDataType = null;
 
             if (CheckNextToken(TokenType.Symbol, "enum"))
             {
                 AcceptToken(TokenType.Symbol, "enum");
-                enmtpDataType = ParseEnumTypeName();
+                enumnameDataType = ParseEnumTypeName();
             }
             else
             {
@@ -1028,14 +1028,14 @@ namespace Eldevia.Selsaria.Scripting
                 aslFlags = ParseAspectList("(", ")");
             }
 
-            return new RedefineAttributeStatement(new StreamRange(posStart, Position), atrn.ClassName, atrn.Name, dictexpIdentifier, crd, isFunctional, dtpDataType, enmtpDataType, aslFlags);
+            return new RedefineAttributeStatement(new StreamRange(posStart, Position), atrn.ClassName, atrn.Name, dictexpIdentifier, crd, isFunctional, dtpDataType, enumnameDataType, aslFlags);
         }
 
         //==========================================================================================
 
         private RedefineSemiAssociationStatement ParseRedefineSemiAssociationStatement(StreamPosition posStart)
         {
-            SemiAssociationName stan = ParseSemiAssociationName();
+            SemiAssociationName semiassociationnameHandled = ParseSemiAssociationName();
 
             AcceptToken(TokenType.Symbol, "as");
             DictionaryExpression dictexpIdentifier = ParseIdentifierOrDictionary();
@@ -1073,7 +1073,7 @@ namespace Eldevia.Selsaria.Scripting
                 aslFlags = ParseAspectList("(", ")");
             }
 
-            return new RedefineSemiAssociationStatement(new StreamRange(posStart, Position), stan.ClassName, stan.Name, dictexpIdentifier, crd, isFunctional, exprRoleIdentifier, classnameOtherMember, isWhole, isStrong, aslFlags);
+            return new RedefineSemiAssociationStatement(new StreamRange(posStart, Position), semiassociationnameHandled.ClassName, semiassociationnameHandled.Name, dictexpIdentifier, crd, isFunctional, exprRoleIdentifier, classnameOtherMember, isWhole, isStrong, aslFlags);
         }
 
         //==========================================================================================
@@ -1193,10 +1193,10 @@ namespace Eldevia.Selsaria.Scripting
 
         private AlterEnumTypeStatement ParseAlterEnumTypeStatement(StreamPosition posStart)
         {
-            EnumTypeName? enmtpHandled = null;
+            EnumTypeName? enumnameHandled = null;
             if (!CheckNextToken(TokenType.Symbol, "as"))
             {
-                enmtpHandled = ParseEnumTypeName();
+                enumnameHandled = ParseEnumTypeName();
             }
 
             AcceptToken(TokenType.Symbol, "as");
@@ -1208,11 +1208,11 @@ namespace Eldevia.Selsaria.Scripting
                 dictexpIdentifier = ParseIdentifierOrDictionary();
             }
 
-            PackageName? pknmnContainer = null;
+            PackageName? packagenameContainer = null;
             if (CheckNextToken(TokenType.Symbol, "in"))
             {
                 AcceptToken(TokenType.Symbol, "in");
-                pknmnContainer = ParsePackageName();
+                packagenameContainer = ParsePackageName();
             }
 
             Expression? exprDefinition = ParseOptionalExpressionClause("definition");
@@ -1221,17 +1221,17 @@ namespace Eldevia.Selsaria.Scripting
 
             var taggms = ParseTaggedClause();
 
-            return new AlterEnumTypeStatement(new StreamRange(posStart, Position), enmtpHandled, dictexpIdentifier, pknmnContainer, exprDefinition, exprComments, taggms.Item1, taggms.Item2);
+            return new AlterEnumTypeStatement(new StreamRange(posStart, Position), enumnameHandled, dictexpIdentifier, packagenameContainer, exprDefinition, exprComments, taggms.Item1, taggms.Item2);
         }
 
         //==========================================================================================
 
         private AlterEnumItemStatement ParseAlterEnumItemStatement(StreamPosition posStart)
         {
-            EnumItemName? emintmHandled = null;
+            EnumItemName? enumitemnameHandled = null;
             if (!CheckNextToken(TokenType.Symbol, "as"))
             {
-                emintmHandled = ParseEnumItemName();
+                enumitemnameHandled = ParseEnumItemName();
             }
 
             AcceptToken(TokenType.Symbol, "as");
@@ -1249,7 +1249,7 @@ namespace Eldevia.Selsaria.Scripting
 
             var taggms = ParseTaggedClause();
 
-            return new AlterEnumItemStatement(new StreamRange(posStart, Position), emintmHandled, dictexpIdentifier, exprDefinition, exprComments, taggms.Item1, taggms.Item2);
+            return new AlterEnumItemStatement(new StreamRange(posStart, Position), enumitemnameHandled, dictexpIdentifier, exprDefinition, exprComments, taggms.Item1, taggms.Item2);
         }
 
         //==========================================================================================
@@ -1376,10 +1376,10 @@ namespace Eldevia.Selsaria.Scripting
 
         private AlterPropertyStatement ParseAlterPropertyStatement(StreamPosition posStart)
         {
-            PropertyName? app = null;
+            PropertyName? propertynameHandled = null;
             if (!CheckNextToken(TokenType.Symbol, "as"))
             {
-                app = ParsePropertyName();
+                propertynameHandled = ParsePropertyName();
             }
 
             AcceptToken(TokenType.Symbol, "as");
@@ -1419,7 +1419,7 @@ namespace Eldevia.Selsaria.Scripting
 
             var taggms = ParseTaggedClause();
 
-            return new AlterPropertyStatement(new StreamRange(posStart, Position), app, dictexpIdentifier, crd, isFunctional, aspectlistFlags, exprDefinition, exprComments, taggms.Item1, taggms.Item2);
+            return new AlterPropertyStatement(new StreamRange(posStart, Position), propertynameHandled, dictexpIdentifier, crd, isFunctional, aspectlistFlags, exprDefinition, exprComments, taggms.Item1, taggms.Item2);
         }
 
         //==========================================================================================
@@ -1444,7 +1444,7 @@ namespace Eldevia.Selsaria.Scripting
             Cardinality crd = Cardinality.Empty;
             bool isFunctional = false;
             BaseDataType? dtpDataType = null;
-            EnumTypeName? enmtpDataType = null;
+            EnumTypeName? enumnameDataType = null;
 
             // When ':' is present, the data type becomes mandatory after the cardinality, so "as :
             // 1" alone fails at the data type.
@@ -1462,7 +1462,7 @@ namespace Eldevia.Selsaria.Scripting
                 if (CheckNextToken(TokenType.Symbol, "enum"))
                 {
                     AcceptToken(TokenType.Symbol, "enum");
-                    enmtpDataType = ParseEnumTypeName();
+                    enumnameDataType = ParseEnumTypeName();
                 }
                 else
                 {
@@ -1482,17 +1482,17 @@ namespace Eldevia.Selsaria.Scripting
 
             var taggms = ParseTaggedClause();
 
-            return new AlterAttributeStatement(new StreamRange(posStart, Position), atrn, dictexpIdentifier, crd, isFunctional, dtpDataType, enmtpDataType, aspectlistFlags, exprDefinition, exprComments, taggms.Item1, taggms.Item2);
+            return new AlterAttributeStatement(new StreamRange(posStart, Position), atrn, dictexpIdentifier, crd, isFunctional, dtpDataType, enumnameDataType, aspectlistFlags, exprDefinition, exprComments, taggms.Item1, taggms.Item2);
         }
 
         //==========================================================================================
 
         private AlterSemiAssociationStatement ParseAlterSemiAssociationStatement(StreamPosition posStart)
         {
-            SemiAssociationName? stan = null;
+            SemiAssociationName? semiassociationnameHandled = null;
             if (!CheckNextToken(TokenType.Symbol, "as"))
             {
-                stan = ParseSemiAssociationName();
+                semiassociationnameHandled = ParseSemiAssociationName();
             }
 
             AcceptToken(TokenType.Symbol, "as");
@@ -1546,7 +1546,7 @@ namespace Eldevia.Selsaria.Scripting
 
             var taggms = ParseTaggedClause();
 
-            return new AlterSemiAssociationStatement(new StreamRange(posStart, Position), stan, dictexpIdentifier,
+            return new AlterSemiAssociationStatement(new StreamRange(posStart, Position), semiassociationnameHandled, dictexpIdentifier,
                 crd, isFunctional, exprRoleIdentifier, classnameOtherMember, isWhole, isStrong, aspectlistFlags,
                 exprDefinition, exprComments, taggms.Item1, taggms.Item2
             );
@@ -1672,13 +1672,13 @@ namespace Eldevia.Selsaria.Scripting
 
         private DropPropertyStatement ParseDropPropertyStatement(StreamPosition posStart)
         {
-            PropertyName? app = null;
+            PropertyName? propertynameHandled = null;
             if (!CheckNextToken(TokenType.Mark, ";"))
             {
-                app = ParsePropertyName();
+                propertynameHandled = ParsePropertyName();
             }
 
-            return new DropPropertyStatement(new StreamRange(posStart, Position), app);
+            return new DropPropertyStatement(new StreamRange(posStart, Position), propertynameHandled);
         }
 
         //==========================================================================================
@@ -2877,8 +2877,8 @@ namespace Eldevia.Selsaria.Scripting
 
             List<CollectionKind> collKinds = new List<CollectionKind>();
             ScriptingDataType sdtArgType = ScriptingDataType.Unknown;
-            EnumTypeName? enumtContainer = null;
-            ClassName? classnContainer = null;
+            EnumTypeName? enumnameContainer = null;
+            ClassName? classnameContainer = null;
             Expression? exprInitialValue = null;
             switch (this.PeekNextToken().Text)
             {
@@ -2912,11 +2912,11 @@ namespace Eldevia.Selsaria.Scripting
                         switch (sdtArgType)
                         {
                             case ScriptingDataType.EnumeratedItem:
-                                enumtContainer = ParseEnumTypeName();
+                                enumnameContainer = ParseEnumTypeName();
                                 break;
 
                             case ScriptingDataType.Object:
-                                classnContainer = ParseClassName();
+                                classnameContainer = ParseClassName();
                                 break;
 
                             default:
@@ -2937,7 +2937,7 @@ namespace Eldevia.Selsaria.Scripting
             // spec.
             StreamPosition posEnd = this.Position;
 
-            VarDeclSpec vds = new VarDeclSpec(new StreamRange(posStart, posEnd), tokVarName.Text, collKinds, sdtArgType, enumtContainer, classnContainer, exprInitialValue);
+            VarDeclSpec vds = new VarDeclSpec(new StreamRange(posStart, posEnd), tokVarName.Text, collKinds, sdtArgType, enumnameContainer, classnameContainer, exprInitialValue);
             return vds;
         }
 
