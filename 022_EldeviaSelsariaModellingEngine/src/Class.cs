@@ -40,8 +40,7 @@ public class Class: Type
     /// <param name="bIsAbstract">Abstract condition of the class.</param>
     internal static Class Create(TypeModel tmoOwner, int iId, MultilingualString mlstrName, bool bIsAbstract)
     {
-        var cl = new Class(tmoOwner, tmoOwner, iId, mlstrName, bIsAbstract);
-        return cl;
+        return new Class(tmoOwner, tmoOwner, iId, mlstrName, bIsAbstract);
     }
 
     /// <summary>
@@ -54,8 +53,7 @@ public class Class: Type
     /// <param name="bIsAbstract">Abstract condition of the class.</param>
     internal static Class Load(TypeModel tmoOwner, TypeModel tmoBase, int iId, MultilingualString mlstrName, bool bIsAbstract)
     {
-        var cl = new Class(tmoOwner, tmoBase, iId, mlstrName, bIsAbstract) { IsLoading = true };
-        return cl;
+        return new Class(tmoOwner, tmoBase, iId, mlstrName, bIsAbstract) { IsLoading = true };
     }
 
     #endregion
