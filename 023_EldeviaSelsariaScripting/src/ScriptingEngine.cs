@@ -24,14 +24,12 @@ namespace Eldevia.Selsaria.Scripting
 
         public static ScriptingSession CreateSession()
         {
-            ScriptingSession sessTs = new ScriptingSession();
-            return sessTs;
+            return new ScriptingSession();
         }
 
         public static ScriptGenerator CreateGenerator()
         {
-            ScriptGenerator genTs = new ScriptGenerator();
-            return genTs;
+            return new ScriptGenerator();
         }
 
         /// <summary>
