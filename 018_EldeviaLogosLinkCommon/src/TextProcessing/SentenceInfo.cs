@@ -1,64 +1,44 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Collections.Immutable;
+
 namespace Eldevia.LogosLink.Common.TextProcessing;
 
-/// <summary>
-/// Represents metadata about a processed sentence, including original text, character counts, and text range. 
-/// </summary>
 public class SentenceInfo
 {
-    /// <summary>
-    /// Words and WordClasses start empty and are filled in later through their internal setters.
-    /// </summary>
-    internal SentenceInfo(string strText, int iCharacterCount, int iWordFormingCharacterCount, TextRange tr)
-    {
-        Text = strText;
-        CharacterCount = iCharacterCount;
-        WordFormingCharacterCount = iWordFormingCharacterCount;
-        TextRange = tr;
+	/// <summary>
+	/// The sentence text itself, so a sentence prints as what it holds.
+	/// </summary>
+	public override string ToString()
+	{
+		return Text;
+	}
+	
+	internal SentenceInfo(string strText, int iCharacterCount, int iWordFormingCharacterCount, TextRange tr)
+	{
+		Text = strText;
+		CharacterCount = iCharacterCount;
+		WordFormingCharacterCount = iWordFormingCharacterCount;
+		TextRange = tr;
+		// Words and word classes start empty and are filled in later through the internal setters.
+		Words = [];
+		WordClasses = [];
+	}
 
-        Words = Array.Empty<WordInfo>();
-        WordClasses = Array.Empty<WordClassInfo>();
-    }
-
-    public override string ToString()
-    {
-        return Text;
-    }
-
-    public string Text { get; }
-
-    public int CharacterCount { get; }
-
-    public int WordFormingCharacterCount { get; }
-
-    public TextRange TextRange { get; }
-
-    public IReadOnlyList<WordInfo> Words { get; internal set; }
-
-    /// <summary>
-    /// A new filtered list is built on every read, keeping the order of Words.
-    /// </summary>
-    public IReadOnlyList<WordInfo> NonStopWords
-    {
-        get
-        {
-            List<WordInfo> lstNonStopWords = [];
-            lstNonStopWords.AddRange(Words.Where(wi => !wi.IsStop));
-            return new ReadOnlyList<WordInfo>(lstNonStopWords);
-        }
-    }
-
-    public IReadOnlyList<WordClassInfo> WordClasses { get; internal set; }
-
-    /// <summary>
-    /// A new filtered list is built on every read, keeping the order of WordClasses.
-    /// </summary>
-    public IReadOnlyList<WordClassInfo> NonStopWordClasses
-    {
-        get
-        {
-            List<WordClassInfo> lstNonStopClasses = [];
-            lstNonStopClasses.AddRange(WordClasses.Where(wci => !wci.IsStop));
-            return new ReadOnlyList<WordClassInfo>(lstNonStopClasses);
-        }
-    }
+	public string Text { get; }
+	public int CharacterCount { get; }
+	public int WordFormingCharacterCount { get; }
+	public TextRange TextRange { get; }
+	
+	public IReadOnlyList<WordInfo> Words { get; internal set; }
+	/// <summary>
+	/// Built anew on every read from the current Words list; callers get a fresh list each time.
+	/// </summary>
+	public IReadOnlyList<WordInfo> NonStopWords => (from wi in Words where !wi.IsStop select wi).ToList();
+	
+	public IReadOnlyList<WordClassInfo> WordClasses { get; internal set; }
+	/// <summary>
+	/// Recomputed from WordClasses on each access, like NonStopWords.
+	/// </summary>
+	public IReadOnlyList<WordClassInfo> NonStopWordClasses => (from wci in WordClasses where !wci.IsStop select wci).ToList();
 }

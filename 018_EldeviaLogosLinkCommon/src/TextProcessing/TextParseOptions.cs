@@ -1,30 +1,21 @@
 namespace Eldevia.LogosLink.Common.TextProcessing;
 
-/// <summary>
-/// Represents configuration options for parsing text, such as language settings.
-/// </summary>
 public record TextParseOptions
 {
-    /// <summary>
-    /// Initializes a new instance of the <see cref="TextParseOptions"/> class with the specified language.
-    /// </summary>
-    /// <param name="lang">The language to be used for parsing text.</param>
-    public TextParseOptions(Language lang)
-    {
-        // Language is fixed at construction; as a record, two instances with the same language
-        // compare equal.
-        Language = lang;
-    }
+	public TextParseOptions(Language lang, IgnoreTextTokens itt)
+	{
+		m_lang = lang;
+		m_itt = itt;
+	}
 
-    /// <summary>
-    /// Initializes a new instance of the <see cref="TextParseOptions"/> class with an unknown language.
-    /// </summary>
-    public TextParseOptions() : this(Language.Unknown)
-    {
-    }
+	/// <summary>
+	/// Unknown language and a default IgnoreTextTokens when nothing is given.
+	/// </summary>
+	public TextParseOptions() : this(Language.Unknown, new IgnoreTextTokens()) {}
 
-    /// <summary>
-    /// Gets the language associated with the current context.
-    /// </summary>
-    public Language Language { get; }
+	private readonly Language m_lang;
+	private readonly IgnoreTextTokens m_itt;
+
+	public Language Language => m_lang;
+	public IgnoreTextTokens IgnoreTextTokens => m_itt;
 }

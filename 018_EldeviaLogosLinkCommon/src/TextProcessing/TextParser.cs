@@ -1,511 +1,439 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
+using System.Reflection;
 using System.Resources;
-using Eldevia.Basics.DataTypes;
-using Eldevia.Basics.Infrastructure;
-using Eldevia.LogosLink.Common;
-using Eldevia.LogosLink.Common.Properties;
+using System.Text;
+using Eldevia.Basics.DataProcessing;
 
-namespace Eldevia.LogosLink.Common.TextProcessing
-{
-    /// <summary>
-    /// Parser for the processing of text contents in order to extract
-    /// its words, sentences, and characters.
-    /// </summary>
-    public class TextParser
-    {
-        #region static constant variables
-        private static readonly HashSet<char> km_chsNumberWordChars;
-        /// <summary>
-        /// Only these split words, so "end." stays one token here until AdjustWord trims it.
-        /// </summary>
-        private static readonly HashSet<char> ks_chsWordDelimiters;
-        /// <summary>
-        /// A final marker keeps its first character in the sentence. Non-final ones (line and page
-        /// breaks) are left out of it. The two-character markers need a following space, so a
-        /// period at the very end of the text is taken by the trailing-text step.
-        /// </summary>
-        private static readonly (string text, bool final)[] ks_tusSentenceEndMarkers;
-        /// <summary>
-        /// The flag tells whether the abbreviation's period may also end a sentence (true) or never
-        /// does (false).
-        /// </summary>
-        private static readonly Dictionary<Language, IEnumerable<(string, bool)>> ks_dicAbbreviations;
-        /// <summary>
-        /// The same texts without the flags, case-insensitive. SplitIntoWords needs this comparer
-        /// for its span lookups.
-        /// </summary>
-        private static readonly Dictionary<Language, HashSet<string>> ks_dicAbbreviationTexts;
-        private static readonly Dictionary<Language, HashSet<string>> ks_dicStopWords;
-        #endregion
+namespace Eldevia.LogosLink.Common.TextProcessing;
 
-        #region constructors and finalizers
-        /// <summary>
-        /// Initializes a new instance of the TextParser class for the specified text and parsing options.
-        /// </summary>
-        /// <param name="strText">Text to parse.</param>
-        /// <param name="txpop">Options for the text parsing.</param>
-        /// <exception cref="ArgumentException">if Language in txpop is 'None' since we need to know the language of the text
-        /// (at least to assume that it is 'None').</exception>
-        public TextParser(string strText, TextParseOptions txpop)
-        {
-            // None is rejected because no per-language table has an entry for it.
-            if (txpop.Language == Language.None)
-                throw new ArgumentException("Can't parse a text in an unknown language.");
-            Text = strText;
-            Options = txpop;
-            // Initialize WordInfos and SentenceInfos with empty instances.
-            // They'll get re-created later in the call to ParseText.
-            WordInfos = Array.Empty<WordInfo>();
-            WordClassInfos = new Dictionary<string, WordClassInfo>();
-            SentenceInfos = Array.Empty<SentenceInfo>();
-        }
+public class TextParser {
+	private static readonly HashSet<char> km_chsNumberWordChars = new () { '.', ',', '-', '+', '%' };
+	private static readonly char[] ks_chsWordDelimiters = { ' ', '\t', '\r', '\n', '\f', '\u200B', '⭿' };
+	// The boolean tells whether the marker keeps its first character in the sentence.
+	private static readonly (string, bool)[] ks_tusSentenceEndMarkers = new [] {
+		(". ", true),
+		("! ", true),
+		("? ", true),
+		("\r", false),
+		("\n", false),
+		("\f", false),
+		("⭿", false) // Page turn
+	};
 
-        /// <summary>
-        /// Initializes a new instance of the TextParser class for the specified text
-        /// in the specified language according to default parsing rules for that language.
-        /// </summary>
-        /// <param name="strText">Text to parse.</param>
-        /// <param name="lang">Language of the text.</param>
-        public TextParser(string strText, Language lang)
-            : this(strText, new TextParseOptions(lang))
-        {
-        }
+	// To look for case insensitive, all chars need to be lower case.
+	// The boolean tells whether the abbreviation may end a sentence.
+	private static readonly Dictionary<Language, IEnumerable<(string, bool)>> ks_dicAbbreviations = new () {
+		{ Language.Asturian, new (string, bool) [] { ("d", false), ("sr", false), ("sra", false), ("dr", false), ("dra", false), ("etc", true), ("vs", false) } },
+		{ Language.Catalan,  new (string, bool) [] { ("d", false), ("sr", false), ("sra", false), ("dr", false), ("dra", false), ("etc", true), ("vs", false) } },
+		{ Language.English,  new (string, bool) [] {                               ("mr", false), ("mrs", false), ("ms", false), ("dr", false), ("etc", true), ("vs", false) } },
+		{ Language.Galician, new (string, bool) [] { ("d", false), ("sr", false), ("sra", false), ("dr", false), ("dra", false), ("etc", true), ("vs", false) } },
+		{ Language.Spanish,  new (string, bool) [] { ("d", false), ("sr", false), ("sra", false), ("dr", false), ("dra", false), ("etc", true), ("vs", false) } }
+	};
+	private static readonly Dictionary<Language, HashSet<string>> ks_dicStopWords = new ();
 
-        /// <summary>
-        /// Initializes a new instance of the TextParser class for the
-        /// specified text content.
-        /// </summary>
-        /// <param name="txcon">Text content to parse.</param>
-        public TextParser(TextContent txcon)
-            : this(txcon.Text, new TextParseOptions(txcon.Language))
-        {
-        }
-        #endregion
+	/// <summary>
+	/// Stop words for every language except LanguageUnknown are loaded once, before any instance
+	/// exists. Each such language must also have an entry in ks_dicAbbreviations.
+	/// </summary>
+	static TextParser () {
+		LoadStopWords();
+	}
 
-        #region static constructors
-        /// <summary>
-        /// Both dictionaries must be assigned before LoadStopWords, which reads them. Every
-        /// Language except None needs an abbreviation entry and a StopWords_ resource. Otherwise
-        /// type initialization fails and every use of TextParser throws
-        /// TypeInitializationException.
-        /// </summary>
-        static TextParser()
-        {
-            km_chsNumberWordChars = ['.', ',', '-', '+', '%'];
-            ks_chsWordDelimiters = [' ', '\t', '\r', '\n', '\f', '\v', '\u200B'];
-            ks_tusSentenceEndMarkers = [(". ", true), ("! ", true), ("? ", true),
-                                        ("\r", false), ("\n", false), ("\f", false),
-                                        ("\v", false)];
-            ks_dicAbbreviations = new Dictionary<Language, IEnumerable<(string, bool)>>
-            {
-                { Language.Asturian, [("d", false), ("sr", false), ("sra", false), ("dr", false), ("dra", false), ("etc", true), ("vs", false)] },
-                { Language.Catalan, [("d", false), ("sr", false), ("sra", false), ("dr", false), ("dra", false), ("etc", true), ("vs", false)] },
-                { Language.English, [("mr", false), ("mrs", false), ("ms", false), ("dr", false), ("etc", true), ("vs", false)] },
-                { Language.Galician, [("d", false), ("sr", false), ("sra", false), ("dr", false), ("dra", false), ("etc", true), ("vs", false)] },
-                { Language.Spanish, [("d", false), ("sr", false), ("sra", false), ("dr", false), ("dra", false), ("etc", true), ("vs", false)] }
-            };
-            ks_dicStopWords = [];
-            LoadStopWords();
-            ks_dicAbbreviationTexts = ks_dicAbbreviations.ToDictionary(kvp => kvp.Key, kvp => kvp.Value
-                                                                                         .Select(tu => tu.Item1)
-                                                                                         .ToHashSet(StringComparer.OrdinalIgnoreCase));
-        }
-        #endregion
+	public TextParser (string strText, TextParseOptions txpop) {
+		// Parsing needs a known language, because the abbreviation and stop-word tables are keyed
+		// by it.
+		if (txpop.Language == Language.Unknown) {
+			throw new ArgumentException("Can't parse a text in an unknown language.");
+		}
+		Text = strText;
+		Options = txpop;
+		WordInfos = Array.Empty<WordInfo>();
+		WordClassInfos = new Dictionary<string, WordClassInfo>();
+		SentenceInfos = Array.Empty<SentenceInfo>();
+	}
 
-        #region public properties
-        /// <summary>
-        /// Gets the text whose parsing was performed.
-        /// </summary>
-        public string Text { get; }
+	public TextParser (TextContent txcon) : this(txcon.Text, new TextParseOptions(txcon.Language, new IgnoreTextTokens())) {
+	}
 
-        /// <summary>
-        /// Gets the options that were used for the parsing.
-        /// </summary>
-        public TextParseOptions Options { get; }
+	public TextParser (string strText, Language lang) : this(strText, new TextParseOptions(lang, new IgnoreTextTokens())) {
+	}
 
-        /// <summary>
-        /// Gets the number of characters in the text that was parsed.
-        /// </summary>
-        public int CharacterCount { get; private set; }
+	public TextParser (TextContent txcon, IgnoreTextTokens itt) : this(txcon.Text, new TextParseOptions(txcon.Language, itt)) {
+	}
 
-        /// <summary>
-        /// Gets the number of characters in the text that was parsed
-        /// that are considered "word-forming" characters.
-        /// </summary>
-        public int WordFormingCharacterCount { get; private set; }
+	//	Properties
 
-        /// <summary>
-        /// Gets the list of meta-data objects corresponding to
-        /// the words contained in the text that was parsed.
-        /// </summary>
-        public IReadOnlyList<WordInfo> WordInfos { get; private set; }
+	public string Text { get; }
 
-        /// <summary>
-        /// Gets the list of meta-data objects corresponding to
-        /// the non-stop words contained in the text that was parsed.
-        /// </summary>
-        public IReadOnlyList<WordInfo> NonStopWordInfos
-        {
-            // Builds a new filtered list on every read; keep the result when reading it
-            // repeatedly.
-            get
-            {
-                List<WordInfo> lstNonStopWordInfos = [];
-                lstNonStopWordInfos.AddRange(WordInfos.Where(wi => !wi.IsStop));
-                return new ReadOnlyList<WordInfo>(lstNonStopWordInfos);
-            }
-        }
+	/// <summary>
+	/// ParseText must be called before the counts and the word and sentence lists hold anything.
+	/// Until then they are zero or empty.
+	/// </summary>
+	public TextParseOptions Options { get; }
 
-        /// <summary>
-        /// Gets the list of meta-data objects corresponding to
-        /// the pure words contained in the text that was parsed.
-        /// </summary>
-        public IReadOnlyList<WordInfo> PureWordInfos
-        {
-            get
-            {
-                List<WordInfo> lstPureWordInfos = [];
-                lstPureWordInfos.AddRange(WordInfos.Where(wi => wi.IsPure));
-                return new ReadOnlyList<WordInfo>(lstPureWordInfos);
-            }
-        }
+	public int CharacterCount {
+		get;
+		private set;
+	}
 
-        /// <summary>
-        /// Gets the list of meta-data objects corresponding to
-        /// the sentences contained in the text that was parsed.
-        /// </summary>
-        public IReadOnlyList<SentenceInfo> SentenceInfos { get; private set; }
+	public int WordFormingCharacterCount {
+		get;
+		private set;
+	}
 
-        /// <summary>
-        /// Gets the dictionary of meta-data objects corresponding to the distinct words
-        /// (including stop words. which, should there be freeing up of memory at some
-        /// point, should probably be freed) contained in the text that was parsed.
-        /// These meta-data are identical to those in WordInfos, i.e., the Dictionary
-        /// exists (only) for minimizing memory usage.
-        /// </summary>
-        public IReadOnlyDictionary<string, WordClassInfo> WordClassInfos { get; private set; }
+	// Words
 
-        /// <summary>
-        /// Gets the dictionary of meta-data objects corresponding to the distinct
-        /// non-stop words contained in the text that was parsed.
-        /// </summary>
-        public IReadOnlyDictionary<string, WordClassInfo> NonStopWordClassInfos
-        {
-            // Rebuilt on every read.
-            get
-            {
-                return WordClassInfos.Values.Where(wci => !wci.IsStop)
-                                            .ToDictionary(wci => wci.Text, wci => wci);
-            }
-        }
+	public IReadOnlyList<WordInfo> WordInfos {
+		get;
+		private set;
+	}
 
-        /// <summary>
-        /// Gets the dictionary of meta-data objects corresponding to the distinct
-        /// pure words contained in the text that was parsed.
-        /// </summary>
-        public IReadOnlyDictionary<string, WordClassInfo> PureWordClassInfos
-        {
-            get
-            {
-                return WordClassInfos.Values.Where(wci => wci.IsPure)
-                                            .ToDictionary(wci => wci.Text, wci => wci);
-            }
-        }
-        #endregion
+	/// <summary>
+	/// This is rebuilt on every access. Cache it when reading it repeatedly.
+	/// </summary>
+	public IReadOnlyList<WordInfo> NonStopWordInfos => WordInfos.Where(wi => !wi.IsStop).ToList();
 
-        #region public methods
-        /// <summary>
-        /// Only the first character decides, so "3rd", "-x" and "%" are number words. An empty
-        /// string is not, since '\0' passes neither test.
-        /// </summary>
-        public static bool IsNumberWord(string strWord)
-        {
-            char ch = strWord.FirstOrDefault();
-            return char.IsDigit(ch) || km_chsNumberWordChars.Contains(ch);
-        }
+	public IReadOnlyList<WordInfo> PureWordInfos => WordInfos.Where(wi => wi.IsPure).ToList();
 
-        /// <summary>
-        /// Every character must be upper case, a digit or punctuation, e.g. "ABC-12". Any
-        /// lower-case letter fails. An empty string passes, since All is true over no elements.
-        /// </summary>
-        public static bool IsCodeWord(string strWord)
-        {
-            return strWord.All(ch => char.IsUpper(ch) || char.IsDigit(ch) || char.IsPunctuation(ch));
-        }
+	// Sentences
 
-        public static bool IsUrlWord(string strWord)
-        {
-            if (!strWord.Contains("://"))
-                strWord = "http://" + strWord;
-            return strWord.Contains('.') && Uri.IsWellFormedUriString(strWord, UriKind.Absolute);
-        }
+	public IReadOnlyList<SentenceInfo> SentenceInfos {
+		get;
+		private set;
+	}
 
-        public static int CountWordFormingCharacters(string strText)
-        {
-            return strText.Count(TextParser.IsWordFormingCharacter);
-        }
+	// Word classes
 
-        public static int CountWords(TextContent txcon)
-        {
-            return CountWords(txcon.Text, txcon.Language);
-        }
+	public IReadOnlyDictionary<string, WordClassInfo> WordClassInfos {
+		get;
+		private set;
+	}
 
-        /// <summary>
-        /// Counts raw tokens without the trimming and empty-word removal of ParseText. A lone "—"
-        /// therefore counts here but not in WordInfos.
-        /// </summary>
-        public static int CountWords(string strText, Language lang)
-        {
-            return SplitIntoWords(strText, ks_dicAbbreviationTexts[lang])
-                   .Count;
-        }
+	public IReadOnlyDictionary<string, WordClassInfo> NonStopWordClassInfos => WordClassInfos.Values.Where(wci => !wci.IsStop).ToDictionary(wci => wci.Text, wci => wci);
 
-        public void ParseText()
-        {
-            var tusAbbreviations = ks_dicAbbreviations[Options.Language];
-            var strsAbbreviations = ks_dicAbbreviationTexts[Options.Language];
-            // Only abbreviations whose period never ends a sentence suppress a break. For example,
-            // "etc. " still ends one.
-            var strsNonFinalAbbreviations = tusAbbreviations.Where(tuAbbreviation => !tuAbbreviation.Item2)
-                                                            .Select(tu => tu.Item1)
-                                                            .ToHashSet(StringComparer.OrdinalIgnoreCase);
-            List<(string text, TextRange txrg)> lstSentences = SplitIntoSentences(Text, strsNonFinalAbbreviations)
-                                                               .ToList();
-            List<SentenceInfo> lstSentenceInfos = [];
-            lstSentenceInfos.AddRange(lstSentences.Select(tuSentence =>
-                                                          new SentenceInfo(tuSentence.text, tuSentence.text.Length,
-                                                                           tuSentence.text.Count(ch => TextParser.IsWordFormingCharacter(ch)),
-                                                                           tuSentence.txrg)));
-            SentenceInfos = new ReadOnlyList<SentenceInfo>(lstSentenceInfos);
-            // The word sequences are deferred; they are enumerated once for grouping and again in
-            // the loop below. Grouping is ordinal, so "The" and "the" become separate classes,
-            // while IsStopWord matches either case.
-            Dictionary<SentenceInfo, IEnumerable<string>> dicSentenceInfoWords = new(SentenceInfos.Count);
-            foreach (var si in SentenceInfos)
-            {
-                // The trim set is per sentence: only punctuation that occurs somewhere in this
-                // sentence is stripped from the ends of its words.
-                char[] chsPunctuation = GetPunctuation(si.Text).ToArray();
-                // Words that trim to empty, such as a lone dash, are dropped here.
-                IEnumerable<string> strsWords = SplitIntoWords(si.Text, strsAbbreviations)
-                                                .Select(strWord => TextParser.AdjustWord(strWord, chsPunctuation, tusAbbreviations))
-                                                .Where(strWord => strWord != string.Empty);
-                dicSentenceInfoWords.Add(si, strsWords);
-            }
-            /* We need to re-create the collection of WordClassInfo's not only to
-             * include all the WordClassInfo's corresponding to the new text to which
-             * this TextParser's instance applies (in the case of repeated text parsing),
-             * but also because the word count for each of the WordClassInfo's may have changed. */
-            WordClassInfos = dicSentenceInfoWords.Values
-                             .SelectMany(strsWords => strsWords)
-                             .GroupBy(strWord => strWord, StringComparer.Ordinal)
-                             .OrderBy(grp => grp.Key)
-                             .ToDictionary(grp => grp.Key,
-                                           grp => new WordClassInfo(grp.Key, IsStopWord(grp.Key), grp.Key.Length, grp.Count()),
-                                           StringComparer.Ordinal);
-            // Each WordInfo wraps the shared WordClassInfo of its text. The lookup cannot miss,
-            // because the classes were grouped from these same word sequences.
-            foreach (var si in SentenceInfos)
-            {
-                // Update dictionary of distinct words.
-                si.WordClasses = new ReadOnlyList<WordClassInfo>([.. WordClassInfos.Values
-                                                                               .Where(wci => si.Words.Any(wi => wi.Text.Equals(wci.Text, StringComparison.Ordinal)))]);
-                // MAY have changed the (number of) occurrences of already-existing words.
-                si.Words = new ReadOnlyList<WordInfo>([.. dicSentenceInfoWords[si].Select(strWord => new WordInfo(WordClassInfos[strWord]))]);
-            }
-            List<WordInfo> lstText = [];
-            lstText.AddRange(SentenceInfos.SelectMany(si => si.Words));
-            WordInfos = new ReadOnlyList<WordInfo>(lstText);
-            // Counts the whole text, including whitespace between sentences, so it is at least the
-            // sum of the sentence lengths.
-            CharacterCount = Text.Length;
-            WordFormingCharacterCount = Text.Count(TextParser.IsWordFormingCharacter);
-        }
-        #endregion
+	public IReadOnlyDictionary<string, WordClassInfo> PureWordClassInfos => WordClassInfos.Values.Where(wci => wci.IsPure).ToDictionary(wci => wci.Text, wci => wci);
 
-        #region private static methods
-        private static void LoadStopWords()
-        {
-            ResourceManager resman = Resources.ResourceManager;
-            foreach (Language lang in Enum.GetValues<Language>().Where(lang => lang != Language.None))
-                LoadStopWords(resman, lang);
-        }
+	//	Class methods
 
-        /// <summary>
-        /// Blank lines are skipped, and lines are split on the platform's newline. Abbreviation
-        /// texts are added without their period, and the set absorbs duplicates.
-        /// </summary>
-        private static void LoadStopWords(ResourceManager resman, Language lang)
-        {
-            ks_dicStopWords.Add(lang, new HashSet<string>(StringComparer.OrdinalIgnoreCase));
-            List<string> lstStopWords = [.. resman.GetString($"StopWords_{lang}")
-                                               .Split(Environment.NewLine, StringSplitOptions.None)
-                                               .Where(str => !string.IsNullOrEmpty(str))];
-            lstStopWords.AddRange(ks_dicAbbreviations[lang].Select(tu => tu.Item1));
-            lstStopWords.Distinct();
-            lstStopWords.ForEach(str => ks_dicStopWords[lang].Add(str));
-        }
+	public static bool IsNumberWord (string strWord) {
+		// An empty word yields '\0' and so is not a number word. Only the first character is
+		// checked, so "5th" and "-x" both count.
+		char ch = strWord.FirstOrDefault();
+		return char.IsDigit(ch) || km_chsNumberWordChars.Contains(ch);
+	}
 
-        /// <summary>
-        /// '%' is excluded so that trimming leaves "50%" intact; Distinct keeps the Trim array
-        /// short.
-        /// </summary>
-        private static IEnumerable<char> GetPunctuation(string strText)
-        {
-            return strText.Where(ch => char.IsPunctuation(ch) && ch != '%')
-                          .Distinct();
-        }
+	public static bool IsCodeWord (string strWord) {
+		// An empty string counts as a code word, because All is true on no elements.
+		return strWord.All(ch => char.IsUpper(ch) || char.IsDigit(ch) || char.IsPunctuation(ch));
+	}
 
-        /// <summary>
-        /// Splits at each end marker unless the token before it is a non-final abbreviation.
-        /// Example for English, "Mr. Smith left. He sat.": the ". " after "Mr" is skipped. The one
-        /// after "left" yields "Mr. Smith left." covering 0..15. The last period has no following
-        /// space, so the trailing step adds "He sat.".
-        /// </summary>
-        private static List<(string text, TextRange txrg)> SplitIntoSentences(string strText, HashSet<string> strsNonFinalAbbreviations)
-        {
-            List<(string, TextRange)> lstSentences = [];
-            int iCurrentIndex = 0;
-            for (int i = 0; i < strText.Length; i++)
-            {
-                (string strMarker, bool boFinal) = IsAtSentenceEndMarker(strText, i);
-                if (strMarker == null && !boFinal)
-                    continue;
-                // Get to the beginning of the potential abbreviation and check if it is an abbreviation.
-                int iWordStart = i - 1;
-                // Walks back to the previous whitespace and compares the whole token. So "(Mr"
-                // before ". " does not match "mr", and the sentence ends there.
-                while (iWordStart >= 0 && !char.IsWhiteSpace(strText[iWordStart]))
-                    iWordStart--;
-                iWordStart++; // We got off the beginning of the abbreviation.
-                if (strsNonFinalAbbreviations.Contains(strText[iWordStart..i]))
-                    // We are precisely in the case that "." is used for marking an abbreviation.
-                    continue;
+	public static bool IsUrlWord (string strWord) {
+		if (!strWord.Contains("://"))
+			strWord = "http://" + strWord;
+		return strWord.Contains('.') && Uri.IsWellFormedUriString(strWord, UriKind.Absolute);
+	}
 
-                // While the current character is a white space, continue with the next character.
-                while (iCurrentIndex < strText.Length && char.IsWhiteSpace(strText[iCurrentIndex]))
-                    iCurrentIndex++;
-                int iSentenceLength = i - iCurrentIndex;
-                if (boFinal)
-                    // The last character is part of the sentence.
-                    iSentenceLength++;
-                // Drops empty pieces. At the "\n" of "\r\n", skipping whitespace moves the start
-                // past i, so the length becomes -1.
-                if (iSentenceLength > 0)
-                    lstSentences.Add((strText[iCurrentIndex..(iCurrentIndex + iSentenceLength)],
-                                      TextRange.FromStartAndLength(iCurrentIndex, iSentenceLength)));
-                iCurrentIndex = i + 1;
-            }
-            if (iCurrentIndex < strText.Length)
-            {
-                // While the current character is a white space, continue with the next character.
-                while (iCurrentIndex < strText.Length && char.IsWhiteSpace(strText[iCurrentIndex]))
-                    iCurrentIndex++;
-                if (iCurrentIndex < strText.Length)
-                    lstSentences.Add((strText[iCurrentIndex..], TextRange.FromStartAndLength(iCurrentIndex, strText[iCurrentIndex..].Length)));
-            }
-            return lstSentences;
-        }
+	public static int CountWordFormingCharacters (string strText) {
+		return strText.Count(IsWordFormingCharacter);
+	}
 
-        /// <summary>
-        /// The set must use a comparer that supports span lookups, as the OrdinalIgnoreCase sets in
-        /// ks_dicAbbreviationTexts do; otherwise GetAlternateLookup throws. Runs of delimiters give
-        /// no empty words, and punctuation stays attached to its word.
-        /// </summary>
-        private static List<string> SplitIntoWords(string strText, HashSet<string> strsAbbreviations)
-        {
-            List<string> lstWords = [];
-            var set = strsAbbreviations.GetAlternateLookup<ReadOnlySpan<char>>();
-            int iWordStart = -1;
-            for (int i = 0; i < strText.Length; i++)
-            {
-                char ch = strText[i];
-                if (!ks_chsWordDelimiters.Contains(ch))
-                {
-                    if (iWordStart < 0)
-                        iWordStart = i;
-                    continue;
-                }
-                // strText[i] is a word delimiter.
-                if (iWordStart >= 0)
-                {
-                    int iWordLength = i - iWordStart;
-                    if (ch == '.')
-                    {
-                        ReadOnlySpan<char> spnSubText = strText.AsSpan()[iWordStart..(iWordStart + iWordLength)];
-                        if (set.Contains(spnSubText))
-                            // We are precisely in the case that "." is used for marking an abbreviation.
-                            iWordLength++;
-                    }
-                    lstWords.Add(strText.Substring(iWordStart, iWordLength));
-                    iWordStart = -1; // Reset to "not currently saving cont. chars".
-                }
-            }
-            if (iWordStart >= 0)
-                lstWords.Add(strText[iWordStart..]);
-            return lstWords;
-        }
+	public static int CountWords (TextContent txcon) {
+		return CountWords(txcon.Text, txcon.Language);
+	}
 
-        /// <summary>
-        /// The first match wins, and the markers start with distinct characters, so at most one can
-        /// match. Returns (null, false) when none starts at iPos.
-        /// </summary>
-        private static (string strMarker, bool boFinal) IsAtSentenceEndMarker(string strText, int iPos)
-        {
-            foreach (var tuEndMarker in ks_tusSentenceEndMarkers)
-            {
-                if (tuEndMarker.text.Length == 1) // single-character marker
-                {
-                    if (strText[iPos] == tuEndMarker.text[0])
-                        return tuEndMarker;
-                }
-                else // multiple-character marker
-                {
-                    if (strText.AsSpan()[iPos..].StartsWith(tuEndMarker.text.AsSpan(), StringComparison.Ordinal))
-                        return tuEndMarker;
-                }
-            }
-            return default;
-        }
+	public static int CountWords (string strText, Language lang) {
+		return SplitIntoWords(strText, ks_dicAbbreviations[lang]).Count;
+	}
 
-        /// <summary>
-        /// Trims only the given punctuation, from both ends, then restores the period on
-        /// abbreviations whatever its case. With '(', '.' and ')' present, "(Dr.)" becomes "Dr."
-        /// and "Dr" also becomes "Dr.". A token made only of punctuation becomes empty.
-        /// </summary>
-        private static string AdjustWord(string strWord, char[] chsPunctuation,
-                                         IEnumerable<(string text, bool final)> tusAbbreviations)
-        {
-            strWord = strWord.Trim(chsPunctuation);
-            if (tusAbbreviations.Any(tuAbbreviation => tuAbbreviation.Item1.Equals(strWord, StringComparison.OrdinalIgnoreCase)))
-                strWord += ".";
-            return strWord;
-        }
-        #endregion
+	public static (string, IReadOnlyList<TextRange>) RemoveTextToIgnore (string strText, IgnoreTextTokens itt) {
+		List<TextRange> trs = new ();
+		if (itt.IsEmpty) {
+			return (strText, trs);
+		}
 
-        #region private methods
-        /// <summary>
-        /// Gets a value indicating whether the word is a stop word
-        /// according to the language-dependent list of stop words.
-        /// </summary>
-        private bool IsStopWord(string strWord)
-        {
-            return ks_dicStopWords[Options.Language].Contains(strWord);
-        }
+		int iStartTokenLength = itt.Start.Length;
+		int iEndTokenLength = itt.End.Length;
+		StringBuilder sbRawText = new StringBuilder(strText);
 
-        /// <summary>
-        /// Gets a value indicating whether the specified character is considered
-        /// a "word-forming" character, i.e., a character that forms part of a word.
-        /// </summary>
-        private static bool IsWordFormingCharacter(Char ch)
-        {
-            // The hyphen counts, so "well-known" is entirely word-forming; apostrophes and periods
-            // are not.
-            return char.IsLetterOrDigit(ch) || ch == '-';
-        }
-        #endregion
-    }
+		int iPreviousTextRangesLength = 0;
+		while (true) {
+			string strRawText = sbRawText.ToString();
+			int iStart = strRawText.IndexOf(itt.Start);
+			if (iStart == -1) {
+				break;
+			}
+			int iEnd = strRawText.IndexOf(itt.End, iStart + iStartTokenLength);
+			if (iEnd == -1) {
+				// A start token with no end token removes everything up to the end of the text.
+				iEnd = strRawText.Length - iEndTokenLength;
+			}
+			sbRawText.Remove(iStart, iEnd - iStart + iEndTokenLength);
+			int iOffset = 0;
+			// Removal can leave two spaces in a row, or a space before punctuation. The space
+			// before the gap is dropped, and iOffset widens the reported range to cover it.
+			if (sbRawText.Length >= 2 && iStart < sbRawText.Length && iStart > 0 && char.IsWhiteSpace(sbRawText[iStart - 1])) {
+				if (char.IsWhiteSpace(sbRawText[iStart]) || char.IsPunctuation(sbRawText[iStart])) {
+					sbRawText.Remove(iStart - 1, 1);
+					iOffset = 1;
+				}
+			}
+			// Offsets are mapped back to the original text by adding the lengths of the earlier
+			// ranges, because the builder has already lost them. For "a [x] b" with "[" and "]",
+			// removing "[x]" leaves two spaces, one of which is also dropped. That gives range
+			// 2..5 (length 4), and any later range is shifted by 4.
+			TextRange trRemoved = TextRange.FromStartAndEnd(iPreviousTextRangesLength + iStart, iPreviousTextRangesLength + iEnd + iEndTokenLength - 1 + iOffset);
+			trs.Add(trRemoved);
+			iPreviousTextRangesLength += trRemoved.Length;
+		}
+		// Only trailing whitespace is trimmed, so ranges starting at the front still line up with
+		// the original text.
+		return (sbRawText.ToString().TrimEnd(), trs);
+	}
+
+	public void ParseText () {
+
+//		Step 0.
+
+		(string strRawText, IReadOnlyList<TextRange> trsRemoveds) = RemoveTextToIgnore(Text, Options.IgnoreTextTokens);
+
+//		Step 1.
+
+		// This is the first step.  It must be taken to detect where a sentence begins and where it ends.
+		// If the detection happens to be wrong, it can be corrected later.
+		List<(string, TextRange)> tusSentences = SplitIntoSentences(strRawText).ToList();
+
+		//	Manage exceptions for word splitting.
+		IEnumerable<(string, bool)> tusAbbreviations = ks_dicAbbreviations[Options.Language];
+
+		//	Step 1bis: detecting sentence beginnings gives better information.
+		//	If abbreviations are thought to be ends of sentences, the concatenation of the next sentence...
+		//	may lead to one unified sentence.  This property is why the algorithm must continue detecting...
+		//	potential mistakes while it stablizes.  Imagine the follwing cases:
+		//	Sr. would be an end of a sentence.  The next sentence begins with a lower case character..
+		//	The next sentence does not start with a lower case character.
+		//	But the abbreviation becomes the beginning of a sentence:  Sr. X attended the ceremony.
+		//	There are new sentences to assess.
+
+		//	Abbreviations like "Sr." and "Sra." can't be ends of sentences.  "dr" may mean "doctor" or "dret.," literally...
+		//	"right when he was saying they were on their way.  They arrived half an hour later.
+		List<(string, bool)> tusAbbreviations2 = tusAbbreviations.Where(tuAbbreviation => !tuAbbreviation.Item2).ToList();
+		bool bMerged;
+		do {
+			bMerged = false;
+			for (int i = 0; i < tusSentences.Count - 1; ++i) {
+				// In case this process is run several times over the same list.
+				if (tusSentences[i].Item1 == null && tusSentences[i].Item2 == default) {
+					continue;
+				}
+				// A sentence is merged with the next when it ends in an abbreviation that can't
+				// end a sentence, or when the next one starts in lower case. First() relies on
+				// SaveString never storing an empty sentence.
+				if (tusAbbreviations2.Any(tuAbbreviation => EndsWithAbbreviation(tusSentences[i].Item1, tuAbbreviation.Item1)) || char.IsLower(tusSentences[i + 1].Item1.First())) {
+					(string, TextRange) tuMerged = (tusSentences[i].Item1 + " " + tusSentences[i + 1].Item1, TextRange.FromStartAndLength(tusSentences[i].Item2.Start, tusSentences[i].Item2.Length + tusSentences[i + 1].Item2.Length + 1));
+					tusSentences[i] = tuMerged;
+					// The absorbed slot becomes default so the rest of this pass skips it. A chain
+					// of three sentences therefore needs another pass, which is why the loop
+					// repeats until nothing merges.
+					tusSentences[i + 1] = default;
+					bMerged = true;
+				}
+			}
+
+			// Filter out the sentence pairs merged above.
+			if (bMerged) {
+				tusSentences = tusSentences.Where(tuSentence => tuSentence.Item1 != null || tuSentence.Item2 != default).ToList();
+			}
+		} while (bMerged);
+
+		// Character counts are taken on the trimmed, possibly merged sentence text, not on its
+		// source range.
+		SentenceInfos = tusSentences.Select(tuSentence => new SentenceInfo(tuSentence.Item1, tuSentence.Item1.Length, tuSentence.Item1.Count(ch => IsWordFormingCharacter(ch)), tuSentence.Item2)).ToList();
+
+		//	First, split into words and discriminate notable abbreviations.
+
+		Dictionary<SentenceInfo, IEnumerable<string>> dicSentenceWords = new Dictionary<SentenceInfo, IEnumerable<string>>(SentenceInfos.Count);
+		foreach (SentenceInfo si in SentenceInfos) {
+			char[] chsPunctuation = GetPunctuation(si.Text).ToArray();
+
+//			In order to minimize removing the periods at the end of the sentences, ...
+//			...this splitting must be done sentence by sentence.
+			IEnumerable<string> strsWords = SplitIntoWords(si.Text, tusAbbreviations).Select(strWord => AdjustWord(strWord, chsPunctuation, tusAbbreviations)).Where(strWord => strWord != string.Empty);
+			dicSentenceWords.Add(si, strsWords);
+		}
+
+		// Step 2. First count word usages, because it's more efficient.
+
+		// "Cat", "cat", "Cat." and "cat." are all the same word for papers, but  may not in others like poetry or dialogue.
+
+		//	Combine "cat", "Cat.", "cat!", "cat?", "cat,", "cat;" and "cat:" and do pay attention to "Watt.they"...
+		//	...can appear as words, whereas "Watt.The" means the period at the end of the sentence was removed.
+
+		WordClassInfos = dicSentenceWords.Values.SelectMany(strsWords => strsWords).GroupBy(strWord => strWord, StringComparer.Ordinal)
+			.OrderBy(grp => grp.Key).ToDictionary(grp => grp.Key, grp => new WordClassInfo(grp.Key, IsStopWord(grp.Key), grp.Key.Length, grp.Count()), StringComparer.Ordinal);
+
+
+		// Step 3.
+
+		//	Set word classes to the proper sentences.
+		foreach (SentenceInfo si in SentenceInfos) {
+			// Every word maps to an existing class, because the classes were built from these same
+			// word lists.
+			si.Words = dicSentenceWords[si].Select(strWord => new WordInfo(WordClassInfos[strWord])).ToList();
+			// The classes come out in the sorted order of WordClassInfos, not in the order the
+			// words appear in the sentence.
+			si.WordClasses = WordClassInfos.Values.Where(wci => si.Words.Any(wi =>wi.Text.Equals(wci.Text, StringComparison.Ordinal))).ToList();
+		}
+		WordInfos = SentenceInfos.SelectMany(si => si.Words).ToList();
+
+		// Both counts describe the text after ignored spans are removed, not Text.
+		CharacterCount = strRawText.Length;
+		WordFormingCharacterCount = strRawText.Count(IsWordFormingCharacter);
+	}
+
+	private static void LoadStopWords () {
+		Assembly asm = typeof(TextParser).Assembly;
+		ResourceManager resman = new ResourceManager(asm.GetName().Name + ".Properties.Resources", asm);
+		foreach (Language lang in Enum.GetValues<Language>().Where(lang => lang != Language.Unknown)) {
+			LoadStopWords(resman, lang);
+		}
+	}
+
+	private static void LoadStopWords (ResourceManager resman, Language lang) {
+		ks_dicStopWords.Add(lang, new HashSet<string>(StringComparer.OrdinalIgnoreCase));
+		// The resource holds one stop word per line, split on Environment.NewLine. Blank lines are
+		// skipped.
+		List<string> strStopWords = new (resman.GetString("StopWords_" + lang.ToString()).Split(new string[] { Environment.NewLine }, StringSplitOptions.None).Where(str => !string.IsNullOrEmpty(str)));
+		// Abbreviations also count as stop words. The set ignores case, so duplicates collapse on
+		// insertion.
+		strStopWords.AddRange(ks_dicAbbreviations[lang].Select(tu => tu.Item1));
+		strStopWords.Distinct();
+		strStopWords.ForEach(str => ks_dicStopWords[lang].Add(str));
+	}
+
+	private static IEnumerable<char> GetPunctuation (string strText) {
+		return strText.Where(ch => char.IsPunctuation(ch) && ch != '%').Distinct();
+	}
+
+	private static List<(string, TextRange)> SplitIntoSentences (string strText) {
+		List<(string, TextRange)> tusSentences = new ();
+		StringBuilder sb = new StringBuilder(strText.Length);
+		int iSentenceStart = 0;
+		for (int i = 0; i < strText.Length; ++i) {
+			char ch = strText[i];
+			var tuEnd = IsAtSentenceEndMarker(strText, i);
+			// The boolean is true only for ". ", "! " and "? ". Only those keep their punctuation
+			// mark in the sentence, and only when the sentence is non-empty.
+			if (tuEnd.Item1 != null || tuEnd.Item2) {
+				if (sb.Length > 0 && tuEnd.Item2) {
+					// Keep "." if it's in the end of a sentence.
+					sb.Append(ch);
+				}
+				SaveString(sb, iSentenceStart, tusSentences);
+				sb.Clear();
+				// With two-character markers the following space opens the next sentence.
+				// SaveString trims it and moves the start past it.
+				iSentenceStart = i + 1;
+			} else {
+				sb.Append(ch);
+			}
+		}
+		SaveString(sb, iSentenceStart, tusSentences);
+		return tusSentences;
+	}
+
+	// The words cannot end with punctuation marks.  They're removed from the words.
+	// Abbreviations ending with a dot can be mixed with text, when there's no following space.
+	private static List<string> SplitIntoWords (string strText, IEnumerable<(string, bool)> tusAbbreviations) {
+		List<string> strs = new ();
+		StringBuilder sb = new StringBuilder(strText.Length);
+		foreach (char ch in strText) {
+			if (ks_chsWordDelimiters.Contains(ch)) {
+				if (ch == '.') {
+					if (tusAbbreviations.Any(tuAbbreviation => sb.ToString().Equals(tuAbbreviation.Item1, StringComparison.OrdinalIgnoreCase))) {
+						sb.Append(ch);
+					}
+				}
+				SaveString(sb, strs);
+				sb.Clear();
+			} else {
+				sb.Append(ch);
+			}
+		}
+		SaveString(sb, strs);
+		return strs;
+	}
+
+	private static void SaveString (StringBuilder sb, int iStart, List<(string, TextRange)> tus) {
+		if (sb.Length > 0) {
+			string strRaw = sb.ToString();
+			string strProcessed = strRaw.Trim();
+			if (strProcessed.Length > 0) {
+				// The stored range starts at the trimmed text. For example, " Hi." saved at start
+				// 10 gets start 11.
+				iStart += strRaw.IndexOf(strProcessed);
+				if (strRaw.Length > 0) {
+					(string, TextRange) tu = (strProcessed, TextRange.FromStartAndLength(iStart, strProcessed.Length));
+					tus.Add(tu);
+				}
+			}
+		}
+	}
+
+	private static void SaveString(StringBuilder sb, List<string> strs) {
+		if (sb.Length > 0) {
+			string strWord = sb.ToString().Trim();
+			if (strWord.Length > 0) {
+				strs.Add(strWord);
+			}
+		}
+	}
+
+	// A period may be a part of an abbreviation or a decimal notation.
+	// It must be known previously when spotting a sentence.
+	private static (string, bool) IsAtSentenceEndMarker (string strText, int iPos) {
+		foreach ((string, bool) tuSentenceEndMarker in ks_tusSentenceEndMarkers) {
+			if (tuSentenceEndMarker.Item1.Length == 1) {
+				if (strText[iPos] == tuSentenceEndMarker.Item1[0]) {
+					return tuSentenceEndMarker;
+				}
+			} else {
+				// Near the end of the text the comparison is shortened so Substring stays in
+				// bounds. A shortened piece never equals the full marker.
+				int iMax = Math.Min(tuSentenceEndMarker.Item1.Length, strText.Length - iPos);
+				if (strText.Substring(iPos, iMax) == tuSentenceEndMarker.Item1) {
+					return tuSentenceEndMarker;
+				}
+			}
+		}
+		return default;
+	}
+
+	private static string AdjustWord (string strWord, char[] chsPunctuation, IEnumerable<(string, bool)> tusAbbreviations) {
+		strWord = strWord.Trim(chsPunctuation);
+		// Abbreviations can be mixed with other parts of words, like in "Sra.The".  It causes the "." in the word to stay.
+		if (tusAbbreviations.Any(tuAbbreviation => tuAbbreviation.Item1.Equals(strWord, StringComparison.OrdinalIgnoreCase))) {
+			strWord = strWord + ".";
+		}
+		return strWord;
+	}
+
+	private bool IsStopWord (string strWord) {
+		return ks_dicStopWords[Options.Language].Contains(strWord);
+	}
+
+	private static bool EndsWithAbbreviation (string strSentence, string strAbbreviation) {
+		string strSuffix = strAbbreviation + ".";
+		if (!strSentence.EndsWith(strSuffix, StringComparison.OrdinalIgnoreCase)) {
+			return false;
+		}
+		int iBefore = strSentence.Length - strSuffix.Length - 1;
+		return iBefore < 0 || !char.IsLetterOrDigit(strSentence[iBefore]);
+	}
+
+	private static bool IsWordFormingCharacter (char ch) {
+		// A hyphen counts as word-forming, so "well-known" is one run of word characters.
+		return char.IsLetterOrDigit(ch) || ch == '-';
+	}
 }

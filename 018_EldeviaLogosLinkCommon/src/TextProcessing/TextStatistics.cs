@@ -1,233 +1,205 @@
-using System;
-using System.Collections.Concurrent;
-using System.Collections.Generic;
-using System.Linq;
 using Eldevia.Basics.DataProcessing;
-using Eldevia.Basics.DataTypes;
-using Eldevia.Basics.Infrastructure;
-using Eldevia.LanguageProfiler.Engine;
-using Eldevia.LogosLink.Common.TextProcessing;
+using Eldevia.LogosLink.Common;
 
 namespace Eldevia.LogosLink.Common.TextProcessing
 {
+
     /// <summary>
-    /// Represents statistics calculated from a corresponding text content.
+    /// Gathers counts, averages and frequency tables for one text; every value stays at its default
+    /// until Collect runs.
     /// </summary>
     public class TextStatistics
     {
-        #region constructors
-        /// <summary>
-        /// Initializes a new instance of the TextStatistics class for the specified text content.
-        /// </summary>
-        /// <param name="txcon">Text content for which to calculate the statistics.</param>
-        public TextStatistics(TextContent txcon)
+        public TextStatistics(TextContent txcon, IgnoreTextTokens itt)
         {
-            // The collections start empty so they can be enumerated before Collect; the counts
-            // stay zero until then.
             TextContent = txcon;
-            this.Words = [];
-            this.WordClassStats = new Dictionary<string, (int, double)>();
-            this.NonStopWords = [];
-            this.NonStopWordClassStats = new Dictionary<string, (int, double)>();
-            this.Sentences = [];
-        }
-        #endregion
+            IgnoreTextTokens = itt;
 
-        #region public properties
-        /// <summary>
-        /// Gets the text content upon which this statistics calculator was configured.
-        /// </summary>
+            // Collections start empty so readers before Collect, or after Collect on empty text,
+            // never meet null.
+            Words = [];
+            WordClassStats = new Dictionary<string, (int, double)>();
+            NonStopWords = [];
+            NonStopWordClassStats = new Dictionary<string, (int, double)>();
+            Sentences = [];
+        }
+
+        public TextStatistics(TextContent txcon) : this(txcon, new IgnoreTextTokens())
+        {
+        }
+
         public TextContent TextContent { get; private set; }
 
-        /// <summary>
-        /// Gets the time stamp of the last (time of) collection of statistics.
-        /// The value is null iff statistics have not been collected yet.
-        /// Statistics collection is performed by calling a parameterless
-        /// overload of the Collect method.
-        /// </summary>
+        public IgnoreTextTokens IgnoreTextTokens { get; }
+
         public DateTime? CollectionTime { get; private set; }
 
-        /// <summary>
-        /// Gets the character count in the underlying text.
-        /// </summary>
         public int CharacterCount { get; private set; }
 
         /// <summary>
-        /// Gets the character-to-word ratio in the underlying text.
+        /// Divides by WordCount with no guard, so with zero words this gives infinity or NaN rather
+        /// than throwing.
         /// </summary>
-        public double RatioCharactersPerWord
-        {
-            // The division is done in double. With WordCount zero (before Collect or for empty
-            // content) it yields NaN or positive infinity, with no exception.
-            get { return (double)CharacterCount / (double)WordCount; }
-        }
+        public double RatioCharactersPerWord => (double)CharacterCount / WordCount;
 
-        /// <summary>
-        /// Gets the count of characters that are considered word-forming.
-        /// </summary>
         public int WordFormingCharacterCount { get; private set; }
 
-        /// <summary>
-        /// Gets the average number of characters per word in the underlying text.
-        /// </summary>
         public double AverageCharactersPerWord { get; private set; }
 
-        /// <summary>
-        /// Gets the standard deviation of the number of characters per word in the underlying text.
-        /// </summary>
         public double StandardDeviationCharactersPerWord { get; private set; }
 
-        /// <summary>
-        /// Gets the total word count in the underlying text.
-        /// </summary>
         public int WordCount { get; private set; }
 
-        /// <summary>
-        /// Gets the total count of non-stop (sometimes called "significant") words.
-        /// </summary>
         public int NonStopWordCount { get; private set; }
 
-        /// <summary>
-        /// Gets the average number of words per sentence.
-        /// </summary>
         public double AverageWordsPerSentence { get; private set; }
 
-        /// <summary>
-        /// Gets the standard deviation of the number of words per sentence.
-        /// </summary>
         public double StandardDeviationWordsPerSentence { get; private set; }
 
-        /// <summary>
-        /// Gets the average number of non-stop (sometimes called "significant")
-        /// words per sentence in the underlying text.
-        /// </summary>
         public double AverageNonStopWordsPerSentence { get; private set; }
 
-        /// <summary>
-        /// Gets the standard deviation of the number of non-stop (sometimes called
-        /// "significant") words per sentence in the underlying text.
-        /// </summary>
         public double StandardDeviationNonStopWordsPerSentence { get; private set; }
 
-        /// <summary>
-        /// Gets the count of distinct words in the underlying text.
-        /// </summary>
-        public int WordClassCount { get { return WordClassStats.Count; } }
+        public int WordClassCount => WordClassStats.Count;
 
-        /// <summary>
-        /// Gets the count of distinct non-stop (sometimes called "significant") words
-        /// in the underlying text.
-        /// </summary>
-        public int NonStopWordClassCount { get { return NonStopWordClassStats.Count; } }
+        public int NonStopWordClassCount => NonStopWordClassStats.Count;
 
-        /// <summary>
-        /// Gets the sentence count in the underlying text.
-        /// </summary>
         public int SentenceCount { get; private set; }
-        #endregion
 
-        #region public statistics collections
-        /// <summary>
-        /// Gets an object representing all the words in the underlying text.
-        /// </summary>
         public IEnumerable<WordInfo> Words { get; private set; }
 
-        /// <summary>
-        /// Gets the dictionary mapping the texts of the underlying content's
-        /// word classes to their respective number of occurrences
-        /// and percentage related to the total number of words in the text.
-        /// </summary>
-        public IReadOnlyDictionary<string, (int, double)> WordClassStats { get; private set; }
+        public IReadOnlyDictionary<string, (int iOccurrenceCount, double dFrequency)> WordClassStats { get; private set; }
 
         /// <summary>
-        /// Gets the proportion of distinct words in the text,
-        /// i.e., the ratio of the number of distinct words in
-        /// the text to the total number of words in the text.
+        /// Distinct words over all words, e.g. 40 classes in 100 words gives 0.4; with zero words
+        /// the result is NaN.
         /// </summary>
-        public double WordDiversity { get { return (double)WordClassCount / (double)WordCount; } }
+        public double WordDiversity => (double)WordClassCount / WordCount;
 
-        /// <summary>
-        /// Gets an object representing all the non-stop (sometimes called "significant") words
-        /// in the underlying text.
-        /// </summary>
         public IEnumerable<WordInfo> NonStopWords { get; private set; }
 
-        /// <summary>
-        /// Gets the dictionary mapping the texts of the underlying content's
-        /// non-stop (sometimes called "significant") word classes to their
-        /// respective number of occurrences and percentage related to the total
-        /// number of non-stop words in the text.
-        /// </summary>
-        public IReadOnlyDictionary<string, (int, double)> NonStopWordClassStats { get; private set; }
+        public IReadOnlyDictionary<string, (int iOccurrenceCount, double dFrequency)> NonStopWordClassStats { get; private set; }
 
-        /// <summary>
-        /// Gets the proportion of distinct non-stop (sometimes called "significant")
-        /// words in the text, i.e., the ratio of the number of distinct non-stop (sonetimes
-        /// called "significant") words in the text to the total number of non-stop (sometimes 
-        /// called "significant") words in the text.
-        /// </summary>
-        public double NonStopWordDiversity { get { return (double)NonStopWordClassCount / (double)NonStopWordCount; } }
+        public double NonStopWordDiversity => (double)NonStopWordClassCount / NonStopWordCount;
 
-        /// <summary>
-        /// Gets an object representing all the sentences in the underlying text.
-        /// </summary>
         public IEnumerable<SentenceInfo> Sentences { get; private set; }
-        #endregion
 
-        #region public methods
         /// <summary>
-        /// Calculates the statistics of the underlying content.
+        /// Running this again reparses the text and replaces every stored value.
         /// </summary>
         public void Collect()
         {
-            // The timestamp is set before the empty check. Empty content therefore reads as
-            // collected, with all counts zero, the collections empty and the ratio properties NaN.
+            // The time is stamped before the empty check, so an empty text still records when
+            // collection ran.
             CollectionTime = DateTime.Now;
+            // Returns early on empty text, leaving counts at zero and the lists as they were.
             if (TextContent.IsEmpty)
+            {
                 return;
-            // Uses a fresh parser on each call, so repeated calls recompute everything from
-            // TextContent as it is now.
-            TextParser tpar = new(TextContent);
-            tpar.ParseText();
-            CharacterCount = tpar.CharacterCount;
-            WordFormingCharacterCount = tpar.WordFormingCharacterCount;
-            WordCount = tpar.WordInfos.Count;
-            // NonStopWordInfos builds a new list on each read. This count and NonStopWords come
-            // from separate reads of the same parse, so they agree.
-            NonStopWordCount = tpar.NonStopWordInfos.Count;
-            SentenceCount = tpar.SentenceInfos.Count;
+            }
 
-            Words = tpar.WordInfos;
-            // The share is a fraction, not scaled by 100: 3 occurrences among 12 words gives 0.25.
-            // WordCount is at least 1 here, because a class exists only where a word does.
-            WordClassStats = tpar.WordClassInfos
-                                 .ToDictionary(kvp => kvp.Key,
-                                               kvp => (kvp.Value.OccurrenceCount,
-                                                       (double)kvp.Value.OccurrenceCount / (double)WordCount));
-            NonStopWords = tpar.NonStopWordInfos;
-            // Divides by the non-stop total, so 2 of 8 non-stop words gives 0.25. With no non-stop
-            // words there are no classes, so zero is never the divisor.
-            NonStopWordClassStats = tpar.NonStopWordClassInfos
-                                        .ToDictionary(kvp => kvp.Key,
-                                                      kvp => (kvp.Value.OccurrenceCount,
-                                                              (double)kvp.Value.OccurrenceCount / (double)NonStopWordCount));
-            Sentences = tpar.SentenceInfos;
+            TextParser tp = new(TextContent, IgnoreTextTokens);
+            tp.ParseText();
 
-            (int iIgnored, double dblWordsPerSentence, double dblSdWordsPerSentence) =
-                MathOperations.AverageAndStandardDeviation(tpar.WordInfos.Select(wi => (double)wi.CharacterCount));
-            AverageCharactersPerWord = dblWordsPerSentence;
-            StandardDeviationCharactersPerWord = dblSdWordsPerSentence;
+            CharacterCount = tp.CharacterCount;
+            WordFormingCharacterCount = tp.WordFormingCharacterCount;
+            WordCount = tp.WordInfos.Count;
+            NonStopWordCount = tp.NonStopWordInfos.Count;
+            SentenceCount = tp.SentenceInfos.Count;
 
-            (iIgnored, dblWordsPerSentence, dblSdWordsPerSentence) =
-                MathOperations.AverageAndStandardDeviation(tpar.SentenceInfos.Select(si => (double)si.Words.Count));
-            AverageWordsPerSentence = dblWordsPerSentence;
-            StandardDeviationWordsPerSentence = dblSdWordsPerSentence;
+            Words = tp.WordInfos;
+            // Each share is occurrences over all words, e.g. 5 of 200 gives 0.025; across all
+            // classes the shares add up to 1.
+            WordClassStats = tp.WordClassInfos.ToDictionary
+                (kvp => kvp.Key, kvp => (kvp.Value.OccurrenceCount, (double)kvp.Value.OccurrenceCount / WordCount));
+            NonStopWords = tp.NonStopWordInfos;
+            // Shares here use the non-stop word total as denominator, so they are not comparable
+            // with the all-word shares.
+            NonStopWordClassStats = tp.NonStopWordClassInfos.ToDictionary
+                (kvp => kvp.Key, kvp => (kvp.Value.OccurrenceCount, (double)kvp.Value.OccurrenceCount / NonStopWordCount));
+            Sentences = tp.SentenceInfos;
 
-            (iIgnored, dblWordsPerSentence, dblSdWordsPerSentence) =
-                MathOperations.AverageAndStandardDeviation(tpar.SentenceInfos.Select(si => (double)si.NonStopWords.Count));
-            AverageNonStopWordsPerSentence = dblWordsPerSentence;
-            StandardDeviationNonStopWordsPerSentence = dblSdWordsPerSentence;
+            (int, double, double) avgSD;
+
+            avgSD = MathOperations.AverageAndStandardDeviation
+                (from wi in tp.WordInfos select (double)wi.CharacterCount);
+            AverageCharactersPerWord = avgSD.Item2;
+            StandardDeviationCharactersPerWord = avgSD.Item3;
+
+            avgSD = MathOperations.AverageAndStandardDeviation
+                (from si in tp.SentenceInfos select (double)si.Words.Count);
+            AverageWordsPerSentence = avgSD.Item2;
+            StandardDeviationWordsPerSentence = avgSD.Item3;
+
+            avgSD = MathOperations.AverageAndStandardDeviation
+                (from si in tp.SentenceInfos select (double)si.NonStopWords.Count);
+            AverageNonStopWordsPerSentence = avgSD.Item2;
+            StandardDeviationNonStopWordsPerSentence = avgSD.Item3;
         }
-        #endregion
+    }
+
+    /// <summary>
+    /// One distinct word form; every WordInfo for that form shares this instance and its occurrence
+    /// count.
+    /// </summary>
+    public class WordClassInfo
+    {
+        internal WordClassInfo(string strText, bool bIsStop, int iCharacterCount, int iOccurrenceCount)
+        {
+            Text = strText;
+            IsStop = bIsStop;
+            CharacterCount = iCharacterCount;
+            OccurrenceCount = iOccurrenceCount;
+        }
+
+        public override string ToString() => Text;
+
+        public string Text { get; }
+
+        public int CharacterCount { get; }
+
+        public bool IsStop { get; }
+
+        public bool IsNumber => TextParser.IsNumberWord(Text);
+
+        public bool IsCode => TextParser.IsCodeWord(Text);
+
+        public bool IsUrl => TextParser.IsUrlWord(Text);
+
+        /// <summary>
+        /// Pure means the word is not a stop word, a number, a code or a URL.
+        /// </summary>
+        public bool IsPure => !IsStop && !IsNumber && !IsCode && !IsUrl;
+
+        public int OccurrenceCount { get; }
+    }
+
+    /// <summary>
+    /// One occurrence of a word; all its properties forward to the shared class.
+    /// </summary>
+    public class WordInfo
+    {
+        internal WordInfo(WordClassInfo wci)
+        {
+            Class = wci;
+        }
+
+        public override string ToString() => Class.ToString();
+
+        public string Text => Class.Text;
+
+        public int CharacterCount => Class.CharacterCount;
+
+        public bool IsStop => Class.IsStop;
+
+        public bool IsNumber => Class.IsNumber;
+
+        public bool IsCode => Class.IsCode;
+
+        public bool IsUrl => Class.IsUrl;
+
+        public bool IsPure => Class.IsPure;
+
+        public WordClassInfo Class { get; }
     }
 }
