@@ -1,174 +1,228 @@
-using Eldevia.Basics.DataProcessing;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Eldevia.LogosLink.Common;
-using Eldevia.LogosLink.TeamEngine;
+using Eldevia.Basics.DataProcessing;
 
 namespace Eldevia.LogosLink.ContextEngine;
 
-public partial class Agent : ContextElement
+public class Agent : ContextElement
 {
-    #region Constructor
+    private string m_strName;
+    private string m_strDescription;
+    private Theme m_thOwner;
+    private Agent? m_agParent;
 
     /// <summary>
-    /// The Name setter runs validation, so an invalid or duplicate name makes construction throw.
+    /// If the name fails validation, the agent already added itself to the theme through
+    /// OwnerTheme, so it is deleted again before rethrowing.
     /// </summary>
-    internal Agent(Context cxOwner, int iId, string strIdentifier, string strName)
-        : base(cxOwner, iId, strIdentifier)
+    internal Agent(Theme thOwner, int iId, string strIdentifier, string strName) : base(thOwner.Owner, iId, strIdentifier)
     {
-        Name = strName;
+        OwnerTheme = thOwner;
+        try
+        {
+            Name = strName;
+        }
+        catch
+        {
+            OwnerTheme.DeleteAgent(iId);
+            throw;
+        }
+
         Description = string.Empty;
     }
-
-    #endregion
-
-    #region Public environment
-
-    #region Direct properties
 
     public string Name
     {
         get => m_strName;
         set
         {
-            // Names must be unique across all agents of the context, not just among siblings.
-            PropertyValidator.ValidatePropertyStringUnique(
-                nameof(Name), value, 1, Lengths.nMaxAgentNameLen,
-                Owner.Agents.Where(ag => ag != this).Select(ag => ag.Name));
+            // The uniqueness check excludes this agent, so reassigning the current name passes.
+            PropertyValidator.ValidatePropertyStringUnique(nameof(Name), value, 1, 128, OwnerTheme.Agents.Where(ag => ag != this).Select(ag => ag.Name));
+            // '/' joins names in FullName, so allowing it would make FullName ambiguous.
+            if (value.Contains("/"))
+                throw new DataValidationException("Agent names cannot contain the '/' character, which is reserved as a separator.");
             m_strName = value;
         }
     }
 
+    public bool IsRoot => ParentAgent == null;
+
     public AgentKind AgentKind { get; set; }
-    public string Description
-    {
-        get => m_strDescription;
-        set
-        {
-            PropertyValidator.ValidatePropertyString(
-                nameof(Description), value, 0, Lengths.nMaxDescriptionLen);
-            m_strDescription = value;
-        }
-    }
 
-    #endregion
-
-    #region Derived properties
-
-    #region Implementation of abstract properties of parent class
-
-    public override ContextElementKind ElementKind => ContextElementKind.Agent;
-    public override string TypePrefix => "AG";
-    public override string SimpleText => Name;
-    public override string DependencySortKey => Key;
-    public override bool MatchesText(string strText, bool bIncludeAllProperties, bool bIncludeRelatedItems)
-    {
-        return base.MatchesText(strText, bIncludeAllProperties, bIncludeRelatedItems)
-           || Name.Contains(strText, StringComparison.OrdinalIgnoreCase)
-           || bIncludeAllProperties
-               && Description.Contains(strText, StringComparison.OrdinalIgnoreCase);
-    }
-
-    #endregion
-
-    #region Context element relationships with other items
-
-    public Agent? SuperOrganization => SuperAgent;
-    /// <summary>
-    /// An agent is a root exactly when it has no superior.
-    /// </summary>
-    public bool IsRoot => SuperOrganization is null;
+    public Agent? SuperOrganization => ParentAgent;
 
     /// <summary>
     /// Lists the chain of superiors, nearest first, ending at the root. The list is empty for a
     /// root agent and is rebuilt on every read.
     /// </summary>
-    public IReadOnlyList<Agent> WorkedFor
-    {
-        get
-        {
-            List<Agent> l = [];
-            Agent? ag = SuperAgent;
-            while (ag != null)
-            {
-                l.Add(ag);
-                ag = ag.SuperAgent;
-            }
+    public IReadOnlyList<Agent> WorkedFor => GetAncestors().ToList();
 
-            return l;
+    /// <summary>
+    /// Recurses up the parent chain; a root is 0 and its direct children are 1.
+    /// </summary>
+    public int Depth => IsRoot ? 0 : 1 + ParentAgent!.Depth;
+
+    public string FullName => IsRoot ? Name : ParentAgent!.FullName + "/" + Name;
+
+    public string Description
+    {
+        get => m_strDescription;
+        set
+        {
+            PropertyValidator.ValidatePropertyString(nameof(Description), value, 0, 4000);
+            m_strDescription = value;
         }
     }
 
-    #region Implementation of abstract methods of parent class
-    public override Context? DirectlyDependentOn => DependencyUtilities.FirstContextElementNotNull(SuperAgent);
-    #endregion
+    public override ContextElementKind ElementKind => ContextElementKind.Agent;
+    public override string TypePrefix => "AG";
+    public override string SimpleText => FullName;
+    /// <summary>
+    /// Parent keys come before child keys, so sorting by this puts every agent after its ancestors.
+    /// </summary>
+    public override string DependencySortKey => ParentAgent == null ? Key : ParentAgent.DependencySortKey + "/" + Key;
 
-    #endregion
+    public Theme OwnerTheme
+    {
+        get => m_thOwner;
+        set
+        {
+            Validation.ValidatePropertyItem(nameof(OwnerTheme), value, false, Owner.Themes);
+            // Moving to another theme detaches from the old theme's list first, so the agent is
+            // listed in one theme only.
+            m_thOwner?.Agents.Remove(this);
+            m_thOwner = value;
+            m_thOwner.Agents.Add(this);
+        }
+    }
 
-    #region Context element relationships with other context elements
+    public Agent? ParentAgent
+    {
+        get => m_agParent;
+        set
+        {
+            Validation.ValidatePropertyItem(nameof(ParentAgent), value, true, OwnerTheme.Agents);
+            if (value is not null)
+            {
+                // Rejecting self and descendants keeps the hierarchy free of cycles, which Depth,
+                // FullName and GetAncestors rely on to end.
+                if (value == this || value.IsDescendantOf(this))
+                    throw new SemanticsException($"The agent {value.Key} cannot be parent of {Key} because it is already its descendant.");
+                if (value.OwnerTheme != OwnerTheme)
+                    throw new SemanticsException($"The agent {value.Key} cannot be parent of {Key} because it belongs to a different theme.");
+            }
+            // Detach from the old parent before attaching, so SubAgents lists stay in step with
+            // ParentAgent.
+            m_agParent?.SubAgents.Remove(this);
+            m_agParent = value;
+            if (m_agParent is not null)
+                m_agParent.SubAgents.Add(this);
+        }
+    }
 
-    readonly List<AgentAdherence> m_aads = [];
+    public ContextElementCollection<Agent> SubAgents { get; } = [];
+    private readonly List<AgentAdherence> m_aads = [];
     public IReadOnlyList<AgentAdherence> Adherences => m_aads;
 
-    #endregion
-
-    #endregion
-
-    #endregion
-
-    #region Helper methods
-
-    #region Implementation of abstract methods of parent class
-
-    /// <summary>
-    /// Relationships are removed both from this agent and from its sub-organizations before the
-    /// agent leaves the trees, so those links do not outlive the deleted agent.
-    /// </summary>
-    protected override void DeleteImpl()
+    public override bool MatchesText(string strText, bool bIncludeAllProperties, bool bIncludeRelatedItems)
     {
-        DeleteLinksToAnyAnalystsWorkedFor();
-        DeleteFromCompositionThemeRelationship();
-
-        // Delete recipient/provider relationships
-        RemoveAllAgentProvidesIssueRelationships();
-        RemoveAllAgentProvidesPositionRelationships();
-        RemoveAllAgentPassesAgentRelationships();
-
-        // Delete any dependent recipient/provider relationships
-        foreach (var ag in SubOrganizations)
-        {
-            ag.RemoveAllAgentProvidesIssueRelationships();
-            ag.RemoveAllAgentProvidesPositionRelationships();
-            ag.RemoveAllAgentPassesAgentRelationships();
-        }
-
-        DeleteFromSubTreesAndMasterTreeIfNotNull();
+        return base.MatchesText(strText, bIncludeAllProperties, bIncludeRelatedItems) ||
+               Name.Contains(strText, StringComparison.OrdinalIgnoreCase) ||
+               bIncludeAllProperties && Description.Contains(strText, StringComparison.OrdinalIgnoreCase) ||
+               bIncludeRelatedItems && SubAgents.Any(agSub => agSub.MatchesText(strText, bIncludeAllProperties, bIncludeRelatedItems));
     }
 
-    #endregion
+    public Agent RootAncestor => ParentAgent == null ? this : ParentAgent.RootAncestor;
+
+    public IEnumerable<Agent> GetAncestors()
+    {
+        EnsureIsNotDeleted();
+        var ag = new List<Agent>();
+        for (Agent? agCurr = ParentAgent; agCurr != null; agCurr = agCurr.ParentAgent)
+            ag.Add(agCurr);
+        return ag;
+    }
 
     /// <summary>
-    /// Only this side of the link is recorded. Position.AddNewAdherence and DeleteAdherence keep
-    /// the position side in step.
+    /// Depth-first pre-order: each child comes before its own descendants.
     /// </summary>
-    public void LinkAdherence(AgentAdherence aad)
+    public IEnumerable<Agent> GetDescendants()
+    {
+        EnsureIsNotDeleted();
+        var ag = new List<Agent>();
+        foreach (Agent ad in SubAgents)
+        {
+            ag.Add(ad);
+            ag.AddRange(ad.GetDescendants());
+        }
+
+        return ag;
+    }
+
+    public bool IsAncestorOf(Agent agTarget)
+    {
+        return agTarget.GetAncestors().Contains(this);
+    }
+
+    public bool IsDescendantOf(Agent agTarget)
+    {
+        return GetAncestors().Contains(agTarget);
+    }
+
+    public AgentAdherence AddNewAdherence(Position po, AdherenceDegree add)
+    {
+        // At most one adherence per position per agent; a duplicate throws instead of replacing.
+        if (m_aads.Any(aad => aad.Position == po))
+            throw new Eldevia.LogosLink.Common.SemanticsException($"This agent already has an adherence for position '{po}'.");
+        var aad = new AgentAdherence(this, po, add);
+        m_aads.Add(aad);
+        // The position keeps its own link to the adherence, so both sides are updated together.
+        po.LinkAdherence(aad);
+        return aad;
+    }
+
+    /// <summary>
+    /// Deleting a position with no adherence does nothing.
+    /// </summary>
+    public void DeleteAdherence(Position po)
+    {
+        AgentAdherence? aad = m_aads.FirstOrDefault(ad => ad.Position == po);
+        if (aad is null)
+            return;
+        m_aads.Remove(aad);
+        po.UnLinkAdherence(aad);
+    }
+
+    public void DeleteAllAdherences()
+    {
+        // Copies the list first because DeleteAdherence removes from the list being walked.
+        Adherences.ToList().ForEach(aad => DeleteAdherence(aad.Position));
+    }
+
+    protected override void DeleteImpl()
+    {
+        // Children are re-parented to this agent's parent (or become roots) so they keep a valid
+        // place when it goes.
+        if (ParentAgent != null)
+            SubAgents.ToList().ForEach(agSub => agSub.ParentAgent = ParentAgent);
+        else
+            SubAgents.ToList().ForEach(agSub => agSub.ParentAgent = null);
+
+        DeleteAllAdherences();
+
+        ParentAgent?.SubAgents.Remove(this);
+        OwnerTheme.Agents.Remove(this);
+    }
+
+    internal void LinkAdherence(AgentAdherence aad)
     {
         m_aads.Add(aad);
     }
 
-    public void UnLinkAdherence(AgentAdherence aad)
+    internal void UnLinkAdherence(AgentAdherence aad)
     {
         m_aads.Remove(aad);
     }
-
-    #endregion
-
-    #region Private data members
-
-    #region Direct properties
-
-    string m_strName;
-    string m_strDescription;
-
-    #endregion
-
-    #endregion
 }
