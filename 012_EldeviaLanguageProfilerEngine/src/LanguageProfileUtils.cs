@@ -36,7 +36,7 @@ namespace Eldevia.LanguageProfiler.Engine
         {
             get { return m_dicLanguageProfiles; }
         }
-        public static IEnumerable<char> ProfileCharacters { get { return ms_chs; } }
+        public static IEnumerable<char> ProfileCharacters { get { return ms_chsProfileCharacters; } }
 
         // Methods
         public LanguageProfile CreateLanguageProfile (SupportedLanguage slang, Profile pSource)
@@ -221,7 +221,7 @@ namespace Eldevia.LanguageProfiler.Engine
                     // (char)0 is not in the set, so the last character starts no digraph.
                     ch2 = (char)0;
                 }
-                if (ms_chs.Contains (ch1))
+                if (ms_chsProfileCharacters.Contains (ch1))
                 {
                     if (profile.CharacterCounts.TryGetValue (ch1, out int iCChecker))
                     {
@@ -234,7 +234,7 @@ namespace Eldevia.LanguageProfiler.Engine
                     // A pair is counted only when both characters are in the set, so any other
                     // character breaks the chain. Example: "ab c" gives 4 characters and the
                     // digraphs ab, b+space and space+c.
-                    if (ms_chs.Contains (ch2))
+                    if (ms_chsProfileCharacters.Contains (ch2))
                     {
                         if (profile.DigraphCounts.ContainsKey ((ch1, ch2)))
                         {
@@ -336,41 +336,41 @@ namespace Eldevia.LanguageProfiler.Engine
             // Lowercase only, since input text is lowercased first. Each entry must be a single
             // composed UTF-16 character. 26 letters, 22 accented letters and 4 punctuation marks
             // give 52 entries. Changing the set changes both saved files and comparison averages.
-            ms_chs = new HashSet<char>();
+            ms_chsProfileCharacters = new HashSet<char>();
             for (char ch = 'a'; ch <= 'z'; ch++)
             {
-                ms_chs.Add (ch);
+                ms_chsProfileCharacters.Add (ch);
             }
-            ms_chs.Add ('á');
-            ms_chs.Add ('à');
-            ms_chs.Add ('â');
-            ms_chs.Add ('ä');
-            ms_chs.Add ('é');
-            ms_chs.Add ('è');
-            ms_chs.Add ('ê');
-            ms_chs.Add ('ë');
-            ms_chs.Add ('í');
-            ms_chs.Add ('ì');
-            ms_chs.Add ('î');
-            ms_chs.Add ('ï');
-            ms_chs.Add ('ó');
-            ms_chs.Add ('ò');
-            ms_chs.Add ('ô');
-            ms_chs.Add ('ö');
-            ms_chs.Add ('ú');
-            ms_chs.Add ('ù');
-            ms_chs.Add ('û');
-            ms_chs.Add ('ü');
-            ms_chs.Add ('ñ');
-            ms_chs.Add ('ç');
-            ms_chs.Add ('-');
-            ms_chs.Add ('\'');
-            ms_chs.Add (',');
-            ms_chs.Add (' ');
+            ms_chsProfileCharacters.Add ('á');
+            ms_chsProfileCharacters.Add ('à');
+            ms_chsProfileCharacters.Add ('â');
+            ms_chsProfileCharacters.Add ('ä');
+            ms_chsProfileCharacters.Add ('é');
+            ms_chsProfileCharacters.Add ('è');
+            ms_chsProfileCharacters.Add ('ê');
+            ms_chsProfileCharacters.Add ('ë');
+            ms_chsProfileCharacters.Add ('í');
+            ms_chsProfileCharacters.Add ('ì');
+            ms_chsProfileCharacters.Add ('î');
+            ms_chsProfileCharacters.Add ('ï');
+            ms_chsProfileCharacters.Add ('ó');
+            ms_chsProfileCharacters.Add ('ò');
+            ms_chsProfileCharacters.Add ('ô');
+            ms_chsProfileCharacters.Add ('ö');
+            ms_chsProfileCharacters.Add ('ú');
+            ms_chsProfileCharacters.Add ('ù');
+            ms_chsProfileCharacters.Add ('û');
+            ms_chsProfileCharacters.Add ('ü');
+            ms_chsProfileCharacters.Add ('ñ');
+            ms_chsProfileCharacters.Add ('ç');
+            ms_chsProfileCharacters.Add ('-');
+            ms_chsProfileCharacters.Add ('\'');
+            ms_chsProfileCharacters.Add (',');
+            ms_chsProfileCharacters.Add (' ');
         }
 
         // Private Fields
         private readonly Dictionary<SupportedLanguage, LanguageProfile> m_dicLanguageProfiles;
-        private static HashSet<char> ms_chs;
+        private static HashSet<char> ms_chsProfileCharacters;
     }
 }

@@ -27,11 +27,11 @@ namespace Eldevia.LanguageProfiler.Engine
         /// Digraphs weigh four times as much as characters. Example: a character difference of 0.01
         /// and a digraph difference of 0.002 give 0.002 + 0.0016 = 0.0036.
         /// </summary>
-        public double WeightedDifference { get { return (CharacterDifference * km_iCharacterWeight) + (DigraphDifference * km_iDigraphWeight); } }
+        public double WeightedDifference { get { return (CharacterDifference * km_dCharacterWeight) + (DigraphDifference * km_dDigraphWeight); } }
         public double WeightedDifferenceLog { get { return -1.0 / Math.Log10(WeightedDifference); } }
 
         // Private Constants.
-        private const double km_iCharacterWeight = 0.2;
-        private const double km_iDigraphWeight = 0.8;
+        private const double km_dCharacterWeight = 0.2;
+        private const double km_dDigraphWeight = 0.8;
     }
 }
