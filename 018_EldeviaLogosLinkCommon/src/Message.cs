@@ -8,25 +8,25 @@ public record Message
 	/// <summary>Construct a new message.</summary>
 	public Message(Dataset ds, Item it, string? strText, Exception? ex)
 	{
-		Dataset_ = ds;
-		Item_ = it;
-		Text_ = strText;
-		Exception_ = ex;
+		m_ds = ds;
+		m_it = it;
+		m_strText = strText;
+		m_ex = ex;
 	}
 
 	#region Properties
 
 	/// <summary>Gets the dataset this message concerns.</summary>
-	public Dataset Dataset { get => Dataset_; }
+	public Dataset Dataset { get => m_ds; }
 
 	/// <summary>Gets the item this message concerns.</summary>
-	public Item Item { get => Item_; }
+	public Item Item { get => m_it; }
 
 	/// <summary>Gets the text of the message.</summary>
-	public string? Text { get => Text_; }
+	public string? Text { get => m_strText; }
 
 	/// <summary>Gets any exception related to this message.</summary>
-	public Exception? Exception { get => Exception_; }
+	public Exception? Exception { get => m_ex; }
 
 	/// <summary>Gets the full text of the message.</summary>
 	public string FullText
@@ -46,10 +46,10 @@ public record Message
 
 	#region Underlying Fields and Properties
 
-	private readonly Dataset Dataset_;
-	private readonly Item Item_;
-	private readonly string? Text_;
-	private readonly Exception? Exception_;
+	private readonly Dataset m_ds;
+	private readonly Item m_it;
+	private readonly string? m_strText;
+	private readonly Exception? m_ex;
 
 	#endregion
 
@@ -93,10 +93,10 @@ public record Message
 		// differently.
 		return 
 			((((EqualityComparer<Type>.Default.GetHashCode(this.EqualityContract) * -1521134295 +
-			EqualityComparer<Dataset>.Default.GetHashCode(Dataset_)) * -1521134295 +
-			EqualityComparer<Item>.Default.GetHashCode(Item_)) * -1521134295 +
-			EqualityComparer<string?>.Default.GetHashCode(Text_!)) * -1521134295 +
-			EqualityComparer<Exception?>.Default.GetHashCode(Exception_!));
+			EqualityComparer<Dataset>.Default.GetHashCode(m_ds)) * -1521134295 +
+			EqualityComparer<Item>.Default.GetHashCode(m_it)) * -1521134295 +
+			EqualityComparer<string?>.Default.GetHashCode(m_strText!)) * -1521134295 +
+			EqualityComparer<Exception?>.Default.GetHashCode(m_ex!));
 	}
 
 	/// <summary>Determines whether the specific <see cref="Message" /> objects are equal.</summary>
@@ -108,10 +108,10 @@ public record Message
 			(object)this == other ||
 			other is not null &&
 			this.EqualityContract == other.EqualityContract &&
-			EqualityComparer<Dataset>.Default.Equals(this.Dataset_, other.Dataset_) &&
-			EqualityComparer<Item>.Default.Equals(this.Item_, other.Item_) &&
-			EqualityComparer<string?>.Default.Equals(this.Text_!, other.Text_!) &&
-			EqualityComparer<Exception?>.Default.Equals(this.Exception_!, other.Exception_!);
+			EqualityComparer<Dataset>.Default.Equals(this.m_ds, other.m_ds) &&
+			EqualityComparer<Item>.Default.Equals(this.m_it, other.m_it) &&
+			EqualityComparer<string?>.Default.Equals(this.m_strText!, other.m_strText!) &&
+			EqualityComparer<Exception?>.Default.Equals(this.m_ex!, other.m_ex!);
 	}
 
 	/// <summary>Returns a copy of the current message.</summary>
@@ -119,10 +119,10 @@ public record Message
 	{
 		// Copy constructor used by with-expressions. It copies references only, so the copy shares
 		// Dataset, Item and Exception.
-		this.Dataset_ = original.Dataset_;
-		this.Item_ = original.Item_;
-		this.Text_ = original.Text_;
-		this.Exception_ = original.Exception_;
+		this.m_ds = original.m_ds;
+		this.m_it = original.m_it;
+		this.m_strText = original.m_strText;
+		this.m_ex = original.m_ex;
 	}
 
 	#endregion

@@ -22,11 +22,11 @@ public class OptionItem: Item
 
 	#region Underlying Fields and Properties
 
-	private string? MName;
+	private string? m_strName;
 
-	private string? MDescription;
+	private string? m_strDescription;
 
-	private OptionList? MOwnerOptionList;
+	private OptionList? m_oplOwner;
 
 	#endregion
 
@@ -35,35 +35,35 @@ public class OptionItem: Item
 	/// <summary>Gets or sets the name of this option.</summary>
 	public string? Name
 	{
-		get => MName;
+		get => m_strName;
 		set
 		{
 			// The name must be 1 to 128 characters and unique among the other items of the same
 			// list, not across the whole dataset.
 			PropertyValidator.ValidatePropertyStringUnique(nameof(Name), value, 1, 128, OwnerOptionList!.Items.Where(opi => opi != this).Select(opi => opi.Name));
-			MName = value;
+			m_strName = value;
 		}
 	}
 
 	/// <summary>Gets or sets the description of this option.</summary>
 	public string? Description
 	{
-		get => MDescription;
+		get => m_strDescription;
 		set
 		{
 			PropertyValidator.ValidatePropertyString(nameof(Description), value, 0, 4000);
-			MDescription = value;
+			m_strDescription = value;
 		}
 	}
 
 	/// <summary>Gets or sets the option list that this option belongs to.</summary>
 	public virtual OptionList? OwnerOptionList
 	{
-		get => MOwnerOptionList;
+		get => m_oplOwner;
 		private set
 		{
 			Validation.ValidatePropertyItem(nameof(OwnerOptionList), value, false, Owner.OptionLists);
-			MOwnerOptionList = value;
+			m_oplOwner = value;
 		}
 	}
 

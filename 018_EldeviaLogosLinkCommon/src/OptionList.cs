@@ -18,7 +18,7 @@ public class OptionList: Item
 
 	#region Underlying Fields and Properties
 
-	private string? MName;
+	private string? m_strName;
 
 	#endregion
 
@@ -27,13 +27,13 @@ public class OptionList: Item
 	/// <summary>Gets or sets the name of this option list.</summary>
 	public string? Name
 	{
-		get => MName;
+		get => m_strName;
 		set
 		{
 			// The name must be 1 to 128 characters and differ from the other option lists of the
 			// owner. This list is excluded, so reassigning its own name passes.
 			PropertyValidator.ValidatePropertyStringUnique(nameof(Name), value, 1, 128, Owner.OptionLists.Where(opl => opl != this).Select(opl => opl.Name));
-			MName = value;
+			m_strName = value;
 		}
 	}
 

@@ -218,7 +218,7 @@ public class TextParser {
 
 		//	Abbreviations like "Sr." and "Sra." can't be ends of sentences.  "dr" may mean "doctor" or "dret.," literally...
 		//	"right when he was saying they were on their way.  They arrived half an hour later.
-		List<(string, bool)> tusAbbreviations2 = tusAbbreviations.Where(tuAbbreviation => !tuAbbreviation.Item2).ToList();
+		List<(string, bool)> tusNonFinalAbbreviations = tusAbbreviations.Where(tuAbbreviation => !tuAbbreviation.Item2).ToList();
 		bool bMerged;
 		do {
 			bMerged = false;
@@ -230,7 +230,7 @@ public class TextParser {
 				// A sentence is merged with the next when it ends in an abbreviation that can't
 				// end a sentence, or when the next one starts in lower case. First() relies on
 				// SaveString never storing an empty sentence.
-				if (tusAbbreviations2.Any(tuAbbreviation => EndsWithAbbreviation(tusSentences[i].Item1, tuAbbreviation.Item1)) || char.IsLower(tusSentences[i + 1].Item1.First())) {
+				if (tusNonFinalAbbreviations.Any(tuAbbreviation => EndsWithAbbreviation(tusSentences[i].Item1, tuAbbreviation.Item1)) || char.IsLower(tusSentences[i + 1].Item1.First())) {
 					(string, TextRange) tuMerged = (tusSentences[i].Item1 + " " + tusSentences[i + 1].Item1, TextRange.FromStartAndLength(tusSentences[i].Item2.Start, tusSentences[i].Item2.Length + tusSentences[i + 1].Item2.Length + 1));
 					tusSentences[i] = tuMerged;
 					// The absorbed slot becomes default so the rest of this pass skips it. A chain

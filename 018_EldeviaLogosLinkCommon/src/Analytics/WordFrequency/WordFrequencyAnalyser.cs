@@ -12,7 +12,7 @@ namespace Eldevia.LogosLink.Common.Analytics.WordFrequency
     private bool m_bIncludeNumbers;
     private bool m_bIncludeCodes;
     private bool m_bIncludeUrls;
-    private bool m_bIsCaseSentitive;
+    private bool m_bIsCaseSensitive;
     private Dictionary<string, WordFrequencyRecord> m_dicFrequencies;
 
     public WordFrequencyAnalyser(TextContent txcon) : this(txcon, new IgnoreTextTokens())
@@ -62,10 +62,10 @@ namespace Eldevia.LogosLink.Common.Analytics.WordFrequency
     }
     public bool IsCaseSentitive
     {
-      get => m_bIsCaseSentitive;
+      get => m_bIsCaseSensitive;
       set
       {
-        m_bIsCaseSentitive = value;
+        m_bIsCaseSensitive = value;
         CleanUpResults();
       }
     }
