@@ -402,13 +402,13 @@ namespace Eldevia.LogosLink.ContextEngine
             // name.
             ContextElementCollection<Agent> cec = Agents;
 
-            Agent ad = cec.FirstOrDefault(ag => ag.Identifier.Equals(strIdentifierOrName, StringComparison.OrdinalIgnoreCase));
-            if (ad is null)
-                ad = cec.FirstOrDefault(ag => ag.Name.Equals(strIdentifierOrName, StringComparison.OrdinalIgnoreCase));
-            if (ad is null)
-                ad = cec.FirstOrDefault(ag => ag.FullName.Equals(strIdentifierOrName, StringComparison.OrdinalIgnoreCase));
+            Agent ag = cec.FirstOrDefault(ag => ag.Identifier.Equals(strIdentifierOrName, StringComparison.OrdinalIgnoreCase));
+            if (ag is null)
+                ag = cec.FirstOrDefault(ag => ag.Name.Equals(strIdentifierOrName, StringComparison.OrdinalIgnoreCase));
+            if (ag is null)
+                ag = cec.FirstOrDefault(ag => ag.FullName.Equals(strIdentifierOrName, StringComparison.OrdinalIgnoreCase));
 
-            return ad;
+            return ag;
         }
 
         #endregion

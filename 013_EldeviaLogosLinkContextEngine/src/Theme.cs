@@ -384,11 +384,11 @@ namespace Eldevia.LogosLink.ContextEngine
             EnsureIsNotDeleted();
             // A fresh ID and, when the one-argument overload is used, a fresh identifier come from
             // the owning context.
-            Position pe = new Position(this, Owner.GetNewId(), strIdentifier, strStatement);
+            Position po = new Position(this, Owner.GetNewId(), strIdentifier, strStatement);
             // The creation event is raised only here. LoadPosition restores items without raising
             // it.
-            Owner.RaiseItemCreated(pe);
-            return pe;
+            Owner.RaiseItemCreated(po);
+            return po;
         }
 
         /// <summary>
