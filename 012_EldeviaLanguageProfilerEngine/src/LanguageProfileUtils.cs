@@ -279,7 +279,7 @@ namespace Eldevia.LanguageProfiler.Engine
             }
             // Mean absolute difference over the 52 characters; iCount is never 0 because the set
             // is non-empty. Example: 0.10 against 0.08 for one letter adds 0.02/52, about 0.00038.
-            double dCharacterDifferenceFinal = (double)dCharacterDifference / iCount;
+            double dCharacterDifferenceFinal = dCharacterDifference / iCount;
 
             // Digraphs.
             double dDigraphDifference = 0;
@@ -294,7 +294,7 @@ namespace Eldevia.LanguageProfiler.Engine
                 }
             }
             // Averaged over 2704 pairs, so each pair weighs far less than a single character.
-            double dDigraphDifferenceFinal = (double)dDigraphDifference / iCount;
+            double dDigraphDifferenceFinal = dDigraphDifference / iCount;
 
             // Return
             return new ProfileDifference (dCharacterDifferenceFinal, dDigraphDifferenceFinal);
