@@ -309,8 +309,7 @@ namespace Eldevia.LogosLink.Common
       // after the leading trim characters. For example, "  ab " at 10 gives start 12 with length
       // 2.
       int iOffset = strRange.IndexOf(strResult);
-      TextRange trResult = TextRange.FromStartAndLength(tr.Start+iOffset, strResult.Length);
-      return trResult;
+      return TextRange.FromStartAndLength(tr.Start+iOffset, strResult.Length);
     }
     public TextRange TrimRangeStart(TextRange tr, IEnumerable<char> chsToRemove = null)
     {
@@ -326,8 +325,7 @@ namespace Eldevia.LogosLink.Common
         return TextRange.Empty;
       }
       int iOffset = strRange.IndexOf(strResult);
-      TextRange trResult = TextRange.FromStartAndLength(tr.Start + iOffset, strResult.Length);
-      return trResult;
+      return TextRange.FromStartAndLength(tr.Start + iOffset, strResult.Length);
     }
     public TextRange TrimRangeEnd(TextRange tr, IEnumerable<char> chsToRemove = null)
     {
@@ -343,8 +341,7 @@ namespace Eldevia.LogosLink.Common
         return TextRange.Empty;
       }
       // Only the length shrinks. Start stays the same.
-      TextRange trResult = TextRange.FromStartAndLength(tr.Start, strResult.Length);
-      return trResult;
+      return TextRange.FromStartAndLength(tr.Start, strResult.Length);
     }
     public void DetermineLanguage()
     {
