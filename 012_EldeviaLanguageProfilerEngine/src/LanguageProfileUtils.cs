@@ -66,7 +66,7 @@ namespace Eldevia.LanguageProfiler.Engine
             // class only while that name is Eldevia.LanguageProfiler.Engine.
             ResourceManager rm = new (assemblyCurrent.GetName().Name + ".Properties.Resources", assemblyCurrent);
             // Keys are LanguageProfile_ followed by the enum member name.
-            string? strData = (string?) rm.GetString ("LanguageProfile_" + slang.ToString(), Thread.CurrentThread.CurrentUICulture);
+            string? strData = rm.GetString ("LanguageProfile_" + slang.ToString(), Thread.CurrentThread.CurrentUICulture);
             if (strData is null)
             {
                 throw new InvalidOperationException($"Stock data for language '{slang}' could not be loaded.");
@@ -87,7 +87,7 @@ namespace Eldevia.LanguageProfiler.Engine
                 {
                     continue;
                 }
-                string? strData = (string?) rm.GetString ("LanguageProfile_" + slang.ToString(), Thread.CurrentThread.CurrentUICulture);
+                string? strData = rm.GetString ("LanguageProfile_" + slang.ToString(), Thread.CurrentThread.CurrentUICulture);
                 if (strData is null)
                 {
                     throw new InvalidOperationException($"Stock data for language '{slang}' could not be loaded.");
