@@ -223,9 +223,9 @@ namespace Eldevia.LanguageProfiler.Engine
                 }
                 if (ms_chsProfileCharacters.Contains (ch1))
                 {
-                    if (profile.CharacterCounts.TryGetValue (ch1, out int iCChecker))
+                    if (profile.CharacterCounts.TryGetValue (ch1, out int iCharacterCount))
                     {
-                        profile.CharacterCounts[ch1] = ++iCChecker;
+                        profile.CharacterCounts[ch1] = ++iCharacterCount;
                     }
                     else
                     {
