@@ -126,8 +126,7 @@ public abstract class JsonPersister
 		// yields an empty list.
 		while(Reader.TokenType != JsonToken.EndArray)
 		{
-			T tValue = GetPropertyValue<T>();
-			lstValues.Add(tValue);
+			lstValues.Add(GetPropertyValue<T>());
 			if(!Reader.Read())
 				throw NewPersistenceException_ExpectedButEnd("Array content");
 		}

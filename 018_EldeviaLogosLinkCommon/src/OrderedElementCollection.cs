@@ -72,8 +72,7 @@ public class OrderedElementCollection<T>: ElementCollection<T>, IEnumerable<T> w
 	protected internal override void Remove(int iId)
 	{
 		//get the element to remove
-		T tToRemove = this[iId];
-		this.Remove(tToRemove);
+		this.Remove(this[iId]);
 	}
 
 	protected internal override void Remove(T e)

@@ -119,8 +119,7 @@ namespace Eldevia.LogosLink.Common
         EnsureCanChangeText();
         // Empty text passes validation only when AllowEmpty is set.
         PropertyValidator.ValidatePropertyString(nameof(Text), value, AllowEmpty ? 0 : 1, Globals.ContentMaxLength);
-        string strOriginalText = LanguageUtils.NormaliseText(value);
-        m_strText = strOriginalText;
+        m_strText = LanguageUtils.NormaliseText(value);
         TextChanged?.Invoke(this, EventArgs.Empty);
       }
     }
