@@ -29,8 +29,7 @@ public class Adherence
 
     public override bool Equals(object? obj)
     {
-        var ad = obj as Adherence;
-        return Equals(ad);
+        return Equals(obj as Adherence);
     }
 
     public bool Equals(Adherence? ad)
