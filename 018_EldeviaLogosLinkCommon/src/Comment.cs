@@ -89,7 +89,7 @@ return m_strLastEditedByName;
 }
 private set
 {
-PropertyValidator.ValidatePropertyString("LastEditedByName", value, 1, 128);
+PropertyValidator.ValidatePropertyString("LastEditedByName", value, 1, Globals.NameMaxLength);
 
 m_strLastEditedByName = value;
 }

@@ -151,7 +151,7 @@ public abstract class Dataset : ProgressReportingBase
 
 
     private readonly RandomStringGenerator m_rstrg =
-            new RandomStringGenerator(12);
+            new RandomStringGenerator(Globals.AutoIdentifierLength);
 
 
 
@@ -234,7 +234,7 @@ public abstract class Dataset : ProgressReportingBase
         set
         {
             PropertyValidator.ValidatePropertyString(
-                "Name", value, 1, 128);
+                "Name", value, 1, Globals.NameMaxLength);
             this.m_strName = value;
         }
     }
@@ -251,7 +251,7 @@ public abstract class Dataset : ProgressReportingBase
         private set
         {
             PropertyValidator.ValidatePropertyString(
-                "CreatorName", value, 1, 128);
+                "CreatorName", value, 1, Globals.NameMaxLength);
             this.m_strCreatorName = value;
         }
     }
@@ -270,7 +270,7 @@ public abstract class Dataset : ProgressReportingBase
         internal set
         {
             PropertyValidator.ValidatePropertyString(
-                "LastSavedByName", value, 1, 128);
+                "LastSavedByName", value, 1, Globals.NameMaxLength);
             this.m_strLastSavedByName = value;
         }
     }
@@ -289,7 +289,7 @@ public abstract class Dataset : ProgressReportingBase
         set
         {
             PropertyValidator.ValidatePropertyString(
-                "Description", value, 0, 4000);
+                "Description", value, 0, Globals.DescriptionMaxLength);
             this.m_strDescription = value;
         }
     }

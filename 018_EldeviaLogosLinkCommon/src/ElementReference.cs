@@ -23,7 +23,7 @@ public abstract class ElementReference : Item
         private set
         {
             // The creator name must be 1 to 128 characters.
-            PropertyValidator.ValidatePropertyString(nameof(CreatorName), value, 1, 128);
+            PropertyValidator.ValidatePropertyString(nameof(CreatorName), value, 1, Globals.NameMaxLength);
 
             m_strCreatorName = value;
         }

@@ -40,7 +40,7 @@ public class OptionItem: Item
 		{
 			// The name must be 1 to 128 characters and unique among the other items of the same
 			// list, not across the whole dataset.
-			PropertyValidator.ValidatePropertyStringUnique(nameof(Name), value, 1, 128, OwnerOptionList!.Items.Where(opi => opi != this).Select(opi => opi.Name));
+			PropertyValidator.ValidatePropertyStringUnique(nameof(Name), value, 1, Globals.NameMaxLength, OwnerOptionList!.Items.Where(opi => opi != this).Select(opi => opi.Name));
 			m_strName = value;
 		}
 	}
@@ -51,7 +51,7 @@ public class OptionItem: Item
 		get => m_strDescription;
 		set
 		{
-			PropertyValidator.ValidatePropertyString(nameof(Description), value, 0, 4000);
+			PropertyValidator.ValidatePropertyString(nameof(Description), value, 0, Globals.DescriptionMaxLength);
 			m_strDescription = value;
 		}
 	}

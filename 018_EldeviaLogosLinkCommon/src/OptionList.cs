@@ -32,7 +32,7 @@ public class OptionList: Item
 		{
 			// The name must be 1 to 128 characters and differ from the other option lists of the
 			// owner. This list is excluded, so reassigning its own name passes.
-			PropertyValidator.ValidatePropertyStringUnique(nameof(Name), value, 1, 128, Owner.OptionLists.Where(opl => opl != this).Select(opl => opl.Name));
+			PropertyValidator.ValidatePropertyStringUnique(nameof(Name), value, 1, Globals.NameMaxLength, Owner.OptionLists.Where(opl => opl != this).Select(opl => opl.Name));
 			m_strName = value;
 		}
 	}
