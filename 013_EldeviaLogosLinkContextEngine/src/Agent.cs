@@ -39,7 +39,7 @@ public class Agent : ContextElement
         set
         {
             // The uniqueness check excludes this agent, so reassigning the current name passes.
-            PropertyValidator.ValidatePropertyStringUnique(nameof(Name), value, 1, 128, OwnerTheme.Agents.Where(ag => ag != this).Select(ag => ag.Name));
+            PropertyValidator.ValidatePropertyStringUnique(nameof(Name), value, 1, Globals.NameMaxLength, OwnerTheme.Agents.Where(ag => ag != this).Select(ag => ag.Name));
             // '/' joins names in FullName, so allowing it would make FullName ambiguous.
             if (value.Contains("/"))
                 throw new DataValidationException("Agent names cannot contain the '/' character, which is reserved as a separator.");
@@ -71,7 +71,7 @@ public class Agent : ContextElement
         get => m_strDescription;
         set
         {
-            PropertyValidator.ValidatePropertyString(nameof(Description), value, 0, 4000);
+            PropertyValidator.ValidatePropertyString(nameof(Description), value, 0, Globals.DescriptionMaxLength);
             m_strDescription = value;
         }
     }

@@ -72,7 +72,7 @@ namespace Eldevia.LogosLink.ContextEngine
         {
             // The team name is cut to at most 128 characters. Passing this context as owner info
             // is what makes the team embedded in it, not standalone.
-            EmbeddedTeam = new(DataConversion.TruncateText($"Team for {Name}", 128, true),
+            EmbeddedTeam = new(DataConversion.TruncateText($"Team for {Name}", Globals.NameMaxLength, true),
                                Session.UserName, new EmbeddedDatasetOwnerInfo(this));
         }
 

@@ -52,7 +52,7 @@ public class Issue : ContextElement
         set
         {
             PropertyValidator.ValidatePropertyString(
-                nameof(Description), value, 0, 4000);
+                nameof(Description), value, 0, Globals.DescriptionMaxLength);
             m_strDescription = value;
         }
     }

@@ -72,7 +72,7 @@ public class Position : ContextElement
         set
         {
             PropertyValidator.ValidatePropertyString(
-                nameof(Description), value, 0, 4000);
+                nameof(Description), value, 0, Globals.DescriptionMaxLength);
             m_strDescription = value;
         }
     }

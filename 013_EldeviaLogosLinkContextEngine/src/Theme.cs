@@ -71,7 +71,7 @@ namespace Eldevia.LogosLink.ContextEngine
                 // The theme itself is left out of the uniqueness check, so assigning its current
                 // name again passes. The check covers every theme in the context, not just the
                 // siblings.
-                PropertyValidator.ValidatePropertyStringUnique(nameof(Name), value, 1, 128,
+                PropertyValidator.ValidatePropertyStringUnique(nameof(Name), value, 1, Globals.NameMaxLength,
                     from th in Owner.Themes where th != this select th.Name);
                 // '/' joins names in FullName and keys in DependencySortKey. For example, root
                 // "Energy" with child "Nuclear" gives "Energy/Nuclear", and a '/' inside a name
@@ -108,7 +108,7 @@ namespace Eldevia.LogosLink.ContextEngine
             set
             {
                 // The limit is 0 to 4000 characters, so an empty description is allowed.
-                PropertyValidator.ValidatePropertyString(nameof(Description), value, 0, 4000);
+                PropertyValidator.ValidatePropertyString(nameof(Description), value, 0, Globals.DescriptionMaxLength);
                 m_strDescription = value;
             }
         }
