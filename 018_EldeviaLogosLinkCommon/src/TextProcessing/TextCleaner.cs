@@ -43,7 +43,7 @@ public class TextCleaner
     /// built through GetCultureFromLanguage, a Language value that method does not map makes this
     /// static constructor throw.
     /// </summary>
-    private static readonly Dictionary<Language, string> ms_dicThousansSeparators;
+    private static readonly Dictionary<Language, string> ms_dicThousandsSeparators;
 
     private static readonly Regex ms_regexSpacesBeforePunctuation;
     private static readonly Regex ms_regexOpenParentheses;
@@ -73,7 +73,7 @@ public class TextCleaner
     [SuppressMessage("Minor Code Smell", "S1192:String literals should not be duplicated")]
     static TextCleaner()
     {
-        ms_dicThousansSeparators = Enum.GetValues<Language>().Select(lang => new KeyValuePair<Language, string>(lang, LanguageUtils.GetCultureFromLanguage(lang).NumberFormat.NumberGroupSeparator)).ToDictionary();
+        ms_dicThousandsSeparators = Enum.GetValues<Language>().Select(lang => new KeyValuePair<Language, string>(lang, LanguageUtils.GetCultureFromLanguage(lang).NumberFormat.NumberGroupSeparator)).ToDictionary();
 
         // The zero-width space counts as a space, so the rules below treat it like any other
         // space.
@@ -184,7 +184,7 @@ public class TextCleaner
                         string strSub = ms_regexPercent.Replace(strLine, "${digit}%");
                         // The dictionary holds every Language value, so this lookup finds any
                         // defined value.
-                        strSub = ms_regexThousands.Replace(strSub, "${digit}" + ms_dicThousansSeparators[m_txcop.Language] + "000");
+                        strSub = ms_regexThousands.Replace(strSub, "${digit}" + ms_dicThousandsSeparators[m_txcop.Language] + "000");
                         if (astrLines[i] != strSub)
                         {
                             astrLines[i] = strSub;
@@ -210,7 +210,7 @@ public class TextCleaner
                     {
                         // A thousands separator put in by the number rule (digit, separator, "000") is kept,
                         // or the two rules would undo each other on every pass.
-                        astrLines[i] = ms_regexMultipleSpaces.Replace(strLine, m => m_txcop.NormaliseNumbers && m.Value == ms_dicThousansSeparators[m_txcop.Language]
+                        astrLines[i] = ms_regexMultipleSpaces.Replace(strLine, m => m_txcop.NormaliseNumbers && m.Value == ms_dicThousandsSeparators[m_txcop.Language]
                             && m.Index > 0 && char.IsDigit(strLine[m.Index - 1]) && string.CompareOrdinal(strLine, m.Index + m.Length, "000", 0, 3) == 0 ? m.Value : " ");
                         if (astrLines[i] != strLine)
                         {
@@ -255,8 +255,8 @@ public class TextCleaner
                             // a next line starting in lowercase is appended after one space, e.g.
                             // "the cat" + "sat." becomes "the cat sat.". Lines ending in ',' or
                             // ';' are joined.
-                            char chFirst = strLine[^1];
-                            if (!(chFirst == km_chFullStop || chFirst == km_chExclamationMark || chFirst == km_chQuestionMark || chFirst == km_chColon))
+                            char chLast = strLine[^1];
+                            if (!(chLast == km_chFullStop || chLast == km_chExclamationMark || chLast == km_chQuestionMark || chLast == km_chColon))
                             {
                                 if (astrLines[i + 1].Length > 0 && Char.IsLower(astrLines[i + 1][0]))
                                 {
