@@ -374,8 +374,7 @@ public class TextParser {
 				// 10 gets start 11.
 				iStart += strRaw.IndexOf(strProcessed);
 				if (strRaw.Length > 0) {
-					(string, TextRange) tu = (strProcessed, TextRange.FromStartAndLength(iStart, strProcessed.Length));
-					tus.Add(tu);
+					tus.Add((strProcessed, TextRange.FromStartAndLength(iStart, strProcessed.Length)));
 				}
 			}
 		}
