@@ -74,12 +74,12 @@ public class ContextPersister : DatasetPersister
   /// <exception cref="PersistenceException"> An issue was encountered while loading the context. </exception>
   public DatasetWithInfo<Context> LoadContext(string strFilename, EmbeddedDatasetOwnerInfo? edsoi = null)
   {
-    (Dataset datINOUT, DatasetProviderInfo dspi, bool bUpdateIsRecommended) = base.LoadStandAlone(strFilename, true, edsoi);
+    (Dataset ds, DatasetProviderInfo dspi, bool bUpdateIsRecommended) = base.LoadStandAlone(strFilename, true, edsoi);
 
     // A null dataset from the base loader is turned into a PersistenceException naming the file.
-    if (datINOUT == null) { throw new PersistenceException($"Could not load the context from '{strFilename}'."); }
+    if (ds == null) { throw new PersistenceException($"Could not load the context from '{strFilename}'."); }
 
-    return new DatasetWithInfo<Context>((Context)datINOUT, dspi, bUpdateIsRecommended);
+    return new DatasetWithInfo<Context>((Context)ds, dspi, bUpdateIsRecommended);
   }
 
   /// <summary>
