@@ -198,9 +198,9 @@ public class LexicalCollocationAnalyser : Analyser
         iStepIndex = 0;
 
         // A null ignore set is replaced by an empty one so the parser always gets an instance.
-        TextParser txpTxp = new TextParser(TextContent, IgnoreTextTokens ?? new IgnoreTextTokens());
+        TextParser txp = new TextParser(TextContent, IgnoreTextTokens ?? new IgnoreTextTokens());
 
-        txpTxp.ParseText();
+        txp.ParseText();
 
         ReportProgress(++iStepIndex);
 
@@ -216,9 +216,9 @@ public class LexicalCollocationAnalyser : Analyser
         Dictionary<string, List<int>> dicRawResults = new Dictionary<string, List<int>>(strcStringComparer);
 
         if (CrossOverSentenceBoundaries)
-            FindCollocationsCrossOver(txpTxp, dicRawResults, stcStringComparison);
+            FindCollocationsCrossOver(txp, dicRawResults, stcStringComparison);
         else
-            FindCollocationsNoCrossOver(txpTxp, dicRawResults, stcStringComparison);
+            FindCollocationsNoCrossOver(txp, dicRawResults, stcStringComparison);
 
         ReportProgress(++iStepIndex);
 
