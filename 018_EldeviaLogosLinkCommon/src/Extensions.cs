@@ -289,10 +289,10 @@ public static class Extensions
   public static double AggregatedRecordSum<TKey, TRecord>(IEnumerable<IReadOnlyDictionary<TKey, TRecord>> dicsData,
     TKey key, Func<TRecord, double> funcGetValue)
   {
-    List<double> ai = new(dicsData.Count());
+    List<double> ad = new(dicsData.Count());
     foreach (IReadOnlyDictionary<TKey, TRecord> dic in dicsData)
-      if (dic.TryGetValue(key, out TRecord? record)) ai.Add(funcGetValue(record));
-    return ai.Sum();
+      if (dic.TryGetValue(key, out TRecord? record)) ad.Add(funcGetValue(record));
+    return ad.Sum();
   }
 
   /// <summary>
@@ -301,10 +301,10 @@ public static class Extensions
   public static double AggregatedRecordSum<TKey, TRecord>(IEnumerable<Dictionary<TKey, TRecord>> dicsData, TKey key,
     Func<TRecord, double> funcGetValue)
   {
-    List<double> ai = new(dicsData.Count());
+    List<double> ad = new(dicsData.Count());
     foreach (Dictionary<TKey, TRecord> dic in dicsData)
-      if (dic.TryGetValue(key, out TRecord? record)) ai.Add(funcGetValue(record));
-    return ai.Sum();
+      if (dic.TryGetValue(key, out TRecord? record)) ad.Add(funcGetValue(record));
+    return ad.Sum();
   }
 
   /// <summary>
@@ -326,10 +326,10 @@ public static class Extensions
   public static double AggregatedRecordSum<TKey, TRecord>(IEnumerable<UnorderedPairSet<TKey, TRecord>> upsetsData,
     TKey key1, TKey key2, Func<TRecord, double> funcGetValue) where TKey : IComparable<TKey>
   {
-    List<double> ai = new(upsetsData.Count());
+    List<double> ad = new(upsetsData.Count());
     foreach (UnorderedPairSet<TKey, TRecord> upset in upsetsData)
-      if (upset.TryGetValue(key1, key2, out TRecord record)) ai.Add(funcGetValue(record));
-    return ai.Sum();
+      if (upset.TryGetValue(key1, key2, out TRecord record)) ad.Add(funcGetValue(record));
+    return ad.Sum();
   }
 
   /// <summary>
