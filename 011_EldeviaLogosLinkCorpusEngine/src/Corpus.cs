@@ -138,7 +138,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 	#endregion
 	#region Corpus properties
 
-	private string? ll;
+	private string? m_strBaseDirectory;
 	/// <summary>
 	/// The base directory used to store the corpus.
 	/// </summary>
@@ -148,7 +148,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 	{
 		// The backing field is set by InitialisePersister in both constructors before any other
 		// access.
-		get => ll!;
+		get => m_strBaseDirectory!;
 		private set {
 			// The value is validated and checked for existence before it is stored, so a failed
 			// assignment keeps the old directory.
@@ -156,7 +156,7 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 			if (!Directory.Exists(value)) {
 				throw new FileSystemException($"The base directory '{value}' does not exist.");
 			}
-			ll = value;
+			m_strBaseDirectory = value;
 		}
 	}
 
@@ -170,16 +170,16 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 	/// </summary>
 	public bool IsFilterOrCollectionActive => ActiveFilter is not null || ActiveCollection is not null;
 
-	private NameFilesAfterProperty lm;
+	private NameFilesAfterProperty m_nfapNameFilesAfter;
 	/// <summary>
 	/// The property after which files are to be named, when renaming documents.
 	/// </summary>
 	public NameFilesAfterProperty NameFilesAfterProperty
 	{
-		get => lm;
+		get => m_nfapNameFilesAfter;
 		set {
 			PropertyValidator.ValidatePropertyEnum(nameof(NameFilesAfterProperty), value, false);
-			lm = value;
+			m_nfapNameFilesAfter = value;
 		}
 	}
 
@@ -995,16 +995,16 @@ public class Corpus : Dataset, ITeamProvider, IDatasetProvider, IContextProvider
 	/// </summary>
 	public CorpusElementCollection<Folder> AllFolders { get; } = [];
 
-	private Folder ln;
+	private Folder m_foRoot;
 	/// <summary>
 	/// The root folder of the corpus. Its path is empty and is also the parent of all top-level folders.
 	/// </summary>
 	public Folder RootFolder
 	{
-		get => ln;
+		get => m_foRoot;
 		private set {
 			Validation.ValidatePropertyItem(nameof(RootFolder), value, false, AllFolders);
-			ln = value;
+			m_foRoot = value;
 		}
 	}
 

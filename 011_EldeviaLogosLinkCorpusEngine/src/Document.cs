@@ -35,35 +35,35 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 		Folder = fo;
 	}
 
-	private string mh;
+	private string m_strTitle;
 	/// <summary>
 	/// Represents a title for the document.
 	/// </summary>
 	public string Title
 	{
-		get => mh;
+		get => m_strTitle;
 
 		set
 		{
 			PropertyValidator.ValidatePropertyString("Title", value, 1, 128);
-			mh = value;
+			m_strTitle = value;
 		}
 	}
 
-	private OptionItem mi;
+	private OptionItem m_opiKind;
 	/// <summary>
 	/// Represents an option specifying the kind of the document.
 	/// </summary>
 	public OptionItem Kind
 	{
-		get => mi;
+		get => m_opiKind;
 
 		set
 		{
 			// Kind may be null. A non-null option must belong to the corpus's list of document
 			// kinds.
 			Validation.ValidatePropertyOptionItem("Kind", value, true, Owner.DocumentKindsOptionList);
-			mi = value;
+			m_opiKind = value;
 		}
 	}
 
@@ -77,95 +77,95 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 	/// </summary>
 	public FuzzyDateTime PublicationDate { get; set; }
 
-	private Language mj;
+	private Language m_lang;
 	/// <summary>
 	/// Represents a language for the document.
 	/// </summary>
 	public Language Language
 	{
-		get => mj;
+		get => m_lang;
 
 		set
 		{
 			PropertyValidator.ValidatePropertyEnum("Language", value, true);
-			mj = value;
+			m_lang = value;
 			// Raised on every assignment, even when the value is unchanged.
 			LanguageChanged?.Invoke(this, EventArgs.Empty);
 		}
 	}
 
-	private string mk;
+	private string m_strDescription;
 	/// <summary>
 	/// Represents a backstory for the document.
 	/// </summary>
 	public string Description
 	{
-		get => mk;
+		get => m_strDescription;
 
 		set
 		{
 			PropertyValidator.ValidatePropertyString("Description", value, 0, 4000);
-			mk = value;
+			m_strDescription = value;
 		}
 	}
 
-	private string ml;
+	private string m_strSourceId;
 	/// <summary>
 	/// Represents an id assigned by the source where the document was acquired.
 	/// </summary>
 	public string SourceId
 	{
-		get => ml;
+		get => m_strSourceId;
 
 		set
 		{
 			PropertyValidator.ValidatePropertyString("SourceId", value, 0, 1024);
-			ml = value;
+			m_strSourceId = value;
 		}
 	}
 
-	private string mm;
+	private string m_strSourceDetails;
 	/// <summary>
 	/// Represents details of the source where the document was acquired.
 	/// </summary>
 	public string SourceDetails
 	{
-		get => mm;
+		get => m_strSourceDetails;
 
 		set
 		{
 			PropertyValidator.ValidatePropertyString("SourceDetails", value, 0, 4000);
-			mm = value;
+			m_strSourceDetails = value;
 		}
 	}
 
-	private string mn;
+	private string m_strSourceURL;
 	/// <summary>
 	/// Represents a URL of the source where the document was acquired.
 	/// </summary>
 	public string SourceURL
 	{
-		get => mn;
+		get => m_strSourceURL;
 
 		set
 		{
 			PropertyValidator.ValidatePropertyString("SourceURL", value, 0, 1024);
-			mn = value;
+			m_strSourceURL = value;
 		}
 	}
 
-	private string mo;
+	private string m_strSourceDOI;
 	/// <summary>
 	/// Represents a DOI (Digital Object Identifier) for the document.
 	/// </summary>
 	public string SourceDOI
 	{
-		get => mo;
+		get => m_strSourceDOI;
 
 		set
 		{
 			PropertyValidator.ValidatePropertyString("SourceDOI", value, 0, 1024);
-			mo = value;
+			m_strSourceDOI = value;
 		}
 	}
 
@@ -407,17 +407,17 @@ public class Document : CorpusElement, IContainsText, IContextProvider, IDataset
 	}
 	#endregion
 
-	private Folder mp = null;
+	private Folder m_fo = null;
 	/// <summary>
 	/// Represents a folder containing the files of the document.
 	/// </summary>
 	public Folder Folder
 	{
-		get => mp;
+		get => m_fo;
 		private set
 		{
 			Validation.ValidatePropertyItem("Folder", value, false, Owner.AllFolders);
-			mp = value;
+			m_fo = value;
 		}
 	}
 

@@ -19,8 +19,8 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.C3
         /// Backing fields let each parameter setter discard stale results whenever a value is
         /// assigned, even if it is the same value.
         /// </summary>
-        private Agent aad;
-        private Double aae;
+        private Agent m_ag;
+        private Double m_dContentiousnessExponent;
 
         /// <summary>
         /// Initializes an instance of the C3Analyser class.
@@ -42,12 +42,12 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.C3
         /// <summary>
         /// The engaged agent, for whom the strength of the arguments is to be determined. If null, then the analyser will concern itself with no agent.
         /// </summary>
-        public Agent Agent { get { return aad; } set { aad = value; CleanUpResults(); } }
+        public Agent Agent { get { return m_ag; } set { m_ag = value; CleanUpResults(); } }
 
         /// <summary>
         /// The weight factor that the contentiousness assessments will be raised by, for the conductance of both the Contentiousness-Centrality (C-C) analysis and the Contentiousness-Cogency (C-C2) analysis.
         /// </summary>
-        public Double ContentiousnessExponent { get { return aae; } set { aae = value; CleanUpResults(); } }
+        public Double ContentiousnessExponent { get { return m_dContentiousnessExponent; } set { m_dContentiousnessExponent = value; CleanUpResults(); } }
 
         #endregion
 

@@ -6,17 +6,17 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.C3
    /// </summary>
    public record C3Record
    {
-      private readonly double su;
-      private readonly double sv;
+      private readonly double m_dValue1;
+      private readonly double m_dValue2;
 
       internal C3Record(double dValue1, double dValue2)
       {
-         su = dValue1;
-         sv = dValue2;
+         m_dValue1 = dValue1;
+         m_dValue2 = dValue2;
       }
 
-      public double Value1 => su;
+      public double Value1 => m_dValue1;
 
-      public double Value2 => sv;
+      public double Value2 => m_dValue2;
    }
 }
