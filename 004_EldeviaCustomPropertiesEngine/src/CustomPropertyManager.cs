@@ -459,8 +459,8 @@ namespace Eldevia.CustomProperties.Engine
 			// managed objects are sorted below, whatever their owner type.
 			kc.Sort();
 
-			foreach (var kc1 in m_dicValues.Values)
-				kc1.Sort();
+			foreach (var kcValues in m_dicValues.Values)
+				kcValues.Sort();
 		}
 
 		/// <summary>
@@ -672,10 +672,10 @@ namespace Eldevia.CustomProperties.Engine
 			// properties come first, followed by those of each base type in turn.
 			for (var ty = tyOwner; ty != null; ty = ty.BaseType)
 			{
-				KeyedCollection<CustomProperty> kc1;
-				if (m_dicProperties.TryGetValue(ty, out kc1))
+				KeyedCollection<CustomProperty> kcOfType;
+				if (m_dicProperties.TryGetValue(ty, out kcOfType))
 				{
-					foreach (var cp in kc1)
+					foreach (var cp in kcOfType)
 					{
 						// Each definition is keyed by its name in the combined result.
 						kc.Add(cp.Name, cp);
@@ -962,14 +962,14 @@ namespace Eldevia.CustomProperties.Engine
 			if (cpmSource == null)
 				cpmSource = this;
 
-			var kc1 = cpmSource.GetSimpleValues(obSource);
-			var kc2 = this.GetSimpleValues(obTarget);
-			foreach (var scvSource in kc1)
+			var kcSimpleSource = cpmSource.GetSimpleValues(obSource);
+			var kcSimpleTarget = this.GetSimpleValues(obTarget);
+			foreach (var scvSource in kcSimpleSource)
 			{
 				// A value is copied only when a target property has the same name and exactly the
 				// same value type. Target values with no match keep their content. A target object
 				// that isn't managed has no values, so nothing is copied.
-				var scvTarget = kc2.FirstOrDefault(scv => scv.TypeProperty.Name == scvSource.TypeProperty.Name && scv.TypeProperty.ValueType == scvSource.TypeProperty.ValueType);
+				var scvTarget = kcSimpleTarget.FirstOrDefault(scv => scv.TypeProperty.Name == scvSource.TypeProperty.Name && scv.TypeProperty.ValueType == scvSource.TypeProperty.ValueType);
 				if (scvTarget != null)
 				{
 					var obContent = scvSource.Content;
@@ -987,13 +987,13 @@ namespace Eldevia.CustomProperties.Engine
 				}
 			}
 
-			var kc3 = cpmSource.GetOptionListValues(obSource);
-			var kc4 = this.GetOptionListValues(obTarget);
-			foreach (var ocvSource in kc3)
+			var kcOptionListSource = cpmSource.GetOptionListValues(obSource);
+			var kcOptionListTarget = this.GetOptionListValues(obTarget);
+			foreach (var ocvSource in kcOptionListSource)
 			{
 				// Option-list values are matched by name only. The selected option text is passed
 				// over as it is, without comparing the two option lists.
-				var ocvTarget = kc4.FirstOrDefault(ocv => ocv.TypeProperty.Name == ocvSource.TypeProperty.Name);
+				var ocvTarget = kcOptionListTarget.FirstOrDefault(ocv => ocv.TypeProperty.Name == ocvSource.TypeProperty.Name);
 				if (ocvTarget != null)
 				{
 					var str = ocvSource.Content;
@@ -1001,11 +1001,11 @@ namespace Eldevia.CustomProperties.Engine
 				}
 			}
 
-			var kc5 = cpmSource.GetCollectionValues(obSource);
-			var kc6 = this.GetCollectionValues(obTarget);
-			foreach (var ccvSource in kc5)
+			var kcCollectionSource = cpmSource.GetCollectionValues(obSource);
+			var kcCollectionTarget = this.GetCollectionValues(obTarget);
+			foreach (var ccvSource in kcCollectionSource)
 			{
-				var ccvTarget = kc6.FirstOrDefault(ccv => ccv.TypeProperty.Name == ccvSource.TypeProperty.Name && ccv.TypeProperty.ValueType == ccvSource.TypeProperty.ValueType);
+				var ccvTarget = kcCollectionTarget.FirstOrDefault(ccv => ccv.TypeProperty.Name == ccvSource.TypeProperty.Name && ccv.TypeProperty.ValueType == ccvSource.TypeProperty.ValueType);
 				if (ccvTarget != null)
 				{
 					// Each list item is resolved by key among cpmsTargetReferredTo. Items with no
