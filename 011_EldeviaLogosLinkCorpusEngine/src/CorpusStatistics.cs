@@ -443,9 +443,9 @@ namespace Eldevia.LogosLink.CorpusEngine
                                                         .Where(scp => scp.TypeCode == ValueTypeCode.Char))
             {
                 // Counts items whose char value is null, that is, blank.
-                int anavals = items.Count(item => Dataset.CustomPropertyManager.GetSimpleValues(item)[scp.Name]
+                int blank = items.Count(item => Dataset.CustomPropertyManager.GetSimpleValues(item)[scp.Name]
                                                         .Content == null);
-                dicChar.Add(scp, anavals);
+                dicChar.Add(scp, blank);
             }
             m_dicEntityCharCustomValues.Add(typeof(T), dicChar);
 

@@ -1220,10 +1220,10 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.CoOccurrence
 
 			if( dsValues.Any() )
 			{
-				var step1 = dsValues.AverageAndStandardDeviation();
-				int iN = step1.Count;
-				double dblAvg = step1.Average;
-				double dblSD = step1.StandardDeviation;
+				var tuStatistics = dsValues.AverageAndStandardDeviation();
+				int iN = tuStatistics.Count;
+				double dblAvg = tuStatistics.Average;
+				double dblSD = tuStatistics.StandardDeviation;
 				// This is plain double arithmetic, so it never throws. All-zero counts make the
 				// average 0 and give 0/0 = NaN. A single value makes the last divisor Math.Sqrt(0)
 				// = 0, so a zero deviation gives NaN as well. NaN is given as 0.0, the same as for
