@@ -79,10 +79,10 @@ namespace Eldevia.CustomProperties.UserInterface
 
 		  string strType = cp.ValueTypeOrUnderlying.Name;
 
-		  if (cp is CollectionCustomProperty ac2)
+		  if (cp is CollectionCustomProperty accp)
 		  {
 			 // For example, "Int32 1..5".
-			 strType += $" {ac2.MinimumCount}..{ac2.MaximumCount}";
+			 strType += $" {accp.MinimumCount}..{accp.MaximumCount}";
 		  }
 
 		  if (cp is SimpleCustomProperty asp && asp.IsNullableType)
