@@ -996,8 +996,7 @@ namespace Eldevia.CustomProperties.Engine
 				var ocvTarget = kcOptionListTarget.FirstOrDefault(ocv => ocv.TypeProperty.Name == ocvSource.TypeProperty.Name);
 				if (ocvTarget != null)
 				{
-					var str = ocvSource.Content;
-					ocvTarget.Content = str;
+					ocvTarget.Content = ocvSource.Content;
 				}
 			}
 
