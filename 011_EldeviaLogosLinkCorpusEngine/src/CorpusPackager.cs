@@ -125,7 +125,7 @@ namespace Eldevia.LogosLink.CorpusEngine
                         Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ExportPackage), string.Empty, cor.Session.Identifier,
                                                                        () => "Packaging database", iOID);
 
-                        string strEntryNameDatabaseFilename = Path.Combine(cor.BaseDirectory, "CorpusDatabase.llc");
+                        string strEntryNameDatabaseFilename = Path.Combine(cor.BaseDirectory, CorpusPersister.CorpusDatabaseFilename);
                         zaArchive.CreateEntryFromFile(strEntryNameDatabaseFilename, km_strZipEntryDatabase, CompressionLevel.Optimal);
 
                         CorpusElementCollection<Document> colActiveDocuments = cor.ActiveDocuments;
@@ -215,7 +215,7 @@ namespace Eldevia.LogosLink.CorpusEngine
 
                 Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
                                                                () => "Opening source corpus", iOID);
-                File.Move(Path.Combine(strTempPath, km_strZipEntryDatabase), Path.Combine(strTempPath, "CorpusDatabase.llc"));
+                File.Move(Path.Combine(strTempPath, km_strZipEntryDatabase), Path.Combine(strTempPath, CorpusPersister.CorpusDatabaseFilename));
                 Corpus corSource = CorpusPersister.LoadCorpus(strTempPath, corDestination.Persister.Session.LockInfo.UserName, AccessMode.ReadWrite).Dataset;
 
                 Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackage), string.Empty, corDestination.Persister.Session.Identifier,
@@ -688,7 +688,7 @@ namespace Eldevia.LogosLink.CorpusEngine
                 Globals.Logger?.MayLogTaggedMessageInformation("Dataset_ReportCorpusPackaging", nameof(CorpusPackager), nameof(ImportPackageForNew), string.Empty, string.Empty,
                                                                () => "Moving corpus database", iOID);
                 Directory.CreateDirectory(strDestinationDirectory);
-                string strDestinationDatabasePath = Path.Combine(strDestinationDirectory, "CorpusDatabase.llc");
+                string strDestinationDatabasePath = Path.Combine(strDestinationDirectory, CorpusPersister.CorpusDatabaseFilename);
                 if (File.Exists(strDestinationDatabasePath))
                 {
                     File.Delete(strDestinationDatabasePath);

@@ -97,7 +97,7 @@ internal class LockInfoPersister(string strBaseDirectory) : JsonPersister
 
     #region Helpers
 
-    internal static string GetCorpusLockInfoFilename(string strDirectory) => Path.Combine(strDirectory, "CorpusDatabase.llk");
+    internal static string GetCorpusLockInfoFilename(string strDirectory) => Path.Combine(strDirectory, CorpusPersister.CorpusLockFilename);
 
     #endregion
 }
