@@ -984,26 +984,26 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.ConceptualDensity
             // up to 1. For example, with 3 ontologies, 2 argumentation models and no agency
             // models, the weights are 0.6, 0.4 and 0. The denominator cannot be zero because the
             // earlier guard returns false when all three lists are empty.
-            double dCont = (double)lonODE.Count / (double)(lonODE.Count + lonAME.Count + lonAGEM.Count);
-            double dArgm = (double)lonAME.Count / (double)(lonODE.Count + lonAME.Count + lonAGEM.Count);
-            double dAgem = (double)lonAGEM.Count / (double)(lonODE.Count + lonAME.Count + lonAGEM.Count);
+            double dOntologyFrac = (double)lonODE.Count / (double)(lonODE.Count + lonAME.Count + lonAGEM.Count);
+            double dArgumentationFrac = (double)lonAME.Count / (double)(lonODE.Count + lonAME.Count + lonAGEM.Count);
+            double dAgencyFrac = (double)lonAGEM.Count / (double)(lonODE.Count + lonAME.Count + lonAGEM.Count);
 
             // In the aggregated records, counts are plain sums and densities are weighted by kind
             // share. A kind with more datasets therefore pulls the densities towards its own
             // values.
             List<(DensityRecord, double)> tus = new List<(DensityRecord, double)>
                 {
-                (m_drOntologyElement, dCont),
-                (m_drArgumentationModelElement, dArgm),
-                (m_drAgencyModelElement, dAgem)
+                (m_drOntologyElement, dOntologyFrac),
+                (m_drArgumentationModelElement, dArgumentationFrac),
+                (m_drAgencyModelElement, dAgencyFrac)
                 };
             m_drAggregatedElement = AggregateDensityRecordsWeighted(tus);
 
             tus = new List<(DensityRecord, double)>
                 {
-                (m_drOntologyLinkedContextElement, dCont),
-                (m_drArgumentationModelLinkedContextElement, dArgm),
-                (m_drAgencyModelLinkedContextElement, dAgem)
+                (m_drOntologyLinkedContextElement, dOntologyFrac),
+                (m_drArgumentationModelLinkedContextElement, dArgumentationFrac),
+                (m_drAgencyModelLinkedContextElement, dAgencyFrac)
                 };
             m_drAggregatedLinkedContextElement = AggregateDensityRecordsWeighted(tus);
 
@@ -1011,24 +1011,24 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.ConceptualDensity
             // agency models are present, these two weights add up to less than 1.
             tus = new List<(DensityRecord, double)>
                 {
-                (m_drOntologyLinkedTheme, dCont),
-                (m_drArgumentationModelLinkedTheme, dArgm)
+                (m_drOntologyLinkedTheme, dOntologyFrac),
+                (m_drArgumentationModelLinkedTheme, dArgumentationFrac)
                 };
             m_drAggregatedLinkedTheme = AggregateDensityRecordsWeighted(tus);
 
             tus = new List<(DensityRecord, double)>
                 {
-                (m_drOntologyLinkedPosition, dCont),
-                (m_drArgumentationModelLinkedPosition, dArgm),
-                (m_drAgencyModelLinkedPosition, dAgem)
+                (m_drOntologyLinkedPosition, dOntologyFrac),
+                (m_drArgumentationModelLinkedPosition, dArgumentationFrac),
+                (m_drAgencyModelLinkedPosition, dAgencyFrac)
                 };
             m_drAggregatedLinkedPosition = AggregateDensityRecordsWeighted(tus);
 
             tus = new List<(DensityRecord, double)>
                 {
-                (m_drOntologyLinkedAgent, dCont),
-                (m_drArgumentationModelLinkedAgent, dArgm),
-                (m_drAgencyModelLinkedAgent, dAgem)
+                (m_drOntologyLinkedAgent, dOntologyFrac),
+                (m_drArgumentationModelLinkedAgent, dArgumentationFrac),
+                (m_drAgencyModelLinkedAgent, dAgencyFrac)
                 };
             m_drAggregatedLinkedAgent = AggregateDensityRecordsWeighted(tus);
             // The final reserved step, for the aggregated records.

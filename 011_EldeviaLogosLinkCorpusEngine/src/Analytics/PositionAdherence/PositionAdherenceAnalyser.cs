@@ -646,12 +646,12 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.PositionAdherence
           // the contributions of argumentation and agency models are weighted by
           // their respective corpus size to compute the correct weighting of support
           // and opposition to a position.
-          var dFactorAgu = (double)dicArgumentationModels.Count / (dicArgumentationModels.Count + dicAgencyModels.Count);
-          var dFactorAgc = (double)dicAgencyModels.Count / (dicArgumentationModels.Count + dicAgencyModels.Count);
+          var dFactorArgumentation = (double)dicArgumentationModels.Count / (dicArgumentationModels.Count + dicAgencyModels.Count);
+          var dFactorAgency = (double)dicAgencyModels.Count / (dicArgumentationModels.Count + dicAgencyModels.Count);
           var lstDics = new List<Tuple<Dictionary<Position, PositionAdherenceRecord>, double>>
                           {
-                            new Tuple<Dictionary<Position,PositionAdherenceRecord>, double>(this.m_dicArgumentationModelPositionAdherenceResults, dFactorAgu),
-                            new Tuple<Dictionary<Position,PositionAdherenceRecord>, double>(this.m_dicAgencyModelPositionAdherenceResults, dFactorAgc),
+                            new Tuple<Dictionary<Position,PositionAdherenceRecord>, double>(this.m_dicArgumentationModelPositionAdherenceResults, dFactorArgumentation),
+                            new Tuple<Dictionary<Position,PositionAdherenceRecord>, double>(this.m_dicAgencyModelPositionAdherenceResults, dFactorAgency),
                           };
           foreach (var po in this.ReferenceContext.Positions)
           {
@@ -669,8 +669,8 @@ namespace Eldevia.LogosLink.CorpusEngine.Analytics.PositionAdherence
             // find a record.
             var lstAgentDics = new List<Tuple<IReadOnlyDictionary<Agent, PositionAdherenceRecord>, double>> 
               { 
-                new Tuple<IReadOnlyDictionary<Agent, PositionAdherenceRecord>,double>(this.m_xtArgumentationModelAgentPositionAdherenceResults.SliceColumn(po), dFactorAgu),
-                new Tuple<IReadOnlyDictionary<Agent, PositionAdherenceRecord>,double>(this.m_xtAgencyModelAgentPositionAdherenceResults.SliceColumn(po), dFactorAgc),
+                new Tuple<IReadOnlyDictionary<Agent, PositionAdherenceRecord>,double>(this.m_xtArgumentationModelAgentPositionAdherenceResults.SliceColumn(po), dFactorArgumentation),
+                new Tuple<IReadOnlyDictionary<Agent, PositionAdherenceRecord>,double>(this.m_xtAgencyModelAgentPositionAdherenceResults.SliceColumn(po), dFactorAgency),
               };
             foreach (var ag in this.ReferenceContext.Agents)
             {
