@@ -424,7 +424,7 @@ namespace Eldevia.LogosLink.Desktop
 				// A new dictionary is built on every access, so callers get a snapshot that later
 				// page changes do not alter.
 				return tabMain.Pages.ToDictionary(
-					kvp => (string)kvp.Key,
+					kvp => kvp.Key,
 					kvp => (PageDatasetTab?)kvp.Value
 				);
 			}
@@ -445,7 +445,7 @@ namespace Eldevia.LogosLink.Desktop
 				return tabMain.Pages
 					.Where(kvp => kvp.Value as PageElementProperties != null)
 					.ToDictionary(
-						kvp => (string)kvp.Key,
+						kvp => kvp.Key,
 						kvp => (PageElementProperties)kvp.Value
 					);
 			}

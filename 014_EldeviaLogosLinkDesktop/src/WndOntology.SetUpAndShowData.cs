@@ -247,11 +247,9 @@ internal partial class WndOntology : WndDataset
 		bbuHomeElementDelete.Enabled = selectedElement != null;
 		// Extract is enabled only when the ontology is embedded in an owner.
 		bbuHomeOperationsExtract.Enabled = LoadedOntology.Ontology.EmbeddedOwnerInfo != null;
-		BarButtonItem obj = bbuViewShowExpandAll;
 		// Expand all, collapse all and groups-only work on the tree, so they are enabled only when
 		// the tree is visible, that is, in any mode except AsList.
-		bool flag3 = (bbuViewShowGroupsOnly.Enabled = (bbuViewShowCollapseAll.Enabled = tvElements.Visible));
-		obj.Enabled = flag3;
+		bbuViewShowExpandAll.Enabled = bbuViewShowGroupsOnly.Enabled = bbuViewShowCollapseAll.Enabled = tvElements.Visible;
 	}
 
 	private void ShowContextMenu(Control ctl, Point pt)
