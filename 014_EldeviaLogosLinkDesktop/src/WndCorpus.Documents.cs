@@ -28,7 +28,7 @@ namespace Eldevia.LogosLink.Desktop {
             if (docs.Count == 0) {
                 Basics.WinForms.CommonDialogs.ShowDlgInformation("Edit Dependent Argumentation Models", "There are no documents for which dependent argumentation models can be edited. Please make sure that there are documents having an associated argumentation model file.");
                 return;
-            } else if (docs.Count > 5) {
+            } else if (docs.Count > km_iMaxOpenMultipleDataset) {
                 if (!Basics.WinForms.CommonDialogs.GetDlgConfirmation("Edit Dependent Argumentation Models", "You are trying to open many datasets at once." + '\n' + "Do you want to continue?")) return;
             }
             // Each window opens read-only whenever the loaded corpus cannot be written.
@@ -49,7 +49,7 @@ namespace Eldevia.LogosLink.Desktop {
             if (_docs.Count == 0) {
                 Basics.WinForms.CommonDialogs.ShowDlgInformation("Edit Dependent Agency Models", "There are no documents for which dependent agency models can be edited. Please make sure that there are documents having an associated agency model file.");
                 return;
-            } else if (_docs.Count > 5) {
+            } else if (_docs.Count > km_iMaxOpenMultipleDataset) {
                 if (!Basics.WinForms.CommonDialogs.GetDlgConfirmation("Edit Dependent Agency Models", "You are trying to open many datasets at once." + '\n' + "Do you want to continue?")) return;
             }
             _docs.ForEach(doc => ServiceFacade.OpenStandaloneDatasetWindow(doc.GetAgencyModel(), doc.AgencyModelFile.FullPath, null, !LoadedCorpus.CanWrite));

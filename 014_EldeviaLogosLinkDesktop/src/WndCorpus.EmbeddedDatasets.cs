@@ -565,7 +565,7 @@ private void PageExplorer_DeleteElementsRequested(object sender, ElementsEventAr
             }
             // Opening more than five windows needs confirmation: six documents prompt, five open
             // straight away.
-            if (docs.Count > 5 && !CommonDialogs.GetDlgConfirmation("Edit Dependent Contexts", "You are trying to open many datasets at once.\nDo you want to continue?"))
+            if (docs.Count > km_iMaxOpenMultipleDataset && !CommonDialogs.GetDlgConfirmation("Edit Dependent Contexts", "You are trying to open many datasets at once.\nDo you want to continue?"))
             {
                 return;
             }
@@ -588,7 +588,7 @@ private void PageExplorer_DeleteElementsRequested(object sender, ElementsEventAr
                 return;
             }
             // Same limit as for contexts: more than five ontology windows need confirmation.
-            if (docs.Count > 5 && !CommonDialogs.GetDlgConfirmation("Edit Dependent Ontologies", "You are trying to open many datasets at once.\nDo you want to continue?"))
+            if (docs.Count > km_iMaxOpenMultipleDataset && !CommonDialogs.GetDlgConfirmation("Edit Dependent Ontologies", "You are trying to open many datasets at once.\nDo you want to continue?"))
             {
                 return;
             }
