@@ -166,13 +166,13 @@ namespace Eldevia.LogosLink.Desktop
 			// Throws for a null, relative or malformed string. The scheme, port, query and
 			// fragment are dropped, and escapes are decoded for display.
 			Uri uri = new Uri(strUrl);
-			string strur = uri.GetComponents(UriComponents.Host | UriComponents.Path, UriFormat.Unescaped);
+			string strHostAndPath = uri.GetComponents(UriComponents.Host | UriComponents.Path, UriFormat.Unescaped);
 			// Only one trailing slash is removed, so a root path leaves just the host.
-			if (strur.EndsWith('/'))
+			if (strHostAndPath.EndsWith('/'))
 			{
-				strur = strur[..^1];
+				strHostAndPath = strHostAndPath[..^1];
 			}
-			return strur;
+			return strHostAndPath;
 		}
 
 		internal static string CapitaliseFirstLetter(string strText)
