@@ -397,9 +397,9 @@ namespace Eldevia.LogosLink.Desktop
     {
       // The new entity is inserted into the indirect entity list that is currently selected,
       // together with any selected content text.
-      var i_list = GetSelectedIndirectEntityList();
+      var enl = GetSelectedIndirectEntityList();
       string text = txconedMain.SelectedText;
-      DoInsertNewEntity(i_list, text);
+      DoInsertNewEntity(enl, text);
     }
 
 

@@ -673,16 +673,16 @@ namespace Eldevia.LogosLink.Desktop
         private void bbuInsertDiscourseNewLocution_ItemClick( object sender, ItemClickEventArgs e )
         {
             // The cast gives null when the selected element is not a speaker.
-            var state = GetSelectedElement() as Speaker;
+            var sp = GetSelectedElement() as Speaker;
             var range = GetSelectedTextContentRange( true );
-            DoInsertNewLocution( state , range );
+            DoInsertNewLocution( sp , range );
         }
 
         private void bbuInsertArgumentationNewDenotations_ItemClick( object sender, ItemClickEventArgs e )
         {
             var range = GetSelectedTextContentRange( true );
-            var state = GetSelectedElement() as Speaker;
-            DoInsertNewDenotationsBatch( range, state );
+            var sp = GetSelectedElement() as Speaker;
+            DoInsertNewDenotationsBatch( range, sp );
         }
 
         private void bbuInsertDiscourseNewTransition_ItemClick( object sender, ItemClickEventArgs e )
