@@ -117,7 +117,7 @@ internal static partial class UiUtils
   LoadManualCollectionList_DocumentsImpl(pmu, mcols, itceh);
  }
 
- internal static void LoadManualCollectionList_RemoveDocuents(PopupMenu pmu, LoadedCorpus lcor,
+ internal static void LoadManualCollectionList_RemoveDocuments(PopupMenu pmu, LoadedCorpus lcor,
 	 																							IEnumerable<Document> docs, ItemClickEventHandler itceh)
  {
   // This lists every collection that holds at least one of the documents.
@@ -163,7 +163,7 @@ internal static partial class UiUtils
   LoadManualCollectionList_DocumentsImpl(tsmi, mcols, eh);
  }
 
- internal static void LoadManualCollectionList_RemoveDocuents(ToolStripMenuItem tsmi,
+ internal static void LoadManualCollectionList_RemoveDocuments(ToolStripMenuItem tsmi,
 	 																									LoadedCorpus lcor,
 	 																									IEnumerable<Document> docs,
 	 																									EventHandler eh)

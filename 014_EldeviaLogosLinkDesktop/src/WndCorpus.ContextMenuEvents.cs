@@ -316,7 +316,7 @@ namespace Eldevia.LogosLink.Desktop
             // The collection submenus are built from the focused document only. Their items carry
             // a ManualCollection in Tag, which the item click handlers read back.
             UiUtils.LoadManualCollectionList_AddDocuments(cxmiDocumentAddToCollection, LoadedCorpus, [selDoc], cxmiDocumentAddToCollection_Item_Click);
-            UiUtils.LoadManualCollectionList_RemoveDocuents(cxmiDocumentRemoveFromCollection, LoadedCorpus, [selDoc], cxmiDocumentRemoveFromCollection_Item_Click);
+            UiUtils.LoadManualCollectionList_RemoveDocuments(cxmiDocumentRemoveFromCollection, LoadedCorpus, [selDoc], cxmiDocumentRemoveFromCollection_Item_Click);
 
             cxmiDocumentContextCreate.Visible = docs.Any(doc => (doc.ContextFile == null));
             // Create entries are disabled on a read-only corpus. Edit entries are not gated by

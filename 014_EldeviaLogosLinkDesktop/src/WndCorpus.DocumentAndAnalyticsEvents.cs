@@ -69,7 +69,7 @@ namespace Eldevia.LogosLink.Desktop
 			// The popup's items are rebuilt from the current selection each time it opens, and
 			// each new item is wired to the click handler below. A stale list cannot outlive a
 			// change of selection.
-			UiUtils.LoadManualCollectionList_RemoveDocuents(pmuDocumentOrganiseRemoveFromCollection, LoadedCorpus, documents, bbuDocumentOrganiseRemoveFromCollection_Item_ItemClick);
+			UiUtils.LoadManualCollectionList_RemoveDocuments(pmuDocumentOrganiseRemoveFromCollection, LoadedCorpus, documents, bbuDocumentOrganiseRemoveFromCollection_Item_ItemClick);
 		}
 
 		private void bbuDocumentOrganiseRemoveFromCollection_Item_ItemClick(object sender, ItemClickEventArgs e)

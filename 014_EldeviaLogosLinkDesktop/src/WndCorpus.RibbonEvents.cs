@@ -806,7 +806,7 @@ partial class WndCorpus {
 			) {
 		// Rebuilt before each popup, like the add-to-collection menu, with clicks routed to the
 		// handler below.
-		UiUtils.LoadManualCollectionList_RemoveDocuents (pmuActiveDocumentsOrganiseRemoveFromCollection,
+		UiUtils.LoadManualCollectionList_RemoveDocuments (pmuActiveDocumentsOrganiseRemoveFromCollection,
 				LoadedCorpus, LoadedCorpus.Corpus.ActiveDocuments,
 				bbuActiveDocumentsOrganiseRemoveFromCollection_Item_ItemClick);
 	}
