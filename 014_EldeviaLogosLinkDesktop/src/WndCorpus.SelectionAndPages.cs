@@ -485,12 +485,12 @@ namespace Eldevia.LogosLink.Desktop
 				return null;
 			}
 
-			var el2 = (CorpusElement) el;
+			var core = (CorpusElement) el;
 
 			// A page already open for this key is brought forward rather than duplicated, and the
 			// requested panel is ignored. This return comes before BeginLongOperation, so no
 			// matching end is needed.
-			if (SetActivePage(el2.Key))
+			if (SetActivePage(core.Key))
 			{
 				return (PageCorpusElementProperties) tabMain.ActivePage;
 			}
@@ -511,7 +511,7 @@ namespace Eldevia.LogosLink.Desktop
 			}
 
 			PageCorpusElementProperties pa;
-			switch (el2)
+			switch (core)
 			{
 				case Folder fold:
 					pa = new PageFolderProperties();
@@ -544,7 +544,7 @@ namespace Eldevia.LogosLink.Desktop
 					break;
 
 				default:
-					throw ExceptionUtils.NewInvalidOperationException_UnexpectedType("corpus element", el2);
+					throw ExceptionUtils.NewInvalidOperationException_UnexpectedType("corpus element", core);
 			}
 
 			// Handlers are attached before the page is added, so navigation, sync, delete and
