@@ -57,18 +57,18 @@ internal class PagePositionProperties : PageContextElementProperties
         ecbPrevalence.SetUp(BetterEnums.PositionPrevalenceEnum);
         ecbAcceptability.SetUp(BetterEnums.PositionAcceptabilityEnum);
 
-        lvIncompatiblePositions.PrepareForEntities<Position>(e => e.Key, g => g.GetType().Name);
-        lvIncompatiblePositions.SetColumnDetails<Position>(chIncompatibleKey, i => i.Key, x => x.Id);
-        lvIncompatiblePositions.SetColumnDetails<Position>(chIncompatibleIdentifier, y => y.Identifier);
-        lvIncompatiblePositions.SetColumnDetails<Position>(chIncompatibleStatement, ac => ac.Statement, null, true, true);
+        lvIncompatiblePositions.PrepareForEntities<Position>(poIncompatible => poIncompatible.Key, poIncompatible => poIncompatible.GetType().Name);
+        lvIncompatiblePositions.SetColumnDetails<Position>(chIncompatibleKey, poIncompatible => poIncompatible.Key, poIncompatible => poIncompatible.Id);
+        lvIncompatiblePositions.SetColumnDetails<Position>(chIncompatibleIdentifier, poIncompatible => poIncompatible.Identifier);
+        lvIncompatiblePositions.SetColumnDetails<Position>(chIncompatibleStatement, poIncompatible => poIncompatible.Statement, null, true, true);
         // Resisting is judged against this page's position, not the row's: a row reads true when
         // this position resists it. The list must be redrawn whenever that set changes.
-        lvIncompatiblePositions.SetColumnDetails<Position>(chIncompatibleResisting, ad => DataConversion.BoolToText(Position.ResistingDomineeringPositions.Contains(ad), true));
+        lvIncompatiblePositions.SetColumnDetails<Position>(chIncompatibleResisting, poIncompatible => DataConversion.BoolToText(Position.ResistingDomineeringPositions.Contains(poIncompatible), true));
 
-        lvSignificantlyAcquiescingToDomineeringPositions.PrepareForEntities<Position>(ag => ag.Key, an => an.GetType().Name);
-        lvSignificantlyAcquiescingToDomineeringPositions.SetColumnDetails<Position>(chAcquiescingKey, ar => ar.Key, @as => @as.Id);
-        lvSignificantlyAcquiescingToDomineeringPositions.SetColumnDetails<Position>(chAcquiescingIdentifier, at => at.Identifier);
-        lvSignificantlyAcquiescingToDomineeringPositions.SetColumnDetails<Position>(chAcquiescingStatement, au => au.Statement, null, true, true);
+        lvSignificantlyAcquiescingToDomineeringPositions.PrepareForEntities<Position>(poAcquiescing => poAcquiescing.Key, poAcquiescing => poAcquiescing.GetType().Name);
+        lvSignificantlyAcquiescingToDomineeringPositions.SetColumnDetails<Position>(chAcquiescingKey, poAcquiescing => poAcquiescing.Key, poAcquiescing => poAcquiescing.Id);
+        lvSignificantlyAcquiescingToDomineeringPositions.SetColumnDetails<Position>(chAcquiescingIdentifier, poAcquiescing => poAcquiescing.Identifier);
+        lvSignificantlyAcquiescingToDomineeringPositions.SetColumnDetails<Position>(chAcquiescingStatement, poAcquiescing => poAcquiescing.Statement, null, true, true);
 
         // The delegate is read on demand, so the editor always sees the position's current
         // adherences rather than a snapshot.
