@@ -63,7 +63,7 @@ public partial class ResponseEditor : UserControl
 
   private void SetUpLayout()
   {
-    DpiScaler dscaler = new DpiScaler(0, DeviceDpi);
+    DpiScaler dpisc = new DpiScaler(0, DeviceDpi);
 
     // Decide the scoping columns.
 
@@ -150,7 +150,7 @@ public partial class ResponseEditor : UserControl
     foreach (ScopeColumn scc in sccs)
     {
       tlpMain.ColumnCount++;
-      ColumnStyle cs = new ColumnStyle(SizeType.Absolute, dscaler.Scale(k_iScopeColumnWidth));
+      ColumnStyle cs = new ColumnStyle(SizeType.Absolute, dpisc.Scale(k_iScopeColumnWidth));
       // The column is inserted before the last style so that the designer's single column always
       // stays last. The response editors rely on that when they use ColumnCount - 1.
       tlpMain.ColumnStyles.Insert(tlpMain.ColumnStyles.Count - 1, cs);
@@ -209,7 +209,7 @@ public partial class ResponseEditor : UserControl
       // The title row gets a fixed height so it does not share the percentage split with the data
       // rows.
       tlpMain.RowStyles[0].SizeType = SizeType.Absolute;
-      tlpMain.RowStyles[0].Height = dscaler.Scale(k_iTitleRowHeight);
+      tlpMain.RowStyles[0].Height = dpisc.Scale(k_iTitleRowHeight);
 
       Label lblLabelTop = new()
       {
@@ -305,7 +305,7 @@ public partial class ResponseEditor : UserControl
 
     // The height is fixed from the row count so that a containing panel can scroll. At 96 DPI, 4
     // rows give 4 * 160 + 25 = 665.
-    Height = iMaxScopeSets * dscaler.Scale(k_iDataRowMinHeight) + Convert.ToInt32(tlpMain.RowStyles[0].Height);
+    Height = iMaxScopeSets * dpisc.Scale(k_iDataRowMinHeight) + Convert.ToInt32(tlpMain.RowStyles[0].Height);
   }
 
   private Speaker? GetSubjectSpeakerForRow(List<ScopeColumn> sccs, int iRow)

@@ -84,8 +84,8 @@ internal class PageAnalyserLikeMindedness : PageAnalyserAgencyModel
 
         // The base chart size is multiplied by the scaling for this control's DPI. For example, a
         // factor of 1.5 turns 400 × 300 into 600 × 450.
-        var scaleToFit = new DpiScaler(0, DeviceDpi);
-        var sz = new SizeF(km_szChart.Width * Convert.ToSingle(scaleToFit.TransformScaling), km_szChart.Height * Convert.ToSingle(scaleToFit.TransformScaling)).ToSize();
+        var dpisc = new DpiScaler(0, DeviceDpi);
+        var sz = new SizeF(km_szChart.Width * Convert.ToSingle(dpisc.TransformScaling), km_szChart.Height * Convert.ToSingle(dpisc.TransformScaling)).ToSize();
 
         // All seven chart controls get the same size so the flow panels lay them out on an even
         // grid.

@@ -109,10 +109,10 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
             AddExportCommand("Position Cogency/Contentiousness Chart", null, ExportPositionCogencyContentiousnessChart);
 
             // The designer gives every chart 200×200, and this overrides that for all nine charts.
-            DpiScaler dpi = new DpiScaler(0, DeviceDpi);
+            DpiScaler dpisc = new DpiScaler(0, DeviceDpi);
             // Both sides are scaled as floats, and ToSize truncates the result. At a
             // scaling factor of 1.25, 600×500 becomes 750×625. At 1.5 it becomes 900×750.
-            var size = new SizeF(km_szChart.Width * Convert.ToSingle(dpi.TransformScaling), km_szChart.Height * Convert.ToSingle(dpi.TransformScaling)).ToSize();
+            var size = new SizeF(km_szChart.Width * Convert.ToSingle(dpisc.TransformScaling), km_szChart.Height * Convert.ToSingle(dpisc.TransformScaling)).ToSize();
             chaPropositionCentralityCogency.Size = size;
             chaPropositionCentralityContentiousness.Size = size;
             chaPropositionCogencyContentiousness.Size = size;

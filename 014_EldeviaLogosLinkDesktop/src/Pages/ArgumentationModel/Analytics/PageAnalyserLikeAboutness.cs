@@ -58,8 +58,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 			AddExportCommand("Agent Pair Coreference Factor Chart", null, ExportAgentPairCoreferenceFactorChart);
 
 			// The heatmap size is km_szChart scaled by the DPI factor, then truncated by ToSize.
-			var ds = new DpiScaler(0, DeviceDpi);
-			var sz = new SizeF(km_szChart.Width * Convert.ToSingle(ds.TransformScaling), km_szChart.Height * Convert.ToSingle(ds.TransformScaling)).ToSize();
+			var dpisc = new DpiScaler(0, DeviceDpi);
+			var sz = new SizeF(km_szChart.Width * Convert.ToSingle(dpisc.TransformScaling), km_szChart.Height * Convert.ToSingle(dpisc.TransformScaling)).ToSize();
 
 			hmSpeakersPairCommonReferences.Size = sz;
 			hmSpeakersPairCoreferenceFactor.Size = sz;

@@ -21,8 +21,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context.Analytics
             AddExportCommand("Aspect Overall Chart", null, ExportAspectOverallChart);
             // Scales the base chart size to the control's DPI; at 1.5 scaling, 400x300 becomes
             // 600x450. This replaces the designer's 200x200.
-            var scaler = new Eldevia.Basics.WinForms.DpiScaler(0, DeviceDpi);
-            Size szChart = new SizeF(km_szChart.Width * Convert.ToSingle(scaler.TransformScaling), km_szChart.Height * Convert.ToSingle(scaler.TransformScaling)).ToSize();
+            var dpisc = new Eldevia.Basics.WinForms.DpiScaler(0, DeviceDpi);
+            Size szChart = new SizeF(km_szChart.Width * Convert.ToSingle(dpisc.TransformScaling), km_szChart.Height * Convert.ToSingle(dpisc.TransformScaling)).ToSize();
             chaThemeAspects.Size = szChart;
             chaThemeOverall.Size = szChart;
             chaAspectOverall.Size = szChart;

@@ -35,11 +35,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             AddExportCommand("Centrality/Cogency Chart", null, ExportPositionCentralityCogencyChart, tsiPositions);
             AddExportCommand("Centrality/Contentiousness Chart", null, ExportPositionCentralityContentiousnessChart, tsiPositions);
             AddExportCommand("Cogency/Contentiousness Chart", null, ExportPositionCogencyContentiousnessChart, tsiPositions);
-            Eldevia.Basics.WinForms.DpiScaler ds = new Eldevia.Basics.WinForms.DpiScaler(0, DeviceDpi);
+            Eldevia.Basics.WinForms.DpiScaler dpisc = new Eldevia.Basics.WinForms.DpiScaler(0, DeviceDpi);
             // The 600×500 base size is multiplied by the DPI scaling factor and rounded to whole
             // pixels. At a factor of 1.5 this gives 900×750. All six charts get the same size,
             // which replaces the designer's 200×200.
-            System.Drawing.Size szChart = new SizeF(km_szChart.Width * Convert.ToSingle(ds.TransformScaling), km_szChart.Height * Convert.ToSingle(ds.TransformScaling)).ToSize();
+            System.Drawing.Size szChart = new SizeF(km_szChart.Width * Convert.ToSingle(dpisc.TransformScaling), km_szChart.Height * Convert.ToSingle(dpisc.TransformScaling)).ToSize();
             chaThemeCentralityCogency.Size = szChart;
             chaThemeCentralityContentiousness.Size = szChart;
             chaThemeCogencyContentiousness.Size = szChart;

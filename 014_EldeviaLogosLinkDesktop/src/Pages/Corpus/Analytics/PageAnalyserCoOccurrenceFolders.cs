@@ -82,12 +82,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
                 () => ExportHeterogeneityChart("Folder"));
 
             // Chart sizes
-            var tfrm = new DpiScaler(0, DeviceDpi);
+            var dpisc = new DpiScaler(0, DeviceDpi);
             // The shared chart size is scaled by the DPI factor for this control's DeviceDpi, so
             // the heatmaps keep their apparent size on high-DPI screens. With a factor of 1.5, a
             // 400×300 size becomes 600×450. This replaces the 200×200 sizes set in
             // InitializeComponent.
-            var sz = new SizeF(km_szChart.Width * Convert.ToSingle(tfrm.TransformScaling), km_szChart.Height * Convert.ToSingle(tfrm.TransformScaling)).ToSize();
+            var sz = new SizeF(km_szChart.Width * Convert.ToSingle(dpisc.TransformScaling), km_szChart.Height * Convert.ToSingle(dpisc.TransformScaling)).ToSize();
             hmFoldersLabels.Size = sz;
             hmFoldersTopics.Size = sz;
             hmFoldersAuthors.Size = sz;

@@ -52,11 +52,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			AddExportCommand("Linked Agent/Linked Agent Co-Occurrence Chart", null, () => ExportCoOccurrenceChart("Linked Agent-Linked Agent", hmLinkedAgentsLinkedAgents));
 			AddExportCommand("Linked Agent Heterogeneity Chart", null, () => ExportHeterogeneityChart("Linked Agent"));
 
-			DpiScaler dpiScaler = new DpiScaler(0, this.DeviceDpi);
+			DpiScaler dpisc = new DpiScaler(0, this.DeviceDpi);
 			// The designer's 200×200 chart size is replaced here by the shared base size scaled to
 			// this control's DPI. All five heatmaps get the same size, so they line up in the flow
 			// panel.
-			System.Drawing.Size szChart = new SizeF(PageAnalyserCoOccurrence.km_szChart.Width * System.Convert.ToSingle(dpiScaler.TransformScaling), PageAnalyserCoOccurrence.km_szChart.Height * System.Convert.ToSingle(dpiScaler.TransformScaling)).ToSize();
+			System.Drawing.Size szChart = new SizeF(PageAnalyserCoOccurrence.km_szChart.Width * System.Convert.ToSingle(dpisc.TransformScaling), PageAnalyserCoOccurrence.km_szChart.Height * System.Convert.ToSingle(dpisc.TransformScaling)).ToSize();
 			hmLinkedAgentsFolders.Size = szChart;
 			hmLinkedAgentsLabels.Size = szChart;
 			hmLinkedAgentsTopics.Size = szChart;

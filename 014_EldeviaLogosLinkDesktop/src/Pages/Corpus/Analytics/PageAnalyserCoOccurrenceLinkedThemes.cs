@@ -43,8 +43,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             this.AddExportCommand("Linked Theme Heterogeneity Chart", null, () => this.ExportHeterogeneityChart("Linked Theme"));
             // The designer's 200×200 sizes are replaced here by km_szChart scaled to the control's
             // DPI. ToSize truncates, so a factor of 1.25 on a width of 201 gives 251.
-            DpiScaler dpis = new DpiScaler(0, this.DeviceDpi);
-            Size szChart = new SizeF(km_szChart.Width * Convert.ToSingle(dpis.TransformScaling), km_szChart.Height * Convert.ToSingle(dpis.TransformScaling)).ToSize();
+            DpiScaler dpisc = new DpiScaler(0, this.DeviceDpi);
+            Size szChart = new SizeF(km_szChart.Width * Convert.ToSingle(dpisc.TransformScaling), km_szChart.Height * Convert.ToSingle(dpisc.TransformScaling)).ToSize();
             hmLinkedThemesFolders.Size = szChart;
             hmLinkedThemesLabels.Size = szChart;
             hmLinkedThemesAuthors.Size = szChart;

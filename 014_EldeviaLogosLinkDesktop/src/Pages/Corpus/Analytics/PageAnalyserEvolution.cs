@@ -37,8 +37,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
       AddExportCommand("Topics Chart", null, ExportTopicsChart);
       AddExportCommand("Authors Chart", null, ExportAuthorsChart);
 
-      var vscal = new Eldevia.Basics.WinForms.DpiScaler(0, this.DeviceDpi);
-      var szScaled = new SizeF(km_szChart.Width * Convert.ToSingle(vscal.TransformScaling), km_szChart.Height * Convert.ToSingle(vscal.TransformScaling)).ToSize();
+      var dpisc = new Eldevia.Basics.WinForms.DpiScaler(0, this.DeviceDpi);
+      var szScaled = new SizeF(km_szChart.Width * Convert.ToSingle(dpisc.TransformScaling), km_szChart.Height * Convert.ToSingle(dpisc.TransformScaling)).ToSize();
       chaCounts.Size = szScaled;
       chaLabels.Size = szScaled;
       chaFolders.Size = szScaled;

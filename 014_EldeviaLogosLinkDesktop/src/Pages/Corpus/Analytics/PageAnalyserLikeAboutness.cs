@@ -55,8 +55,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 			AddExportCommand("Intra-Agent Chart", null, ExportIntraAgentSpeakerLikeAboutnessChart, null);
 
 			// Compute the DPI-scaled size factor.
-			var xfor = new Eldevia.Basics.WinForms.DpiScaler(0, DeviceDpi);
-			var szChart = new SizeF(km_szChart.Width * Convert.ToSingle(xfor.TransformScaling), km_szChart.Height * Convert.ToSingle(xfor.TransformScaling)).ToSize();
+			var dpisc = new Eldevia.Basics.WinForms.DpiScaler(0, DeviceDpi);
+			var szChart = new SizeF(km_szChart.Width * Convert.ToSingle(dpisc.TransformScaling), km_szChart.Height * Convert.ToSingle(dpisc.TransformScaling)).ToSize();
 			hmPairCommonReference.Size = szChart;
 			hmPairCoreferenceFactor.Size = szChart;
 			chaByAgent.Size = szChart;

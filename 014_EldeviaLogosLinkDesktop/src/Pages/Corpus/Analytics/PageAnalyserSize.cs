@@ -78,10 +78,10 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 
             // Gestion du facteur d'échelle.
-            DpiScaler zoomer = new DpiScaler(0, DeviceDpi);
+            DpiScaler dpisc = new DpiScaler(0, DeviceDpi);
             // ToSize truncates: a factor of 1.5 turns 600×500 into 900×750, and 1.25 gives
             // 750×625.
-            Size szChart = new SizeF(km_szChart.Width * Convert.ToSingle(zoomer.TransformScaling), km_szChart.Height * Convert.ToSingle(zoomer.TransformScaling)).ToSize();
+            Size szChart = new SizeF(km_szChart.Width * Convert.ToSingle(dpisc.TransformScaling), km_szChart.Height * Convert.ToSingle(dpisc.TransformScaling)).ToSize();
 
             chaByFolder.Size = szChart;
             chaByLabel.Size = szChart;
