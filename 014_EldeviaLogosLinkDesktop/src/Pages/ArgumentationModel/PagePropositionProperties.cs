@@ -164,9 +164,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
     /// the model dirty once the request returns.
     /// </summary>
     private void DeleteIncomingArgumentationRelations() {
-      var ordocs = eledIncomingArgumentationRelations.GetSelectedElements<ArgumentationRelation>();
+      var arels = eledIncomingArgumentationRelations.GetSelectedElements<ArgumentationRelation>();
 
-      RaiseDeleteElementsRequested(ordocs);
+      RaiseDeleteElementsRequested(arels);
 
       ShowData();
       RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);
@@ -201,9 +201,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
     }
 
     private void DeleteOutgoingArgumentationRelations() {
-      var ordocs = eledOutgoingArgumentationRelations.GetSelectedElements<ArgumentationRelation>();
+      var arels = eledOutgoingArgumentationRelations.GetSelectedElements<ArgumentationRelation>();
 
-      RaiseDeleteElementsRequested(ordocs);
+      RaiseDeleteElementsRequested(arels);
 
       ShowData();
       RaiseElementChanged(ElementChangeEventArgs.ChangeUpdateLevel.All);

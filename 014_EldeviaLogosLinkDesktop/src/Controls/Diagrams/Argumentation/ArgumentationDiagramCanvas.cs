@@ -268,10 +268,10 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation
         {
             // Both the transition and each final locution need containers already, or the indexer
             // throws.
-            var oques = tra.FinalLocutions
+            var conns = tra.FinalLocutions
                 .Select(loc => m_sham!.CreateTransitionPrimaryArrow(m_dicElementContainers[tra], m_dicElementContainers[loc])).ToList();
-            SendItemsBackward(oques);
-            return oques;
+            SendItemsBackward(conns);
+            return conns;
         }
 
         protected DiagramConnector CreateTransitionSecondaryArrow(Transition tra)
@@ -336,9 +336,9 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation
         protected IEnumerable<DiagramConnector> CreateArgumentationRelationSecondaryArrows(ArgumentationRelation arel)
         {
             // Each abstract source proposition needs a container already.
-            var oques= arel.AbstractSources.Select(prop => m_sham!.CreateArgumentationRelationSecondaryArrow(m_dicElementContainers[prop], m_dicElementContainers[arel])).ToList();
-            SendItemsBackward(oques);
-            return oques;
+            var conns = arel.AbstractSources.Select(prop => m_sham!.CreateArgumentationRelationSecondaryArrow(m_dicElementContainers[prop], m_dicElementContainers[arel])).ToList();
+            SendItemsBackward(conns);
+            return conns;
         }
 
         protected DiagramConnector CreateAndAddIllocutionaryForce(IllocutionaryForce ifo)

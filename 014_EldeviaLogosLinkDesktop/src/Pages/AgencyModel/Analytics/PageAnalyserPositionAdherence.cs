@@ -331,19 +331,19 @@ namespace Eldevia.LogosLink.Desktop.Pages.AgencyModel.Analytics
             // expected adherence (in all case, even if the agents didn't express this position at all)
             foreach (Position po in m_ana.Dataset.EmbeddedContext.Positions)
             {
-                var sPoo = UiUtils.PositionToDisplay(po, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers);
-                sPoo = UiUtils.WrapTextLine(sPoo, km_iMaxLabelWidth, gr, (Font)fo);
+                var sDispPos = UiUtils.PositionToDisplay(po, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers);
+                sDispPos = UiUtils.WrapTextLine(sDispPos, km_iMaxLabelWidth, gr, (Font)fo);
 
                 foreach (var kvpAg in rows.Keys)
                 {
                     // Only the first adherence of the agent to this position is plotted. Agents
                     // with none get no diamond here.
-                    var pa1 = kvpAg.Adherences.FirstOrDefault(adh => adh.Position == po);
-                    if (pa1 != null)
+                    var ad = kvpAg.Adherences.FirstOrDefault(adh => adh.Position == po);
+                    if (ad != null)
                     {
                         var seAgMan = m_dicManualAgentSeries[kvpAg];
-                        var idx = seAgMan.Points.AddPoint(sPoo, AdherenceDegreeToAxisValue(pa1.Degree));
-                        seAgMan.Points[idx].ToolTipHint = "Degree: " + ContextEngine.BetterEnums.AdherenceDegreeEnum.AllItems[pa1.Degree].Text;
+                        var idx = seAgMan.Points.AddPoint(sDispPos, AdherenceDegreeToAxisValue(ad.Degree));
+                        seAgMan.Points[idx].ToolTipHint = "Degree: " + ContextEngine.BetterEnums.AdherenceDegreeEnum.AllItems[ad.Degree].Text;
                     }
                 }
             }

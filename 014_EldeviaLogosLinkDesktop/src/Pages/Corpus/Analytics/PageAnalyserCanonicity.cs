@@ -205,8 +205,8 @@ internal partial class PageAnalyserCanonicity : PageAnalyserCorpus
     {
         base.RefreshUI();
 
-        var issc = GetSelectedContextElement();
-        tsbuNav.Enabled = (issc != null);
+        var cxe = GetSelectedContextElement();
+        tsbuNav.Enabled = (cxe != null);
     }   //  RefreshUI()
 
     // ------------

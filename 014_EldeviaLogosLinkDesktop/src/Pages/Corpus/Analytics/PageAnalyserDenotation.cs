@@ -478,11 +478,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
                 if (!xtData.ContainsRowKey(conr))
                     continue;
 
-                var conduFoDenrec = xtData.SliceRow(conr);
+                var dicRecordsByDocument = xtData.SliceRow(conr);
 
                 // Enumerable.Sum over int throws OverflowException if the total exceeds
                 // Int32.MaxValue.
-                int nDenotationCountOverall = conduFoDenrec.Values.Sum(dr => dr.DenotationCount);
+                int nDenotationCountOverall = dicRecordsByDocument.Values.Sum(dr => dr.DenotationCount);
 
                 if (!vop.ShowEmpty && nDenotationCountOverall == 0)
                     continue;
@@ -495,7 +495,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
                 tlnoParent.StateImageIndex = imglsMain.Images.IndexOfKey(conr.IsNull ? "Default" : conr.Type.ToString());
 
                 // Documents are ordered by the default comparer of Document.
-                foreach (var kvp in conduFoDenrec.Where(kvp => kvp.Value.DenotationCount > 0).OrderBy(kvp => kvp.Key))
+                foreach (var kvp in dicRecordsByDocument.Where(kvp => kvp.Value.DenotationCount > 0).OrderBy(kvp => kvp.Key))
                 {
                     var doc = kvp.Key;
                     int n = kvp.Value.DenotationCount;
