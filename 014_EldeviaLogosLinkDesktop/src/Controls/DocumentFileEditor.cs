@@ -1,4 +1,3 @@
-using Eldevia.Basics;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.WinForms;
 using Eldevia.LogosLink.CorpusEngine;

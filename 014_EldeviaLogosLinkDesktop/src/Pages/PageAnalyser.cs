@@ -10,7 +10,6 @@ using Eldevia.Basics.Infrastructure;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LanguageProfiler.Engine;
-using Eldevia.LogosLink.AgencyEngine.Analytics;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Analytics;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using Eldevia.LogosLink.Common;
 using Eldevia.Basics.WinForms;
-using Eldevia.LogosLink;
 using Eldevia.Basics.WinForms.Controls;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Corpus

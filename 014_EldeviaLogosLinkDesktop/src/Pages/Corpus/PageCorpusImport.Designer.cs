@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using Eldevia.LogosLink.Common;
 using Eldevia.Basics.WinForms;
-using Eldevia.LogosLink;
 
 namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 {

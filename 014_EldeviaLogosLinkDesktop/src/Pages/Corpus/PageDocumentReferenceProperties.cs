@@ -1,6 +1,5 @@
 using DevExpress.Utils;
 using DevExpress.XtraCharts;
-using Eldevia.CustomProperties;
 using Eldevia.CustomProperties.UserInterface;
 using Eldevia.LanguageProfiler.Engine;
 using Eldevia.LogosLink.AgencyEngine;

@@ -1,5 +1,4 @@
 using DevExpress.XtraCharts;
-using Eldevia.CustomProperties;
 using Eldevia.LanguageProfiler.Engine;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.Common;

@@ -6,7 +6,6 @@ using DevExpress.XtraDiagram;
 using DevExpress.Utils;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ArgumentationEngine;
-using Eldevia.LogosLink.ArgumentationEngine.Analytics;
 using Eldevia.LogosLink.ArgumentationEngine.Analytics.ArgumentationStructure;
 
 namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Argumentation
