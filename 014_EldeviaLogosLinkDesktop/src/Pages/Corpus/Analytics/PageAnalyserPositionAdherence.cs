@@ -382,7 +382,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 						string sPositionText = UiUtils.PositionToDisplay(kvp.Key, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers);
 						// The wrapped text is the qualitative argument, so the expected points
 						// below must build it the same way to land in the same category.
-						sPositionText = UiUtils.WrapTextLine(sPositionText, (float)km_iMaxLabelWidth, grph, (System.Drawing.Font)((XYDiagram)cha.Diagram).AxisX.Label.DXFont);
+						sPositionText = UiUtils.WrapTextLine(sPositionText, km_iMaxLabelWidth, grph, (System.Drawing.Font)((XYDiagram)cha.Diagram).AxisX.Label.DXFont);
 
 						// ---
 						// Get adherence degrees
@@ -436,7 +436,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 					string sPositionText = UiUtils.PositionToDisplay(po, ServiceFacade.AppSettings.Settings.DefaultContext.ShowIdentifiers);
 					// This must produce the same text as the automatic points above, or the
 					// expected markers fall into separate categories.
-					sPositionText = UiUtils.WrapTextLine(sPositionText, (float)km_iMaxLabelWidth, grph, (System.Drawing.Font)((XYDiagram)cha.Diagram).AxisX.Label.DXFont);
+					sPositionText = UiUtils.WrapTextLine(sPositionText, km_iMaxLabelWidth, grph, (System.Drawing.Font)((XYDiagram)cha.Diagram).AxisX.Label.DXFont);
 
 					// ---
 					// Agents
