@@ -18,8 +18,7 @@ namespace Eldevia.LogosLink.Desktop.Controls
         {
             get
             {
-                SelectionRules g = SelectionRules.Visible | SelectionRules.Moveable | SelectionRules.LeftSizeable | SelectionRules.RightSizeable;
-                return g;
+                return SelectionRules.Visible | SelectionRules.Moveable | SelectionRules.LeftSizeable | SelectionRules.RightSizeable;
             }
         }
 

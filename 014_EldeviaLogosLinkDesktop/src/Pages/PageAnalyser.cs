@@ -244,8 +244,7 @@ namespace Eldevia.LogosLink.Desktop.Pages
             }
             else
             {
-                bool b = CommonDialogs.GetDlgConfirmation(Title, $"The analytics produced {iActual} data points, which may be too many to display.\nDo you want to continue?", MessageBoxDefaultButton.Button1);
-                return b;
+                return CommonDialogs.GetDlgConfirmation(Title, $"The analytics produced {iActual} data points, which may be too many to display.\nDo you want to continue?", MessageBoxDefaultButton.Button1);
             }
         }
 

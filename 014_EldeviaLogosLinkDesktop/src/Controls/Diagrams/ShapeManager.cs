@@ -463,8 +463,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams
             // First throws when no item has the key, so this never returns null despite the
             // nullable type. The cast throws when the first match is not a DiagramShape. With
             // duplicate keys, the item added first wins.
-            DevExpress.XtraDiagram.DiagramShape? dsp = (DevExpress.XtraDiagram.DiagramShape)cont.Items.First(di => ShapeManager.GetDiagramItemMemberInfo(di) == strKey);
-            return dsp;
+            return (DevExpress.XtraDiagram.DiagramShape)cont.Items.First(di => ShapeManager.GetDiagramItemMemberInfo(di) == strKey);
         }
     }
 }

@@ -91,8 +91,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
         private Denotation AddNewDenotation()
         {
             var tr = m_lon.OntologyWindow.GetSelectedTextContentRange(true);
-            var nd = m_lon.OntologyWindow.DoInsertNewDenotation(tr, this.Concept);
-            return nd;
+            return m_lon.OntologyWindow.DoInsertNewDenotation(tr, this.Concept);
         }
 
         private void idtxIdentifier_Validating(object sender, System.ComponentModel.CancelEventArgs e)

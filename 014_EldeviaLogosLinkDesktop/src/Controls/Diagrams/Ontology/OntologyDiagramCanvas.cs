@@ -284,8 +284,7 @@ namespace Eldevia.LogosLink.Desktop.Controls.Diagrams.Ontology
 		{
 			// Not recorded in either map, so font, highlight, selection and delete handling never
 			// reach this connector.
-			var conn = m_sham.CreateSuperTypingConnector(contFrom, contTo);
-			return conn;
+			return m_sham.CreateSuperTypingConnector(contFrom, contTo);
 		}
 		protected DiagramConnector CreateAndAddAssociation(Association an)
 		{

@@ -332,13 +332,11 @@ internal class OntologyShapeManager : ShapeManager {
     }
 
     private static string PropertyToDisplay(Property py) {
-        var sbItem = $"{py.Name}";
-        return sbItem;
+        return $"{py.Name}";
     }
 
     private static string AssociationToDisplay(Association an) {
-        var sbItem = $"{an.PrimaryConnection.Name}";
-        return sbItem;
+        return $"{an.PrimaryConnection.Name}";
     }
 
     private (string, Size) AtomHeadingToDisplay(Atom at) {
