@@ -50,16 +50,16 @@ internal partial class PageAgentProperties : PageContextElementProperties
 
         eledSubAgents.AddColumn<Agent>("Key",
                 90,
-                e => e.Key,
-                g => g.Id,
+                agSub => agSub.Key,
+                agSub => agSub.Id,
                 false);
         eledSubAgents.AddColumn<Agent>("Identifier",
                 105,
-                i => i.Identifier,
+                agSub => agSub.Identifier,
                 null);
         eledSubAgents.AddColumn<Agent>("Name",
                 150,
-                x => x.Name,
+                agSub => agSub.Name,
                 null,
                 true);
         adledAdherences.SetUp(lcx,

@@ -86,12 +86,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context
                 AddNewSubTheme,
                 RaiseDeleteElementsRequested);
             eledSubThemes.AddColumn<Theme>("Key", 90,
-                e => e.Key,
-                g => g.Id);
+                thSub => thSub.Key,
+                thSub => thSub.Id);
             eledSubThemes.AddColumn<Theme>("Identifier", 105,
-                i => i.Identifier);
+                thSub => thSub.Identifier);
             eledSubThemes.AddColumn<Theme>("Name", 120,
-                x => x.Name,
+                thSub => thSub.Name,
                 null,
                 true);
 
@@ -100,12 +100,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context
                 AddNewPosition,
                 RaiseDeleteElementsRequested);
             eledPositions.AddColumn<Position>("Key", 90,
-                p => p.Key,
-                p => p.Id);
+                po => po.Key,
+                po => po.Id);
             eledPositions.AddColumn<Position>("Identifier", 105,
-                q => q.Identifier);
+                po => po.Identifier);
             eledPositions.AddColumn<Position>("Statement", 150,
-                q => q.Statement,
+                po => po.Statement,
                 null,
                 true);
 
@@ -115,12 +115,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context
                 AddNewAgent,
                 RaiseDeleteElementsRequested);
             eledAgents.AddColumn<Agent>("Key", 90,
-                a => a.Key,
-                a => a.Id);
+                ag => ag.Key,
+                ag => ag.Id);
             eledAgents.AddColumn<Agent>("Identifier", 105,
-                b => b.Identifier);
+                ag => ag.Identifier);
             eledAgents.AddColumn<Agent>("Name", 120,
-                b => b.Name,
+                ag => ag.Name,
                 null,
                 true);
 

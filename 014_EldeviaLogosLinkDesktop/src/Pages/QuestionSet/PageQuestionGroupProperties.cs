@@ -106,10 +106,10 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
             eledSubGroups.AddToolStripButton(5, Resources.MoveDown, "Move the selected question group down", true,
                                                () => eledSubGroups.GetSelectedElements<QuestionGroup>().Count() == 1,
                                                MoveQuestionGroupDown);
-            eledSubGroups.AddColumn<QuestionGroup>("Key", 90, e => e.Key, g => g.Id);
-            eledSubGroups.AddColumn<QuestionGroup>("Identifier", 105, e => e.Identifier, null);
-            eledSubGroups.AddColumn<QuestionGroup>("Code", 90, e => e.FullCode, null);
-            eledSubGroups.AddColumn<QuestionGroup>("Name", 120, e => e.Name, null, true);
+            eledSubGroups.AddColumn<QuestionGroup>("Key", 90, qugSub => qugSub.Key, qugSub => qugSub.Id);
+            eledSubGroups.AddColumn<QuestionGroup>("Identifier", 105, qugSub => qugSub.Identifier, null);
+            eledSubGroups.AddColumn<QuestionGroup>("Code", 90, qugSub => qugSub.FullCode, null);
+            eledSubGroups.AddColumn<QuestionGroup>("Name", 120, qugSub => qugSub.Name, null, true);
             
             // Setup list of questions in the question group
             eledQuestions.SetUp(lqst, () => QuestionGroup.Questions);
