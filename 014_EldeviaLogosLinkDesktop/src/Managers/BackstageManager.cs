@@ -38,14 +38,14 @@ namespace Eldevia.LogosLink.Desktop.Managers
 		/// Matching uses Tag.ToString(), so an item with a null Tag throws. If several items share
 		/// a tag, only the first one is used.
 		/// </summary>
-		private BackstageViewButtonItem? FindButtomItem(string strTag)
+		private BackstageViewButtonItem? FindButtonItem(string strTag)
 		{
 			return m_bvc.Items.OfType<BackstageViewButtonItem>().FirstOrDefault(bvbu => bvbu.Tag.ToString() == strTag);
 		}
 
 		private BackstageViewTabItem? FindTabItem(string strTag)
 		{
-			return m_bvc.Items.OfType<BackstageViewTabItem>().FirstOrDefault(bvbu => bvbu.Tag.ToString() == strTag);
+			return m_bvc.Items.OfType<BackstageViewTabItem>().FirstOrDefault(bvt => bvt.Tag.ToString() == strTag);
 		}
 
 		/// <summary>
@@ -54,7 +54,7 @@ namespace Eldevia.LogosLink.Desktop.Managers
 		/// </summary>
 		private void MaySetHandler_ItemClick(string strTag, BackstageViewItemEventHandler bvieh)
 		{
-			var bvbu = FindButtomItem(strTag);
+			var bvbu = FindButtonItem(strTag);
 			if (bvbu != null)
 			{
 				bvbu.ItemClick += bvieh;

@@ -41,7 +41,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
 			lvFiles.PrepareForEntities<string>
 			(
 				null,
-				new Func<string, string>((str) => GetFileTypeImgeKey(str)),
+				new Func<string, string>((str) => GetFileTypeImageKey(str)),
 				null, null, null
 			);
 			lvFiles.SetColumnDetails<string>(chFileName, (str) => Path.GetFileName(str), null, true, false);
@@ -84,7 +84,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
 		/// Any kind other than Text or Source throws, so only text or source file names may enter
 		/// the list.
 		/// </summary>
-		private static string GetFileTypeImgeKey(string strFilename)
+		private static string GetFileTypeImageKey(string strFilename)
 		{
 			DocumentFileKind dfk = CorpusEngine.Corpus.GetDocumentFileKind(strFilename);
 			switch (dfk)

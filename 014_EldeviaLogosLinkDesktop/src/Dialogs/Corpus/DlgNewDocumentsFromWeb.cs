@@ -42,7 +42,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
         {
             base.SetUp(lcor, foOwner);
 
-            lvFiles.PrepareForEntities<RemoteFileInfo>(null, rfi => GetFileTypeImgeKey(rfi));
+            lvFiles.PrepareForEntities<RemoteFileInfo>(null, rfi => GetFileTypeImageKey(rfi));
 
             lvFiles.SetColumnDetails<RemoteFileInfo>(chFileName, rfi => Path.GetFileName(rfi.TempFilename), null, true, false);
             lvFiles.SetColumnDetails<RemoteFileInfo>(chUrl, rfi => rfi.Url, null, true, true);
@@ -102,7 +102,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.Corpus
             tslaCount.Text = DataConversion.Int32ToTextCount(lvFiles.Items.Count, "file", "files");
         }
 
-        private static String GetFileTypeImgeKey(RemoteFileInfo rfi)
+        private static String GetFileTypeImageKey(RemoteFileInfo rfi)
         {
             String strRetval;
             switch (CorpusEngine.Corpus.GetDocumentFileKind(rfi.TempFilename))
