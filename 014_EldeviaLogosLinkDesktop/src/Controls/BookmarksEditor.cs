@@ -121,8 +121,7 @@ namespace Eldevia.LogosLink.Desktop.Controls
                 var bookmarks = new List<Bookmark>();
                 if (element != null)
                 {
-                    var tmpBookmarks = this.m_lds.Dataset.GetBookmarksFor(element);
-                    bookmarks.AddRange(tmpBookmarks);
+                    bookmarks.AddRange(this.m_lds.Dataset.GetBookmarksFor(element));
                 }
                 return bookmarks;
             }
