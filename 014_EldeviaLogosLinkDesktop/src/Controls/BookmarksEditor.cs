@@ -34,8 +34,8 @@ namespace Eldevia.LogosLink.Desktop.Controls
         {
             InitializeComponent();
             // These widths replace the designer values and are later DPI-scaled in SetUp.
-            this.chElementKey.Width = 90;
-            this.chElementIdentifier.Width = 105;
+            this.chElementKey.Width = UiUtils.ColumnWidth_Key;
+            this.chElementIdentifier.Width = UiUtils.ColumnWidth_Identifier;
             this.chCreatorName.Width = 90;
         }
 

@@ -31,8 +31,8 @@ namespace Eldevia.LogosLink.Desktop.Pages
 
             // These widths are set after InitializeComponent, so they override the designer's 75
             // and 90 for these two columns.
-            this.chElementKey.Width = 90;
-            this.chElementIdentifier.Width = 105;
+            this.chElementKey.Width = UiUtils.ColumnWidth_Key;
+            this.chElementIdentifier.Width = UiUtils.ColumnWidth_Identifier;
 
             this.m_bimglsMain = new BetterImageList(this.imglsMain);
             UiUtils.LoadImageList_Context(this.m_bimglsMain);

@@ -54,7 +54,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
       InitializeComponent();
 
       // Initialise the control widths.
-      chLocutionKey.Width = 90;
+      chLocutionKey.Width = UiUtils.ColumnWidth_Key;
       chLocutionSpeaker.Width = 120;
       chRange.Width = 90;
 

@@ -23,7 +23,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
 
          itledPremises.SetUp(m_larm, UiUtils.ArgumentationModelElementTypeToDisplay(typeof(Proposition)),
             m_larm.ArgumentationModel.Propositions, null);
-         itledPremises.AddColumn<Proposition>("Key", 90,
+         itledPremises.AddColumn<Proposition>("Key", UiUtils.ColumnWidth_Key,
                prop => prop.Key, prop => prop.Id);
          itledPremises.AddColumn<Proposition>("Speaker", 120,
             prop => m_larm.ArgumentationModelElementToDisplay(prop.Speaker));

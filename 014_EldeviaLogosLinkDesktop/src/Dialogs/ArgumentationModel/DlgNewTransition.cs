@@ -26,7 +26,7 @@ namespace Eldevia.LogosLink.Desktop.Dialogs.ArgumentationModel
       this.itledFinalLocutions.SetUp(m_larm,
         UiUtils.ArgumentationModelElementTypeToDisplay(typeof(Locution)),
         larm.ArgumentationModel.Locutions.Where(loc => loc.Index > (locInitial?.Index ?? int.MaxValue)));
-      this.itledFinalLocutions.AddColumn<Locution>("Key", 90,
+      this.itledFinalLocutions.AddColumn<Locution>("Key", UiUtils.ColumnWidth_Key,
         loc => loc.Key, loc => loc.Id);
       this.itledFinalLocutions.AddColumn<Locution>("Index", 75,
         loc => loc.Index.ToString(), loc => loc.Index);

@@ -27,8 +27,8 @@ class AgentResponsePartEditor : ResponsePartEditor
 	{
 		InitializeComponent();
 
-		this.chResponseAgentKey.Width = 90;
-		this.chResponseAgentIdentifier.Width = 105;
+		this.chResponseAgentKey.Width = UiUtils.ColumnWidth_Key;
+		this.chResponseAgentIdentifier.Width = UiUtils.ColumnWidth_Identifier;
 	}
 
 

@@ -48,7 +48,7 @@ internal partial class PageArgumentationRelationProperties : PageArgumentationMo
                                         RefreshUI(); // Update the incoming illocutionary force data.
                                     }, null);
 
-        eledIncomingConflicts.AddColumn<Conflict>("Key", 90, cfl => cfl.Key, cfl => cfl.Id);
+        eledIncomingConflicts.AddColumn<Conflict>("Key", UiUtils.ColumnWidth_Key, cfl => cfl.Key, cfl => cfl.Id);
         // m_larm is read when the column is evaluated, not when it is added.
         eledIncomingConflicts.AddColumn<Conflict>("Source", 150, cfl => m_larm.ArgumentationModelElementToDisplay(cfl.Source), 
                                         null, bIsAutoWidth: true);

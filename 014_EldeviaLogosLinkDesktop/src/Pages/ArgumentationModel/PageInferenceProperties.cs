@@ -59,7 +59,7 @@ internal partial class PageInferenceProperties : PageArgumentationRelationProper
                            () => m_larm.ArgumentationModel.Propositions.Where(prop => prop != Inference.Conclusion).Except(Inference.Premises),
                            prop => { Inference.AddPremise(prop); ShowData(); },
                            prop => { Inference.RemovePremise(prop); ShowData(); });
-        eledPremises.AddColumn<Proposition>("Key", 90, prop => prop.Key, prop => prop.Id);
+        eledPremises.AddColumn<Proposition>("Key", UiUtils.ColumnWidth_Key, prop => prop.Key, prop => prop.Id);
         eledPremises.AddColumn<Proposition>("Content", 150, prop => prop.Content, bIsAutoWidth: true);
         wecbType.SetUp<InferenceType>(BetterEnums.InferenceTypeEnum, Resources.DK_ar_InferenceType);
         // das übergeordnete Element einrichten

@@ -98,7 +98,7 @@ internal class PageLocutionProperties : PageArgumentationModelElementProperties
 
         // Keys are shown as text but sorted by Id.
         eledOutgoingTransitions.AddColumn<Transition>(
-            "Key", 90,
+            "Key", UiUtils.ColumnWidth_Key,
             funcGetText: tra => tra.Key,
             funcSortBy: tra => tra.Id,
             bIsAutoWidth: false);
@@ -152,13 +152,13 @@ internal class PageLocutionProperties : PageArgumentationModelElementProperties
             "Delete the selected illocutionary forces", true, () => eledOutgoingIllocutionaryForces.GetSelectedElements<IllocutionaryForce>().Any(), DeleteOutgoingIllocutionaryForces);
 
         eledOutgoingIllocutionaryForces.AddColumn<IllocutionaryForce>(
-            "Key", 90,
+            "Key", UiUtils.ColumnWidth_Key,
             funcGetText: ifo => ifo.Key,
             funcSortBy: ifo => ifo.Id,
             bIsAutoWidth: false);
 
         eledOutgoingIllocutionaryForces.AddColumn<IllocutionaryForce>(
-            "Kind", 150,
+            "Kind", UiUtils.ColumnWidth_Kind,
             funcGetText: ifo => UiUtils.ArgumentationModelElementTypeToDisplay(ifo).SingularFull,
             funcSortBy: null,
             bIsAutoWidth: false);
@@ -186,7 +186,7 @@ internal class PageLocutionProperties : PageArgumentationModelElementProperties
             }, null);
 
         eledDenotations.AddColumn<Denotation>(
-            "Key", 90,
+            "Key", UiUtils.ColumnWidth_Key,
             funcGetText: den => den.Key,
             funcSortBy: den => den.Id,
             bIsAutoWidth: false);

@@ -61,8 +61,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
       eledIncomingArgumentationRelations.AddToolStripSeparator(3);
       // Delete is enabled only while at least one argumentation relation is selected in this list.
       eledIncomingArgumentationRelations.AddToolStripButton(5, Eldevia.LogosLink.Desktop.Properties.Resources.Delete, "Delete the selected argumentation relations", true, () => eledIncomingArgumentationRelations.GetSelectedElements<ArgumentationRelation>().Any(), DeleteIncomingArgumentationRelations);
-      eledIncomingArgumentationRelations.AddColumn<ArgumentationRelation>("Key", 90, (arel) => arel.Key, (arel) => arel.Id, false);
-      eledIncomingArgumentationRelations.AddColumn<ArgumentationRelation>("Kind", 150, (arel) => UiUtils.ArgumentationModelElementTypeToDisplay(arel).SingularFull, null, false);
+      eledIncomingArgumentationRelations.AddColumn<ArgumentationRelation>("Key", UiUtils.ColumnWidth_Key, (arel) => arel.Key, (arel) => arel.Id, false);
+      eledIncomingArgumentationRelations.AddColumn<ArgumentationRelation>("Kind", UiUtils.ColumnWidth_Kind, (arel) => UiUtils.ArgumentationModelElementTypeToDisplay(arel).SingularFull, null, false);
       // Column lambdas run when rows are filled, not here, so m_larm and Proposition are read at
       // display time.
       eledIncomingArgumentationRelations.AddColumn<ArgumentationRelation>("Source", 150, (arel) => UiUtils.MakeItemList(arel.AbstractSources.Select(e => m_larm.ArgumentationModelElementToDisplay(e))), null, true);
@@ -73,8 +73,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
       eledOutgoingArgumentationRelations.AddToolStripButton(2, Eldevia.LogosLink.Desktop.Properties.Resources.Rephrase_New32, "Add a new outgoing rephrase", true, null, AddNewOutgoingRephrase);
       eledOutgoingArgumentationRelations.AddToolStripSeparator(3);
       eledOutgoingArgumentationRelations.AddToolStripButton(5, Eldevia.LogosLink.Desktop.Properties.Resources.Delete, "Delete the selected argumentation relations", true, () => eledOutgoingArgumentationRelations.GetSelectedElements<ArgumentationRelation>().Any(), DeleteOutgoingArgumentationRelations);
-      eledOutgoingArgumentationRelations.AddColumn<ArgumentationRelation>("Key", 90, (arel) => arel.Key, (arel) => arel.Id, false);
-      eledOutgoingArgumentationRelations.AddColumn<ArgumentationRelation>("Kind", 150, (arel) => UiUtils.ArgumentationModelElementTypeToDisplay(arel).SingularFull, null, false);
+      eledOutgoingArgumentationRelations.AddColumn<ArgumentationRelation>("Key", UiUtils.ColumnWidth_Key, (arel) => arel.Key, (arel) => arel.Id, false);
+      eledOutgoingArgumentationRelations.AddColumn<ArgumentationRelation>("Kind", UiUtils.ColumnWidth_Kind, (arel) => UiUtils.ArgumentationModelElementTypeToDisplay(arel).SingularFull, null, false);
       eledOutgoingArgumentationRelations.AddColumn<ArgumentationRelation>("Target", 150, (arel) => m_larm.ArgumentationModelElementToDisplay(arel.AbstractTarget), null, true);
 
       // Base set-up runs after every child editor and column is configured.

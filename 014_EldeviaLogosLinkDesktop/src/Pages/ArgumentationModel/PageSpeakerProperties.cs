@@ -95,7 +95,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
             // Each column has a header, a width, the displayed text and a second value. For Index
             // the second value is the integer itself, while the text is its string, e.g. 10 and
             // "10".
-            eledLocutions.AddColumn<Locution>("Key", 90, loc => loc.Key, loc => loc.Id);
+            eledLocutions.AddColumn<Locution>("Key", UiUtils.ColumnWidth_Key, loc => loc.Key, loc => loc.Id);
             eledLocutions.AddColumn<Locution>("Index", 75, loc => loc.Index.ToString(), loc => loc.Index);
             // Only Content is auto-sized. Key and Index keep their fixed widths of 90 and 75.
             eledLocutions.AddColumn<Locution>("Content", 150, loc => loc.Content, bIsAutoWidth: true);
@@ -106,7 +106,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
                                    () => AddNewProposition(),
                                    xs => RaiseDeleteElementsRequested(xs),
                                    null);
-            eledPropositions.AddColumn<Proposition>("Key", 90, prop => prop.Key, prop => prop.Id);
+            eledPropositions.AddColumn<Proposition>("Key", UiUtils.ColumnWidth_Key, prop => prop.Key, prop => prop.Id);
             eledPropositions.AddColumn<Proposition>("Content", 150, prop => prop.Content, bIsAutoWidth: true);
 
             //  .---------------------------------------------------------------------------------------------------------.

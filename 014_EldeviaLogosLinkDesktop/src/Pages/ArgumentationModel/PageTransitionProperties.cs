@@ -69,7 +69,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
                 loc => Transition.RemoveFinalLocution(loc),
                 null);
 
-            eledFinalLocutions.AddColumn<Locution>("Key", 90, loc => loc.Key, loc => loc.Id,
+            eledFinalLocutions.AddColumn<Locution>("Key", UiUtils.ColumnWidth_Key, loc => loc.Key, loc => loc.Id,
                 bIsAutoWidth: false);
             eledFinalLocutions.AddColumn<Locution>("Index", 75, loc => loc.Index.ToString(),
                 loc => loc.Index, bIsAutoWidth: false);
@@ -98,9 +98,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel
                 () => eledOutgoingIllocutionaryForces.GetSelectedElements<IllocutionaryForce>().Any(),
                 DeleteOutgoingIllocutionaryForces);
 
-            eledOutgoingIllocutionaryForces.AddColumn<IllocutionaryForce>("Key", 90,
+            eledOutgoingIllocutionaryForces.AddColumn<IllocutionaryForce>("Key", UiUtils.ColumnWidth_Key,
                 ifo => ifo.Key, ifo => ifo.Id, bIsAutoWidth: false);
-            eledOutgoingIllocutionaryForces.AddColumn<IllocutionaryForce>("Kind", 150,
+            eledOutgoingIllocutionaryForces.AddColumn<IllocutionaryForce>("Kind", UiUtils.ColumnWidth_Kind,
                 ifo => UiUtils.ArgumentationModelElementTypeToDisplay(ifo).SingularFull,
                 bIsAutoWidth: false);
             eledOutgoingIllocutionaryForces.AddColumn<IllocutionaryForce>("Target", 150,

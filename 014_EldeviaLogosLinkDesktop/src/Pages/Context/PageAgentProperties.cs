@@ -49,12 +49,12 @@ internal partial class PageAgentProperties : PageContextElementProperties
                 RaiseDeleteElementsRequested);
 
         eledSubAgents.AddColumn<Agent>("Key",
-                90,
+                UiUtils.ColumnWidth_Key,
                 agSub => agSub.Key,
                 agSub => agSub.Id,
                 false);
         eledSubAgents.AddColumn<Agent>("Identifier",
-                105,
+                UiUtils.ColumnWidth_Identifier,
                 agSub => agSub.Identifier,
                 null);
         eledSubAgents.AddColumn<Agent>("Name",

@@ -24,12 +24,12 @@ internal class PagePositionProperties : PageContextElementProperties
 
         // These run after InitializeComponent, so they override the widths set in the designer
         // code.
-        chIncompatibleKey.Width = 90;
-        chIncompatibleIdentifier.Width = 105;
+        chIncompatibleKey.Width = UiUtils.ColumnWidth_Key;
+        chIncompatibleIdentifier.Width = UiUtils.ColumnWidth_Identifier;
         chIncompatibleResisting.Width = 75;
 
-        chAcquiescingKey.Width = 90;
-        chAcquiescingIdentifier.Width = 105;
+        chAcquiescingKey.Width = UiUtils.ColumnWidth_Key;
+        chAcquiescingIdentifier.Width = UiUtils.ColumnWidth_Identifier;
 
         FocusOnShown = txStatement;
 

@@ -85,12 +85,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context
                 () => Theme.SubThemes,
                 AddNewSubTheme,
                 RaiseDeleteElementsRequested);
-            eledSubThemes.AddColumn<Theme>("Key", 90,
+            eledSubThemes.AddColumn<Theme>("Key", UiUtils.ColumnWidth_Key,
                 thSub => thSub.Key,
                 thSub => thSub.Id);
-            eledSubThemes.AddColumn<Theme>("Identifier", 105,
+            eledSubThemes.AddColumn<Theme>("Identifier", UiUtils.ColumnWidth_Identifier,
                 thSub => thSub.Identifier);
-            eledSubThemes.AddColumn<Theme>("Name", 120,
+            eledSubThemes.AddColumn<Theme>("Name", UiUtils.ColumnWidth_Name,
                 thSub => thSub.Name,
                 null,
                 true);
@@ -99,10 +99,10 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context
                 () => Theme.Positions,
                 AddNewPosition,
                 RaiseDeleteElementsRequested);
-            eledPositions.AddColumn<Position>("Key", 90,
+            eledPositions.AddColumn<Position>("Key", UiUtils.ColumnWidth_Key,
                 po => po.Key,
                 po => po.Id);
-            eledPositions.AddColumn<Position>("Identifier", 105,
+            eledPositions.AddColumn<Position>("Identifier", UiUtils.ColumnWidth_Identifier,
                 po => po.Identifier);
             eledPositions.AddColumn<Position>("Statement", 150,
                 po => po.Statement,
@@ -114,12 +114,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.Context
                 () => Theme.RootAgents,
                 AddNewAgent,
                 RaiseDeleteElementsRequested);
-            eledAgents.AddColumn<Agent>("Key", 90,
+            eledAgents.AddColumn<Agent>("Key", UiUtils.ColumnWidth_Key,
                 ag => ag.Key,
                 ag => ag.Id);
-            eledAgents.AddColumn<Agent>("Identifier", 105,
+            eledAgents.AddColumn<Agent>("Identifier", UiUtils.ColumnWidth_Identifier,
                 ag => ag.Identifier);
-            eledAgents.AddColumn<Agent>("Name", 120,
+            eledAgents.AddColumn<Agent>("Name", UiUtils.ColumnWidth_Name,
                 ag => ag.Name,
                 null,
                 true);

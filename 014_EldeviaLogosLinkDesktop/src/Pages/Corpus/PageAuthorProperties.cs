@@ -89,7 +89,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
                                      doc => { Author.RemoveDocument(doc); ShowData(); },
                                      null
                                      );
-      eledDocuments.AddColumn<Document>("Key", 90, doc => doc.Key, doc => doc.Id, false);
+      eledDocuments.AddColumn<Document>("Key", UiUtils.ColumnWidth_Key, doc => doc.Key, doc => doc.Id, false);
       eledDocuments.AddColumn<Document>("SourceId", 105, doc => doc.SourceId, null, false);
       eledDocuments.AddColumn<Document>("Title", 150, doc => doc.Title, null, true);
 

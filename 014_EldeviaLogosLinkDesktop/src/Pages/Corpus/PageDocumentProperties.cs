@@ -104,13 +104,13 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
             // document's current active references.
             this.eledOutgoingDocumentReferences.SetUp<DocumentReference>(lcor, () => this.Document.ActiveOutgoingDocumentReferences,
                 this.AddNewOutgoingDocumentReference, this.RaiseDeleteElementsRequested, null);
-            this.eledOutgoingDocumentReferences.AddColumn<DocumentReference>("Key", 90, (DocumentReference dref) => { return dref.Key; }, dref => dref.Id, false);
+            this.eledOutgoingDocumentReferences.AddColumn<DocumentReference>("Key", UiUtils.ColumnWidth_Key, (DocumentReference dref) => { return dref.Key; }, dref => dref.Id, false);
             this.eledOutgoingDocumentReferences.AddColumn<DocumentReference>("Target", 120, (DocumentReference dref) => UiUtils.DocumentToDisplay(dref.TargetDocument), null, false);
             this.eledOutgoingDocumentReferences.AddColumn<DocumentReference>("Kinds", 240, (DocumentReference dref) => UiUtils.MakeItemList(dref.Kinds.Select(opi => opi.Name)), null, true);
 
             this.eledIncomingDocumentReferences.SetUp<DocumentReference>(lcor, () => this.Document.ActiveIncomingDocumentReferences,
                 this.AddNewIncomingDocumentReference, this.RaiseDeleteElementsRequested, null);
-            this.eledIncomingDocumentReferences.AddColumn<DocumentReference>("Key", 90, (DocumentReference dref) => { return dref.Key; }, dref => dref.Id, false);
+            this.eledIncomingDocumentReferences.AddColumn<DocumentReference>("Key", UiUtils.ColumnWidth_Key, (DocumentReference dref) => { return dref.Key; }, dref => dref.Id, false);
             this.eledIncomingDocumentReferences.AddColumn<DocumentReference>("Owner", 120, (DocumentReference dref) => UiUtils.DocumentToDisplay(dref.OwnerDocument), null, false);
             this.eledIncomingDocumentReferences.AddColumn<DocumentReference>("Kinds", 240, (DocumentReference dref) => UiUtils.MakeItemList(dref.Kinds.Select(opi => opi.Name)), null, true);
 

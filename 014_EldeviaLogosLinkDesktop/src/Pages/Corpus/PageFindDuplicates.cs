@@ -76,8 +76,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 
             // Overrides the designer widths of 75 and 180, so it has to come after
             // InitializeComponent.
-            chKey.Width = 90;
-            chName.Width = 120;
+            chKey.Width = UiUtils.ColumnWidth_Key;
+            chName.Width = UiUtils.ColumnWidth_Name;
 
             // --------
 

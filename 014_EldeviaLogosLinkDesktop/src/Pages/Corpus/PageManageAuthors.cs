@@ -21,9 +21,9 @@ partial class PageManageAuthors : PageDatasetTab
     public PageManageAuthors()
     {
         InitializeComponent();
-        chKey.Width = 90;
-        chGivenName.Width = 120;
-        chFamilyName.Width = 120;
+        chKey.Width = UiUtils.ColumnWidth_Key;
+        chGivenName.Width = UiUtils.ColumnWidth_Name;
+        chFamilyName.Width = UiUtils.ColumnWidth_Name;
         chNickname.Width = 120;
         chIsActive.Width = 75;
 

@@ -82,7 +82,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 			this.InitializeComponent();
 			// These widths replace the 120-pixel widths set by the designer.
 			this.chName.Width = 240;
-			this.chKind.Width = 150;
+			this.chKind.Width = UiUtils.ColumnWidth_Kind;
 			this.chIsActive.Width = 75;
 
 			// The wrapper has to exist before icons are loaded into it or scaled.

@@ -24,8 +24,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 
 			// These widths override the designer values (Key 75 there) because they are set after
 			// InitializeComponent.
-			chKey.Width = 90;
-			chName.Width = 120;
+			chKey.Width = UiUtils.ColumnWidth_Key;
+			chName.Width = UiUtils.ColumnWidth_Name;
 			chIsActive.Width = 75;
 
 			m_bimglsMain = new BetterImageList(imglsMain);

@@ -66,7 +66,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
 				ShowData();
 			});
 
-			eledDocuments.AddColumn<Document>("Key", 90, doc => doc.Key, doc => doc.Id);
+			eledDocuments.AddColumn<Document>("Key", UiUtils.ColumnWidth_Key, doc => doc.Key, doc => doc.Id);
 			eledDocuments.AddColumn<Document>("SourceId", 105, doc => doc.SourceId);
 			eledDocuments.AddColumn<Document>("Title", 150, doc => doc.Title, null, true);
 

@@ -44,9 +44,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
         () => lon.OntologyWindow.Options.ShowInherited ? Category.AllProperties : Category.OwnedProperties,
         AddNewProperty, RaiseDeleteElementsRequested,
         prop => UiUtils.GetForeColorEnabled(prop.OwnerCategory == Category));
-      eledProperties.AddColumn<Property>("Key", 90, py => py.Key, py => py.Id);
-      eledProperties.AddColumn<Property>("Identifier", 105, py => py.Identifier);
-      eledProperties.AddColumn<Property>("Name", 120, py => py.Name);
+      eledProperties.AddColumn<Property>("Key", UiUtils.ColumnWidth_Key, py => py.Key, py => py.Id);
+      eledProperties.AddColumn<Property>("Identifier", UiUtils.ColumnWidth_Identifier, py => py.Identifier);
+      eledProperties.AddColumn<Property>("Name", UiUtils.ColumnWidth_Name, py => py.Name);
       eledProperties.AddColumn<Property>("Definition", 150, py => py.Definition);
 
       eledConnections.SetUp<Connection>(lon,
@@ -58,9 +58,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
         "Navigate to the target categories of the selected connections", false,
         () => eledConnections.GetSelectedElements<Connection>().Any(),
         NavigateToTargetConnections);
-      eledConnections.AddColumn<Connection>("Key", 90, cn => cn.Key, cn => cn.Id);
-      eledConnections.AddColumn<Connection>("Identifier", 105, cn => cn.Identifier);
-      eledConnections.AddColumn<Connection>("Name", 120, cn => cn.Name);
+      eledConnections.AddColumn<Connection>("Key", UiUtils.ColumnWidth_Key, cn => cn.Key, cn => cn.Id);
+      eledConnections.AddColumn<Connection>("Identifier", UiUtils.ColumnWidth_Identifier, cn => cn.Identifier);
+      eledConnections.AddColumn<Connection>("Name", UiUtils.ColumnWidth_Name, cn => cn.Name);
       eledConnections.AddColumn<Connection>("Target", 180, cn => m_lon.OntologyElementToDisplay(cn.TargetCategory));
       eledConnections.AddColumn<Connection>("Definition", 150, cn => cn.Definition);
 
@@ -69,9 +69,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
         () => m_lon.Ontology.Categories.Where(ca => ca != Category).Except(Category.SuperTypes)
           .Except(Category.GetDescendants()),
         Category.AddSuperType, ca => Category.RemoveSuperType(ca));
-      eledSuperTypes.AddColumn<Category>("Key", 90, ca => ca.Key, ca => ca.Id);
-      eledSuperTypes.AddColumn<Category>("Identifier", 105, ca => ca.Identifier);
-      eledSuperTypes.AddColumn<Category>("Name", 120, ca => ca.Name);
+      eledSuperTypes.AddColumn<Category>("Key", UiUtils.ColumnWidth_Key, ca => ca.Key, ca => ca.Id);
+      eledSuperTypes.AddColumn<Category>("Identifier", UiUtils.ColumnWidth_Identifier, ca => ca.Identifier);
+      eledSuperTypes.AddColumn<Category>("Name", UiUtils.ColumnWidth_Name, ca => ca.Name);
       eledSuperTypes.AddColumn<Category>("Definition", 150, ca => ca.Definition);
 
       eledSubTypes.SetUp<Category>(lon, new ItemTypeName("Sub-Type", "Sub-Types", ""),
@@ -79,9 +79,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
         () => m_lon.Ontology.Categories.Where(ca => ca != Category).Except(Category.SubTypes)
           .Except(Category.GetAncestors()),
         Category.AddSubType, ca => Category.RemoveSubType(ca));
-      eledSubTypes.AddColumn<Category>("Key", 90, ca => ca.Key, ca => ca.Id);
-      eledSubTypes.AddColumn<Category>("Identifier", 105, ca => ca.Identifier);
-      eledSubTypes.AddColumn<Category>("Name", 120, ca => ca.Name);
+      eledSubTypes.AddColumn<Category>("Key", UiUtils.ColumnWidth_Key, ca => ca.Key, ca => ca.Id);
+      eledSubTypes.AddColumn<Category>("Identifier", UiUtils.ColumnWidth_Identifier, ca => ca.Identifier);
+      eledSubTypes.AddColumn<Category>("Name", UiUtils.ColumnWidth_Name, ca => ca.Name);
       eledSubTypes.AddColumn<Category>("Definition", 150, ca => ca.Definition);
 
       eledInstances.SetUp<Entity>(lon,
@@ -94,11 +94,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
       eledInstances.AddToolStripSeparator(2);
       eledInstances.AddToolStripButton(4, Properties.Resources.Delete, "Delete the selected instances",
         true, () => eledInstances.GetSelectedElements<Entity>().Any(), DeleteInstances);
-      eledInstances.AddColumn<Entity>("Key", 90, en => en.Key, en => en.Id);
-      eledInstances.AddColumn<Entity>("Identifier", 105, en => en.Identifier);
+      eledInstances.AddColumn<Entity>("Key", UiUtils.ColumnWidth_Key, en => en.Key, en => en.Id);
+      eledInstances.AddColumn<Entity>("Identifier", UiUtils.ColumnWidth_Identifier, en => en.Identifier);
       // An entity without a type shows an empty cell.
       eledInstances.AddColumn<Entity>("Type", 120, en => en.Type?.Name ?? string.Empty);
-      eledInstances.AddColumn<Entity>("Name", 120, en => en.Name);
+      eledInstances.AddColumn<Entity>("Name", UiUtils.ColumnWidth_Name, en => en.Name);
 
       // Runs after all editors are configured. The m_lon lambdas above are only evaluated when the
       // editors call them.

@@ -56,7 +56,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
                 () => lon.Ontology.GetDenotationsOf(this.Concept),
                 () => { var den = AddNewDenotation(); RefreshUI(); return den; },
                 dens => { this.RaiseDeleteElementsRequested(dens); RefreshUI(); }, null);
-            eledDenotations.AddColumn<Denotation>("Key", 90, den => den.Key, den => den.Id, false);
+            eledDenotations.AddColumn<Denotation>("Key", UiUtils.ColumnWidth_Key, den => den.Key, den => den.Id, false);
             eledDenotations.AddColumn<Denotation>("Range", 90, den => UiUtils.TextRangeToDisplay(den.Range), den => den.Range.Start, false);
             eledDenotations.AddColumn<Denotation>("Content", 150, den => den.Content, null, true);
 

@@ -55,8 +55,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
         // (owned by another entity) get the disabled fore colour.
         this.eledValues.SetUp<Value>(lon,
           () => lon.OntologyWindow.Options.ShowInherited? Entity.AllValues: Entity.OwnedValues, () => AddNewValue(), RaiseDeleteElementsRequested, va => UiUtils.GetForeColorEnabled(va.OwnerEntity == Entity));
-        this.eledValues.AddColumn("Key", 90, (Value va) => va.Key, (va => va.Id));
-        this.eledValues.AddColumn("Identifier", 105, (Value va) => va.Identifier);
+        this.eledValues.AddColumn("Key", UiUtils.ColumnWidth_Key, (Value va) => va.Key, (va => va.Id));
+        this.eledValues.AddColumn("Identifier", UiUtils.ColumnWidth_Identifier, (Value va) => va.Identifier);
         this.eledValues.AddColumn("Property", 120, (Value va) => va.Type.Name);
         this.eledValues.AddColumn("Temporal qualifier", 120, (Value va) => va.PredicationTemporalQualifier);
         this.eledValues.AddColumn("Subjective qualifier", 120, (Value va) => va.PredicationSubjectiveQualifier);
@@ -67,8 +67,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology
           () => lon.OntologyWindow.Options.ShowInherited? Entity.AllReferences: Entity.OwnedReferences, AddNewLink, rfs => RaiseDeleteElementsRequested(rfs.Select(rf => rf.OwnerLink)), (Reference rf) => UiUtils.GetForeColorEnabled(rf.OwnerEntity == Entity));
         // The button is enabled only while at least one reference is selected.
         this.eledReferences.AddToolStripButton(2, Resources.GoTo, "Navigate to the target entities of the selected references", false, () => this.eledReferences.GetSelectedElements<Reference>().Any(), NavigateToTargetEntities);
-        this.eledReferences.AddColumn("Key", 90, (Reference rf) => rf.Key, (rf => rf.Id));
-        this.eledReferences.AddColumn("Identifier", 105, (Reference rf) => rf.Identifier);
+        this.eledReferences.AddColumn("Key", UiUtils.ColumnWidth_Key, (Reference rf) => rf.Key, (rf => rf.Id));
+        this.eledReferences.AddColumn("Identifier", UiUtils.ColumnWidth_Identifier, (Reference rf) => rf.Identifier);
         this.eledReferences.AddColumn("Connection", 120, (Reference rf) => rf.Type.Name);
         this.eledReferences.AddColumn("Temporal qualifier", 120, (Reference rf) => rf.PredicationTemporalQualifier);
         this.eledReferences.AddColumn("Subjective qualifier", 120, (Reference rf) => rf.PredicationSubjectiveQualifier);

@@ -62,16 +62,16 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
                     ShowData();
                 });
 
-            eledScopedQuestions.AddColumn<Question>("Key", 90,
+            eledScopedQuestions.AddColumn<Question>("Key", UiUtils.ColumnWidth_Key,
                 qu => qu.Key, qu => qu.Id);
 
-            eledScopedQuestions.AddColumn<Question>("Identifier", 105,
+            eledScopedQuestions.AddColumn<Question>("Identifier", UiUtils.ColumnWidth_Identifier,
                 qu => qu.Identifier);
 
-            eledScopedQuestions.AddColumn<Question>("Code", 90,
+            eledScopedQuestions.AddColumn<Question>("Code", UiUtils.ColumnWidth_Code,
                 qu => qu.FullCode);
 
-            eledScopedQuestions.AddColumn<Question>("Kind", 150,
+            eledScopedQuestions.AddColumn<Question>("Kind", UiUtils.ColumnWidth_Kind,
                 qu => UiUtils.QuestionSetElementTypeToDisplay(qu).SingularFull);
 
             eledScopedQuestions.AddColumn<Question>("Wording", 150,

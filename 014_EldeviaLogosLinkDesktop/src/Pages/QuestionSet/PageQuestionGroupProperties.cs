@@ -106,10 +106,10 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
             eledSubGroups.AddToolStripButton(5, Resources.MoveDown, "Move the selected question group down", true,
                                                () => eledSubGroups.GetSelectedElements<QuestionGroup>().Count() == 1,
                                                MoveQuestionGroupDown);
-            eledSubGroups.AddColumn<QuestionGroup>("Key", 90, qugSub => qugSub.Key, qugSub => qugSub.Id);
-            eledSubGroups.AddColumn<QuestionGroup>("Identifier", 105, qugSub => qugSub.Identifier, null);
-            eledSubGroups.AddColumn<QuestionGroup>("Code", 90, qugSub => qugSub.FullCode, null);
-            eledSubGroups.AddColumn<QuestionGroup>("Name", 120, qugSub => qugSub.Name, null, true);
+            eledSubGroups.AddColumn<QuestionGroup>("Key", UiUtils.ColumnWidth_Key, qugSub => qugSub.Key, qugSub => qugSub.Id);
+            eledSubGroups.AddColumn<QuestionGroup>("Identifier", UiUtils.ColumnWidth_Identifier, qugSub => qugSub.Identifier, null);
+            eledSubGroups.AddColumn<QuestionGroup>("Code", UiUtils.ColumnWidth_Code, qugSub => qugSub.FullCode, null);
+            eledSubGroups.AddColumn<QuestionGroup>("Name", UiUtils.ColumnWidth_Name, qugSub => qugSub.Name, null, true);
             
             // Setup list of questions in the question group
             eledQuestions.SetUp(lqst, () => QuestionGroup.Questions);
@@ -134,10 +134,10 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
             eledQuestions.AddToolStripButton(9, Resources.MoveDown, "Move the selected question down", true,
                                                () => eledQuestions.GetSelectedElements<Question>().Count() == 1,
                                                MoveQuestionDown);
-            eledQuestions.AddColumn<Question>("Key", 90, qu => qu.Key, qu => qu.Id);
-            eledQuestions.AddColumn<Question>("Identifier", 105, qu => qu.Identifier, null);
-            eledQuestions.AddColumn<Question>("Code", 90, qu => qu.FullCode, null);
-            eledQuestions.AddColumn<Question>("Kind", 150, qu => UiUtils.QuestionSetElementTypeToDisplay(qu).SingularFull, null);
+            eledQuestions.AddColumn<Question>("Key", UiUtils.ColumnWidth_Key, qu => qu.Key, qu => qu.Id);
+            eledQuestions.AddColumn<Question>("Identifier", UiUtils.ColumnWidth_Identifier, qu => qu.Identifier, null);
+            eledQuestions.AddColumn<Question>("Code", UiUtils.ColumnWidth_Code, qu => qu.FullCode, null);
+            eledQuestions.AddColumn<Question>("Kind", UiUtils.ColumnWidth_Kind, qu => UiUtils.QuestionSetElementTypeToDisplay(qu).SingularFull, null);
             eledQuestions.AddColumn<Question>("Wording", 150, qu => qu.Wording, null, true);
             
             // Standard stuff from this level

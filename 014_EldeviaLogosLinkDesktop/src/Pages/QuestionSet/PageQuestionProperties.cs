@@ -79,7 +79,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.QuestionSet
                 "Move the selected entity list scope down", true,
                 delegate { return (eledObjectEntityListScopes.GetSelectedElements<EntityList>().Count() == 1); },
                 this.MoveEntityListScopeDown);
-            this.eledObjectEntityListScopes.AddColumn<EntityList>("Key", 90,
+            this.eledObjectEntityListScopes.AddColumn<EntityList>("Key", UiUtils.ColumnWidth_Key,
                 (enl) => enl.Key, (enl) => enl.Id, false);
             this.eledObjectEntityListScopes.AddColumn<EntityList>("Name", 150,
                 (enl) => enl.Name, null, true);

@@ -49,10 +49,10 @@ internal class PageTeamManagement : PageDatasetTab
 		InitializeComponent();
 		// These widths replace the ones set in InitializeComponent, because they are assigned
 		// after it runs.
-		chKey.Width = 90;
-		chIdentifier.Width = 105;
-		chGivenName.Width = 120;
-		chFamilyName.Width = 120;
+		chKey.Width = UiUtils.ColumnWidth_Key;
+		chIdentifier.Width = UiUtils.ColumnWidth_Identifier;
+		chGivenName.Width = UiUtils.ColumnWidth_Name;
+		chFamilyName.Width = UiUtils.ColumnWidth_Name;
 		chEmail.Width = 150;
 		chIsActive.Width = 75;
 		m_bimglsMain = new BetterImageList(imglsMain);

@@ -34,7 +34,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 		{
 			InitializeComponent();
 
-			chLocutionKey.Width = 90;
+			chLocutionKey.Width = UiUtils.ColumnWidth_Key;
 			chLocutionSpeaker.Width = 120;
 			chLocutionCanonicity.Width= 90;
 			

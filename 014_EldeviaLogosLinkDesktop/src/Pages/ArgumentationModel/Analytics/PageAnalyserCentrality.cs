@@ -40,7 +40,7 @@ internal class PageAnalyserCentrality: PageAnalyserArgumentationModel
 		{
 		InitializeComponent();
 		//
-		chPropositionKey.Width = 90;
+		chPropositionKey.Width = UiUtils.ColumnWidth_Key;
 		chPropositionSpeaker.Width= 120;
 		//
 		chInInferenceCount.Width = 75;

@@ -26,8 +26,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics
 		{
 			InitializeComponent();
 
-			chConceptKey.Width = 90;
-			chConceptIdentifier.Width = 105;
+			chConceptKey.Width = UiUtils.ColumnWidth_Key;
+			chConceptIdentifier.Width = UiUtils.ColumnWidth_Identifier;
 			chConceptText.Width = 120;
 			chSpeakers.Width = 150;
 			chAgents.Width = 150;

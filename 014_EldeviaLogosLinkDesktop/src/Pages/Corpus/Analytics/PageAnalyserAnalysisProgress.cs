@@ -34,11 +34,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             InitializeComponent();
 
             // Column Widths: Much nicer
-            this.chOntologyPendingDocumentKey.Width = 90;
+            this.chOntologyPendingDocumentKey.Width = UiUtils.ColumnWidth_Key;
             this.chOntologyPendingWordCount.Width = 75;
             this.chOntologyPendingExpectedTime.Width = 90;
 
-            this.chOntologyDoneDocumentKey.Width = 90;
+            this.chOntologyDoneDocumentKey.Width = UiUtils.ColumnWidth_Key;
             this.chOntologyDoneWordCount.Width = 75;
             this.chOntologyDoneTime.Width = 90;
             this.chOntologyDoneExpectedTime.Width = 90;
@@ -48,11 +48,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             this.chOntologyDoneWordsPerHourDev.Width = 75;
             this.chOntologyDoneWordsPerHourDevRel.Width = 90;
 
-            this.chArgumentationPendingDocumentKey.Width = 90;
+            this.chArgumentationPendingDocumentKey.Width = UiUtils.ColumnWidth_Key;
             this.chArgumentationPendingWordCount.Width = 75;
             this.chArgumentationPendingExpectedTime.Width = 90;
 
-            this.chArgumentationDoneDocumentKey.Width = 90;
+            this.chArgumentationDoneDocumentKey.Width = UiUtils.ColumnWidth_Key;
             this.chArgumentationDoneWordCount.Width = 75;
             this.chArgumentationDoneTime.Width = 90;
             this.chArgumentationDoneExpectedTime.Width = 90;
@@ -62,11 +62,11 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             this.chArgumentationDoneWordsPerHourDev.Width = 75;
             this.chArgumentationDoneWordsPerHourDevRel.Width = 90;
 
-            this.chAgencyPendingDocumentKey.Width = 90;
+            this.chAgencyPendingDocumentKey.Width = UiUtils.ColumnWidth_Key;
             this.chAgencyPendingWordCount.Width = 75;
             this.chAgencyPendingExpectedTime.Width = 90;
 
-            this.chAgencyDoneDocumentKey.Width = 90;
+            this.chAgencyDoneDocumentKey.Width = UiUtils.ColumnWidth_Key;
             this.chAgencyDoneWordCount.Width = 75;
             this.chAgencyDoneTime.Width = 90;
             this.chAgencyDoneExpectedTime.Width = 90;

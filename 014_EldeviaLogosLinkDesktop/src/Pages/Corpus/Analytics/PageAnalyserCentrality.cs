@@ -43,9 +43,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             InitializeComponent();
 
             // Column widths are set here rather than in the designer.
-            chEntityKey.Width = 90;
-            chEntityIdentifier.Width = 105;
-            chEntityName.Width = 120;
+            chEntityKey.Width = UiUtils.ColumnWidth_Key;
+            chEntityIdentifier.Width = UiUtils.ColumnWidth_Identifier;
+            chEntityName.Width = UiUtils.ColumnWidth_Name;
             chEntitySuperAndSubRelative.Width = 90;
             chEntityTypeAndInstanceRelative.Width = 90;
             chEntityConnectionRelative.Width = 90;

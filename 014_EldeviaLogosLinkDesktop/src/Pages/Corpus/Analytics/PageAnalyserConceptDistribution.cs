@@ -69,8 +69,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 		{
 			InitializeComponent();
 
-			this.chConceptKey.Width = 90;
-			this.chConceptIdentifier.Width = 105;
+			this.chConceptKey.Width = UiUtils.ColumnWidth_Key;
+			this.chConceptIdentifier.Width = UiUtils.ColumnWidth_Identifier;
 			this.chConceptText.Width = 120;
 			this.chConceptAbstraction.Width = 150;
 			this.chAgents.Width = 150;

@@ -45,20 +45,20 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             MergeToolStrip(tsMain4);
 
             // colums
-            chOntologiesConceptKey.Width = 90;
-            chOntologiesConceptIdentifier.Width = 105;
+            chOntologiesConceptKey.Width = UiUtils.ColumnWidth_Key;
+            chOntologiesConceptIdentifier.Width = UiUtils.ColumnWidth_Identifier;
             chOntologiesConceptText.Width = 150;
             chOntologiesConceptAbstraction.Width = 150;
             chOntologiesConceptCount.Width = 75;
 
-            chArgumentationModelsConceptKey.Width = 90;
-            chArgumentationModelsConceptIdentifier.Width = 105;
+            chArgumentationModelsConceptKey.Width = UiUtils.ColumnWidth_Key;
+            chArgumentationModelsConceptIdentifier.Width = UiUtils.ColumnWidth_Identifier;
             chArgumentationModelsConceptText.Width = 150;
             chArgumentationModelsConceptAbstraction.Width = 150;
             chArgumentationModelsConceptCount.Width = 75;
 
-            chAggregatedConceptKey.Width = 90;
-            chAggregatedConceptIdentifier.Width = 105;
+            chAggregatedConceptKey.Width = UiUtils.ColumnWidth_Key;
+            chAggregatedConceptIdentifier.Width = UiUtils.ColumnWidth_Identifier;
             chAggregatedConceptText.Width = 150;
             chAggregatedConceptAbstraction.Width = 150;
             chAggregatedConceptCount.Width = 75;

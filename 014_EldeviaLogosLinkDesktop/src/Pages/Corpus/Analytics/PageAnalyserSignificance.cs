@@ -58,11 +58,11 @@ internal class PageAnalyserSignificance : PageAnalyserCorpus
 		this.InitializeComponent();
 
 		// Column widths are set in code because the designer leaves them unset.
-		this.chElementKey.Width = 90;
-		this.chElementName.Width = 120;
+		this.chElementKey.Width = UiUtils.ColumnWidth_Key;
+		this.chElementName.Width = UiUtils.ColumnWidth_Name;
 		this.chElementIDF.Width = 75;
 		this.chElementAverageTFIDF.Width = 75;
-		this.chDocumentKey.Width = 90;
+		this.chDocumentKey.Width = UiUtils.ColumnWidth_Key;
 		this.chDocumentSourceId.Width = 105;
 		this.chDocumentSalience.Width = 90;
 

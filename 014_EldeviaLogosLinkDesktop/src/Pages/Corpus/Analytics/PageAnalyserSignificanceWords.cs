@@ -61,7 +61,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
             chWordIDF.Width = 75;
             chWordAverageTFIDF.Width = 75;
 
-            chDocumentKey.Width = 90;
+            chDocumentKey.Width = UiUtils.ColumnWidth_Key;
             chDocumentSourceId.Width = 105;
             chDocumentSalience.Width = 90;
 

@@ -27,9 +27,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Ontology.Analytics
             InitializeComponent();
 
             // Ensure that entity columns have sensible initial width:
-            chEntityKey.Width = 90;
-            chEntityIdentifier.Width = 105;
-            chEntityName.Width = 120;
+            chEntityKey.Width = UiUtils.ColumnWidth_Key;
+            chEntityIdentifier.Width = UiUtils.ColumnWidth_Identifier;
+            chEntityName.Width = UiUtils.ColumnWidth_Name;
             chEntitySuperCount.Width = 75;
             chEntitySubCount.Width = 75;
             chEntitySuperAndSubCount.Width = 75;
