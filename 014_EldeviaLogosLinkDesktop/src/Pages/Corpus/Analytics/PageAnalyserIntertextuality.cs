@@ -127,14 +127,12 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
       // RowCount and ColumnCount and an extra element would overrun them.
       var documentsRows = m_lcor.SortCorpusElements(xtData.RowKeys).Cast<Document>();
       var documentsColumns = m_lcor.SortCorpusElements(xtData.ColumnKeys).Cast<Document>();
-      var listXX = new List<string>();
+      var strsArgumentsX = new List<string>();
       // Labels are cut to km_iMaxLabelLength characters so long document names stay readable on
       // the axes.
-      listXX.AddRange(documentsColumns.Select(doc => DataConversion.TruncateText(m_lcor.CorpusElementToDisplay(doc), km_iMaxLabelLength, true)));
-      var strsArgumentsX = listXX;
-      var listYY = new List<string>();
-      listYY.AddRange(documentsRows.Select(doc => DataConversion.TruncateText(m_lcor.CorpusElementToDisplay(doc), km_iMaxLabelLength, true)));
-      var strsArgumentsY = listYY;
+      strsArgumentsX.AddRange(documentsColumns.Select(doc => DataConversion.TruncateText(m_lcor.CorpusElementToDisplay(doc), km_iMaxLabelLength, true)));
+      var strsArgumentsY = new List<string>();
+      strsArgumentsY.AddRange(documentsRows.Select(doc => DataConversion.TruncateText(m_lcor.CorpusElementToDisplay(doc), km_iMaxLabelLength, true)));
       int iDocIndexX = 0;
       // documentsColumns and documentsRows are lazy sequences that are enumerated once for the
       // labels and again here. Both passes must give the same order, or values land under the
