@@ -314,8 +314,8 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
                     var freq = xtData[doc, word];
                     // Values are rounded to 4 decimals to match the N4 label and tooltip patterns,
                     // e.g. 0.123456 becomes 0.1235.
-                    dMatrixTF[i, j] = (double)Math.Round(freq.TF, 4);
-                    dMatrixTFIDF[i, j] = (double)Math.Round(freq.TFIDF, 4);
+                    dMatrixTF[i, j] = Math.Round(freq.TF, 4);
+                    dMatrixTFIDF[i, j] = Math.Round(freq.TFIDF, 4);
                     j++;
                     }
                 i++;
