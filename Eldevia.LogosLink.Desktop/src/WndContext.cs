@@ -3,13 +3,11 @@ namespace Eldevia.LogosLink.Desktop;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 
-using Eldevia;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.DataTypes;
 using Eldevia.Basics.Infrastructure;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
-using Eldevia.LogosLink;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.Desktop.Controls;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Eldevia.Basics;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;

@@ -6,7 +6,6 @@ using System.Linq;
 
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
-using Eldevia.CustomProperties;
 using Eldevia.CustomProperties.UserInterface;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.Desktop.Pages.Ontology;

@@ -7,7 +7,6 @@ using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Ribbon;
-using Eldevia.Basics;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.Infrastructure;
 using Eldevia.Basics.WinForms;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Eldevia.Selsaria;
 
 namespace Eldevia.Selsaria.Scripting
 {

@@ -4,10 +4,8 @@ using System.Linq;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.Basics.DataTypes;
 using Eldevia.LogosLink.ArgumentationEngine;
-using Eldevia.LogosLink.ArgumentationEngine.Analytics;
 using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.OntologyEngine;
-using Eldevia.LogosLink.OntologyEngine.Analytics;
 using Eldevia.LogosLink.OntologyEngine.Analytics.SemanticCollocation;
 
 namespace Eldevia.LogosLink.CorpusEngine.Analytics.SemanticCollocation

@@ -3,9 +3,7 @@ using Eldevia.Basics.Infrastructure;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.Common;
-using Eldevia.LogosLink.ArgumentationEngine.Analytics;
 using Eldevia.LogosLink.ArgumentationEngine.Analytics.ArgumentationStructure;
-using Eldevia.LogosLink.ContextEngine.Analytics;
 using Eldevia.LogosLink.TeamEngine;
 
 namespace Eldevia.LogosLink.Desktop.Pages.ArgumentationModel.Analytics

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using Eldevia.Basics;
 using Eldevia.Basics.DataProcessing;
 using Eldevia.DecisionKeyWizard.Engine;
 using Eldevia.LogosLink.ArgumentationEngine.Analytics.ArgumentationStructure;

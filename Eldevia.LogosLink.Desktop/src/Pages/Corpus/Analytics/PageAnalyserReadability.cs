@@ -1,4 +1,3 @@
-using Eldevia.Basics;
 using Eldevia.Basics.WinForms;
 using Eldevia.Basics.WinForms.Controls;
 using Eldevia.LogosLink.Common;
