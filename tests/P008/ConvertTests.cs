@@ -40,6 +40,20 @@ public class ConvertTests
     }
 
     [Fact]
+    public void Ontology_ValueContent_IsReadOnlyAsAPlainValue()
+    {
+        string strFolder = Sample.NewFolder();
+        string strTarget = Path.Combine(strFolder, "pets - converted.llo");
+        using var wnd = Sample.Window();
+
+        // A number converts as its text; an object of any other type is refused, not built.
+        Assert.True((bool)Sample.Call(wnd, "ConvertOntology", null, Sample.Write(strFolder, "age.llo", Sample.Ontology(oContent: 30)), strTarget, true, 0), Sample.Log(wnd));
+        Assert.Equal("30", new OntologyPersister(Sample.User).LoadOntology(strTarget).Dataset.Atoms.Single(at => at.Name == "Alice").OwnedValues.Single().Content);
+        Assert.False((bool)Sample.Call(wnd, "ConvertOntology", null, Sample.Write(strFolder, "version.llo", Sample.Ontology(oContent: new Version(1, 2))), strTarget, true, 0));
+        Assert.Contains("System.Version is not supported", Sample.Log(wnd));
+    }
+
+    [Fact]
     public void Ontology_UnpairedSecondaryReference_StaysWithItsOwner()
     {
         string strFolder = Sample.NewFolder();

@@ -51,11 +51,11 @@ internal static class Sample
     static string OntologyHead(string strName, int iLastId, int iRevision = 4) =>
         $"{{\"LogosLinkInfo\":{{\"PersistentFormatRevision\":{iRevision}}},\"Ontology\":{{\"Guid\":\"{Guid.NewGuid()}\",\"Name\":\"{strName}\",\"Description\":\"\",\"LastAssignedId\":{iLastId},\"EditTime\":\"00:10:00\",";
 
-    /// <summary>bUnpairedReference leaves Alice without her reference, so Rex's "ownedBy" reference has no partner.</summary>
-    internal static string Ontology(int iRevision = 4, bool bUnpairedReference = false) => OntologyHead("Pets", 11, iRevision)
+    /// <summary>bUnpairedReference leaves Alice without her reference, so Rex's "ownedBy" reference has no partner; oContent is Alice's age.</summary>
+    internal static string Ontology(int iRevision = 4, bool bUnpairedReference = false, object? oContent = null) => OntologyHead("Pets", 11, iRevision)
         + A("Categories", Cat(1, "Person", "{\"Id\":3,\"Identifier\":\"P3\",\"Name\":\"age\"}", 1, Conn(4, "owns", 2), 1) + ","
                         + Cat(2, "Pet", "", 0, Conn(5, "ownedBy", 1) + "," + Conn(6, "likes", 2), 2), 2) + ","
-        + A("Atoms", Atom(7, 1, "Alice", $"{{\"Id\":9,\"Type\":3,\"Identifier\":\"V9\",\"Content\":\"{Content("30")}\",\"TemporalPredicationQualifier\":\"\",\"SubjectivePredicationQualifier\":\"\"}}", 1, bUnpairedReference ? "" : Ref(10, 4, 8)) + ","
+        + A("Atoms", Atom(7, 1, "Alice", $"{{\"Id\":9,\"Type\":3,\"Identifier\":\"V9\",\"Content\":\"{Content(oContent ?? "30")}\",\"TemporalPredicationQualifier\":\"\",\"SubjectivePredicationQualifier\":\"\"}}", 1, bUnpairedReference ? "" : Ref(10, 4, 8)) + ","
                    + Atom(8, 2, "Rex", "", 0, Ref(11, 5, 7)), 2) + "}}";
 
     static string Force(int iId, int iAnchor, int iContent, string strMore = "") => $"{{\"Id\":{iId},\"Anchor\":{iAnchor},\"Content\":{iContent}{strMore}}}";

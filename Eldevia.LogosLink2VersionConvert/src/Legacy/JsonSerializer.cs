@@ -331,9 +331,24 @@ class JsonSerializer {
             using (MemoryStream ms = new MemoryStream (bytes, 0, bytes.Length)) {
                 ms.Write (bytes, 0, bytes.Length);
                 ms.Position = 0;
-                return new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter ().Deserialize (ms);
+                return new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new PlainValueBinder () }.Deserialize (ms);
             }
         }
+    }
+
+    /// <summary>
+    /// Stored values are plain values; a stream that names any other type is refused before an object of it is made.
+    /// </summary>
+    sealed class PlainValueBinder : System.Runtime.Serialization.SerializationBinder {
+        public override Type BindToType (string strAssemblyName, string strTypeName) {
+            return s_tysPlainValues.FirstOrDefault (ty => ty.FullName == strTypeName)
+                ?? throw new SerializationException ($"Property value of type {strTypeName} is not supported.");
+        }
+
+        static readonly Type[] s_tysPlainValues = {
+            typeof (bool), typeof (char), typeof (sbyte), typeof (byte), typeof (short), typeof (ushort), typeof (int), typeof (uint),
+            typeof (long), typeof (ulong), typeof (float), typeof (double), typeof (decimal), typeof (string), typeof (DateTime), typeof (TimeSpan)
+        };
     }
 
     SerializationException NewSerializationException_Expected (string strExpected) {
