@@ -73,6 +73,18 @@ namespace Eldevia.Basics.WinForms.Controls
             get;
             set;
         }
+        /// <summary>
+        /// Hides ComboBox.Sorted, whose own sorting would move the none item away from index 0.
+        /// SetUp sorts the texts itself and keeps the none item first.
+        /// </summary>
+        [Description("Gets or sets whether the entity texts are sorted.")]
+        [Browsable(true)]
+        [DefaultValue(false)]
+        public new bool Sorted
+        {
+            get;
+            set;
+        }
         [Description("Gets or sets the selected entity in the combo box.")]
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

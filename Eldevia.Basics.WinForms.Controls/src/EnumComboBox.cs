@@ -55,6 +55,12 @@ namespace Eldevia.Basics.WinForms.Controls
 		[DefaultValue(km_strDefaultNoneText)]
 		public string NoneText { get; set; }
 
+		/// <summary>Hides ComboBox.Sorted, whose own sorting would move the 'none' item away from index 0; SetUp sorts the texts itself.</summary>
+		[Description("Gets or sets whether the enum texts are sorted.")]
+		[Browsable(true)]
+		[DefaultValue(false)]
+		public new bool Sorted { get; set; }
+
 		bool m_bReadOnly;
 		/// <summary>Gets or sets whether the combo box is read-only.</summary>
 		[Description("Gets or sets whether the combo box is read-only.")]

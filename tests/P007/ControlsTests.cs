@@ -248,6 +248,23 @@ namespace Eldevia.Tests.P007
         }
 
         [Fact]
+        public void SortedComboBoxesKeepTheNoneItemFirst()
+        {
+            var ecb = Hosted(new EntityComboBox { UseNone = true, NoneText = "nobody", Sorted = true });
+            ecb.SetUp(new[] { Cid, Ann }, p => p.Name);
+            Assert.Equal(new object[] { "nobody", "Ann", "Cid" }, ecb.Items.Cast<object>());
+            Assert.Null(ecb.SelectedEntity);
+            ecb.SelectedIndex = 1;
+            Assert.Same(Ann, ecb.SelectedEntity);
+
+            var enmcb = Hosted(new EnumComboBox { UseNone = true, NoneText = "None", Sorted = true });
+            enmcb.SetUp(typeof(Shade), e => e.ToString());
+            Assert.Equal(new object[] { "None", "Dark", "Light", "Mid" }, enmcb.Items.Cast<object>());
+            enmcb.SelectedIndex = 1;
+            Assert.Equal(Shade.Dark, enmcb.SelectedEnumItem);
+        }
+
+        [Fact]
         public void EntityComboBoxNavOffersNavigationOnlyForASelectedEntity()
         {
             var ecbn = Hosted(new EntityComboBoxNav { UseNone = true });
