@@ -26,16 +26,16 @@ namespace Eldevia.Basics.Infrastructure
             // rounds to 2, and 10 cores at 0.25 gives 2.5, which also rounds to 2.
             int iShifts = Convert.ToInt32(Environment.ProcessorCount * dFraction);
             var sequencesToSelect = DataProcessing.Extensions.Random(Enumerable.Range(0, Environment.ProcessorCount), iShifts);
-            int iAffinity = 0;
+            long lAffinity = 0;
             foreach (var bit in sequencesToSelect)
             {
                 // Adding powers of two equals setting bits only while the indices are distinct;
                 // cores 0 and 2 give 1 + 4 = 5.
-                iAffinity += Convert.ToInt32(Math.Pow(2, bit));
+                lAffinity += 1L << bit;
             }
 
             Process proc = Process.GetCurrentProcess();
-            proc.ProcessorAffinity = (IntPtr)iAffinity;
+            proc.ProcessorAffinity = (IntPtr)lAffinity;
         }
     }
 }
