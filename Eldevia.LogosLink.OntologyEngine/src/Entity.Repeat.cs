@@ -26,17 +26,17 @@ public abstract class Entity :
     #region 🏗 Construction
 
     /// <summary>
-    /// Type is set and registered before Name, because validating Name reads the ontology's
-    /// categories. Qualifiers start empty so they are never null.
+    /// Type is set before Name, and the entity is registered with its type only once Name has
+    /// passed validation. Qualifiers start empty so they are never null.
     /// </summary>
     private protected Entity( Ontology onOwner, int iId, string strIdentifier, Category? catType, string strName ):
         base( onOwner, iId, strIdentifier )
     {
         Type = catType;
 
+        Name = strName;
         // Only typed entities are listed as direct instances; a null type registers nothing.
         Type?.DirectInstances.Add( this );
-        Name = strName;
 
         ExistenceTemporalQualifier = string.Empty;
         ExistenceSubjectiveQualifier = string.Empty;

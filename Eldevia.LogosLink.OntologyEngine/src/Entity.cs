@@ -30,9 +30,9 @@ namespace Eldevia.LogosLink.OntologyEngine
         {
             // The type is optional. An entity registers with its category only when it has one.
             Type = catType;
-            Type?.DirectInstances.Add(this);
 
             Name = strName;
+            Type?.DirectInstances.Add(this);
             // Both qualifiers start empty and allow 0 to 128 characters.
             ExistenceTemporalQualifier = string.Empty;
             ExistenceSubjectiveQualifier = string.Empty;

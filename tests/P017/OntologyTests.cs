@@ -56,6 +56,8 @@ public class OntologyTests
 
         // Entity names are unique across categories and atoms; a rename to its own name passes.
         Assert.Throws<DataValidationException>(() => on.AddNewAtom(cat, "Animal"));
+        // The refused atom is not left among the category's instances.
+        Assert.Same(tom, Assert.Single(cat.DirectInstances));
         tom.Name = "Tom";
         Assert.Throws<DataValidationException>(() => animal.AddNewProperty("Colour"));
         Assert.Throws<SemanticsException>(() => animal.AddSuperType(cat));
