@@ -310,11 +310,11 @@ namespace Eldevia.LogosLink.Common.TextProcessing
             // because the classes were grouped from these same word sequences.
             foreach (var si in SentenceInfos)
             {
+                // MAY have changed the (number of) occurrences of already-existing words.
+                si.Words = new ReadOnlyList<WordInfo>([.. dicSentenceInfoWords[si].Select(strWord => new WordInfo(WordClassInfos[strWord]))]);
                 // Update dictionary of distinct words.
                 si.WordClasses = new ReadOnlyList<WordClassInfo>([.. WordClassInfos.Values
                                                                                .Where(wci => si.Words.Any(wi => wi.Text.Equals(wci.Text, StringComparison.Ordinal)))]);
-                // MAY have changed the (number of) occurrences of already-existing words.
-                si.Words = new ReadOnlyList<WordInfo>([.. dicSentenceInfoWords[si].Select(strWord => new WordInfo(WordClassInfos[strWord]))]);
             }
             List<WordInfo> lstText = [];
             lstText.AddRange(SentenceInfos.SelectMany(si => si.Words));
