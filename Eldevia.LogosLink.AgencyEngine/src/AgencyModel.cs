@@ -568,7 +568,7 @@ namespace Eldevia.LogosLink.AgencyEngine
     /// <param name="strText">The text to append.</param>
     public void AppendDiscourseText(string? strText)
     {
-      TextContent = new(TextContent.Text + Environment.NewLine + strText, TextContent.Language,
+      TextContent = new(this, TextContent.Text + Environment.NewLine + strText, TextContent.Language,
         TextContent.IsTextReadOnly, false);
       TextContentChanged?.Invoke(this, EventArgs.Empty);
     }

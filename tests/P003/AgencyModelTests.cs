@@ -184,6 +184,16 @@ namespace Eldevia.Tests.P003
             Assert.Equal(2, fx.Model.EmbeddedOntology!.EmbeddedContext!.Positions.Count);
         }
 
+        [Fact]
+        public void TextAppendedToTheDiscourseStillMovesTheSupportingRanges()
+        {
+            AgencyFixture fx = new();
+            fx.Model.AppendDiscourseText("The end.");
+            fx.Model.TextContent.PrependText("Notes. ");
+            Assert.Equal(TextRange.FromStartAndLength(7, 30),
+                fx.Model.Responses.SelectMany(re => re.ResponseParts).SelectMany(rep => rep.SupportingTextRanges).Single());
+        }
+
         internal static void AssertSameContent(AgencyModel aymExpected, AgencyModel aymActual)
         {
             Assert.Equal(aymExpected.Speakers.Select(sp => sp.Name + ">" + string.Join(",", sp.LinkedAgents.Select(ag => ag.Name))),
