@@ -646,12 +646,12 @@ namespace Eldevia.LogosLink.CorpusEngine
         }
 
         /// <summary>
-        /// Always inserts the space, even when the family name is empty. The uniqueness checks in
-        /// the setters compare this composed form.
+        /// With an empty family name, only the given name is returned, as FullName gives it. The
+        /// uniqueness checks in the setters compare this composed form.
         /// </summary>
         private static string ComposeGivenAndFamilyNames(string strGivenName, string strFamilyName)
         {
-            return strGivenName + ' ' + strFamilyName;
+            return strFamilyName != string.Empty ? strGivenName + ' ' + strFamilyName : strGivenName;
         }
 
         #endregion

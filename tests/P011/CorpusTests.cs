@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using Eldevia.Basics.DataProcessing;
+using Eldevia.Basics.DataTypes;
 using Eldevia.LogosLink.Common;
 using Eldevia.LogosLink.CorpusEngine;
 using Eldevia.LogosLink.CorpusEngine.Filters;
@@ -47,6 +49,16 @@ namespace Eldevia.Tests.P011
             Assert.Equal(("Ada", "Lovelace", au.Gender.Name), (auLoaded.GivenName, auLoaded.FamilyName, auLoaded.Gender.Name));
             Assert.Equal(new[] { docLake }, corLoaded.FindCollection("Picked").Documents);
             Assert.Equal(new[] { docRiver }, corLoaded.FindCollection("Labelled").Documents);
+        }
+
+        [Fact]
+        public void AuthorsWithTheSameGivenNameAndNoFamilyNameClash()
+        {
+            using var tc = new TempCorpus();
+            Corpus cor = tc.Corpus;
+            cor.AddNewAuthor("Plato", "");
+            Assert.Throws<DataValidationException>(() => cor.AddNewAuthor("Plato", ""));
+            Assert.Equal("Plato Smith", cor.AddNewAuthor("Plato", "Smith").FullName);
         }
 
         [Fact]
