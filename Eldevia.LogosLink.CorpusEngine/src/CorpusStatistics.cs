@@ -159,8 +159,8 @@ namespace Eldevia.LogosLink.CorpusEngine
                                                         au => au.ActiveDocuments.Count());
             DocumentsWithNoAuthors = docs.Count(doc => doc.AllAuthors.Count == 0);
             DocumentsWithBlankPublicationDate = docs.Count(doc => doc.PublicationDate.IsEmpty);
-            // Publication dates are grouped by month where the resolution is coarser than a month;
-            // see the FuzzyDateTime overload below.
+            // Publication dates are grouped by month, whether their resolution is finer or coarser
+            // than a month; see the FuzzyDateTime overload below.
             var docsByPubDate = docs.Where(doc => !doc.PublicationDate.IsEmpty)
                                     .GroupBy(doc => GetDateMonthYear(doc.PublicationDate))
                                     .OrderBy(grp => grp.Key);
@@ -978,19 +978,21 @@ namespace Eldevia.LogosLink.CorpusEngine
         }
 
         /// <summary>
-        /// Quarter, Semester and Year values are changed to Month resolution. Day, Week, Month and
-        /// Timestamp values are returned unchanged, so group keys keep their own resolution. Any
-        /// other resolution throws, which aborts the whole collection.
+        /// Day, Week, Minute, Second, Timestamp, Quarter, Semester and Year values are changed to
+        /// Month resolution, so all dates in one month share a key. Month values are returned
+        /// unchanged. Any other resolution throws, which aborts the whole collection.
         /// </summary>
         private static FuzzyDateTime GetDateMonthYear(FuzzyDateTime fdt)
         {
             switch (fdt.Resolution)
             {
+                case TemporalResolution.Month:
+                    return fdt;
                 case TemporalResolution.Day:
                 case TemporalResolution.Week:
-                case TemporalResolution.Month:
+                case TemporalResolution.Minute:
+                case TemporalResolution.Second:
                 case TemporalResolution.Timestamp:
-                    return fdt;
                 case TemporalResolution.Quarter:
                 case TemporalResolution.Semester:
                 case TemporalResolution.Year:

@@ -62,6 +62,18 @@ namespace Eldevia.Tests.P011
         }
 
         [Fact]
+        public void StatisticsCountDatesPerMonth()
+        {
+            using var tc = new TempCorpus();
+            Corpus cor = tc.Corpus;
+            cor.AddNewDocument("River").PublicationDate = FuzzyDateTime.FromDate(2020, 3, 2);
+            cor.AddNewDocument("Lake").PublicationDate = FuzzyDateTime.FromDateHourMinute(2020, 3, 20, 14, 5);
+            var sta = new CorpusStatistics(cor);
+            sta.Collect();
+            Assert.Equal(2, sta.DocumentCountByPublicationMonthYear[FuzzyDateTime.FromYearMonth(2020, 3)]);
+        }
+
+        [Fact]
         public void LockLetsOneUserWriteAtATime()
         {
             using var tc = new TempCorpus("anna");
