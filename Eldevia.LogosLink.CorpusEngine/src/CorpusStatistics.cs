@@ -978,9 +978,9 @@ namespace Eldevia.LogosLink.CorpusEngine
         }
 
         /// <summary>
-        /// Day, Week, Minute, Second, Timestamp, Quarter, Semester and Year values are changed to
-        /// Month resolution, so all dates in one month share a key. Month values are returned
-        /// unchanged. Any other resolution throws, which aborts the whole collection.
+        /// Day, Week, Minute, Second, Timestamp, Quarter, Semester, Year, Decade and Century values
+        /// are changed to Month resolution, so all dates in one month share a key. Month values are
+        /// returned unchanged. Any other resolution throws, which aborts the whole collection.
         /// </summary>
         private static FuzzyDateTime GetDateMonthYear(FuzzyDateTime fdt)
         {
@@ -996,6 +996,8 @@ namespace Eldevia.LogosLink.CorpusEngine
                 case TemporalResolution.Quarter:
                 case TemporalResolution.Semester:
                 case TemporalResolution.Year:
+                case TemporalResolution.Decade:
+                case TemporalResolution.Century:
                     return fdt.ChangeResolution(TemporalResolution.Month);
                 default:
                     throw new InvalidOperationException($"Unknown temporal resolution '{fdt.Resolution}'.");

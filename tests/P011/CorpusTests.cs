@@ -68,9 +68,11 @@ namespace Eldevia.Tests.P011
             Corpus cor = tc.Corpus;
             cor.AddNewDocument("River").PublicationDate = FuzzyDateTime.FromDate(2020, 3, 2);
             cor.AddNewDocument("Lake").PublicationDate = FuzzyDateTime.FromDateHourMinute(2020, 3, 20, 14, 5);
+            cor.AddNewAuthor("Ada", "Lovelace").DateOfBirth = FuzzyDateTime.FromDecade(1810);
             var sta = new CorpusStatistics(cor);
             sta.Collect();
             Assert.Equal(2, sta.DocumentCountByPublicationMonthYear[FuzzyDateTime.FromYearMonth(2020, 3)]);
+            Assert.Equal(1, sta.AuthorCountByMonthYearOfBirth.Values.Single());
         }
 
         [Fact]
