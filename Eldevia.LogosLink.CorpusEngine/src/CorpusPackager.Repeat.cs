@@ -553,12 +553,18 @@ try
                                                      "Importing document references", iTaggedMessageBlockId);
       foreach (DocumentReference docref in corSource.ActiveDocumentReferences)
       {
-         // Owner and target map to null when their documents were not imported. The existence
-         // check and the new reference then use those nulls as they are.
+         // Owner and target map to null when their documents were not imported. Such a reference
+         // is skipped; it is not in the progress total, which counted only references among the
+         // packaged documents.
          if (corDestination.FindDocumentReference(docSourceToDestLookup.GetOrDefault(docref.OwnerDocument), docSourceToDestLookup.GetOrDefault(docref.TargetDocument)) is null)
          {
           var docOwner = docSourceToDestLookup.GetOrDefault(docref.OwnerDocument);
           var docTarget = docSourceToDestLookup.GetOrDefault(docref.TargetDocument);
+
+          if (docOwner is null || docTarget is null)
+          {
+             continue;
+          }
 
           // Reference kinds are matched by name in the destination list, which was merged at the
           // start.
