@@ -312,6 +312,9 @@ namespace Eldevia.Tests.P014
                 ((ToolStripButton)Field(page, "tsbuSearch")).PerformClick();
                 // Twice in the text, and twice in the title taken from its first line.
                 Assert.Equal("1 document, 4 occurrences", ((ToolStripLabel)Field(page, "tslaInfo")).Text);
+                // The tree ends its update, so the result nodes are laid out and shown.
+                var tv = (TreeView)Field(page, "tvResults");
+                Assert.All(tv.Nodes.Cast<TreeNode>().SelectMany(tno => new[] { tno }.Concat(tno.Nodes.Cast<TreeNode>())), tno => Assert.True(tno.IsVisible));
 
                 Assert.Empty(Drive(() => ((ToolStripButton)Field(page, "tsbuReplace")).PerformClick(),
                     frm => { Find(frm, "txValue").Text = "city"; Ok(frm); }));

@@ -195,7 +195,6 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
                         );
                     n.Expand();
                 }
-                tvResults.EndUpdate();
 
                 // The first count is the number of groups, i.e. distinct documents. The second is
                 // the total number of matches.
@@ -203,6 +202,7 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus
             }
             else
                 ShowResultsInfo(string.Empty);
+            tvResults.EndUpdate();
 
             m_lcor.CorpusWindow.EndLongOperation();
 
