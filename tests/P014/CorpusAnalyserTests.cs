@@ -271,6 +271,35 @@ namespace Eldevia.Tests.P014
         }
 
         /// <summary>
+        /// The position reasoning page's aggregated export holds the agency records beside the
+        /// argumentation ones.
+        /// </summary>
+        [Fact]
+        public void PositionReasoningAggregatedExportHoldsArgumentationAndAgencyRecords()
+        {
+            string strFile = Path.Combine(Path.GetTempPath(), "p014_reasoning_" + Guid.NewGuid().ToString("N") + ".txt");
+            WndCorpus wnd = OpenCorpus();
+            try
+            {
+                var messages = new List<string>();
+                Answering(() => {
+                    PageAnalyserCorpus pa = OpenPage(wnd, (BarItem)Get(wnd, "bbuAnalyticsContextPositionReasoning"));
+                    Run(pa);
+                    Leaves(((ToolStripDropDownButton)Get(pa, "ddbuExport")).DropDownItems).Single(tsmi => tsmi.Text.StartsWith("Aggregated")).PerformClick();
+                }, messages, _ => strFile);
+                Assert.Empty(messages);
+                string strTable = File.ReadAllText(strFile);
+                HasRow(strTable, "Taxes should rise");
+                HasRow(strTable, "Strong Opposition", "TQ2");
+            }
+            finally
+            {
+                Close(wnd);
+                File.Delete(strFile);
+            }
+        }
+
+        /// <summary>
         /// With the empty collection active, each analyser page shows why it could not run (or runs
         /// on nothing) instead of failing; the word frequency page says that no document has text.
         /// </summary>

@@ -850,7 +850,9 @@ namespace Eldevia.LogosLink.Desktop.Pages.Corpus.Analytics
 
 		private void ExportAggregatedPositionReasoningData()
 		{
-			string s = m_ana.ComposeArgumentationPositionReasoningTable(pbk: 2);
+			// The aggregated results are the argumentation and the agency records together, so
+			// both tables go into the file, one after the other.
+			string s = m_ana.ComposeArgumentationPositionReasoningTable(pbk: 2) + Environment.NewLine + Environment.NewLine + m_ana.ComposeAgencyPositionReasoningTable();
 			ServiceFacade.ExportSaveText(m_lcor, "Aggregated Position Reasoning", s);
 		}
 
