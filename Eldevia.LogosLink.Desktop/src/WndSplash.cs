@@ -180,8 +180,8 @@ namespace Eldevia.LogosLink.Desktop
             Controls.Add(laVersion);
             Controls.Add(laProductName);
             Controls.Add(picLogo);
-            Controls.Add(picBackground);
             Controls.Add(mpbMain);
+            Controls.Add(picBackground);
             Name = "WndSplash";
             Padding = new Padding(1);
             ((ISupportInitialize)mpbMain.Properties).EndInit();

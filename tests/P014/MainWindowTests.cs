@@ -494,6 +494,18 @@ namespace Eldevia.Tests.P014
         }
 
         /// <summary>
+        /// The splash screen shows its progress bar in front of its background.
+        /// </summary>
+        [Fact]
+        public void SplashShowsProgressBar()
+        {
+            using var spl = new WndSplash();
+            spl.Show();
+            Control mpb = Find(spl, "mpbMain");
+            Assert.Same(mpb, spl.GetChildAtPoint(new System.Drawing.Point(mpb.Left + mpb.Width / 2, mpb.Top + mpb.Height / 2)));
+        }
+
+        /// <summary>
         /// The window list of a dataset window names every open dataset window, and its Close All
         /// closes them.
         /// </summary>
