@@ -195,12 +195,16 @@ namespace Eldevia.LogosLink.Desktop
                     {
                         var lvi = lvElements.FindEntity(cn);
 
+                        // Concepts hidden by the quick-find filter have no item and are skipped.
                         // Subitem indexes 1 and 2 are the Identifier and Name columns, in the same
                         // order GetViewByFromColumn assumes.
-                        lvi.SubItems[1].Text = cn.Identifier;
-                        lvi.SubItems[2].Text = cn.SimpleText;
+                        if (lvi != null)
+                        {
+                            lvi.SubItems[1].Text = cn.Identifier;
+                            lvi.SubItems[2].Text = cn.SimpleText;
 
-                        FormatListViewItemForHighlights(lvi, cn);
+                            FormatListViewItemForHighlights(lvi, cn);
+                        }
                     }
                     else
                     {
