@@ -391,11 +391,12 @@ namespace Eldevia.LogosLink.Desktop
             switch (Options.OrganiseMode)
             {
                 case OntologyOrganiseMode.AsList:
-                    // In list mode only Concept entries appear in the list. Dependents that are
-                    // absent are skipped through ?.
+                    // In list mode only Concept entries appear in the list. The element and its
+                    // dependents, when absent (hidden by the quick-find filter), are skipped
+                    // through ?.
                     if (one is Concept one_cen)
                     {
-                        lvElements.FindEntity(one_cen).Remove();
+                        lvElements.FindEntity(one_cen)?.Remove();
                         onesDependent?.ForEach(oneFind => lvElements.FindEntity(oneFind)?.Remove());
                     }
                     break;

@@ -372,5 +372,47 @@ namespace Eldevia.Tests.P014
                     ranges.Select(tr => on.TextContent.GetTextFromRange(tr).ToLower()).OrderBy(s => s));
             });
         }
+
+        [Fact]
+        public void RenamingACategoryHiddenByQuickFindInTheListLeavesTheListAsFiltered()
+        {
+            WithMainWindow(() => {
+                WndOntology wnd = NewOntologyWindow("Animals", ks_strAnimals);
+                foreach (string strName in new[] { "animal", "dog" })
+                    Answering(() => Call(wnd, "bbuInsertEntitiesNewCategory_ItemClick"), d => { SetText(d, "txName", strName); Click(d, "buCreate"); });
+                Call(wnd, "SetOrganiseMode", OntologyOrganiseMode.AsList);
+                wnd.ShowElement(wnd.LoadedOntology.Ontology.Categories.Single(ca => ca.Name == "dog").Id);
+                object pa = wnd.ActivePage;
+                SetText(wnd, "txQuickFind", "animal");
+                Call(wnd, "ShowData");
+
+                SetText(pa, "txName", "hound");
+                Call(pa, "txName_Validating", null, new System.ComponentModel.CancelEventArgs());
+                Assert.Equal(new[] { "animal", "hound" }, wnd.LoadedOntology.Ontology.Categories.Select(ca => ca.Name).OrderBy(s => s));
+                Assert.Equal(new[] { "animal" }, ((ListView)Get(wnd, "lvElements")).Items.Cast<ListViewItem>().Select(lvi => lvi.SubItems[2].Text));
+            });
+        }
+
+        [Fact]
+        public void DeletingAPropertyHiddenByQuickFindInTheListFromItsCategoryPageDeletesIt()
+        {
+            WithMainWindow(() => {
+                WndOntology wnd = NewOntologyWindow("Animals", ks_strAnimals);
+                Ontology on = wnd.LoadedOntology.Ontology;
+                Answering(() => Call(wnd, "bbuInsertEntitiesNewCategory_ItemClick"), d => { SetText(d, "txName", "dog"); Click(d, "buCreate"); });
+                Category caDog = on.Categories.Single();
+                Answering(() => Call(wnd, "bbuInsertFeaturesNewProperty_ItemClick"), d => { SetText(d, "txName", "fur"); Pick(d, "itpkOwner", caDog); Click(d, "buCreate"); });
+                Call(wnd, "SetOrganiseMode", OntologyOrganiseMode.AsList);
+                wnd.ShowElement(caDog.Id);
+                object pa = wnd.ActivePage;
+                SetText(wnd, "txQuickFind", "dog");
+                Call(wnd, "ShowData");
+                wnd.LoadedDataset.IsDirty = false;
+
+                Answering(() => Call(pa, "RaiseDeleteElementsRequested", (object)new[] { caDog.OwnedProperties.Single() }), Ok);
+                Assert.Empty(caDog.OwnedProperties);
+                Assert.True(wnd.LoadedDataset.IsDirty);
+            });
+        }
     }
 }
