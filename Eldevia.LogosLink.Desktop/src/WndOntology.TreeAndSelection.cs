@@ -489,8 +489,8 @@ namespace Eldevia.LogosLink.Desktop
         /// <summary>
         /// Maps whatever is selected to a category. Features use their owner, associations use the
         /// owner of their primary connection, atoms use their type, and facets and links use the
-        /// owning category or the owning entity's type. Returns null with no selection and throws
-        /// for an unknown element type.
+        /// owning category or the owning entity's type. Returns null with no selection or a
+        /// denotation and throws for an unknown element type.
         /// </summary>
         private Category GetSelectedIndirectCategory()
         {
@@ -510,6 +510,7 @@ namespace Eldevia.LogosLink.Desktop
                     case Atom at: ca = at.Type; break;
                     case Facet fc: ca = (fc.OwnerEntity as Category) ?? fc.OwnerEntity.Type; break;
                     case Link ln: ca = (((Facet)ln.PrimaryReference).OwnerEntity as Category) ?? ((Facet)ln.PrimaryReference).OwnerEntity.Type; break;
+                    case Denotation: ca = null; break;
                     default: throw ExceptionUtils.NewInvalidOperationException_UnexpectedType("ontology element", one);
                 }
             }
@@ -537,6 +538,7 @@ namespace Eldevia.LogosLink.Desktop
                     case Atom at: en = at; break;
                     case Facet fc: en = fc.OwnerEntity; break;
                     case Link ln: en = ((Facet)ln.PrimaryReference).OwnerEntity; break;
+                    case Denotation: en = null; break;
                     default: throw ExceptionUtils.NewInvalidOperationException_UnexpectedType("ontology element", one);
                 }
             }
@@ -545,7 +547,7 @@ namespace Eldevia.LogosLink.Desktop
         }
 
         /// <summary>
-        /// Categories, properties, atoms and values have no association and yield null.
+        /// Categories, properties, atoms, values and denotations have no association and yield null.
         /// </summary>
         private Association GetSelectedIndirectAssociation()
         {
@@ -565,6 +567,7 @@ namespace Eldevia.LogosLink.Desktop
                     case Value: assoc = null; break;
                     case Reference rf: assoc = rf.Type.OwnerAssociation; break;
                     case Link ln: assoc = ln.Type; break;
+                    case Denotation: assoc = null; break;
                     default: throw ExceptionUtils.NewInvalidOperationException_UnexpectedType("ontology element", one);
                 }
             }

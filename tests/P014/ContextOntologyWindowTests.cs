@@ -394,6 +394,21 @@ namespace Eldevia.Tests.P014
         }
 
         [Fact]
+        public void NewCategoryIsInsertedWhileADenotationPageIsActive()
+        {
+            WithMainWindow(() => {
+                WndOntology wnd = NewOntologyWindow("Animals", ks_strAnimals);
+                Ontology on = wnd.LoadedOntology.Ontology;
+                Answering(() => Call(wnd, "bbuInsertEntitiesNewCategory_ItemClick"), d => { SetText(d, "txName", "dog"); Click(d, "buCreate"); });
+                var dn = on.AddNewDenotation(Eldevia.LogosLink.Common.TextRange.FromStartAndLength(4, 3), on.Categories.Single());
+                wnd.ShowElement(dn.Id);
+                Call(wnd, "dopaPages_Enter");
+                Answering(() => Call(wnd, "bbuInsertEntitiesNewCategory_ItemClick"), d => { SetText(d, "txName", "cat"); Click(d, "buCreate"); });
+                Assert.Equal(2, on.Categories.Count());
+            });
+        }
+
+        [Fact]
         public void DeletingAPropertyHiddenByQuickFindInTheListFromItsCategoryPageDeletesIt()
         {
             WithMainWindow(() => {
