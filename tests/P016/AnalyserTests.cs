@@ -203,6 +203,17 @@ namespace Eldevia.Tests.P016
         }
 
         [Fact]
+        public void PositionReasoningFailsOnAMutualConflict()
+        {
+            // Ann's conclusion answers Bob's objection, so the two propositions conflict both ways.
+            m_arm.AddNewConflict(P("Taxes should"), P("Taxes hurt"));
+            var pra = new PositionReasoningAnalyser(m_arm);
+            pra.Run();
+            Assert.Equal(AnalyserStatus.FinishedFail, pra.Status);
+            Assert.Contains("dependency loop", pra.FailMessage);
+        }
+
+        [Fact]
         public void SemanticCollocation()
         {
             // Distances are counted within the locution, whatever precedes it in the text.

@@ -146,6 +146,12 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.PositionReasoning
             // appear, not their values.
             var dicCogencies = ars.PropositionArgumentationStructureResults.ToDictionary(kvp => kvp.Key,
                 kvp => (kvp.Value.Cogency, kvp.Value.RelativeCogency));
+            // A dependency loop leaves the propositions on it and after it without a cogency.
+            if (liProps.Any(prop => !dicCogencies.ContainsKey(prop)))
+            {
+                FailMessage = ars.FailMessage;
+                return false;
+            }
             ReportProgress(++iProgressCounter);
 
             foreach(Proposition prop in liProps)
