@@ -72,10 +72,10 @@ namespace Eldevia.LogosLink.ArgumentationEngine
         public RelationSet<Proposition, Inference> InferenceRelations => new(Propositions, Inferences);
         public RelationSet<Proposition, Rephrase> RephrasingRelations => new(Propositions, Rephrases);
         /// <summary>
-        /// This relation set is built from propositions and inferences, the same inputs as
-        /// PremisingRelations and InferenceRelations.
+        /// This relation set is built from the locutions and transitions and the illocutionary
+        /// forces anchored in them.
         /// </summary>
-        public RelationSet<DiscourseElement, IllocutionaryForce> IllocutionaryRelations => new(Propositions, Inferences);
+        public RelationSet<DiscourseElement, IllocutionaryForce> IllocutionaryRelations => new(Locutions.Cast<DiscourseElement>().Concat(Transitions), IllocutionaryForces);
     
         /// <summary>
         /// Returns the argumentation element whose unique is given.
