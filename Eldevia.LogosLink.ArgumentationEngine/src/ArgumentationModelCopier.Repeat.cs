@@ -116,11 +116,10 @@ public static class ArgumentationModelCopier
         // their anchors through it.
         foreach (Locution locSource in armSource.Locutions)
         {
-            Speaker spkTarget = dicSpeakers[locSource.Speaker];
-
             Locution locTarget;
             try
             {
+                Speaker spkTarget = dicSpeakers[locSource.Speaker];
                 locTarget = armTarget.AddNewLocution(spkTarget, locSource.Range);
                 locTarget.StartTime = locSource.StartTime;
                 locTarget.EndTime = locSource.EndTime;
@@ -155,12 +154,12 @@ public static class ArgumentationModelCopier
         Dictionary<Transition, Transition> dicTransitions = new(armSource.Transitions.Count);
         foreach (Transition tnSource in armSource.Transitions)
         {
-            Locution locTarget = dicLocutions[tnSource.InitialLocution];
             // This is lazy: the dictionary lookups run when AddNewTransition enumerates the
             // sequence, inside the try.
             IEnumerable<Locution> flTarget = tnSource.FinalLocutions.Select(loc => dicLocutions[loc]);
             try
             {
+                Locution locTarget = dicLocutions[tnSource.InitialLocution];
                 Transition tnTarget = armTarget.AddNewTransition(locTarget, flTarget);
                 tnTarget.Type = tnSource.Type;
                 tnTarget.StartTime = tnSource.StartTime;
@@ -177,7 +176,6 @@ public static class ArgumentationModelCopier
         Dictionary<Proposition, Proposition> dicPropositions = new(armSource.Propositions.Count);
         foreach (Proposition prpSource in armSource.Propositions)
         {
-            Speaker spkTarget = dicSpeakers[prpSource.Speaker];
             Theme? thmTarget =
                 armTarget.EmbeddedContext?.FindTheme(prpSource.LinkedTheme?.Identifier);
             // Adherences whose position is not found in the target context are dropped. The
@@ -190,6 +188,7 @@ public static class ArgumentationModelCopier
             
             try
             {
+                Speaker spkTarget = dicSpeakers[prpSource.Speaker];
                 Proposition propTarget = armTarget.AddNewProposition(spkTarget, prpSource.Content);
                 propTarget.StatementType = prpSource.StatementType;
                 propTarget.Tense = prpSource.Tense;
@@ -218,10 +217,9 @@ public static class ArgumentationModelCopier
         foreach (Inference infSource in armSource.Inferences)
         {
             IEnumerable<Proposition> lsPremiseTargets = infSource.Premises.Select(prop => dicPropositions[prop]);
-            Proposition propConclusionTarget = dicPropositions[infSource.Conclusion];
-
             try
             {
+                Proposition propConclusionTarget = dicPropositions[infSource.Conclusion];
                 Inference infTarget = armTarget.AddNewInference(lsPremiseTargets, propConclusionTarget);
                 infTarget.Type = infSource.Type;
                 dicRelations.Add(infSource, infTarget);
@@ -233,11 +231,10 @@ public static class ArgumentationModelCopier
         }
         foreach (Rephrase rpSource in armSource.Rephrases)
         {
-            Proposition propSourceTarget = dicPropositions[rpSource.Source];
-            Proposition propConclusionTarget = dicPropositions[rpSource.Target];
-
             try
             {
+                Proposition propSourceTarget = dicPropositions[rpSource.Source];
+                Proposition propConclusionTarget = dicPropositions[rpSource.Target];
                 Rephrase rpTarget = armTarget.AddNewRephrase(propSourceTarget, propConclusionTarget);
                 rpTarget.Type = rpSource.Type;
                 dicRelations.Add(rpSource, rpTarget);
@@ -268,12 +265,16 @@ public static class ArgumentationModelCopier
                 if (dicRelations.ContainsKey(cnSource))
                     continue;
 
-                Proposition propSourceTarget = dicPropositions[cnSource.Source];
                 ArgumentationElement eTarget;
                 switch (cnSource.Target)
                 {
                     case Proposition truPropSource:
-                        eTarget = dicPropositions[truPropSource];
+                        if (!dicPropositions.TryGetValue(truPropSource, out Proposition? propTarget))
+                        {
+                            lsMessages.Add(new Message(armSource, cnSource, $"The source conflict {cnSource.Key} could not be copied."));
+                            continue;
+                        }
+                        eTarget = propTarget;
                         break;
                     case ArgumentationRelation relSource:
                         // The target relation is not copied yet, so this conflict waits for a
@@ -289,6 +290,7 @@ public static class ArgumentationModelCopier
 
                 try
                 {
+                    Proposition propSourceTarget = dicPropositions[cnSource.Source];
                     Conflict cnTarget = armTarget.AddNewConflict(propSourceTarget, eTarget);
                     dicRelations.Add(cnSource, cnTarget);
                     bCopiedConflict = true;
@@ -309,10 +311,10 @@ public static class ArgumentationModelCopier
         {
             // Speech acts come after propositions and locutions because they reference both
             // through the dictionaries.
-            Locution locTarget = dicLocutions[asrSource.Anchor];
-            Proposition propTarget = dicPropositions[asrSource.Content];
             try
             {
+                Locution locTarget = dicLocutions[asrSource.Anchor];
+                Proposition propTarget = dicPropositions[asrSource.Content];
                 Asserting asrTarget = armTarget.AddNewAsserting(locTarget, propTarget);
                 asrTarget.Type = asrSource.Type;
                 asrTarget.IsIronic = asrSource.IsIronic;
@@ -327,10 +329,10 @@ public static class ArgumentationModelCopier
         // Copying questions
         foreach (Questioning qstSource in armSource.Questionings)
         {
-            Locution locTarget = dicLocutions[qstSource.Anchor];
-            Proposition propTarget = dicPropositions[qstSource.Content];
             try
             {
+                Locution locTarget = dicLocutions[qstSource.Anchor];
+                Proposition propTarget = dicPropositions[qstSource.Content];
                 Questioning qstTarget = armTarget.AddNewQuestioning(locTarget, propTarget);
                 qstTarget.Type = qstSource.Type;
             }
@@ -343,10 +345,10 @@ public static class ArgumentationModelCopier
         // Copying challengings
         foreach (Challenging chlSource in armSource.Challengings)
         {
-            Locution locTarget = dicLocutions[chlSource.Anchor];
-            Proposition propTarget = dicPropositions[chlSource.Content];
             try
             {
+                Locution locTarget = dicLocutions[chlSource.Anchor];
+                Proposition propTarget = dicPropositions[chlSource.Content];
                 armTarget.AddNewChallenging(locTarget, propTarget);
             }
             catch (Exception ex)
@@ -358,10 +360,10 @@ public static class ArgumentationModelCopier
         // Copying popular concedings
         foreach (PopularConceding pcSource in armSource.PopularConcedings)
         {
-            Locution locTarget = dicLocutions[pcSource.Anchor];
-            Proposition propTarget = dicPropositions[pcSource.Content];
             try
             {
+                Locution locTarget = dicLocutions[pcSource.Anchor];
+                Proposition propTarget = dicPropositions[pcSource.Content];
                 armTarget.AddNewPopularConceding(locTarget, propTarget);
             }
             catch (Exception ex)
@@ -379,12 +381,12 @@ public static class ArgumentationModelCopier
         {
             // Composite elements come last. They need copied transitions and relations, including
             // conflicts from the loop above.
-            Transition tnTarget = dicTransitions[argSource.Anchor];
-            // The cast assumes an arguing's content is an inference. Agreeing and restating assume
-            // a rephrase, and disagreeing assumes a conflict.
-            Inference infTarget = (Inference)dicRelations[(ArgumentationRelation)argSource.Content];
             try
             {
+                Transition tnTarget = dicTransitions[argSource.Anchor];
+                // The cast assumes an arguing's content is an inference. Agreeing and restating assume
+                // a rephrase, and disagreeing assumes a conflict.
+                Inference infTarget = (Inference)dicRelations[(ArgumentationRelation)argSource.Content];
                 Arguing argTarget = armTarget.AddNewArguing(tnTarget, infTarget);
                 argTarget.Type = argSource.Type;
             }
@@ -397,10 +399,10 @@ public static class ArgumentationModelCopier
         // Copying agreeing
         foreach (Agreeing agrSource in armSource.Agreeings)
         {
-            Transition tnTarget = dicTransitions[agrSource.Anchor];
-            Rephrase rpTarget = (Rephrase)dicRelations[(ArgumentationRelation)agrSource.Content];
             try
             {
+                Transition tnTarget = dicTransitions[agrSource.Anchor];
+                Rephrase rpTarget = (Rephrase)dicRelations[(ArgumentationRelation)agrSource.Content];
                 Agreeing agrTarget = armTarget.AddNewAgreeing(tnTarget, rpTarget);
                 agrTarget.Type = agrSource.Type;
             }
@@ -413,10 +415,10 @@ public static class ArgumentationModelCopier
         // Copying disagreeing
         foreach (Disagreeing dgrSource in armSource.Disagreeings)
         {
-            Transition tnTarget = dicTransitions[dgrSource.Anchor];
-            Conflict cnTarget = (Conflict)dicRelations[(ArgumentationRelation)dgrSource.Content];
             try
             {
+                Transition tnTarget = dicTransitions[dgrSource.Anchor];
+                Conflict cnTarget = (Conflict)dicRelations[(ArgumentationRelation)dgrSource.Content];
                 Disagreeing dgrTarget = armTarget.AddNewDisagreeing(tnTarget, cnTarget);
                 dgrTarget.Type = dgrSource.Type;
             }
@@ -429,10 +431,10 @@ public static class ArgumentationModelCopier
         // Copying restating
         foreach (Restating rstSource in armSource.Restatings)
         {
-            Transition tnTarget = dicTransitions[rstSource.Anchor];
-            Rephrase rpTarget = (Rephrase)dicRelations[(ArgumentationRelation)rstSource.Content];
             try
             {
+                Transition tnTarget = dicTransitions[rstSource.Anchor];
+                Rephrase rpTarget = (Rephrase)dicRelations[(ArgumentationRelation)rstSource.Content];
                 Restating rstTarget = armTarget.AddNewRestating(tnTarget, rpTarget);
             }
             catch (Exception ex)
