@@ -5,6 +5,7 @@ using Eldevia.Basics.DataProcessing;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.ArgumentationEngine.DiscourseParsing;
 using Eldevia.LogosLink.Common;
+using Eldevia.LogosLink.Common.TextProcessing;
 using Eldevia.LogosLink.ContextEngine;
 using Eldevia.LogosLink.OntologyEngine;
 using Xunit;
@@ -72,6 +73,19 @@ namespace Eldevia.Tests.P016
 
             Assert.Throws<DiscourseParseException>(() => arm.ParseDiscourse(arm.TextContent.FullRange, "{Speaker}:", new DiscourseParseOptions()));
             Assert.Throws<DiscourseParseException>(() => arm.ParseDiscourse(arm.TextContent.FullRange, "{Speaker}{Content}", new DiscourseParseOptions()));
+        }
+
+        [Fact]
+        public void ParseDiscourseAnchorsLocutionsInTheFullTextAroundIgnoredText()
+        {
+            var arm = new ArgumentationModel("Parsed", "tester");
+            arm.TextContent.Text = "[Recorded in May]\n0:00 - Ann: Taxes [loud] should rise.\n0:10 - Bob: Taxes hurt families.";
+            arm.TextContent.Language = Language.English;
+            arm.IgnoreTextTokens = new IgnoreTextTokens("[", "]");
+
+            arm.ParseDiscourse(arm.TextContent.FullRange, "{StartTime} - {Speaker}: {Content}", new DiscourseParseOptions());
+
+            Assert.Equal(["Ann Taxes [loud] should rise.", "Bob Taxes hurt families."], arm.Locutions.Select(loc => loc.Speaker.Name + " " + loc.Content));
         }
 
         [Fact]

@@ -20,6 +20,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine.DiscourseParsing
         internal const char TokenEnd = '}';
 
         private readonly ArgumentationModel m_arm;
+        private IReadOnlyList<TextRange> m_trsIgnored;
 
         #region Constructor
 
@@ -99,8 +100,10 @@ namespace Eldevia.LogosLink.ArgumentationEngine.DiscourseParsing
             string strText = m_arm.TextContent.GetTextFromRange(tr);
 
             // Ignored text is removed before splitting; positions recorded afterwards are relative
-            // to the text with ignores removed, offset by the range start.
-            string strTextNoIgnores = TextParser.RemoveTextToIgnore(strText, m_arm.IgnoreTextTokens).Item1;
+            // to the text with ignores removed, offset by the range start, and the locution ranges
+            // are mapped back to the full text through the removed ranges.
+            (string strTextNoIgnores, IReadOnlyList<TextRange> trsIgnored) = TextParser.RemoveTextToIgnore(strText, m_arm.IgnoreTextTokens);
+            m_trsIgnored = trsIgnored.Select(trIgnored => TextRange.FromStartAndLength(tr.Start + trIgnored.Start, trIgnored.Length)).ToList();
 
             List<(string strLine, int iPos)> lsLines = SplitInLines(strTextNoIgnores, tr.Start);
 
@@ -343,6 +346,19 @@ namespace Eldevia.LogosLink.ArgumentationEngine.DiscourseParsing
             return (tsStart, tsEnd, strSpeaker, strUtterance, trUtterance);
         }
 
+        /// <summary>
+        /// Maps a position in the text with ignored ranges removed to the full text, adding the
+        /// length of each ignored range that starts at or before it.
+        /// </summary>
+        private int ToFullTextPosition(int iPos)
+        {
+            foreach (TextRange trIgnored in m_trsIgnored)
+                if (trIgnored.Start <= iPos)
+                    iPos += trIgnored.Length;
+
+            return iPos;
+        }
+
         private Speaker CreateSpeakerIfNeeded(string strName)
         {
             Speaker spk = m_arm.FindSpeaker(strName);
@@ -413,8 +429,9 @@ namespace Eldevia.LogosLink.ArgumentationEngine.DiscourseParsing
                 foreach (SentenceInfo si in tpar.SentenceInfos)
                 {
                     // Sentence ranges are relative to the utterance, so they are shifted by the
-                    // utterance start to become absolute positions in the text.
-                    TextRange trSentence = TextRange.FromStartAndLength(trUtterance.Start + si.TextRange.Start, si.TextRange.Length);
+                    // utterance start and mapped past the ignored text to become absolute
+                    // positions in the full text.
+                    TextRange trSentence = TextRange.FromStartAndEnd(ToFullTextPosition(trUtterance.Start + si.TextRange.Start), ToFullTextPosition(trUtterance.Start + si.TextRange.End));
                         
                     Locution loc = m_arm.AddNewLocution(spk, trSentence);
 
