@@ -755,6 +755,7 @@ public class CorpusPersister : DatasetPersister
     ReadPropertyName("Filter");
     ReadStartObject();
 
+    ReadPropertyName("Compound");
     ReadBlock_CompoundFilterCriterion(scol.Filter.RootCriterion);
 
     ReadEndObject();
@@ -780,7 +781,6 @@ public class CorpusPersister : DatasetPersister
   /// </summary>
   private void ReadBlock_CompoundFilterCriterion(CompoundFilterCriterion cfc)
     {
-    ReadPropertyName("Compound");
     ReadStartObject();
 
     cfc.IsNegated = ReadPropertyValue<bool>("IsNegated");
@@ -792,8 +792,8 @@ public class CorpusPersister : DatasetPersister
       {
       ReadStartObject();
 
-      // The name is only peeked here, so each branch still reads that property itself. The
-      // Compound branch leaves it for the recursive call, which reads "Compound" itself.
+      // Reading the kind consumes its name, so each branch goes on with the value, and the
+      // recursive call for a Compound part starts at its object.
       string strCriterionKind = PeekPropertyName();
 
       FilterCriterion fc;

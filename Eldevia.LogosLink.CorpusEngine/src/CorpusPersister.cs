@@ -657,6 +657,7 @@ public class CorpusPersister
       this.ReadPropertyName("Filter");
 
       this.ReadStartObject();
+      this.ReadPropertyName("Compound");
       this.ReadBlock_CompoundFilterCriterion(scol.Filter.RootCriterion);
       this.ReadEndObject();
    }
@@ -680,8 +681,6 @@ public class CorpusPersister
    /// </summary>
    private void ReadBlock_CompoundFilterCriterion(CompoundFilterCriterion cfc)
    {
-      this.ReadPropertyName("Compound");
-
       this.ReadStartObject();
       cfc.IsNegated        = this.ReadPropertyValue<bool>("IsNegated");
       cfc.PartBoolOperator = this.ReadPropertyValue<CompoundCriterionPartBoolOp>("PartBoolOperator");
@@ -691,8 +690,7 @@ public class CorpusPersister
       for (int i = 0; i < iCount; ++i)
       {
          this.ReadStartObject();
-         // The type name is only peeked, not consumed, so the Compound branch can leave it for the
-         // recursive call, which reads "Compound" itself.
+         // Reading the type name consumes it, so the recursive call for a Compound part starts at its object.
          string filterCriterionType = this.PeekPropertyName();
          FilterCriterion fc;
 

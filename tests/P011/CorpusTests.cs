@@ -32,6 +32,7 @@ namespace Eldevia.Tests.P011
             cor.AddNewManualCollection("Picked").AddDocument(doc2);
             SmartCollection scol = cor.AddNewSmartCollection("Labelled");
             scol.Filter.RootCriterion.AddNewCriterionForLabels(ReferenceCriterionOp.Includes, la);
+            scol.Filter.RootCriterion.AddNewCompoundCriterion(CompoundCriterionPartBoolOp.Or).AddNewCriterionForLabels(ReferenceCriterionOp.Includes, la);
             cor.Persister.SaveCorpus();
             cor.Persister.ReleaseLock();
             Assert.False(File.Exists(tc.PathOf(CorpusPersister.CorpusLockFilename)));
