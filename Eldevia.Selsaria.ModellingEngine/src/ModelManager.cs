@@ -908,6 +908,7 @@ namespace Eldevia.Selsaria.ModellingEngine
 								Property proTarget = clTarget.LoadProperty(GetBaseModelGuidForContext(proBase.BaseModel.Guid, tmoTarget, tmoBase, bIsExtending).Guid, proBase.Id, proRed,
 									proBase.NameML.CopyTo(tmoTarget), proBase.Cardinality, proBase.IsSorted, proBase.DefinitionML.CopyTo(tmoTarget));
 								proTarget.IsLoading = true;
+								proTarget.IsConstant = proBase.IsConstant;
 								proTarget.IsTemporal = proBase.IsTemporal;
 								proTarget.IsSubjective = proBase.IsSubjective;
 								proTarget.CommentsML = proBase.CommentsML.CopyTo(tmoTarget);
@@ -948,6 +949,7 @@ namespace Eldevia.Selsaria.ModellingEngine
 									tmoTarget.FindClass(sasoBase.OppositeClass.Name), sasoBase.IsStrong, sasoBase.IsWhole,
 									sasoBase.DefinitionML.CopyTo(tmoTarget));
 								sasoTarget.IsLoading = true;
+								sasoTarget.IsConstant = sasoBase.IsConstant;
 								sasoTarget.IsTemporal = sasoBase.IsTemporal;
 								sasoTarget.IsSubjective = sasoBase.IsSubjective;
 								sasoTarget.CommentsML = sasoBase.CommentsML.CopyTo(tmoTarget);

@@ -131,6 +131,17 @@ public class ModelJobsTests
     }
 
     [Fact]
+    public void Clone_KeepsConstantPropertiesAndSemiAssociations()
+    {
+        var tmo = Sample.TypeModel();
+        tmo.FindClass("Person").AddNewProperty("Badge", Cardinality.ZeroToOne).IsConstant = true;
+        tmo.FindAssociation("WorksFor").Primary.IsConstant = true;
+        var clone = ModelManager.CloneModel(tmo, false);
+        Assert.True(clone.FindClass("Person").FindProperty("Badge").IsConstant);
+        Assert.True(clone.FindAssociation("WorksFor").Primary.IsConstant);
+    }
+
+    [Fact]
     public void Compare_LexicalAndSemantic_FindAnAddedClass()
     {
         var tmo1 = Sample.TypeModel();
