@@ -233,8 +233,8 @@ public class Class: Type
                 return;
             }
 
-            // Making a class abstract fails if any generalized class is concrete. Turning abstract
-            // off is never rejected here.
+            // Making a class abstract fails if any generalized class is concrete; making it
+            // concrete fails if any specialized class is abstract.
             ValidateAbstractValue(value);
 
             m_bIsAbstract = value;
@@ -1523,6 +1523,7 @@ public class Class: Type
         // Create the property:
         Property prop = Property.Load(this, this.OwnerModel.GetBaseTypeModelFromGuid(strBaseModelGuid), iId,
             propRedefinedOriginal, mlstrName, card);
+        prop.IsSorted = bIsSorted;
         // When loading, the stored definition is used, not the original's.
         prop.DefinitionML = mlstrDefinition;
 
@@ -1619,6 +1620,7 @@ public class Class: Type
         // Create the attribute:
         Attribute att = Attribute.Load(this, this.OwnerModel.GetBaseTypeModelFromGuid(strBaseModelGuid), iId,
             attRedefinedOriginal, mlstrName, card, datyType);
+        att.IsSorted = bIsSorted;
         att.DefinitionML = mlstrDefinition;
 
         // Inherit the other relevant properties from the original, copying and possibly overriding:
@@ -1812,6 +1814,13 @@ public class Class: Type
            && m_gensGeneralizations.Select(gen => gen.GeneralizedClass).Any(gen => !gen.IsAbstract))
         {
             throw new SemanticsException("This class has at least one concrete generalized class, so it cannot be abstract.");
+        }
+
+        // A class can NOT be concrete if it has at least one abstract specialized class.
+        if(!bIsAbstract && m_genSpecialization != null
+           && m_genSpecialization.SpecializedClasses.Any(cl => cl.IsAbstract))
+        {
+            throw new SemanticsException("This class has at least one abstract specialized class, so it cannot be concrete.");
         }
     }
 

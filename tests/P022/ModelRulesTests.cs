@@ -21,11 +21,15 @@ public class ModelRulesTests
         cl.AddNewAttribute("D", Cardinality.ZeroToOne, BaseDataType.Data);
         cl.AddNewAttribute("E", Cardinality.ZeroToOne, ety);
         cl.AddNewAttribute("M", Cardinality.ZeroToMany, BaseDataType.Text).IsMultilingual = true;
+        cl.AddNewAttribute("L", Cardinality.ZeroToMany, BaseDataType.Text).IsSorted = true;
+        tmo.AddNewClass("Plan", false).AddNewProperty("P", Cardinality.ZeroToMany).IsSorted = true;
         cl.Tag(tmo.AddNewTag("Important"));
         tmo.AddNewLanguage("Spanish", "es");
         cl.Specialize("Kind", tmo.AddNewClass("SubThing", false));
 
         var tmo2 = Sample.SaveAndLoad(tmo);
+        Assert.True(tmo2.FindClass("Thing").FindAttribute("L").IsSorted);
+        Assert.True(tmo2.FindClass("Plan").FindProperty("P").IsSorted);
         Assert.True(ModelManager.CompareLexical(tmo, tmo2).AreIdentical, Sample.Messages(ModelManager.CompareLexical(tmo, tmo2)));
         Assert.True(ModelManager.CompareSemantic(tmo, tmo2).AreIdentical, Sample.Messages(ModelManager.CompareSemantic(tmo, tmo2)));
         Assert.True(tmo2.FindClass("Thing").IsTaggedWith(tmo2.FindTag("Important")));
@@ -146,6 +150,20 @@ public class ModelRulesTests
         Assert.Equal(41m, ann.GetSingleContent("Age"));
         ann.ValueSets[clPerson.FindAttribute("Age")].SetContents(42);   // ints are stored as decimals
         Assert.Equal(42m, ann.GetSingleContent("Age"));
+    }
+
+    [Fact]
+    public void AClassWithAnAbstractSpecializedClass_CannotBeMadeConcrete()
+    {
+        var tmo = Sample.TypeModel();
+        var clParty = tmo.AddNewClass("Party", true);
+        var clGroup = tmo.AddNewClass("Group", true);
+        clParty.Specialize("Kind", clGroup);
+        Assert.Throws<SemanticsException>(() => clParty.IsAbstract = false);
+        Assert.True(clParty.IsAbstract);
+        clGroup.IsAbstract = false;
+        clParty.IsAbstract = false;
+        Assert.False(clParty.IsAbstract);
     }
 
     [Fact]
