@@ -86,8 +86,8 @@ namespace Eldevia.DecisionKeyWizard.Engine
 		/// <returns>The new navigation option.</returns>
 		public EnumNavigationOption<T> AddNewNavigationOption(string strStatement, string strTargetNodeIdentifier)
 		{
-			// The id follows the current count; after deleting a middle option this can repeat an
-			// id that is still in use.
+			// The id follows the current count; deleting an option renumbers the ones after it, so
+			// this id is free.
 			int iId = this.Options.Count + 1;
 			EnumNavigationOption<T> enop = new EnumNavigationOption<T>(this, iId, strStatement, strTargetNodeIdentifier);
 			this.AddOption(enop);

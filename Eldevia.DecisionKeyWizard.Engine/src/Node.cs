@@ -41,6 +41,12 @@ namespace Eldevia.DecisionKeyWizard.Engine
         internal void RemoveOption(int iId)
         {
             m_ops.RemoveAt(iId);
+            // The options after the removed one move up a place, and their ids with them, so each id
+            // stays its 1-based position and the next new option's id is free.
+            for (int i = iId; i < m_ops.Count; i++)
+            {
+                m_ops[i].Id = i + 1;
+            }
         }
         internal void RemoveAllOptions()
         {

@@ -32,7 +32,7 @@ namespace Eldevia.DecisionKeyWizard.Engine
             return $"[{GetType().Name}] {Id}: {TargetText}";
         }
 
-        public int Id { get; }
+        public int Id { get; internal set; }
 
         public string Statement { get; }
 

@@ -84,6 +84,40 @@ namespace Eldevia.Tests.P025
         }
 
         [Fact]
+        public void Option_added_after_deleting_a_middle_one_gets_a_free_id_that_selects_it()
+        {
+            DecisionKey dk = DecisionKey.CreateFromText(KeyText);
+            Node broad = dk.Nodes["broad"];
+            broad.AddNewResultOption("Leaves in pairs", "Pine");
+            broad.DeleteOption(2);
+            broad.AddNewNavigationOption("Needles after all", "needle");
+            Assert.Equal(new[] { 1, 2, 3 }, broad.Options.Select(op => op.Id));
+
+            DecisionMaker dm = DecisionMaker.Create(dk, broad);
+            dm.SelectOption(broad.Options[1].Id);
+            Assert.Equal("Pine", dm.Result);
+        }
+
+        [Fact]
+        public void Typed_options_added_after_deleting_a_middle_one_get_free_ids()
+        {
+            EnumDecisionKey<Tree> edk = EnumDecisionKey<Tree>.CreateFromText(KeyText);
+            EnumNode<Tree> needle = edk.Nodes["needle"];
+            needle.AddNewResultOption("Short needles", Tree.None);
+            needle.DeleteOption(2);
+            EnumResultOption<Tree> ero = needle.AddNewResultOption("Single needles", Tree.Fir);
+            EnumNavigationOption<Tree> enop = needle.AddNewNavigationOption("Leaves after all", "broad");
+            Assert.Equal(new[] { 1, 2, 3, 4 }, needle.Options.Select(op => op.Id));
+
+            EnumDecisionMaker<Tree> dm = EnumDecisionMaker<Tree>.Create(edk, needle);
+            dm.SelectOption(ero.Id);
+            Assert.Equal(Tree.Fir, dm.Result);
+            dm.StepBack();
+            dm.SelectOption(enop.Id);
+            Assert.Equal("broad", dm.CurrentNode!.Identifier);
+        }
+
+        [Fact]
         public void Key_with_an_empty_title_is_decoded_again()
         {
             DecisionKey dk = DecisionKey.CreateEmpty("");
