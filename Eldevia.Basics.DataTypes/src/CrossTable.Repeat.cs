@@ -268,20 +268,20 @@ public class CrossTable<TKeyRows, TKeyColumns, TValue> : IEnumerable<KeyValuePai
     /// Counts the number of occurrences of every value broken down by row
     /// </summary>
     /// <returns>A crosstable of value counts for each row</returns>
-    /// <remarks>This cross table will consider <see langword="null"/> values in the cross table when they have the same reference as <see langword="null"/></remarks>
+    /// <remarks>Cells holding <see langword="null"/> are not counted, as a <see langword="null"/> value cannot key the result</remarks>
     public CrossTable<TKeyRows, TValue, int> CountCellsByRow()
     {
         CrossTable<TKeyRows, TValue, int> xtByRow = new();
         // Distinct is deferred, so it is evaluated again for each row. The cells are not changed
         // during the loop, so each pass yields the same set.
-        IEnumerable<TValue> distinctValues = m_dicCombo.Values.Distinct();
+        IEnumerable<TValue> distinctValues = m_dicCombo.Values.Where(v => v != null).Distinct();
         foreach (var kvpRow in m_dicByRow)
         {
             foreach (TValue value in distinctValues)
             {
-                // Two nulls count as equal, and a non-null cell is compared with its own Equals. A
-                // null cell therefore never matches a non-null value. Every distinct value gets an
-                // entry in every row, including a count of 0 where it does not occur.
+                // A non-null cell is compared with its own Equals, so a null cell never matches a
+                // counted value. Every distinct value gets an entry in every row, including a count
+                // of 0 where it does not occur.
                 var iCount = m_dicByRow[kvpRow.Key].Count(kvp => kvp.Value == null && value == null || (kvp.Value?.Equals(value)??false));
                 xtByRow.Add(kvpRow.Key, value, iCount);
             }
@@ -293,18 +293,17 @@ public class CrossTable<TKeyRows, TKeyColumns, TValue> : IEnumerable<KeyValuePai
     /// Counts the number of occurrences of every value broken down by column
     /// </summary>
     /// <returns>A crosstable of value counts for each column</returns>
-    /// <remarks>This cross table will consider <see langword="null"/> values in the cross table when they have the same reference as <see langword="null"/></remarks>
+    /// <remarks>Cells holding <see langword="null"/> are not counted, as a <see langword="null"/> value cannot key the result</remarks>
     public CrossTable<TValue, TKeyColumns, int> CountCellsByColumn()
     {
         CrossTable<TValue, TKeyColumns, int> xtByColumn = new();
-        IEnumerable<TValue> distinctValues = m_dicCombo.Values.Distinct();
+        IEnumerable<TValue> distinctValues = m_dicCombo.Values.Where(v => v != null).Distinct();
         foreach (var kvpColumn in m_dicByColumn)
         {
             foreach (TValue value in distinctValues)
             {
                 // Same matching rule as CountCellsByRow. The result uses values as row keys and
-                // columns as column keys, so a null value as a key depends on the dictionary's
-                // handling of null keys.
+                // columns as column keys; null values were left out above, as they cannot be keys.
                 var iCount = m_dicByColumn[kvpColumn.Key].Count(kvp => kvp.Value == null && value == null || (kvp.Value?.Equals(value)??false));
                 xtByColumn.Add(value, kvpColumn.Key, iCount);
             }
@@ -316,11 +315,11 @@ public class CrossTable<TKeyRows, TKeyColumns, TValue> : IEnumerable<KeyValuePai
     /// Counts the number of occurrences of every value in the crosstable
     /// </summary>
     /// <returns>A dict of value counts for the entire crosstable</returns>
-    /// <remarks>This cross table will consider <see langword="null"/> values in the cross table when they have the same reference as <see langword="null"/></remarks>
+    /// <remarks>Cells holding <see langword="null"/> are not counted, as a <see langword="null"/> value cannot key the result</remarks>
     public Dictionary<TValue, int> CountCells()
     {
-        // The values become dictionary keys, so a null cell value makes ToDictionary throw.
-        return m_dicCombo.GroupBy(kvp => kvp.Value).ToDictionary(grp => grp.Key, grp => grp.Count());
+        // The values become dictionary keys, so null cell values are left out.
+        return m_dicCombo.Where(kvp => kvp.Value != null).GroupBy(kvp => kvp.Value).ToDictionary(grp => grp.Key, grp => grp.Count());
     }
     #endregion
 

@@ -253,8 +253,9 @@ public class CrossTable<TKeyRows, TKeyColumns, TValue>
         return xt;
     }
 
+    // Null cells are not counted, as a null value cannot key the result.
     public Dictionary<TValue, int> CountCells() =>
-        m_dicCombo.GroupBy(kvp => kvp.Value)
+        m_dicCombo.Where(kvp => kvp.Value != null).GroupBy(kvp => kvp.Value)
             .ToDictionary(grp => grp.Key, grp => grp.Count());
 
     /// <summary>

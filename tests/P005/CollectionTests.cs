@@ -68,6 +68,7 @@ namespace Eldevia.Tests.P005
             xt["r2", 2] = null;
             Assert.Equal(1, xt.CountCellsByRow()["r2", "b"]);
             Assert.Equal(1, xt.CountCellsByColumn()["a", 2]);
+            Assert.Equal(new Dictionary<string, int> { ["a"] = 2, ["b"] = 1 }, xt.CountCells());
         }
 
         [Fact]
