@@ -478,6 +478,10 @@ public class BetterTreeView : TreeView
 
 		if (m_bDoubleClick)
 			{
+			// Cleared before the mode is applied, so that a cancelled double-click does not filter
+			// a later expand by keyboard or plus glyph.
+			m_bDoubleClick = false;
+
 			switch (CollapseOrExpandOnDoubleClickMode)
 				{
 				case CollapseOrExpandOnDoubleClickMode.OnlyFolders:
@@ -515,10 +519,6 @@ public class BetterTreeView : TreeView
 				default:
 					{ throw new InvalidOperationException("Unknown collapse or expand double-click mode: " + CollapseOrExpandOnDoubleClickMode); }
 				}
-
-			// Cleared only when the expand goes ahead. A cancelled double-click returns early and
-			// leaves the flag set.
-			m_bDoubleClick = false;
 			}
 
 		base.OnBeforeExpand(e);
@@ -540,6 +540,9 @@ public class BetterTreeView : TreeView
 
 		if (m_bDoubleClick)
 			{
+			// Same rule as for expanding: cleared whether or not the collapse is cancelled.
+			m_bDoubleClick = false;
+
 			switch (CollapseOrExpandOnDoubleClickMode)
 				{
 				case CollapseOrExpandOnDoubleClickMode.OnlyFolders:
@@ -577,9 +580,6 @@ public class BetterTreeView : TreeView
 				default:
 					{ throw new InvalidOperationException("Unknown collapse or expand double-click mode: " + CollapseOrExpandOnDoubleClickMode); }
 				}
-
-			// Same rule as for expanding: a cancelled collapse leaves the flag set.
-			m_bDoubleClick = false;
 			}
 
 		base.OnBeforeCollapse(e);

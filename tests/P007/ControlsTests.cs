@@ -25,15 +25,18 @@ namespace Eldevia.Tests.P007
         public void ClickHeader(int iColumn) => OnColumnClick(new ColumnClickEventArgs(iColumn));
     }
 
-    // Clicks a point the way the tree view's own mouse handling receives it.
+    // Clicks a point and presses keys the way the tree view's own mouse and key handling
+    // receives them.
     internal class ClickableTreeView : BetterTreeView
     {
-        public void Click(System.Drawing.Point pt)
+        public void Click(System.Drawing.Point pt, int iClicks = 1)
         {
-            var e = new MouseEventArgs(MouseButtons.Left, 1, pt.X, pt.Y, 0);
+            var e = new MouseEventArgs(MouseButtons.Left, iClicks, pt.X, pt.Y, 0);
             OnMouseDown(e);
             OnMouseUp(e);
         }
+
+        public void Press(Keys k) => OnKeyDown(new KeyEventArgs(k));
     }
 
     public class ControlsTests
@@ -166,6 +169,34 @@ namespace Eldevia.Tests.P007
             tv.Click(new System.Drawing.Point(tnoAnn.Bounds.X + 2, tnoAnn.Bounds.Y + 2));
 
             Assert.Same(Ann, tv.GetSelectedEntity<Person>());
+        }
+
+        [Fact]
+        public void TreeViewExpandsAndCollapsesByKeyAfterACancelledDoubleClick()
+        {
+            var tv = Hosted(new ClickableTreeView { CollapseOrExpandOnDoubleClickMode = CollapseOrExpandOnDoubleClickMode.None });
+            tv.PrepareForEntities<Person>(funcGetKey: p => p.Name);
+            var tnoFolder = tv.AddFolder("f", "Folder");
+            var tnoAnn = tv.AddEntity(Ann, tnoFolder);
+            tv.AddEntity(Bob, tnoAnn);
+            tnoFolder.Expand();
+            tv.SelectedNode = tnoAnn;
+            var pt = new System.Drawing.Point(tnoAnn.Bounds.X + 2, tnoAnn.Bounds.Y + 2);
+
+            // The double-click's own expand follows its mouse down, and mode None cancels it.
+            tv.Click(pt, 2);
+            tnoAnn.Expand();
+            Assert.False(tnoAnn.IsExpanded);
+            tv.Press(Keys.Right);
+            Assert.True(tnoAnn.IsExpanded);
+
+            tv.Click(pt, 2);
+            tnoAnn.Collapse();
+            Assert.True(tnoAnn.IsExpanded);
+            tv.Press(Keys.Up);
+            Assert.Same(tnoFolder, tv.SelectedNode);
+            tv.Press(Keys.Left);
+            Assert.False(tnoFolder.IsExpanded);
         }
 
         private static BetterTabPageContent Page(string strKey)
