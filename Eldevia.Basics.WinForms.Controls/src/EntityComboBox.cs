@@ -206,11 +206,12 @@ namespace Eldevia.Basics.WinForms.Controls
         {
             base.OnSelectedIndexChanged(e);
             // The revert runs after base has raised SelectedIndexChanged, so handlers see the
-            // user's pick before it is undone. Setting SelectedItem re-enters here with the
-            // already selected text, so no further change occurs.
+            // user's pick before it is undone. Setting SelectedIndex re-enters here with the
+            // already selected index, so no further change occurs. An empty last selection is
+            // not in the list and gives -1, which clears the user's pick.
             if (!m_bIsChangingProgrammatically && ReadOnly)
             {
-                SelectedItem = m_strLastSelected;
+                SelectedIndex = Items.IndexOf(m_strLastSelected);
             }
             else
             {
