@@ -11,6 +11,17 @@ using Object = Eldevia.Selsaria.ModellingEngine.Object;
 
 namespace Eldevia.Tests.P021
 {
+    // Clicks a point the way the list box's own mouse handling receives it.
+    internal class ClickableCheckedListBox : BetterCheckedListBox
+    {
+        public void Click(System.Drawing.Point pt)
+        {
+            var e = new MouseEventArgs(MouseButtons.Left, 1, pt.X, pt.Y, 0);
+            OnMouseDown(e);
+            OnMouseUp(e);
+        }
+    }
+
     /// <summary>
     /// The designer's jobs, done through its menus, pages and dialogs (see Ui).
     /// </summary>
@@ -324,6 +335,25 @@ namespace Eldevia.Tests.P021
                 Assert.Equal(typeof(DlgAddNewOrEditValue_Enum), TypeFor(ety));
                 Assert.Equal(typeof(DlgAddNewOrEditValue_Time), TypeFor(tmo.SimpleDataTypes[BaseDataType.Time]));
                 Assert.Equal(typeof(DlgAddNewOrEditValue_Number), TypeFor(tmo.SimpleDataTypes[BaseDataType.Number]));
+            });
+        }
+
+        [Fact]
+        public void ClickOnALockedListItemKeepsItsCheckAndItemCheckSaysSo()
+        {
+            Ui.Run(() => {
+                using var frm = new Form();
+                var clb = new ClickableCheckedListBox { CheckOnClick = true };
+                frm.Controls.Add(clb);
+                clb.Items.AddRange(new object[] { "Locked", "Free" });
+                clb.SetItemEnabledState(0, false);
+                frm.Show();
+                var states = new System.Collections.Generic.List<CheckState>();
+                clb.ItemCheck += (s, e) => states.Add(e.NewValue);
+                var rc = clb.GetItemRectangle(0);
+                clb.Click(new System.Drawing.Point(rc.X + 2, rc.Y + 2));
+                Assert.False(clb.GetItemChecked(0));
+                Assert.Equal(CheckState.Unchecked, Assert.Single(states));
             });
         }
     }

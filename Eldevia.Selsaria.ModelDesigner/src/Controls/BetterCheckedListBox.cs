@@ -98,14 +98,15 @@ namespace Eldevia.Selsaria.ModelDesigner.Controls {
 			}
 		}
 		protected override void OnItemCheck(ItemCheckEventArgs e) {
-			base.OnItemCheck(e);
-
 			// if the item is disabled, reset the new check state to the current
 			if (m_isDisabled.Contains(e.Index)) {
 				// Restoring the current value cancels every check change to a locked item, whether
-				// by mouse, keyboard or SetItemChecked.
+				// by mouse, keyboard or SetItemChecked. It is done before base raises ItemCheck, so
+				// subscribers see the state that the item keeps.
 				e.NewValue = e.CurrentValue;
 			}
+
+			base.OnItemCheck(e);
 		}
 		#endregion
 	}
