@@ -210,9 +210,9 @@ public partial class Topic : CorpusElement, IContextProvider, IDatasetProvider, 
 			// Sub-topics run in parallel, and msgs is a plain List, so every AddRange is done
 			// under a lock on it.
 			Parallel.ForEach(ActiveSubTopics, to => {
-				// The recursive call always passes true for sub-topics, so every active descendant
-				// level is reached, not only direct children.
-				IReadOnlyList<Message> msgsSub = to.PropagateTeam(tmSource, bIncludeDatasets, bRecurseDatasets, true, bRecurseSubTopics, bIncludeDocuments);
+				// The recursive call passes bRecurseSubTopics as the sub-topic's own sub-topic flag,
+				// so only direct children are reached unless recursion is asked for.
+				IReadOnlyList<Message> msgsSub = to.PropagateTeam(tmSource, bIncludeDatasets, bRecurseDatasets, bRecurseSubTopics, bRecurseSubTopics, bIncludeDocuments);
 				lock (msgs) {
 					msgs.AddRange(msgsSub);
 				}
@@ -365,7 +365,7 @@ public partial class Topic : CorpusElement, IContextProvider, IDatasetProvider, 
 				if (to.EmbeddedContext == null) {
 					to.CreateEmbeddedContext(CreateDatasetOfTopicMode.CopyFromParentTopic);
 				}
-				IReadOnlyList<Message> msgsSub = to.PropagateEmbeddedContext(bIncludeDatasets, bIncludeDocumentDatasets, bRecurseDatasets, true, bRecurseSubTopics, bIncludeDocuments);
+				IReadOnlyList<Message> msgsSub = to.PropagateEmbeddedContext(bIncludeDatasets, bIncludeDocumentDatasets, bRecurseDatasets, bRecurseSubTopics, bRecurseSubTopics, bIncludeDocuments);
 				lock (msgs) {
 					msgs.AddRange(msgsSub);
 				}
@@ -505,7 +505,7 @@ public partial class Topic : CorpusElement, IContextProvider, IDatasetProvider, 
 				if (to.EmbeddedOntology == null) {
 					to.CreateEmbeddedOntology(CreateDatasetOfTopicMode.CopyFromParentTopic, false);
 				}
-				IReadOnlyList<Message> msgsSub = to.PropagateEmbeddedOntology(bIncludeDocumentDatasets, bRecurseDatasets, true, bRecurseSubTopics, bIncludeDocuments);
+				IReadOnlyList<Message> msgsSub = to.PropagateEmbeddedOntology(bIncludeDocumentDatasets, bRecurseDatasets, bRecurseSubTopics, bRecurseSubTopics, bIncludeDocuments);
 				lock (msgs) {
 					msgs.AddRange(msgsSub);
 				}
@@ -611,7 +611,7 @@ public partial class Topic : CorpusElement, IContextProvider, IDatasetProvider, 
 				if (to.EmbeddedQuestionSet == null) {
 					to.CreateEmbeddedQuestionSet(CreateDatasetOfTopicMode.CopyFromParentTopic);
 				}
-				IReadOnlyList<Message> msgsSub = to.PropagateEmbeddedQuestionSet(bIncludeDocumentDatasets, bRecurseDatasets, true, bRecurseSubTopics, bIncludeDocuments);
+				IReadOnlyList<Message> msgsSub = to.PropagateEmbeddedQuestionSet(bIncludeDocumentDatasets, bRecurseDatasets, bRecurseSubTopics, bRecurseSubTopics, bIncludeDocuments);
 				lock (msgs) {
 					msgs.AddRange(msgsSub);
 				}
