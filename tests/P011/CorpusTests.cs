@@ -129,6 +129,22 @@ namespace Eldevia.Tests.P011
         }
 
         [Fact]
+        public void ContainsFilterMatchesANumberPropertyByItsText()
+        {
+            using var tc = new TempCorpus();
+            Corpus cor = tc.Corpus;
+            var scp = cor.CustomPropertyManager.AddNewSimpleProperty<Document, int>("Pages");
+            Document docRiver = cor.AddNewDocument("River");
+            cor.CustomPropertyManager.GetSimpleValues(docRiver)["Pages"].Content = 42;
+            cor.CustomPropertyManager.GetSimpleValues(cor.AddNewDocument("Lake"))["Pages"].Content = 17;
+
+            Filter fil = cor.CreateFilter();
+            fil.RootCriterion.AddNewCriterionForSimpleCustomProperty(scp, SimpleCustomPropertyCriterionOp.Contains, 4);
+            cor.SetActiveFilter(fil);
+            Assert.Equal(new[] { docRiver }, cor.ActiveDocuments);
+        }
+
+        [Fact]
         public void CollectionsSelectDocuments()
         {
             using var tc = new TempCorpus();

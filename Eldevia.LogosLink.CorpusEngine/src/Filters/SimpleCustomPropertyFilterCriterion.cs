@@ -121,10 +121,9 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
             // Case-insensitive matching uses the current culture, so the same data can match
             // differently under other cultures.
             StringComparison sc=CaseSensitive?StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase;
-            // Null when the property cannot be read as text; a null TestValue on a text property
-            // becomes an empty string. StartsWith, EndsWith and Contains pass this value on
-            // unchanged.
-            string strTestValue=this.CustomProperty.CanTreatContentsAsStrings ? TestValue?.ToString()??string.Empty : null;
+            // A null TestValue on a text property becomes an empty string. On other properties
+            // TestValue is written as their contents are for StartsWith, EndsWith and Contains.
+            string strTestValue=this.CustomProperty.CanTreatContentsAsStrings ? TestValue?.ToString()??string.Empty : CustomValue.FormatForString(TestValue);
 
             // Authors and topics have several values each, so they go through the Any or All
             // combiner instead of a single lookup.
