@@ -151,11 +151,18 @@ namespace Eldevia.LogosLink.CorpusEngine
                     return;
                 }
 
-                // FamilyName is set before GivenName, and each setter checks uniqueness against
-                // the other part's current value. So the mixed pair (new family, old given) must
-                // also be unique, or this throws and leaves GivenName unchanged.
-                FamilyName = tplParsedFullName.strFamilyName;
-                GivenName = tplParsedFullName.strGivenName;
+                // Both parts and the new pair as a whole are checked before either part changes,
+                // so no mixed pair (new family, old given) is checked and a refused name leaves
+                // the author as it was.
+                PropertyValidator.ValidatePropertyString("GivenName", tplParsedFullName.strGivenName, 1, 128);
+                PropertyValidator.ValidatePropertyString("FamilyName", tplParsedFullName.strFamilyName, 0, 128);
+                PropertyValidator.ValidatePropertyStringUnique("FullName", ComposeGivenAndFamilyNames(tplParsedFullName.strGivenName, tplParsedFullName.strFamilyName), 1, 128,
+                                                               Owner.AllAuthors
+                                                                    .Where(au => au != this)
+                                                                    .Select(au => au.FullName));
+
+                m_strFamilyName = tplParsedFullName.strFamilyName;
+                m_strGivenName = tplParsedFullName.strGivenName;
             }
         }
 

@@ -63,6 +63,20 @@ namespace Eldevia.Tests.P011
         }
 
         [Fact]
+        public void FullNameIsCheckedAsAWhole()
+        {
+            using var tc = new TempCorpus();
+            Corpus cor = tc.Corpus;
+            Author au = cor.AddNewAuthor("Ann", "Roe");
+            cor.AddNewAuthor("Bob", "Lee");
+            Assert.Throws<DataValidationException>(() => au.FullName = "Bob Lee");
+            Assert.Equal("Ann Roe", au.FullName);
+            cor.AddNewAuthor("Ann", "Lee");
+            au.FullName = "Cy Lee";
+            Assert.Equal(("Cy", "Lee"), (au.GivenName, au.FamilyName));
+        }
+
+        [Fact]
         public void StatisticsCountDatesPerMonth()
         {
             using var tc = new TempCorpus();
