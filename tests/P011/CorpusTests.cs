@@ -143,19 +143,22 @@ namespace Eldevia.Tests.P011
         }
 
         [Fact]
-        public void ContainsFilterMatchesANumberPropertyByItsText()
+        public void NumberPropertyFiltersByTextAndBlank()
         {
             using var tc = new TempCorpus();
             Corpus cor = tc.Corpus;
             var scp = cor.CustomPropertyManager.AddNewSimpleProperty<Document, int>("Pages");
             Document docRiver = cor.AddNewDocument("River");
             cor.CustomPropertyManager.GetSimpleValues(docRiver)["Pages"].Content = 42;
-            cor.CustomPropertyManager.GetSimpleValues(cor.AddNewDocument("Lake"))["Pages"].Content = 17;
+            Document docLake = cor.AddNewDocument("Lake");
 
             Filter fil = cor.CreateFilter();
-            fil.RootCriterion.AddNewCriterionForSimpleCustomProperty(scp, SimpleCustomPropertyCriterionOp.Contains, 4);
+            var scpfc = fil.RootCriterion.AddNewCriterionForSimpleCustomProperty(scp, SimpleCustomPropertyCriterionOp.Contains, 4);
             cor.SetActiveFilter(fil);
             Assert.Equal(new[] { docRiver }, cor.ActiveDocuments);
+            scpfc.Operator = SimpleCustomPropertyCriterionOp.IsBlank;
+            cor.RefreshActiveFilter();
+            Assert.Equal(new[] { docLake }, cor.ActiveDocuments);
         }
 
         [Fact]

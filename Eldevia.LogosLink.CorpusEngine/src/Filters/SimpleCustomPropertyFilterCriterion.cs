@@ -157,10 +157,10 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
                     return scv.ContentForString.Contains(strTestValue,sc);
                 case SimpleCustomPropertyCriterionOp.IsBlank:
                     // A value is blank when its content equals the type's default content. This
-                    // uses == on the content values, not Equals.
-                    return scv.Content==scv.TypeProperty.DefaultContent;                     
+                    // uses ContentEquals, as == would compare two boxed values by reference.
+                    return scv.ContentEquals(scv.TypeProperty.DefaultContent);                     
                 case SimpleCustomPropertyCriterionOp.IsNotBlank:
-                    return scv.Content!=scv.TypeProperty.DefaultContent;                                                                   
+                    return !scv.ContentEquals(scv.TypeProperty.DefaultContent);                                                                   
                 default:
                     // Reached only when an operator value has no case above.
                     throw new InvalidOperationException($"Unknown simple custom property operator '{Operator}'.");
@@ -217,9 +217,9 @@ namespace Eldevia.LogosLink.CorpusEngine.Filters
                 case SimpleCustomPropertyCriterionOp.Contains:
                     return m_funcCollectiveTest(scvs,(SimpleCustomValue scv) => scv.ContentForString.Contains(strTestValue,sc));
                 case SimpleCustomPropertyCriterionOp.IsBlank:
-                    return m_funcCollectiveTest(scvs,(SimpleCustomValue scv) => scv.Content==scv.TypeProperty.DefaultContent);
+                    return m_funcCollectiveTest(scvs,(SimpleCustomValue scv) => scv.ContentEquals(scv.TypeProperty.DefaultContent));
                 case SimpleCustomPropertyCriterionOp.IsNotBlank:
-                    return m_funcCollectiveTest(scvs,(SimpleCustomValue scv) => scv.Content!=scv.TypeProperty.DefaultContent);
+                    return m_funcCollectiveTest(scvs,(SimpleCustomValue scv) => !scv.ContentEquals(scv.TypeProperty.DefaultContent));
                 default:
                     throw new InvalidOperationException($"Unknown simple custom property operator '{Operator}'.");
             }
