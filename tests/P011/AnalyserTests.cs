@@ -97,7 +97,7 @@ namespace Eldevia.Tests.P011
 
         [Fact]
         public void SemanticCollocation_PairsConcepts() =>
-            HasRow(Run(new SemanticCollocationAnalyser(m_ac.Corpus)).ComposeAggregatedCollocationsTable(), "Money", "", "12", "2", "3");
+            HasRow(Run(new SemanticCollocationAnalyser(m_ac.Corpus)).ComposeAggregatedCollocationsTable(), "Money", "", "6", "2", "3");
 
         [Fact]
         public void Denotation_CountsConceptsOverModels() =>

@@ -226,8 +226,9 @@ namespace Eldevia.Tests.P016
             loc.AddNewDenotation("Schools", school);
             loc.AddNewDenotation("money", money);
 
+            // The pair is seen from both denotations but is one collocation.
             var ana = Run(new SemanticCollocationAnalyser(arm));
-            Assert.Equal(4, ana.CollocationsOfConcepts[school, money].MinimumDistance);
+            Assert.Equal((1, 4), (ana.CollocationsOfConcepts[school, money].CollocationCount, ana.CollocationsOfConcepts[school, money].MinimumDistance));
 
             var sla = Run(new SemanticLexicalCollocationAnalyser(m_arm) { FocusConcept = Concept("Money") });
             Assert.Equal(2, sla.FocusConceptOccurrenceCount);

@@ -236,8 +236,8 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.SemanticCollocation
 
 					// get denotations in order till the word (so 'distance' of 0 means adjacent)
 					ArgumentationEngine.Denotation denB, denA;
-					// Both orders of each pair are visited, so the pair is handled twice and every
-					// distance is recorded once from each side.
+					// Both orders of each pair are visited, so each concept of the pair is counted
+					// once, while the distance is recorded only from the side with the lower Id.
 					if (den.RangeInLocution.End<denInside.RangeInLocution.Start)
 					{
 						denB=den;
@@ -295,6 +295,12 @@ namespace Eldevia.LogosLink.ArgumentationEngine.Analytics.SemanticCollocation
 						}
 
 						m_dicCollocationCountByConcept[den.Target]=++iCount;
+					}
+
+					// record the distance once for the unordered pair, from the side with the lower Id
+					if (den.Id>denInside.Id)
+					{
+						continue;
 					}
 
 					// record the distance

@@ -170,8 +170,8 @@ public class SemanticCollocationAnalyser:DatasetAnalyser<Ontology>
 		foreach(var cpt1 in dens)
 			foreach(var cpt2 in dens)
 			{
-				// The loop visits each ordered pair twice, so each collocation is counted once
-				// from each side.
+				// The loop visits each ordered pair twice, so each concept of a collocation is
+				// counted once, and its distance is recorded from the side with the lower Id only.
 				if(cpt1 == cpt2) continue;
 
 				Denotation den1, den2;
@@ -229,6 +229,8 @@ public class SemanticCollocationAnalyser:DatasetAnalyser<Ontology>
 
 					m_dicCollocationCountByConcept[cpt1.Target] = ++lock_iCollocationCount;
 				}
+
+				if(cpt1.Id > cpt2.Id) continue;
 
 				lock(upsetRawResults)
 				{
