@@ -504,11 +504,28 @@ public class Locution : DiscourseElement
         // shared by all sentence locutions.
         double? dMicrosecondsPerCharacter = Duration?.TotalMicroseconds / Content.Length;
 
+        // Offsets in Content skip the embedded portions, so each embedded locution starting (less
+        // its trim) not after an offset adds its length and trim back, as in ExtractEmbedded
+        int ContentToTextPosition(int iOffset)
+        {
+            int iPosition = Range.Start + iOffset;
+
+            foreach (Locution locEmbedded in EmbeddedLocutions.OrderBy(loc => loc.Range.Start))
+            {
+                if (iPosition >= locEmbedded.Range.Start - locEmbedded.EmbeddedTrimLeft)
+                {
+                    iPosition += locEmbedded.Range.Length + locEmbedded.EmbeddedTrimLeft;
+                }
+            }
+
+            return iPosition;
+        }
+
         // The first locution after splitting is this one, and contains the first sentence. Start arranging data for search later on
         TextRange tr = Range;
         // This locution keeps only the first sentence. The start is kept, so Range.Start stays a
         // valid base for the offsets below.
-        Range = TextRange.FromStartAndLength(tr.Start, si1.Text.Length);
+        Range = TextRange.FromStartAndEnd(tr.Start, ContentToTextPosition(si1.Text.Length - 1));
 
         EndTime = dMicrosecondsPerCharacter.HasValue ? StartTime + TimeSpan.FromMicroseconds(Content.Length * dMicrosecondsPerCharacter.Value) : null;
 
@@ -516,9 +533,10 @@ public class Locution : DiscourseElement
         // occurrences instead of all mapping to the first.
         Dictionary<string, int> dctText2OccurrenceAfterNextMatch = enumSi.GroupBy(si => si.Text).ToDictionary(grp => grp.Key, grp => grp.Key == si1.Text ? 1 : 0);
 
-        // Memorize outgoing transitions
+        // Memorize outgoing transitions; embedding and reporting ones stay, as the Range setter
+        // above has kept their locutions within the first sentence
 
-        List<Transition> lstOutgoingTransitions = OutgoingTransitions.ToList();
+        List<Transition> lstOutgoingTransitions = OutgoingTransitions.Where(tra => tra.Type != TransitionType.Embedding && tra.Type != TransitionType.Reporting).ToList();
 
         // Start the slicing process
 
@@ -532,9 +550,9 @@ public class Locution : DiscourseElement
             List<TextRange> lstOccurrenceRanges = strText.FindOccurrences(si.Text, true).Select(i => TextRange.FromStartAndLength(i, si.Text.Length)).ToList();
             TextRange trSelectedOccurrence = lstOccurrenceRanges[dctText2OccurrenceAfterNextMatch[si.Text]];
 
-            // The occurrence offset is relative to the original content and is made absolute by
-            // adding the unchanged start.
-            trSelectedOccurrence = TextRange.FromStartAndLength(Range.Start + trSelectedOccurrence.Start, trSelectedOccurrence.Length);
+            // The occurrence range is relative to the original content and is made absolute by
+            // adding the unchanged start and the embedded portions before each end.
+            trSelectedOccurrence = TextRange.FromStartAndEnd(ContentToTextPosition(trSelectedOccurrence.Start), ContentToTextPosition(trSelectedOccurrence.End));
 
             Locution loc = Owner.AddNewLocution(Speaker, trSelectedOccurrence);
             // Each sentence starts when the previous one ends, so the timings tile the original

@@ -649,8 +649,8 @@ public class Locution : DiscourseElement
 	/// linked to the preceding one by an "Adding" transition.
 	/// The time stamps are adjusted proportionally to the length of each sentence,
 	/// assuming a constant number of characters per second.
-	/// If the content has more than one sentence, the original outgoing transitions
-	/// are moved to the locution of the last sentence.
+	/// If the content has more than one sentence, the original outgoing transitions,
+	/// other than the embedding and reporting ones, are moved to the locution of the last sentence.
 	/// </summary>
 	public void SplitInSentences()
 	{
@@ -675,9 +675,26 @@ public class Locution : DiscourseElement
 		// Duration, the rate and every timestamp derived from it are null.
 		double?	dbMicrosecondsPerChar = (this.Duration?.TotalMilliseconds * 1000) / Content.Length;
 
+		// Sentence offsets count characters of Content, where embedded and reported text is cut
+		// out, so each such locution that starts, less its trim, not after the offset adds its
+		// length plus trim back, as in ExtractEmbedded, to give the position in the whole text.
+		int ContentToTextPosition(int iOffset)
+		{
+			var iPosition = Range.Start + iOffset;
+			foreach (var locSub in
+				this.EmbeddedLocutions.Concat(this.ReportedLocutions).OrderBy(loc => loc.Range.Start))
+			{
+				if (iPosition >= locSub.Range.Start - locSub.EmbeddedTrimLeft)
+				{
+					iPosition += locSub.Range.Length + locSub.EmbeddedTrimLeft;
+				}
+			}
+			return iPosition;
+		}
+
 		// From here this locution covers only the first sentence. The Range setter throws if its
 		// embedded or reported locutions fall outside that range, unless bulk updates are allowed.
-		Range	= TextRange.FromStartAndLength(Range.Start, infoFirstSentence.Text.Length);
+		Range	= TextRange.FromStartAndEnd(Range.Start, ContentToTextPosition(infoFirstSentence.Text.Length - 1));
 		// This locution now covers only the first sentence.
 
 		// Update the end timestamp according to the length of the first sentence.
@@ -690,8 +707,10 @@ public class Locution : DiscourseElement
 						grp => grp.Key == infoFirstSentence.Text ? 1 : 0);
 
 		// Snapshot taken before any Adding transition is created, so only the original outgoing
-		// transitions are moved to the last sentence.
-		List<Transition>	lstOutgoingTransitions	= [.. this.OutgoingTransitions];
+		// transitions are moved to the last sentence. Embedding and reporting ones stay, as their
+		// locutions lie within the first sentence, which the Range setter above has ensured.
+		List<Transition>	lstOutgoingTransitions	= [.. this.OutgoingTransitions.Where(
+										tra => tra.Type != TransitionType.Embedding && tra.Type != TransitionType.Reporting)];
 		Locution			lcPreviousSentence		= this;
 
 		#endregion Setup
@@ -710,12 +729,12 @@ public class Locution : DiscourseElement
 			var iAlreadyUsedOccurrences = dicSentenceRepetitions[infoCurrentSentence.Text];
 
 			// The nth repeat of a sentence text takes its nth occurrence. Example: in "A. B. B."
-			// the first "B." takes occurrence 0 and the second takes occurrence 1. The offset is
-			// relative to the content and made absolute below.
+			// the first "B." takes occurrence 0 and the second takes occurrence 1. The range is
+			// relative to the content and made a range of the whole text below.
 			var trSentenceRange		= iSentenceIndexes[iAlreadyUsedOccurrences];
-			trSentenceRange			= TextRange.FromStartAndLength(
-										Range.Start + trSentenceRange.Start,
-										trSentenceRange.Length);
+			trSentenceRange			= TextRange.FromStartAndEnd(
+										ContentToTextPosition(trSentenceRange.Start),
+										ContentToTextPosition(trSentenceRange.End));
 
 			var lcNewSentence		= Owner.AddNewLocution(
 				this.Speaker,

@@ -107,6 +107,21 @@ namespace Eldevia.Tests.P016
         }
 
         [Fact]
+        public void SplitInSentencesMapsTheContentBackToTheText()
+        {
+            var arm = new ArgumentationModel("Split", "tester");
+            arm.TextContent.Text = "Taxes should rise. Schools need money.";
+            arm.TextContent.Language = Language.English;
+            Locution l1 = Sample.Loc(arm, arm.AddNewSpeaker("Ann"), arm.TextContent.Text, 0, 10);
+            Locution lEmb = l1.ExtractEmbedded("should")!;
+
+            // The sentences are found in "Taxes rise. Schools need money."; the embedded locution stays in the first.
+            l1.SplitInSentences();
+            Assert.Equal(("Taxes should rise.", "Taxes rise.", l1), (arm.TextContent.GetTextFromRange(l1.Range), l1.Content, lEmb.IncomingTransition!.InitialLocution));
+            Assert.Equal("Schools need money.", arm.TextContent.GetTextFromRange(arm.Locutions.GetByIndex(3).Range));
+        }
+
+        [Fact]
         public void ReportedLocutionsAreCutOutOfTheContent()
         {
             ArgumentationModel arm = Sample.Debate(false);
