@@ -349,9 +349,9 @@ namespace Eldevia.LogosLink.OntologyEngine
                try
                {
                   // Existing denotations are left untouched; only missing ones are added, and
-                  // their identifier comes from the target rather than the source.
+                  // they keep the source identifier so a later merge finds them again.
                   if( dnTarget == null )
-                     dnTarget = onTarget.AddNewDenotation(dnSource.Range, concept);
+                     dnTarget = onTarget.AddNewDenotation(dnSource.Identifier, dnSource.Range, concept);
                }
                catch( Exception ex )
                {
