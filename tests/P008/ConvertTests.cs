@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Eldevia.LogosLink.ArgumentationEngine;
 using Eldevia.LogosLink.CorpusEngine;
+using Eldevia.LogosLink.CorpusEngine.Filters;
 using Eldevia.LogosLink.OntologyEngine;
 using Eldevia.LogosLink2VersionConvert;
 using Eldevia.LogosLink2VersionConvert.Legacy;
@@ -127,6 +128,30 @@ public class ConvertTests
         Folder fo = CorpusPersister.LoadCorpus(strTarget, Sample.User, AccessMode.ReadOnly)!.Dataset.RootFolder;
         Assert.Equal(("root", "Notes"), (fo.Description, fo.AllDocuments.Single().Title));
         Assert.Equal(("Texts", "Debate"), (fo.SubFolders.Single().Name, fo.SubFolders.Single().AllDocuments.Single().Title));
+    }
+
+    [Theory]
+    // The parentless folder 2 is redirected to the new root 5; "Notes" or "Mine" at id 5 clash with that root and move to 22.
+    [InlineData(10, 8, "{\"Reference\":{\"IsNegated\":false,\"Property\":\"CollectedIn\",\"Operator\":\"Includes\",\"TestValue\":2}}", "Folder [FO5] (root)")]
+    [InlineData(5, 8, "{\"DocumentReference\":{\"IsNegated\":false,\"Operator\":\"HasIncomingFrom\",\"TestValue\":5}}", "Document [DO22] Notes")]
+    [InlineData(10, 5, "{\"Collection\":{\"IsNegated\":false,\"Operator\":\"IsIn\",\"TestValue\":5}}", "ManualCollection [22] Mine")]
+    public void Corpus_SmartCollectionCriterion_NamesItsElementUnderTheRemappedId(int iNotes, int iMine, string strPart, string strExpected)
+    {
+        string strSource = Sample.CorpusFolder(bRootDocument: true, iNotes: iNotes, iMine: iMine, strSmartPart: strPart);
+        string strTarget = Path.Combine(Sample.NewFolder(), "corpus - converted");
+        using var wnd = Sample.Window();
+
+        Sample.Call(wnd, "ConvertCorpus", strSource, strTarget);
+
+        Assert.False(Sample.Log(wnd).Contains("***Error"), Sample.Log(wnd));
+        FilterCriterion fc = CorpusPersister.LoadCorpus(strTarget, Sample.User, AccessMode.ReadOnly)!.Dataset.SmartCollections.Single().Filter.RootCriterion.Parts.Single();
+        object? oTestValue = fc switch
+        {
+            ReferenceFilterCriterion rfc => rfc.TestValueAbstract,
+            DocumentReferenceFilterCriterion drfc => drfc.TestValue,
+            _ => ((CollectionFilterCriterion)fc).TestValue,
+        };
+        Assert.Equal(strExpected, oTestValue?.ToString());
     }
 
     [Fact]

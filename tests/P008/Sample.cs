@@ -87,8 +87,9 @@ internal static class Sample
         $"{{\"Id\":{iId},\"InclusionDate\":\"2020-01-02T00:00:00\",\"Folder\":{iFolder},\"Language\":\"English\",\"Title\":\"{strTitle}\",\"PublicationDate\":\"2019!Y\",\"Kind\":null,\"SourceId\":\"\",\"SourceDetails\":\"\",\"SourceURL\":\"\",\"SourceDOI\":\"\",\"Description\":\"\",\"CustomValues\":" + Custom("ValueSet") + ","
         + $"\"Labels\":[4],\"Topics\":[9],\"Authors\":[6],\"TextFile\":{{\"FileName\":{strText}}},\"SourceFile\":{{\"FileName\":null}},\"ArgumentationModelFile\":{{\"FileName\":{strModel}}}}}";
 
-    /// <summary>iRoot is the id of the folder without a parent; bRootDocument adds a document "Notes" in it.</summary>
-    internal static string CorpusDatabase(int iRoot = 2, bool bRootDocument = false) =>
+    /// <summary>iRoot is the id of the folder without a parent; bRootDocument adds a document "Notes" (id iNotes) in it;
+    /// iMine is the manual collection's id; strSmartPart, if given, is the one criterion of a smart collection "Smart".</summary>
+    internal static string CorpusDatabase(int iRoot = 2, bool bRootDocument = false, int iNotes = 10, int iMine = 8, string strSmartPart = "") =>
         $"{{\"LogosLinkInfo\":{{\"PersistentFormatRevision\":9}},\"Corpus\":{{\"Guid\":\"{Guid.NewGuid()}\",\"Name\":\"Old corpus\",\"Description\":\"\",\"LastAssignedId\":21,\"EditTime\":\"00:30:00\","
         + "\"OptionLists\":{" + Options("Genders", "{\"Id\":21,\"Name\":\"Female\"}", 1) + "," + Options("Countries", "", 0) + "," + Options("DocumentKinds", "", 0) + "," + Options("DocumentReferenceKinds", "", 0) + "},"
         + $"\"CustomProperties\":{{\"Author\":{Custom("PropertySet")},\"Document\":{Custom("PropertySet")}}},\"EmbeddedOntology\":null,"
@@ -96,8 +97,10 @@ internal static class Sample
         + A("Labels", "{\"Id\":4,\"Name\":\"Important\",\"Description\":\"\"}", 1) + ","
         + A("Topics", "{\"Id\":9,\"Parent\":null,\"Name\":\"Pets\",\"Description\":\"\",\"EmbeddedOntology\":null}", 1) + ","
         + A("Authors", "{\"Id\":6,\"GivenName\":\"Ann\",\"FamilyName\":\"Lee\",\"Gender\":21,\"DateOfBirth\":\"1980!Y\",\"Organization\":\"\",\"Country\":null,\"URL\":\"\",\"Nickname\":\"\",\"Description\":\"\",\"CustomValues\":" + Custom("ValueSet") + "}", 1) + ","
-        + A("Documents", Doc(7, 3, "Debate", "\"debate.txt\"", "\"debate.llm\"") + (bRootDocument ? "," + Doc(10, iRoot, "Notes", "null", "null") : ""), bRootDocument ? 2 : 1) + ","
-        + A("DocumentReferences", "", 0) + "," + A("ManualDocumentCollections", "{\"Id\":8,\"Name\":\"Mine\",\"Description\":\"\",\"Documents\":[7]}", 1) + "," + A("SmartDocumentCollections", "", 0) + "}}";
+        + A("Documents", Doc(7, 3, "Debate", "\"debate.txt\"", "\"debate.llm\"") + (bRootDocument ? "," + Doc(iNotes, iRoot, "Notes", "null", "null") : ""), bRootDocument ? 2 : 1) + ","
+        + A("DocumentReferences", "", 0) + "," + A("ManualDocumentCollections", $"{{\"Id\":{iMine},\"Name\":\"Mine\",\"Description\":\"\",\"Documents\":[7]}}", 1) + ","
+        + A("SmartDocumentCollections", strSmartPart == "" ? "" : "{\"Id\":11,\"Name\":\"Smart\",\"Description\":\"\",\"Filter\":{\"Compound\":{\"IsNegated\":false,\"PartBoolOperator\":\"And\","
+            + A("Parts", strSmartPart, 1) + "}}}", strSmartPart == "" ? 0 : 1) + "}}";
 
     internal static string NewFolder()
     {
@@ -115,12 +118,12 @@ internal static class Sample
     }
 
     /// <summary>An old corpus folder: its database, a text file and the document's old model.</summary>
-    internal static string CorpusFolder(int iRoot = 2, bool bRootDocument = false)
+    internal static string CorpusFolder(int iRoot = 2, bool bRootDocument = false, int iNotes = 10, int iMine = 8, string strSmartPart = "")
     {
         string strFolder = NewFolder();
         Write(strFolder, "Texts/debate.txt", Text);
         Write(strFolder, "Texts/debate.llm", ArgumentationModel());
-        return Write(strFolder, "CorpusDatabase.llc", CorpusDatabase(iRoot, bRootDocument));
+        return Write(strFolder, "CorpusDatabase.llc", CorpusDatabase(iRoot, bRootDocument, iNotes, iMine, strSmartPart));
     }
 
     /// <summary>The main window with analyst options set and automatic pair-up, not shown.</summary>

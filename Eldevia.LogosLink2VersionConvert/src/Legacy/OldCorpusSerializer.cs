@@ -558,6 +558,7 @@ internal class OldCorpusSerializer : JsonSerializer
 					var erefcprop = ReadPropertyValue<ReferenceCriterionProperty>("Property", ("Author", "Authors"), ("Label", "Labels"), ("Topic", "Topics"), ("CollectedIn", "Folder"));
 					var erefcop = ReadPropertyValue<ReferenceCriterionOp>("Operator");
 					var iqTestValueId = ReadPropertyValue<int?>("TestValue");
+					iqTestValueId = FixIdForReference(iqTestValueId);
 					ReadEndObject();      // Ending Filter properties.
 					IEnumerable<CorpusElement> ces = (erefcprop switch
 					{
@@ -606,6 +607,7 @@ internal class OldCorpusSerializer : JsonSerializer
 					var boIsNegated7 = ReadPropertyValue<bool>("IsNegated");
 					var ccfcop = ReadPropertyValue<CollectionCriterionOp>("Operator");
 					var iqColTestValue = ReadPropertyValue<int?>("TestValue");
+					iqColTestValue = FixIdForReference(iqColTestValue);
 					ReadEndObject();      // Ending Filter properties.
 					// Unlike references, an unknown collection id gives a null test value. Only
 					// collections already loaded can match, including smart collections read
@@ -656,6 +658,7 @@ internal class OldCorpusSerializer : JsonSerializer
 					var boIsNegated11 = ReadPropertyValue<bool>("IsNegated");
 					var ercop = ReadPropertyValue<DocumentReferenceCriterionOp>("Operator");
 					var iqOtherOperandId = ReadPropertyValue<int?>("TestValue");
+					iqOtherOperandId = FixIdForReference(iqOtherOperandId);
 					ReadEndObject();      // Ending Filter properties.
 					fc = new DocumentReferenceFilterCriterion(cfc, ercop, (iqOtherOperandId != null) ? cfc.OwnerFilter.OwnerCorpus.AllDocuments[iqOtherOperandId.Value] : null) { IsNegated = boIsNegated11 };
 					break;
