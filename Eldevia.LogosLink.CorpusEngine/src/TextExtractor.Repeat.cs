@@ -32,8 +32,8 @@ internal class TextExtractor
     {
         string strTitle;
 
-        // The extension comparison is exact, so a file named in upper case (PDF) is not sent to
-        // the PDF reader and goes through the shell properties path.
+        // GetFileNameExtension lowers the case, so a file named in upper case (PDF) also goes to
+        // the PDF reader.
         if (FileSystemUtils.GetFileNameExtension(m_strFilename) == "pdf")
             strTitle = ExtractTitlePdf();
         else
