@@ -282,7 +282,7 @@ public class CrossTable<TKeyRows, TKeyColumns, TValue> : IEnumerable<KeyValuePai
                 // A non-null cell is compared with its own Equals, so a null cell never matches a
                 // counted value. Every distinct value gets an entry in every row, including a count
                 // of 0 where it does not occur.
-                var iCount = m_dicByRow[kvpRow.Key].Count(kvp => kvp.Value == null && value == null || (kvp.Value?.Equals(value)??false));
+                var iCount = m_dicByRow[kvpRow.Key].Count(kvp => kvp.Value?.Equals(value)??false);
                 xtByRow.Add(kvpRow.Key, value, iCount);
             }
         }
@@ -304,7 +304,7 @@ public class CrossTable<TKeyRows, TKeyColumns, TValue> : IEnumerable<KeyValuePai
             {
                 // Same matching rule as CountCellsByRow. The result uses values as row keys and
                 // columns as column keys; null values were left out above, as they cannot be keys.
-                var iCount = m_dicByColumn[kvpColumn.Key].Count(kvp => kvp.Value == null && value == null || (kvp.Value?.Equals(value)??false));
+                var iCount = m_dicByColumn[kvpColumn.Key].Count(kvp => kvp.Value?.Equals(value)??false);
                 xtByColumn.Add(value, kvpColumn.Key, iCount);
             }
         }
