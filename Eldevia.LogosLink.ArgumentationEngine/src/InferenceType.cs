@@ -76,7 +76,7 @@ namespace Eldevia.LogosLink.ArgumentationEngine
     FromInconsistentCommitment,
     [BetterEnumItemInfo(Text = "From Interaction of Act and Person")]
     FromInteractionOfActAndPerson,
-    [BetterEnumItemInfo(Text = "From emory")]
+    [BetterEnumItemInfo(Text = "From Memory")]
     FromMemory,
     [BetterEnumItemInfo(Text = "From Need for Help")]
     FromNeedForHelp,

@@ -130,6 +130,7 @@ namespace Eldevia.LogosLink.ContextEngine
                         if (poTarget == null)
                             poTarget = thTarget.AddNewPosition(poSource.Identifier, poSource.Statement);
                         poTarget.Statement = poSource.Statement;
+                        poTarget.IsDominant = poSource.IsDominant;
                         poTarget.Description = poSource.Description;
                     }
                     catch (Exception exc)
@@ -196,6 +197,9 @@ namespace Eldevia.LogosLink.ContextEngine
                     foreach (AgentAdherence aaSource in adSource.Adherences)
                     {
                         Position poTarget = thTarget.FindPosition(aaSource.Position.Identifier, false);
+                        // A position that could not be merged was reported above, so its adherence is skipped.
+                        if (poTarget == null)
+                            continue;
                         AgentAdherence aaTarget = adTarget.Adherences
                                                           .FirstOrDefault(ad => ad.Position == poTarget);
                         try

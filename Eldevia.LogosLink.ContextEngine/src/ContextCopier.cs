@@ -144,6 +144,7 @@ public static class ContextCopier
           poTarget.Mode = poSource.Mode;
           poTarget.Prevalence = poSource.Prevalence;
           poTarget.Acceptability = poSource.Acceptability;
+          poTarget.IsDomineering = poSource.IsDomineering;
           poTarget.Description = poSource.Description;
         }
         catch (Exception e)
@@ -246,6 +247,12 @@ public static class ContextCopier
           // The position is looked up from the root ancestor of the target theme, not from the
           // theme itself.
           Position poTarget = thTarget.RootAncestor.FindPosition(adaSource.Position.Identifier, true);
+
+          // A position that could not be merged was reported above, so its adherence is skipped.
+          if (poTarget == null)
+          {
+            continue;
+          }
 
           // An adherence to the same position that already exists is kept as is, degree included;
           // only missing ones are added.

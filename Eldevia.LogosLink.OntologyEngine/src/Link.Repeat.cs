@@ -142,6 +142,7 @@ public class Link :
         Owner.GetDenotationsOf( this ).ForEach( den => den.Delete() );
         PrimaryReference.DeleteInternal();
         SecondaryReference.DeleteInternal();
+        Type.Instances.Remove( this );
         Owner.Links.Remove( this );
     }
     #endregion

@@ -183,6 +183,7 @@ namespace Eldevia.Tests.P013
             Assert.Null(msg.TargetItem);
             Assert.NotNull(cxTarget.FindTheme("Extra"));
             Assert.Equal("Build reactors", cxTarget.FindPosition("P1").Statement);
+            Assert.Equal(TriValue.True, cxTarget.FindPosition("P1").IsDomineering);
             Assert.Equal(AdherenceDegree.StrongSupport, cxTarget.FindAgent("Gov").Adherences.Single().Degree);
             Assert.Equal("Gov/Ministry", cxTarget.FindAgent("A2").FullName);
 
@@ -208,6 +209,20 @@ namespace Eldevia.Tests.P013
             Assert.Empty(cxTarget.Agents);
             Assert.Equal("Panels on roofs", cxTarget.FindPosition("P3").Statement);
             Assert.NotNull(cxTarget.FindTheme("Health"));
+        }
+
+        [Fact]
+        public void MergeReportsAPositionWhoseStatementIsTakenAndLeavesOutItsAdherence()
+        {
+            // The target holds "Build reactors" under another identifier: P1 cannot be merged, so
+            // agent A1's adherence to it is left out instead of being added without a position.
+            Context cx = NewContext();
+            Context cxTarget = new("Other", "tester");
+            cxTarget.AddNewTheme("T1", "Energy").AddNewPosition("P9", "Build reactors");
+
+            Assert.Contains(ContextCopier.Merge(cx, cxTarget, false), msg => msg.SourceItem == cx.FindPosition("P1"));
+            Assert.Empty(cxTarget.FindAgent("A1").Adherences);
+            Assert.Equal("P2", cxTarget.FindAgent("A2").Adherences.Single().Position.Identifier);
         }
 
         [Fact]

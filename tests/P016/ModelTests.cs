@@ -47,6 +47,9 @@ namespace Eldevia.Tests.P016
             // Locutions anchor ranges in the text, so it cannot be edited freely.
             Assert.True(arm.TextContent.IsTextReadOnly);
             Assert.True(p1.MatchesText("rise", false, false) && arm.Inferences.Single().MatchesText("money", false, true));
+            // An inference is also found by its type's name.
+            arm.Inferences.Single().Type = InferenceType.FromMemory;
+            Assert.True(arm.Inferences.Single().MatchesText("memory", false, false));
         }
 
         [Fact]
